@@ -1,0 +1,53 @@
+using System;
+
+namespace Enterprise
+{
+    /// <summary>
+    /// ContentDesignerAttribute
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Struct | AttributeTargets.Class | AttributeTargets.Interface, AllowMultiple = false, Inherited = false)]
+    public class ContentDesignerAttribute : Attribute
+    {
+        #region Fields
+
+        private string _name;
+        private string _workspace;
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets or sets the name.
+        /// </summary>
+        /// <value>
+        /// The name.
+        /// </value>
+        public string Name {
+            set { _name = value; } 
+        }
+
+        /// <summary>
+        /// Gets or sets the workspace.
+        /// </summary>
+        /// <value>
+        /// The workspace.
+        /// </value>
+        public string Workspace {
+            set { _workspace = value; }
+        }
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ContentDesignerAttribute" /> class.
+        /// </summary>
+        public ContentDesignerAttribute(string name, string workspace)
+        {
+        }
+
+        #endregion
+
+        #region Methods
+        #endregion
+    }
+}

@@ -1,0 +1,26 @@
+using Enterprise.Reflection;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+
+namespace Enterprise.Collections
+{
+    public partial class PropertyBag<TObject> : Dictionary<string, TObject>, IPropertyBag<TObject>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PropertyBag()
+        { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PropertyBag(IEqualityComparer<string> comparer) : base(comparer)
+        { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PropertyBag(int capacity) : base(capacity)
+        { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PropertyBag(int capacity, IEqualityComparer<string> comparer) : base(capacity, comparer)
+        { }
+    }
+}

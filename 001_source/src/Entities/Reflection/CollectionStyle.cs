@@ -1,0 +1,14 @@
+namespace Enterprise.Reflection
+{
+    public enum CollectionStyle
+    {
+        None = 0,
+        Array = 1,
+        List = 2,
+        GenericList = 3,
+        Dictionary = 4,
+        GenericDictionary = 5,
+        GenericSet = 6,
+        GenericCollection = 7
+    }
+}

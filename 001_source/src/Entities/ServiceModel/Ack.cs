@@ -1,0 +1,22 @@
+using System.Runtime.CompilerServices;
+
+namespace Enterprise.ServiceModel
+{
+    public interface IAck
+    {
+        decimal StatusCode { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+
+        string Message { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        
+        RequestErrorCollection Exceptions { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+    }
+
+    public interface IAckReadOnly
+    {
+        decimal StatusCode { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        string Message { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        RequestErrorCollection Exceptions { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+    }
+}

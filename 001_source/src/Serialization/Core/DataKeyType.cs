@@ -1,0 +1,10 @@
+namespace Enterprise.Serialization
+{
+    public enum DataKeyType
+    {
+        Local,
+        Global,
+        Friendly,
+        Named
+    }
+}

@@ -1,0 +1,14 @@
+namespace Enterprise.Serialization
+{
+    public enum DataValue
+    {
+        Standard,
+        LocalKey,
+        GlobalKey,
+        FriendlyKey,
+        NamedKey,
+        ParsableString,
+        PropertyOrField,
+        ToString
+    }
+}

@@ -1,0 +1,270 @@
+using Enterprise;
+using Enterprise.ContentManagement;
+using Enterprise.IO;
+using Enterprise.Serialization;
+using System;
+using System.Runtime.Serialization;
+
+namespace Bank.Online.Marketing
+{
+    /// <summary>
+    /// TargetedAdvertisement
+    /// </summary>
+    [DataRoot("targeted_advertisement"), DataContract(Name = "TargetedAdvertisement", Namespace = "http://schemas.bankportal.example/bank/online/marketing")]
+    public class TargetedAdvertisement
+    {
+        #region Enums
+        #endregion
+
+        #region Fields
+
+        private string _uri;
+        private string _channel;
+        private string _name;
+        private bool _isContentDeferred;
+        private bool _isUserSpecific;
+        private string _title;
+        private Content _body;
+        private string _style;
+        private int? _priority;
+        private int? _shown;
+        private DateTime? _lastShown;
+        private int? _declined;
+        private string _content;
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TargetedAdvertisement" /> class.
+        /// </summary>
+        public TargetedAdvertisement()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TargetedAdvertisement" /> class.
+        /// </summary>
+        /// <param name="uri">The URI.</param>
+        public TargetedAdvertisement(string uri)
+        {
+            this.Uri = uri;
+        }
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets or sets the content URI.
+        /// </summary>
+        /// <value>
+        /// The content URI.
+        /// </value>
+        [DataMember]
+        [DataAttribute("uri", DataSetType.Content)]
+        public string Uri
+        {
+            get
+            {
+                return this._uri;
+            }
+            protected set
+            {
+                this._uri = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the channel.
+        /// </summary>
+        /// <value>
+        /// The channel.
+        /// </value>
+        [DataMember]
+        [DataAttribute("channel", DataSetType.Content)]
+        public string Channel
+        {
+            set
+            {
+                this._channel = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the name of the advertisement.
+        /// </summary>
+        /// <value>
+        /// The name.
+        /// </value>
+        [DataMember]
+        [DataProperty("name", DataSetType.Content, DataSetType.Inherit)]
+        public string Name
+        {
+            set
+            {
+                this._name = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether [content deferred].
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if [content deferred]; otherwise, <c>false</c>.
+        /// </value>
+        [DataMember]
+        [DataProperty("content_deferred", DataSetType.Content, DataSetType.Inherit)]
+        public bool ContentDeferred
+        {
+            set
+            {
+                this._isContentDeferred = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether [is user specific].
+        /// </summary>
+        /// <value>
+        ///   <c>true</c> if [is user specific]; otherwise, <c>false</c>.
+        /// </value>
+        [DataMember]
+        [DataProperty("user_specific", DataSetType.Content, DataSetType.Inherit)]
+        public bool IsUserSpecific
+        {
+            set
+            {
+                this._isUserSpecific = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the title.
+        /// </summary>
+        /// <value>
+        /// The title.
+        /// </value>
+        [DataMember]
+        [DataProperty("title", DataSetType.Content, DataSetType.Inherit)]
+        public string Title
+        {
+            set
+            {
+                this._title = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the body.
+        /// </summary>
+        /// <value>
+        /// The body.
+        /// </value>
+        [DataMember]
+        [DynamicDataProperty(DataSetType.Content, DataSetType.Inherit)]
+        public Content Body
+        {
+            set
+            {
+                this._body = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the style.
+        /// </summary>
+        /// <value>
+        /// The style.
+        /// </value>
+        [DataMember]
+        [DataProperty("style", DataSetType.Content, DataSetType.Inherit)]
+        public string Style
+        {
+            set
+            {
+                this._style = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the priority.
+        /// </summary>
+        /// <value>
+        /// The priority.
+        /// </value>
+        [DataMember]
+        [DataAttribute("priority", DataSetType.Content)]
+        public int? Priority
+        {
+            set
+            {
+                this._priority = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the shown.
+        /// </summary>
+        /// <value>
+        /// The shown.
+        /// </value>
+        [DataMember]
+        [DataAttribute("shown", DataSetType.Content)]
+        public int? Shown
+        {
+            set
+            {
+                this._shown = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the last shown.
+        /// </summary>
+        /// <value>
+        /// The last shown.
+        /// </value>
+        [DataMember]
+        [DataAttribute("last_shown", DataSetType.Content)]
+        public DateTime? LastShown
+        {
+            set
+            {
+                this._lastShown = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the declined.
+        /// </summary>
+        /// <value>
+        /// The declined.
+        /// </value>
+        [DataMember]
+        [DataAttribute("declined", DataSetType.Content)]
+        public int? Declined
+        {
+            set
+            {
+                this._declined = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the content.
+        /// </summary>
+        /// <value>
+        /// The content.
+        /// </value>
+        [DataMember]
+        [DataProperty("content", DataSetType.Content, DataSetType.Inherit)]
+        public string Content
+        {
+            set
+            {
+                this._content = value;
+            }
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Serialization;
+
+namespace Enterprise.Serialization
+{
+	public class DataAttributeMap : DataBaseMap
+	{
+		internal DataAttributeMap() : base() {}
+	}
+
+	public abstract class DataBaseMap : IDataKeyReference
+	{
+		string _name;
+
+		public string Name { set => this._name = value; }
+		
+		string _namespace;
+
+		public string Namespace { set => this._namespace = value; }
+		
+		string _format;
+
+		public string Format { set => this._format = value; }
+		
+		int _order;
+
+		public int Order { set => this._order = value; }
+		
+		bool _isRequired;
+
+		public bool IsRequired { set => this._isRequired = value; }
+		
+		DataValue _value;
+
+		public DataValue Value { set => this._value = value; }
+		
+		string _targetName;
+
+		public string TargetName { set => this._targetName = value; }
+		
+		// Used on behalf of DataMember
+		//
+		DataMemberAttribute _dataMember;
+
+		public DataMemberAttribute DataMember { set => this._dataMember = value; }
+
+		DataSetType _dataSet;
+
+		public DataSetType DataSet { set => this._dataSet = value; }
+		
+		// Access to the base/private getter and setter properties
+		//
+		bool? _privateGetterAccess;
+
+		public bool? PrivateGetterAccess { set => this._privateGetterAccess = value; }
+		
+		bool? _privateSetterAccess;
+
+		public bool? PrivateSetterAccess { set => this._privateSetterAccess = value; }
+		
+		// Custom set information
+		//
+		HashSet<string> _customSet;
+
+		public HashSet<string> CustomSet 
+		{ 
+			get => this._customSet ?? (this._customSet = new HashSet<string>());
+			protected set => this._customSet = value;
+		}
+		
+		public MemberInfo MemberInfo { get; internal set; }
+
+		// Quick access to properties, or fields
+		//
+		Reflection.DynamicProperty _quickAccess;
+
+		public Reflection.DynamicProperty Accessor
+		{
+			get
+			{
+				return (this._quickAccess ?? (this._quickAccess = new Reflection.DynamicProperty(this.MemberInfo)));
+			}
+		}
+
+		protected DataBaseMap()
+		{
+		}
+	}
+}

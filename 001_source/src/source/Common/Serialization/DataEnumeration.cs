@@ -1,0 +1,48 @@
+using Enterprise.Reflection;
+using System;
+using System.Collections.Generic;
+
+namespace Enterprise.Serialization
+{
+	public class DataEnumerationMap : DataOutputMap
+	{
+		internal DataEnumerationMap() : base() {}
+	}
+
+	public class DataEnumerationRules : IDataOutputMap
+	{
+		DataEnumerationMap _defaultMap;
+
+		public DataEnumerationMap DefaultMap { set => this._defaultMap = value; }
+
+		bool _allowDerivedTypes;
+
+		public bool AllowDerivedTypes { set => this._allowDerivedTypes = value; }
+
+		bool _inheritOutputData;
+
+		public bool InheritOutput { set => this._inheritOutputData = value; }
+
+		HashSet<DataSetType> _outputData;
+
+		public HashSet<DataSetType> OutputData
+		{
+			get => this._outputData ?? (this._outputData = new HashSet<DataSetType>());
+			protected set => this._outputData = value;
+		}
+		
+		HashSet<string> _outputCustom;
+
+		public HashSet<string> OutputCustom
+		{
+			get => this._outputCustom ?? (this._outputCustom = new HashSet<string>());
+			protected set => this._outputCustom = value;
+		}
+		
+		Dictionary<Type, DataEnumerationMap> _typeMaps;
+
+		internal Dictionary<Type, DataEnumerationMap> TypeMaps { set => this._typeMaps = value; }
+
+		internal DataEnumerationRules() {}
+	}
+}

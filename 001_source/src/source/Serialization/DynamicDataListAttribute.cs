@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Enterprise.Serialization {
+
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
+    public class DynamicDataListAttribute : DataOutputAttribute {
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DynamicDataListAttribute(DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DynamicDataListAttribute(string name, DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) { }
+    }
+}

@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace Enterprise.Serialization {
+    public class JsonDeserializationOptions {
+
+        // data
+        bool _allowDerivedTypes;
+        bool _throwOnUnknown;
+        HashSet<string> _skipKeys;
+
+        // constructor
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public JsonDeserializationOptions() { }
+
+        // properties
+        public bool AllowDerivedTypes {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _allowDerivedTypes = value; }
+        }
+
+        public bool ThrowOnUnknown {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _throwOnUnknown = value; }
+        }
+
+        public HashSet<string> SkipKeys {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {
+
+                // validate
+                Contract.NotNull(nameof(value), value);
+
+                // set
+                _skipKeys = value;
+            }
+        }
+    }
+}

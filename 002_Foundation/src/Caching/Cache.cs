@@ -1,0 +1,14 @@
+using System.Runtime;
+using System.Runtime.CompilerServices;
+
+namespace Foundation.Caching
+{
+    public static class Cache
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InvalidateAllStores()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Foundation
+{
+    public enum ComponentUpdate
+    {
+        Missing = 0,
+        None,
+        Available,
+        Critical
+    }
+}

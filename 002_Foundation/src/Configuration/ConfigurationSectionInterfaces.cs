@@ -1,0 +1,9 @@
+namespace Foundation.Configuration
+{
+    public enum ConfigurationSectionType
+    {
+        Dictionary = 0,
+        List = 1,
+        Value = 2
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace Foundation.Configuration
+{
+    public class ConfigurationProviderCollection : List<IConfigurationProvider>
+    {
+        public ConfigurationProviderCollection()
+        {
+        }
+
+        public ConfigurationProviderCollection(int capacity) 
+            : base(capacity)
+        {
+        }
+
+        public ConfigurationProviderCollection(IEnumerable<IConfigurationProvider> collection) 
+            : base(collection)
+        {
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using Foundation.Core;
+using Foundation.Discovery;
+using Foundation.Packaging;
+using Foundation.Routing.Events;
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Foundation.Routing
+{
+	public class RouteProcessor
+		: IRouteProcessor
+	{
+		private IRouteEnvironment _environment;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RouteProcessor(IRouteEnvironment environment)
+		{
+			Environment = environment;
+		}
+
+		public IRouteEnvironment Environment
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private set
+			{
+				_environment = value;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void Close(RouteProcessorContext context)
+		{
+			context.Close();
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
+using Foundation.Configuration;
+
+namespace Foundation.Discovery
+{
+    using static Resources;
+
+    public class ServiceConfiguration : IServiceConfiguration
+    {
+        private ConcurrentDictionary<Type, object> _configs;
+        private bool _disabled;
+        private bool _readonly;
+
+        private IConfigurationSection _connectivity;
+        private IConfigurationSection _settings;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ServiceConfiguration()
+        {
+        }
+
+        public bool IsReadOnly { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+
+        public bool IsDisabled { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+
+        public IConfigurationSection Settings { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+
+        public IConfigurationSection Connectivity { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UpdateShared<T>(T config)
+        {
+        }
+    }
+}

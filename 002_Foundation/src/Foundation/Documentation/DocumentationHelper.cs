@@ -1,0 +1,9 @@
+using Foundation.Discovery;
+using System.Runtime.CompilerServices;
+
+namespace Foundation.Documentation
+{
+	public static class DocumentationHelper
+	{
+	}
+}

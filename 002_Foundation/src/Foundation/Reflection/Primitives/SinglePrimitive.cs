@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.CompilerServices;
+
+using static Foundation.Reflection.DynamicOperations;
+
+namespace Foundation.Reflection.Primitives
+{
+	/// <summary>
+	/// Responsible for casting float objects (or from string)
+	/// </summary>
+	public class SinglePrimitive : PrimitiveCast
+	{
+		private static readonly Type _primitiveType;
+		/// <summary>
+		/// return the type this instance can cast to
+		/// </summary>
+		public override Type TypeInfo
+		{
+			[MethodImpl(MethodImplOptions.AggressiveInlining)]
+			get => typeof(float);
+		}
+
+		/// <summary>
+		/// determines if this type can be parsed from a string value
+		/// </summary>
+		public override bool IsParsable
+		{
+			[MethodImpl(MethodImplOptions.AggressiveInlining)]
+			get => true;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Foundation.Routing
+{
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true, Inherited = false)]
+    public class ApiCopyAttribute : MultipleSchemeAttribute
+    {
+        // Should be defined globally
+        private static RouteEntryCollection _copySchemes;
+
+        // Default scheme role definitions
+        public static RouteEntryCollection CopySchemes
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _copySchemes = value; }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Foundation.Routing
+{
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true, Inherited = false)]
+    public class ApiDeleteAttribute : MultipleSchemeAttribute
+    {
+        // Should be defined globally
+        private static RouteEntryCollection _deleteSchemes;
+
+        // Default scheme role definitions
+        public static RouteEntryCollection DeleteSchemes
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _deleteSchemes = value; }
+        }
+    }
+}

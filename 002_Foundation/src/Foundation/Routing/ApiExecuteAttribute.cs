@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Foundation.Routing
+{
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true, Inherited = false)]
+    public class ApiExecuteAttribute : MultipleSchemeAttribute
+    {
+        // Should be defined globally
+        private static RouteEntryCollection _executeSchemes;
+
+        // Default scheme role definitions
+        public static RouteEntryCollection ExecuteSchemes
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _executeSchemes = value; }
+        }
+    }
+}

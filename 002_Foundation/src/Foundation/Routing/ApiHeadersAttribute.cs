@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Foundation.Routing
+{
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true, Inherited = false)]
+    public class ApiHeadersAttribute : MultipleSchemeAttribute
+    {
+        // Should be defined globally
+        private static RouteEntryCollection _headersSchemes;
+
+        // Default scheme role definitions
+        public static RouteEntryCollection HeadersSchemes
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _headersSchemes = value; }
+        }
+    }
+}

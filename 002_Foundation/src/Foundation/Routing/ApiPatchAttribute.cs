@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Foundation.Routing
+{
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true, Inherited = false)]
+    public class ApiPatchAttribute : MultipleSchemeAttribute
+    {
+        // Should be defined globally
+        private static RouteEntryCollection _patchSchemes;
+
+        // Default scheme role definitions
+        public static RouteEntryCollection PatchSchemes
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _patchSchemes = value; }
+        }
+    }
+}

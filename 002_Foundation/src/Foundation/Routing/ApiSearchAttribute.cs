@@ -1,0 +1,19 @@
+namespace Foundation.Routing
+{
+    using System;
+
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true, Inherited = false)]
+    public class ApiSearchAttribute : MultipleSchemeAttribute
+    {
+        private static RouteEntryCollection SearchUris = new RouteEntryCollection(new RouteEntry("@webapi-search@"));
+
+        public ApiSearchAttribute() : base(SearchUris)
+        {
+        }
+
+        public static RouteEntryCollection SearchSchemes
+        {
+            set => SearchUris = value;
+        }
+    }
+}

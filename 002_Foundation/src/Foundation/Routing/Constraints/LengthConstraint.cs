@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+
+namespace Foundation.Routing.Constraints
+{
+	/// <summary>
+	/// Used to define a range constraint using the length method.
+	/// Always used as a supplement to another constraint.
+	/// </summary>
+	public class LengthConstraint
+		: IRouteParameterConstraint, ICommandInitialize
+	{
+		private long? _min;
+		private long? _max;
+
+		public long? Minimum { set => _min = value; }
+		public long? Maximum { set => _max = value; }
+
+		#region Methods
+		#region ICommandInitialize
+		public virtual void Initialize(IList<Object> args)
+		{
+			Minimum = Convert.ToInt64(args[0]);
+			Maximum = Convert.ToInt64(args[1]);
+		}
+		#endregion
+		#endregion
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+
+namespace Foundation.Routing.Constraints
+{
+	/// <summary>
+	/// Used to configure a maximum length applied to a constraint.
+	/// </summary>
+	public class MaxLengthConstraint 
+		: IRouteParameterConstraint, ICommandInitialize
+	{
+		private long? _max;
+
+		public long? Maximum { set => _max = value; }
+
+		#region Methods
+		#region ICommandInitialize
+		public virtual void Initialize(IList<Object> args)
+		{
+			Maximum = Convert.ToInt64(args[0]);
+		}
+		#endregion
+		#endregion
+	}
+}

@@ -1,0 +1,28 @@
+using Foundation.Reflection;
+using Foundation.Routing;
+using System.Runtime.CompilerServices;
+using System;
+
+namespace Foundation.Routing.Constraints
+{
+	/// <summary>
+	/// Requires a route parameter to conform to a compatible type.
+	/// 
+	/// e.g. 
+	/// 
+	/// [Type(typeof(System.Guid))]
+	/// </summary>
+	public class TypeConstraint 
+		: IRouteParameterConstraint
+	{
+		private Type _argType;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TypeConstraint() { }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public TypeConstraint(Type argType) => _argType = argType;
+
+		public System.Type ArgumentType { set => _argType = value; }
+	}
+}

@@ -1,0 +1,35 @@
+namespace Foundation.Routing
+{
+    using System;
+    using System.Threading.Tasks;
+
+    public class RequestContent : RequestProperties, IRequestContent
+    {
+        private bool _continue;
+        private IRequestContentSourceCollection _sources;
+
+        public RequestContent(IRequestContentSourceCollection sources) => Sources = sources;
+
+        public bool HasLoaded
+        {
+            get => _continue;
+            private set => _continue = value;
+        }
+
+        public IRequestContentSourceCollection Sources
+        {
+            get => _sources;
+            private set => _sources = value;
+        }
+
+        public async Task Load(IRequestContentWriter writer)
+        {
+            foreach (var source in Sources)
+            {
+                await source.Get(writer);
+            }
+
+            HasLoaded = true;
+        }
+    }
+}

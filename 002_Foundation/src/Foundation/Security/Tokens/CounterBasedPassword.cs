@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using Foundation.Security.Cryptography;
+
+namespace Foundation.Security.Tokens
+{
+    public class CounterBasedPassword : HMACOneTimePassword
+    {
+        // Constructs a Counter Based One-Time Password
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CounterBasedPassword()
+        {
+        }
+    }
+}

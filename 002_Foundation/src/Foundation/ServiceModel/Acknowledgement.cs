@@ -1,0 +1,11 @@
+using Foundation.Serialization;
+
+namespace Foundation.ServiceModel
+{
+   [DataObject("acknowledgement")]
+   public class Acknowledgement : IAnomalyContainer
+   {
+      [DataProperty("anomalies")]
+      private IAnomalyDetailCollection _anomalies;
+   }
+}

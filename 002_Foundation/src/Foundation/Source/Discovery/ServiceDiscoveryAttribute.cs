@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+
+namespace Foundation.Discovery
+{
+    [AttributeUsage((AttributeTargets.Class | AttributeTargets.Interface), AllowMultiple = false)]
+    public class ServiceDiscoveryAttribute : Attribute
+    {
+        private string _name;
+        private string _version;
+        private Type _defaultType;
+
+        public ServiceDiscoveryAttribute()
+        {
+
+        }
+        public ServiceDiscoveryAttribute(string name)
+        {
+            _name = name;
+        }
+        public ServiceDiscoveryAttribute(string name, string version)
+        {
+            _name = name;
+            _version = version;
+        }
+
+        public string Name
+        {
+            set => _name = value;
+        }
+        public string Version
+        {
+            set => _version = value;
+        }
+        public Type DefaultType
+        {
+            set
+            {
+                if (!value.GetInterfaces().Contains(typeof(IServiceEndpoint))) throw new NotSupportedException("Object is not a service endpoint.");
+                _defaultType = value;
+            }
+        }
+    }
+}

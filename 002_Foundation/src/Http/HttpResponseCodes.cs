@@ -1,0 +1,7 @@
+using System.Runtime.CompilerServices;
+
+namespace Foundation.Http
+{
+    public static class HttpResponseCodes
+    { }
+}

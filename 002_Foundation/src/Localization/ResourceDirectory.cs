@@ -1,0 +1,35 @@
+using System.IO;
+
+using Foundation.Serialization;
+
+namespace Foundation.Localization
+{
+    [DataObject("directory")]
+    public class ResourceDirectory
+    {
+        #region Properties
+
+        [DataProperty("path")]
+        public string Path
+        {
+            set { __path = value ?? __path; }
+        }
+        string __path;
+
+        [DataProperty("culture")]
+        public string Culture
+        {
+            set { __culture = value ?? __culture; }
+        }
+        string __culture;
+
+        [DataProperty("search_options")]
+        public SearchOption? SearchOptions
+        {
+            set { __searchOptions = value ?? __searchOptions; }
+        }
+        SearchOption? __searchOptions;
+
+        #endregion
+    }
+}

@@ -1,0 +1,23 @@
+namespace Foundation.Routing.Tables
+{
+	public class RouteTableResponse : IRouteTableResponse
+	{
+		private IRouteBehavior _behavior;
+
+		private IRequestProperties _additionalContent;
+
+		public IRouteBehavior Behavior
+		{
+			set
+			{
+			}
+		}
+
+		public IRequestProperties AdditionalContent
+		{
+			set
+			{
+			}
+		}
+	}
+}

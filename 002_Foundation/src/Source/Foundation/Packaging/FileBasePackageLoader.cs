@@ -1,0 +1,19 @@
+using System.Collections.Concurrent;
+using System.Reflection;
+
+namespace Foundation.Packaging
+{
+    public class FileBasePackageLoader : IPackageAssemblyLoader
+    {
+        private ConcurrentDictionary<IAssemblyLoadContext, Assembly> _loaded;
+
+        public FileBasePackageLoader(string path, AssemblyName name = null)
+        {
+            Name = name;
+            Path = path;
+        }
+
+        public AssemblyName Name { get; private set; }
+        public string Path { get; private set; }
+    }
+}

@@ -1,0 +1,29 @@
+namespace Foundation.Serialization.Documentation
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+    
+    [DataObject()]
+    public class MessageDefinitionReferenceCollection : List<IMessageDefinitionReference>, IMessageDefinitionReferenceCollection, IReadOnlyList<IMessageDefinitionReference>, IEnumerable<IMessageDefinitionReference>, IEnumerable, IReadOnlyCollection<IMessageDefinitionReference>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MessageDefinitionReferenceCollection()
+        {
+            
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MessageDefinitionReferenceCollection(Int32 capacity)
+        {
+            
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MessageDefinitionReferenceCollection(IEnumerable<IMessageDefinitionReference> collection)
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using Xamarin.Forms;
+namespace RalreLia.Authentication
+{
+    public partial class SecurityQuestionModalContentPage : ContentPage
+    {
+        public bool IsWesternUnion { set; private get; }
+
+        public SecurityQuestionModalContentPage()
+        {
+
+
+        }
+
+
+        void Handle_Clicked(object sender, System.EventArgs e)
+        {
+            Answer.IsEnabled = true;
+        }
+
+
+    }
+}

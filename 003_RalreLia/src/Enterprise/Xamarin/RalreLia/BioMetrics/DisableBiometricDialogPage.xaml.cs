@@ -1,0 +1,25 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using RalreLia.Authentication.Offers;
+using RalreLia.Controls;
+
+namespace RalreLia.BioMetrics
+{
+	[XamlCompilation (XamlCompilationOptions.Compile)]
+	public partial class DisableBiometricDialogPage :SytadorDialogPage
+    {
+        public event ActivateBioMetricsDelegate Activated;
+
+        public virtual void OnActivated(ActivateBioMetricsEventArgs e) {
+            Activated?.Invoke(this, e);
+        }
+
+        public DisableBiometricDialogPage ()
+		{
+			InitializeComponent ();
+            ControlDialog.TextChanged += (senderx, argx) => { titleLabel.Text = ControlDialog.Text; };
+
+            this.HasSystemPadding = false;
+        }
+	}
+}

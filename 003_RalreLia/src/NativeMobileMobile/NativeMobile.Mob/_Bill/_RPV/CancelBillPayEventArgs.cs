@@ -1,0 +1,17 @@
+using System;
+namespace RalreLia.BillPay
+{
+    public class CancelBillPayEventArgs : EventArgs
+    {
+        private string message;
+        public string Message
+        {
+            set { message = value; }
+        }
+
+        public CancelBillPayEventArgs(string message)
+        {
+            Message = message;
+        }
+    }
+}

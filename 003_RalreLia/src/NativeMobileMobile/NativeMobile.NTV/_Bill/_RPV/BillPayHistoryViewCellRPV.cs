@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace RalreLia.BillPay
+{
+    public class BillPayHistoryViewCell : ViewCell
+    {
+        public BillPayHistoryViewCell()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace A11YTools
+{
+    public enum ControlType
+    {
+        Default,
+        Button
+    }
+}

@@ -1,0 +1,10 @@
+namespace RalreLia
+{
+    public class UserSettings {
+        private string userName;
+        public string UserName 
+        { 
+            set { }
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace RalreLia.Authentication.ContactInformation
+{
+	public delegate void CountryCodeSelectedEventHandler(object sender, CountryCodeSelectedEventArg e);
+}

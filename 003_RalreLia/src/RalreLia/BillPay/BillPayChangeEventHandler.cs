@@ -1,0 +1,4 @@
+namespace RalreLia.BillPay
+{
+    public delegate void CancelBillPayDelegate(object o, CancelBillPayEventArgs e);
+}

@@ -1,0 +1,16 @@
+namespace RalreLia.BioMetrics
+{
+    public enum BiometricsAvailability
+    {
+        None,
+        Available,
+        Registered,
+        Declined,
+        LockedOut,
+        AuthFailed,
+        UserCancelled,
+		NoPermission,
+		Timeout,
+        NotAvailable
+    }
+}

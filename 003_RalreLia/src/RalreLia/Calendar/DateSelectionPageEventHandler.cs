@@ -1,0 +1,4 @@
+namespace RalreLia.Calendar.Views
+{
+	public delegate void DateSelectionPageDelegate(object o, DateSelectionPageEventArgs e);
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace RalreLia.Cells
+{
+    public class LabelCell
+	{
+        public LabelCell()
+		{
+        }
+	}
+}

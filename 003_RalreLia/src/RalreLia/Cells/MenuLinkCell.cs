@@ -1,0 +1,12 @@
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.Forms;
+
+namespace RalreLia.Cells
+{
+    public class MenuLinkCell : ViewCell
+    {
+        public MenuLinkCell()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Prism.Events;
+
+using Xamarin.Forms;
+
+namespace RalreLia.Cells
+{
+    public class MenuSubTitleCell : ViewCell
+    {
+        public MenuSubTitleCell()
+        {
+        }
+    }
+}

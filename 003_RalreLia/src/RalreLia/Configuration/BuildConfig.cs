@@ -1,0 +1,12 @@
+namespace RalreLia.Configuration
+{
+    public enum BuildConfig
+    {
+        Debug,
+        Alpha,
+        Lab,
+        Release,
+        UnitTest,
+        Other
+    }
+}

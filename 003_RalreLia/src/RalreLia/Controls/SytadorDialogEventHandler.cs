@@ -1,0 +1,4 @@
+namespace RalreLia.Controls
+{
+   public delegate void SytadorDialogDelegate(object o, SytadorDialogEventArgs e);
+}

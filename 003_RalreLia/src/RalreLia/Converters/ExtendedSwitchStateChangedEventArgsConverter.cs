@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace RalreLia.Converters
+{
+    public partial class ExtendedSwitchStateChangedEventArgsConverter : IValueConverter
+    {
+    }
+}

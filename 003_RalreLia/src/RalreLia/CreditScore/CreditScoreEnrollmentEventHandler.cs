@@ -1,0 +1,4 @@
+namespace RalreLia.CreditScore
+{
+   public delegate void CreditScoreEnrollmentDelegate(object o, CreditScoreEnrollmentEventArgs e);
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace RalreLia.CreditScore.ViewModels
+{
+    public class ScoreTrackerErrorCodeFourViewModel : ScoreTrackerExceptionViewModel
+    {
+        public ScoreTrackerErrorCodeFourViewModel(): base()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using RalreLia.Helpers;
+
+using RalreLia.Constants;
+
+using Point = RalreLia.Helpers.Point;
+
+namespace RalreLia.CustomRenderers
+{
+    public class AppCircleButton : AppButton
+    {
+        public AppCircleButton()
+        {
+        }
+    }
+}

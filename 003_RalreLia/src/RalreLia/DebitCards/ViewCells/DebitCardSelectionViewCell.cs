@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace RalreLia.DebitCards.ViewCells
+{
+    public class DebitCardSelectionViewCell : ViewCell
+    {
+        public DebitCardSelectionViewCell()
+        {
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+using RalreLia.CustomRenderers.Labels;
+using RalreLia.Services;
+using Bank.Online;
+using RalreLia.Helpers;
+using RalreLia.Controls;
+using RalreLia.Constants;
+using RalreLia.Exceptions;
+using SytadorDialog = RalreLia.Controls.SytadorDialog;
+using Bank.Online.Enrollment;
+
+namespace RalreLia.DebitCards.Views
+{
+    public class DebitCardManagementTermPage : ContentPage
+    {
+        public string Nonce
+        {
+            set {  }
+        }
+        private string ServerURL
+        {
+            set {  }
+        }
+        public DebitCardManagementTermPage(string serverURL)
+        {
+            ServerURL = serverURL;
+
+        }
+        private void Toolbar_BlockingClicked(System.Object sender, System.EventArgs e)
+        {
+            Close();
+        }
+        private async void Next_BlockingClicked(System.Object sender, System.EventArgs e)
+        {
+            Close();
+        }
+        private void AcceptedTerms(Api<EnrollmentResponse> message, EnrollmentResponse response)
+        {
+            
+        }
+        private void Dialog_Clicked(object a, SytadorDialogEventArgs c)
+        {
+            Close();
+        }
+        private void ClosePage()
+        {
+            Close();
+        }
+    }
+}

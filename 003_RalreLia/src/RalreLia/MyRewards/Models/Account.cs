@@ -1,0 +1,19 @@
+namespace RalreLia.MyRewards.Models
+{
+    public class Account
+    {
+        string _id;
+        public string Id
+        {
+            get => _id;
+            set => _id = value;
+        }
+
+        string _name;
+        public string Name
+        {
+            get => _name;
+            set => _name = value;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace RalreLia.CustomRenderers.Labels
+{
+    public class UrlClickEventArgs : EventArgs
+    {
+        UrlRange _ClickedUrl;
+
+        public UrlRange ClickedUrl
+        {
+            set { _ClickedUrl = value; }
+        }
+    }
+}

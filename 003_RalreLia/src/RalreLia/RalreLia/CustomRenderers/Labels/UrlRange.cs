@@ -1,0 +1,24 @@
+namespace RalreLia.CustomRenderers.Labels
+{
+    public class UrlRange
+    {
+        string _Link;
+        int _Start;
+        int _Length;
+
+        public string Link
+        {
+            set { _Link = value; }
+        }
+
+        public int Start
+        {
+            set { _Start = value; }
+        }
+
+        public int Length
+        {
+            set { _Length = value; }
+        }
+    }
+}

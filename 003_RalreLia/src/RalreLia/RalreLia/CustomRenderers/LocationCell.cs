@@ -1,0 +1,10 @@
+using Xamarin.Forms;
+
+namespace RalreLia.CustomRenderers
+{
+    public class LocationCell : ViewCell
+    {
+        public LocationCell()
+        {}
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace RalreLia.Deposits
+{
+    public class DepositsOverviewGroupHeaderCell : ViewCell
+    {
+        public DepositsOverviewGroupHeaderCell()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace RalreLia.Deposits
+{
+    public class NoDepositsViewCell : ViewCell
+    {
+        public NoDepositsViewCell()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using RalreLia.SendMoney.ViewModels;
+using RalreLia.SendMoney.Views;
+using RalreLia.SharedUIComponents.Controls;
+using RalreLia.SelectionRows;
+using Syncfusion.SfTabView.XForms;
+namespace RalreLia.SendMoney.Views
+{
+    public partial class SendMoneyViewPaymentDetailsPage : ContentPage
+    {
+        public SendMoneyViewPaymentDetailsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

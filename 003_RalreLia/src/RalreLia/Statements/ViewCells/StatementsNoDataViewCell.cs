@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace RalreLia.Statements.ViewCells
+{
+    public class StatementsNoDataViewCell : ViewCell
+    {
+        public StatementsNoDataViewCell()
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace RalreLia.ViewModels
+{
+    public class StrongMFAStatus
+    {
+        string message;
+        string effectiveDateTime;
+        StrongMFAState state;
+
+        public string Message
+        {
+            set { message = value; }
+        }
+
+        public string EffectiveDateTime
+        {
+            set { effectiveDateTime = value; }
+        }
+
+        public StrongMFAState State
+        {
+            set { state = value; }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace RalreLia.WesternUnion.ViewCells
+{
+    public class WUCountrySelectionListGroupHeaderCell : ViewCell
+    {
+        public WUCountrySelectionListGroupHeaderCell()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace RalreLia.WesternUnion.ViewCells
+{
+    public class WUPickupNotificationSelectionGroupHeaderCell : ViewCell
+    {
+        public WUPickupNotificationSelectionGroupHeaderCell()
+        {
+           
+        }
+    }
+}

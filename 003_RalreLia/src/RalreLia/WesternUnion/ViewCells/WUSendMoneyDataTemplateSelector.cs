@@ -1,0 +1,17 @@
+using Xamarin.Forms;
+
+
+namespace RalreLia.WesternUnion.ViewCells
+{
+    public partial class WUSendMoneyDataTemplateSelector : DataTemplateSelector
+    {
+        readonly DataTemplate receiverHistoryDataTemplate;
+        readonly DataTemplate noReceiverHistoryDataTemplate;
+
+        public WUSendMoneyDataTemplateSelector()
+        {
+            this.receiverHistoryDataTemplate = new DataTemplate(typeof(WUSendReceiveHistoryViewCell));
+            this.noReceiverHistoryDataTemplate = new DataTemplate(typeof(WUServiceTypeSelectionListViewCell));
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using RalreLia.Enterprise.Xam.Dialogs;
+using RalreLia.Core.Services.Interfaces;
+using RalreLia.ViewModels;
+using RalreLia.Transfers;
+using Xamarin.CommunityToolkit.ObjectModel;
+using RalreLia.Views;
+using Prism.Navigation;
+
+namespace RalreLia.Transfers.ViewModels
+{
+	public class ScheduleTransferPageViewModel : ViewModelBase
+	{
+		public ScheduleTransferPageViewModel(INavigationService navigationService) : base(navigationService)
+		{
+			
+		}
+		public override void OnNavigatedTo(INavigationParameters parameters)
+		{
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace RalreLia.Transfers
+{
+    public class NullTransfersHistoryViewCell : ViewCell
+    {
+        public NullTransfersHistoryViewCell()
+        {
+        }
+    }
+}

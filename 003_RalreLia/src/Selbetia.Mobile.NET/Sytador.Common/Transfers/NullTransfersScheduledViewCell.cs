@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace RalreLia.Transfers
+{
+    public class NullTransfersScheduledViewCell : ViewCell
+    {
+        public NullTransfersScheduledViewCell()
+        {
+
+        }
+    }
+}

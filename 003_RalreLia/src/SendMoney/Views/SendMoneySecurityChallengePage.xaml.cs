@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace RalreLia.SendMoney.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SendMoneySecurityChallengePage : ContentPage
+    {
+        public SendMoneySecurityChallengePage()
+        {
+            InitializeComponent();
+        }
+    }
+}

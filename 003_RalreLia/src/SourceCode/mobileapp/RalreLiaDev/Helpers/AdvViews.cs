@@ -1,0 +1,6 @@
+namespace RalreLia.Helpers
+{
+    public class AdvViews
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace RalreLia.Authentication.ContactInformation.Models
+{
+    public enum PhoneCount { No_Phone, One_Phone, Multiple_Phone };
+}

@@ -1,0 +1,4 @@
+namespace RalreLia.Authentication.Offers
+{
+   public delegate void ActivateBioMetricsDelegate(object o, ActivateBioMetricsEventArgs e);
+}

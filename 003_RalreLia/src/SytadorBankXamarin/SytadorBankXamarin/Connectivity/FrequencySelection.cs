@@ -1,0 +1,13 @@
+namespace RalreLia
+{
+    public enum FrequencySelection
+    {
+        Weekly,
+        EveryTwoWeeks,
+        Monthly,
+        EveryTwoMonths,
+        Quarterly,
+        TwiceAYear,
+        Yearly
+    };
+}

@@ -1,0 +1,12 @@
+namespace RalreLia.CreditScore
+{
+    public enum CreditScoreUserStatus
+    {
+        csSSNNeeded,
+        csEnrolled,
+        csUnEnrolled,
+        csOptOut,
+        csInvalid,
+        csEnrollmentFeatureLockout
+    }
+}

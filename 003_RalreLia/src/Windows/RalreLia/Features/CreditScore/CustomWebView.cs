@@ -1,0 +1,22 @@
+using Xamarin.Forms;
+
+namespace RalreLia
+{
+    public class CustomWebView : WebView
+    {
+        public CustomWebView()
+        {
+        }
+
+        public static readonly BindableProperty UriProperty =
+            BindableProperty.Create(propertyName: "Uri",
+                                    returnType: typeof(string),
+                                    declaringType: typeof(CustomWebView),
+                                    defaultValue: default(string));
+
+        public string Uri
+        {
+            set => Source = new UrlWebViewSource { Url = value };
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace RalreLia
+{
+    public class ImageDisclosureCell : ImageCell
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Security;
+
+namespace Syncfusion.XForms.Accordion
+{
+    [SecuritySafeCritical]
+    internal interface IAccordionDependencyService
+    {
+        [SecuritySafeCritical]
+        void BringIntoView(object nativeAccordion, AccordionItem item);
+    }
+}

@@ -1,0 +1,89 @@
+using System.Runtime.CompilerServices;
+using Bank.Online.Scheduling;
+using Enterprise;
+using Enterprise.Billpay;
+using Enterprise.Layouts;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Transfer
+{
+    /// <summary>
+    /// Represents a request for transfer schedules, occurrences and history.
+    /// </summary>
+    [DataRoot("request")]
+    public class TransferScheduleRequest
+    {
+        private string id;
+        private System.DateTime? from;
+        private System.DateTime? thru;
+        private int? future;
+        private Enum<TaskOccurrenceState> state;
+
+        /// <summary>
+        /// Gets or sets the unique identifier of the object to get.
+        /// </summary>
+        [DataAttribute("id", DataSetType.ReadWrite)]
+        public string Id
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // assign value
+                this.id = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the beginning date for the retrieval.
+        /// </summary>
+        [DataAttribute("from", DataSetType.ReadWrite)]
+        public System.DateTime? From
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // assign value
+                this.from = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the ending date for the retrieval.
+        /// </summary>
+        [DataAttribute("thru", DataSetType.ReadWrite)]
+        public System.DateTime? Thru
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // assign value
+                this.thru = value;
+            }
+        }
+
+        [DataAttribute("future", DataSetType.ReadWrite)]
+        public int? Future
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // assign value
+                this.future = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the state of the task occurrences to retrieve.
+        /// </summary>
+        [DataAttribute("state", DataSetType.ReadWrite)]
+        public Enum<TaskOccurrenceState> State
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // assign value
+                this.state = value;
+            }
+        }
+    }
+}

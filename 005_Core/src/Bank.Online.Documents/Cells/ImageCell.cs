@@ -1,0 +1,29 @@
+using System.Runtime.CompilerServices;
+using Bank.Online.Documents.Styles;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Cells
+{
+    /// <seealso cref="Bank.Online.Documents.Cells.TextCell" />
+    [DataRoot("image_cell")]
+    public class ImageCell : TextCell
+    {
+        private string image;
+
+        private ImageAspect? aspect;
+
+        [DataProperty("image")]
+        public string Image
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        [DataProperty("aspect")]
+        public ImageAspect? Aspect
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.CompilerServices;
+using Bank.Online.Documents.Styles;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Cells
+{
+    /// <seealso cref="Bank.Online.Documents.Cells.CellBase" />
+    [DataRoot("switch_cell")]
+    public class SwitchCell : CellBase
+    {
+        private bool? on;
+
+        private FormattedString text;
+
+        [DataProperty("on")]
+        public bool? On
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        [DataProperty("text")]
+        public FormattedString Text
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Commands
+{
+    [DataRoot("command")]
+    public abstract class CommandBase
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Commands
+{
+    /// <seealso cref="Bank.Online.Documents.Commands.CommandBase" />
+    [DataRoot("web")]
+    public class WebCommand : CommandBase
+    {
+        private ResourceReference url;
+
+        [DataProperty("url")]
+        public ResourceReference Url
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+    }
+}

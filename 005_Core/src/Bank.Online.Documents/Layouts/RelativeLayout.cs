@@ -1,0 +1,10 @@
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Layouts
+{
+    /// <seealso cref="Bank.Online.Documents.Layouts.LayoutBase" />
+    [DataRoot("relative")]
+    public class RelativeLayout : LayoutBase
+    {
+    }
+}

@@ -1,0 +1,46 @@
+namespace Bank.Online.WesternUnion
+{
+    using Bank.Online.Contacts;
+    using Bank.Online.Security;
+    using Enterprise.Serialization;
+
+    [DataRoot("response")]
+    public class SendMoneyTransferResponse : ProtectedSystemResponse
+    {
+        string nonce;
+        SendMoneyTransfer transfer;
+        ServiceOfferingCollection serviceOfferings;
+        ContactPointCollection pickupContacts;
+        CurrencyCollection destinationCurrencies;
+
+        [DataAttribute("nonce", DataSetType.Optional)]
+        public string Nonce
+        {
+            set { this.nonce = value; }
+        }
+
+        [DataProperty("money_transfer", DataSetType.Optional, DataSetType.Ignore)]
+        public SendMoneyTransfer Transfer
+        {
+            set { this.transfer = value; }
+        }
+
+        [DataProperty("service_offerings", DataSetType.Optional, DataSetType.Ignore)]
+        public ServiceOfferingCollection ServiceOfferings
+        {
+            set { this.serviceOfferings = value; }
+        }
+
+        [DataProperty("pickup_contacts", DataSetType.Optional, DataSetType.Ignore)]
+        public ContactPointCollection EligiblePickupContacts
+        {
+            set { this.pickupContacts = value; }
+        }
+
+        [DataProperty("currencies", DataSetType.Optional, DataSetType.Ignore)]
+        public CurrencyCollection DestinationCurrencies
+        {
+            set { this.destinationCurrencies = value; }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Bank.Online.WesternUnion
+{
+    using Enterprise.Serialization;
+
+    [DataRoot("request")]
+    public class SendOptionsRequest
+    {
+        string receiver;
+
+        [DataAttribute("membership", DataSetType.Optional)]
+        public string Receiver
+        {
+            set { this.receiver = value; }
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System.Runtime.Serialization;
+
+using Enterprise.Serialization;
+using Enterprise.ServiceModel;
+
+namespace Bank.Online.Accounts
+{
+	[DataRoot("response")]
+	[DataContract(Name = "TransactionSearchResponse", Namespace = "urn:bank:online:acounts")]
+	public class TransactionSearchResponse : Ack
+	{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public TransactionSearchResponse()
+		{
+		}
+
+		private TransactionSearchCriteria bmz;
+		[DataMember]
+		[DataProperty("criteria", DataSetType.Read, DataSetType.ReadStream)]
+		public TransactionSearchCriteria Criteria
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set {}
+		}
+
+		private BankAccountReference bna;
+		[DataMember]
+		[DataProperty("account", DataSetType.Read, DataSetType.ReadStream)]
+		public BankAccountReference Account
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set {}
+		}
+
+		private bool? bnb;
+		[DataMember]
+		[DataProperty("is_end", DataSetType.Read, DataSetType.ReadStream)]
+		public bool? IsEnd
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set { }
+		}
+
+		private TransactionCollection bnc;
+		[DataMember]
+		[DataProperty("transactions", DataSetType.Read, DataSetType.ReadStream)]
+		public TransactionCollection Transactions
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set {}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Layouts
+{
+    [DataRoot("absolute")]
+    public class AbsoluteLayout : LayoutBase
+    {
+    }
+}

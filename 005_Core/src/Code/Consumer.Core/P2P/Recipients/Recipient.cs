@@ -1,0 +1,88 @@
+using System;
+using Bank.Online.Contacts;
+using Core.Consumer.P2P.Payments;
+using Enterprise.Serialization;
+
+namespace Core.Consumer.P2P.Recipients
+{
+  [DataRoot("recipient")]
+  public class Recipient : IRecipient
+  {
+    #region Data Members
+    private string id;
+    private DateTime from;
+    private DateTime? thru;
+    private DateTime? modified;
+    private DateTime? lastUsed;
+    private DateTime? verified;
+    private IP2PRecipientPayment nextPayment;
+    private IP2PRecipientPayment lastPayment;
+    private string displayAs;
+    private string givenName;
+    private string surname;
+    private string nickname;
+    private string emailAddress;
+    private bool sendEmailNotifications;
+    private PhoneNumber phone;
+    private bool sendSmsNotifications;
+    private string defaultSecurityQuestion;
+    private string defaultSecurityAnswer;
+    #endregion
+
+    #region Object Properties
+    [DataProperty("id")]
+    public string Id { set => this.id = value; }
+
+    [DataProperty("from")]
+    public DateTime From { set => this.from = value; }
+
+    [DataProperty("thru")]
+    public DateTime? Thru { set => this.thru = value; }
+
+    [DataProperty("modified")]
+    public DateTime? Modified { set => this.modified = value; }
+
+    [DataProperty("last_used")]
+    public DateTime? LastUsed { set => this.lastUsed = value; }
+
+    [DataProperty("verified")]
+    public DateTime? Verified { set => this.verified = value; }
+
+    [DataProperty("next_payment")]
+    public IP2PRecipientPayment NextPayment { set => this.nextPayment = value; }
+
+    [DataProperty("last_payment")]
+    public IP2PRecipientPayment LastPayment { set => this.lastPayment = value; }
+
+    [DataProperty("display_as")]
+    public string DisplayAs { set => this.displayAs = value; }
+
+    [DataProperty("given_name")]
+    public string GivenName { set => this.givenName = value; }
+
+    [DataProperty("surname")]
+    public string Surname { set => this.surname = value; }
+
+    [DataProperty("nickname")]
+    public string Nickname { set => this.nickname = value; }
+
+    [DataProperty("email_address")]
+    public string EmailAddress { set => this.emailAddress = value; }
+
+    [DataProperty("email_notifications")]
+    public bool SendEmailNotifications { set => this.sendEmailNotifications = value; }
+
+    [DataProperty("phone")]
+    public PhoneNumber Phone { set => this.phone = value; }
+
+    [DataProperty("sms_notifications")]
+    public bool SendSmsNotifications { set => this.sendSmsNotifications = value; }
+
+    [DataProperty("security_question")]
+    public string DefaultSecurityQuestion { set => this.defaultSecurityQuestion = value; }
+
+    [DataProperty("security_answer")]
+    public string DefaultSecurityAnswer { set => this.defaultSecurityAnswer = value; }
+    #endregion
+  }
+}

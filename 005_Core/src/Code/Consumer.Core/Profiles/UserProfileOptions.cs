@@ -1,0 +1,23 @@
+using Enterprise.Serialization;
+
+namespace Core.Consumer.Profiles
+{
+  [DataRoot("options")]
+  public class UserProfileOptions
+  {
+    private bool? identification;
+    private bool? occupations;
+
+    [DataProperty("identification")]
+    public bool? Identification
+    {
+      set => this.identification = value;
+    }
+
+    [DataProperty("occupations")]
+    public bool? Occupations
+    {
+      set => this.occupations = value;
+    }
+  }
+}

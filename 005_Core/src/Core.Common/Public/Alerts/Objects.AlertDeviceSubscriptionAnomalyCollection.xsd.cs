@@ -1,0 +1,10 @@
+using Enterprise.Serialization;
+using Core.Anomalies;
+namespace Core.Common.Public.Alerts
+{
+    [DataRoot]
+    public class AlertDeviceSubscriptionAnomalyCollection : AnomalyCollection<IAlertDeviceSubscription>,
+        IAlertDeviceSubscriptionCollection
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Enterprise.Serialization;
+using Core.Anomalies;
+namespace Core.Common.Public.Alerts
+{
+    [DataRoot]
+    public class AlertTypeAnomalyCollection : AnomalyCollection<IAlertTypeDefinition>, IAlertTypeCollection
+    {
+    }
+}

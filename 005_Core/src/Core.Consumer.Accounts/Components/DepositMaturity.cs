@@ -1,0 +1,27 @@
+using Enterprise.Serialization;
+using System;
+
+namespace Core.Consumer.Accounts.Components
+{
+	/// <summary>
+	/// <seealso cref="IFinancialAccount.Maturity"/>
+	/// </summary>
+	[DataRoot("deposit_maturity")]
+	public partial class DepositMaturity : IFinancialAccountComponent
+	{
+		private DateTime? _date = null;
+		private int? _term = null;
+
+		/// <summary>
+		/// Sets the end of the term when the deposit defers to a periodic payout.
+		/// </summary>
+		[DataProperty("date", DataSetType.Outgoing, DataSetType.Xml)]
+		public DateTime? Date { set { } }
+
+		/// <summary>
+		/// Sets the length of the term, in months, for the product.
+		/// </summary>
+		[DataProperty("term", DataSetType.Outgoing, DataSetType.Xml)]
+		public int? Term { set { } }
+	}
+}

@@ -1,0 +1,27 @@
+using Enterprise.Serialization;
+using System;
+
+namespace Core.Consumer.Accounts.Components
+{
+	/// <summary>
+	/// <seealso cref="IFinancialAccount.Payments"/>
+	/// </summary>
+	[DataRoot("payment")]
+	public partial class PaymentOccurrence : IFinancialAccountComponent
+	{
+		private DateTime? _date = null;
+		private decimal? _amount = null;
+
+		/// <summary>
+		/// Sets the future date of an event involving the account balance.
+		/// </summary>
+		[DataProperty("date", DataSetType.Outgoing, DataSetType.Xml)]
+		public DateTime? Date { set { } }
+
+		/// <summary>
+		/// Sets the amount required to fulfill the action, financial or otherwise, at the prescribed date.
+		/// </summary>
+		[DataProperty("amount", DataSetType.Outgoing, DataSetType.Xml)]
+		public decimal? Amount { set { } }
+	}
+}

@@ -1,0 +1,26 @@
+using Enterprise.Serialization;
+
+namespace Core.Consumer.Accounts
+{
+	/// <summary>
+	/// Representation of an institution's information
+	/// </summary>
+	[DataRoot("institution")]
+	public class HostingInstitution
+	{
+		private string _code = null;
+		private string _name = null;
+
+		/// <summary>
+		/// A short unique and persistent symbol to identify the institution. <seealso cref="IFinancialAccount.Institution"/>
+		/// </summary>
+		[DataProperty("code", DataSetType.Outgoing, DataSetType.Xml)]
+		public string Code { set { } }
+
+		/// <summary>
+		/// A friendly name for the institution. <seealso cref="IFinancialAccount.Institution"/>
+		/// </summary>
+		[DataProperty("name", DataSetType.Outgoing, DataSetType.Xml)]
+		public string Name { set { } }
+	}
+}

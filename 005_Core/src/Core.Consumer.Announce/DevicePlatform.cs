@@ -1,0 +1,13 @@
+namespace Core.Consumer.Announce
+{
+   #region Structures
+
+   public enum DevicePlatform
+   {
+      Web,
+      Android,
+      iOS,
+   } // enum DevicePlatform
+
+   #endregion
+} // namespace Core.Consumer.Announce

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Enterprise.Serialization;
+
+namespace Core.Consumer.P2P.Payments {
+    [ DataRoot ]
+    public class P2PHolidayCollection : HashSet<System.DateTime>, IP2PHolidayCollection {
+        public P2PHolidayCollection () { }
+        public P2PHolidayCollection ( IEnumerable<System.DateTime> values ) : base ( values ) { }
+    }
+}

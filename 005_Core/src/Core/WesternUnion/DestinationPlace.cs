@@ -1,0 +1,14 @@
+using Enterprise.Serialization;
+using Bank.Online.Geography;
+
+
+namespace Bank.Online.WesternUnion {
+[DataRootAttribute("place")]
+public class DestinationPlace : PlaceDetail {
+  
+  [DataProperty("constraints", DataSetType.Key, default(DataSetType))]
+  public MoneyTransferConstraints Constraints {
+    get; 
+    set; 
+  }
+}}

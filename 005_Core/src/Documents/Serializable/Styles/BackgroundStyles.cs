@@ -1,0 +1,56 @@
+using System.Runtime.CompilerServices;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Styles
+{
+    [DataRoot("background_styles")]
+    public class BackgroundStyles
+    {
+        #region Members ==============================
+
+        private Color bcolor;
+        private ResourceReference bimage;
+        private ImageAspect? baspect;
+
+        #endregion
+
+
+
+        #region Constructors ==============================
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BackgroundStyles()
+        {
+        }
+
+        #endregion
+
+
+
+        #region Properties ==============================
+
+        [DataProperty("color", DataSetType.Remote, DataSetType.Absolute)]
+        public Color Color
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {bcolor = value;}
+        }
+
+        [DataProperty("image", DataSetType.Remote, DataSetType.Absolute)]
+        public ResourceReference Image
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { bimage = value; }
+        }
+
+        [DataProperty("aspect", DataSetType.Remote, DataSetType.Absolute)]
+        public ImageAspect? Aspect
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { baspect = value; }
+        }
+
+        #endregion
+
+   }
+}

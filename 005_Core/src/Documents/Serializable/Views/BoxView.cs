@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Views
+{
+    [DataRoot("box")]
+    public class BoxView : ViewBase
+    {
+
+        #region Constructors ==============================
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BoxView()
+        {
+        }
+
+        #endregion
+
+   }
+}

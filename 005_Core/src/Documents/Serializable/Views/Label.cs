@@ -1,0 +1,40 @@
+using System.Runtime.CompilerServices;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Views
+{
+    [DataRoot("label")]
+    public class Label : ViewBase
+    {
+        #region Members ==============================
+
+        private FormattedString ltext;
+
+        #endregion
+
+
+
+        #region Constructors ==============================
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Label()
+        {
+        }
+
+        #endregion
+
+
+
+        #region Properties ==============================
+
+        [DataProperty("text", DataSetType.Remote, DataSetType.Absolute)]
+        public FormattedString Text
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { ltext = value; }
+        }
+
+        #endregion
+
+   }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Documents.Views
+{
+    [DataRoot("table")]
+    public class TableView : ViewBase
+    {
+        #region Constructors
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TableView()
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+using Enterprise.Serialization;
+using Bank.Online.Contacts;
+using Core.Anomalies;
+
+namespace Core.Contacts.vNext
+{
+    [DataRoot("anomaly", IgnoreEnumerator = true)]
+    public class EmailAddressCollectionAnomaly : AnomalyCollection<IEmailAddress>, IEmailAddressCollection
+    {
+        void IEmailAddressCollection.Update(IEmailAddress email)
+        { }
+    }
+}

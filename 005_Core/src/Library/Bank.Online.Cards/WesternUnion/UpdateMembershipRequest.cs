@@ -1,0 +1,58 @@
+using Enterprise.Serialization;
+
+namespace Bank.Online.WesternUnion
+{
+	/// <summary>
+	/// Provides an object model of a Western Union membership update request.
+	/// </summary>
+
+	[DataRoot("membership")]
+
+	public class UpdateMembershipRequest
+	{
+		private string nonce;
+		private string currentNumber;
+		private string newNumber;
+		private bool includeReceivers;
+
+		[DataProperty("nonce", DataSetType.Read, DataSetType.Write)]
+		public string Nonce
+
+		{
+			set
+			{
+				nonce = value;
+			}
+		}
+
+		[DataAttribute("current_number", DataSetType.Read)]
+		public string CurrentNumber
+
+		{
+			set
+			{
+				currentNumber = value;
+			}
+		}
+
+		[DataAttribute("new_number", DataSetType.Read)]
+		public string NewNumber
+
+		{
+			set
+			{
+				newNumber = value;
+			}
+		}
+
+		[DataAttribute("include_receivers", DataSetType.Read)]
+		public bool IncludeReceivers
+
+		{
+			set
+			{
+				includeReceivers = value;
+			}
+		}
+	}
+}

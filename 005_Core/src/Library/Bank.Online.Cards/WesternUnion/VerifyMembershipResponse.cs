@@ -1,0 +1,53 @@
+using Bank.Online.Security;
+using Enterprise.Serialization;
+
+namespace Bank.Online.WesternUnion
+{
+	/// <summary>
+	/// Provides an object model of a Western Union membership lookup response.
+	/// </summary>
+
+	[DataRoot("response")]
+
+	public class VerifyMembershipResponse : ProtectedSystemResponse
+	{
+		#region Fields
+
+		private CardMembership membership;
+		private PersonCollection receivers;
+
+		#endregion
+
+		#region Construction
+
+		public VerifyMembershipResponse()
+		{
+		}
+
+		#endregion
+
+		#region Properties
+
+		[DataProperty("membership", DataSetType.Read, DataSetType.Write)]
+		public CardMembership Membership
+
+		{
+			set
+			{
+				membership = value;
+			}
+		}
+
+		[DataProperty("receivers", DataSetType.Read, DataSetType.Write)]
+		public PersonCollection Receivers
+
+		{
+			set
+			{
+				receivers = value;
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,34 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+using Enterprise;
+using Enterprise.Runtime;
+using Enterprise.Serialization;
+using Enterprise.Diagnostics;
+using Enterprise.Collections;
+using Enterprise.IO;
+using Enterprise.Net;
+using Enterprise.ServiceModel;
+
+namespace Enterprise.Security.Authentication.Credentials
+{
+	[DataContract(Name = "UserCredentialSearchResponse", Namespace = "http://schemas.sytador.com/bank/online/security/credentials")]
+	[DataRoot("response")]
+	public class UserCredentialSearchResponse : Ack
+	{
+		UserCredentialCollection credentials;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public UserCredentialSearchResponse()
+			: base()
+		{
+		}
+
+		[DataMember]
+		[DataProperty("credentials")]
+		public UserCredentialCollection Credentials
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set { credentials = value; }
+		}
+	}
+}

@@ -1,0 +1,68 @@
+using System.Runtime.CompilerServices;
+using Bank.Online.Scheduling;
+using Enterprise.Layouts;
+using Enterprise.Layouts.Atm;
+using Enterprise.Security;
+using Enterprise.Serialization;
+using Enterprise.ServiceModel;
+
+using Enterprise;
+
+namespace Bank.Online.Transfer
+{
+    /// <summary>
+    /// Represents a response to a request for transfer schedule information.
+    /// </summary>
+    [DataRoot("response")]
+    public class TransferScheduleResponse : Ack
+    {
+        private TransferSchedule schedule;
+        private TransferOccurrence occurrence;
+        private FutureTransferCollection future;
+        private TransferHistoryCollection history;
+
+        [DataProperty("schedule", DataSetType.ReadWrite, DataSetType.Enforced)]
+        public TransferSchedule Schedule
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected internal set
+            {
+                // assign value
+                this.schedule = value;
+            }
+        }
+
+        [DataProperty("occurrence", DataSetType.ReadWrite, DataSetType.Enforced)]
+        public TransferOccurrence Occurrence
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected internal set
+            {
+                // assign value
+                this.occurrence = value;
+            }
+        }
+
+        [DataProperty("future", DataSetType.ReadWrite, DataSetType.Enforced)]
+        public FutureTransferCollection Future
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected internal set
+            {
+                // assign value
+                this.future = value;
+            }
+        }
+
+        [DataProperty("history", DataSetType.ReadWrite, DataSetType.Enforced)]
+        public TransferHistoryCollection History
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected internal set
+            {
+                // assign value
+                this.history = value;
+            }
+        }
+    }
+}

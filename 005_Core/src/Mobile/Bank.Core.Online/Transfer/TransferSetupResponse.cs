@@ -1,0 +1,44 @@
+using System.Runtime.CompilerServices;
+using Bank.Online.Scheduling;
+using Enterprise.Layouts;
+using Enterprise.Layouts.Atm;
+using Enterprise.Security;
+using Enterprise.Serialization;
+using Enterprise.ServiceModel;
+
+using Enterprise;
+
+namespace Bank.Online.Transfer
+{
+    /// <summary>
+    /// Represents a response to a request to schedule a transfer between bank accounts.
+    /// </summary>
+    [DataRoot("response")]
+    public class TransferSetupResponse : Ack
+    {
+        private TransferSchedule schedule;
+        private TransferOccurrence occurrence;
+
+        [DataProperty("schedule", DataSetType.ReadWrite, DataSetType.Enforced)]
+        public TransferSchedule Schedule
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // assign value
+                this.schedule = value;
+            }
+        }
+
+        [DataProperty("occurrence", DataSetType.ReadWrite, DataSetType.Enforced)]
+        public TransferOccurrence Occurrence
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // assign value
+                this.occurrence = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.CompilerServices;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Accounts.Statements
+{
+	[DataRoot("update")]
+	public class EStatementUpdateRequest
+	{
+		private int _account;
+		
+		[DataAttribute("account", DataSetType.Detailed)]
+		public int Account
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set { this._account = value; }
+		}
+
+		private string _nonce;
+		
+		[DataAttribute("nonce", DataSetType.Detailed)]
+		public string Nonce
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set { this._nonce = value; }
+		}
+
+		private Boolean? _paperless;
+
+		[DataAttribute("paperless", DataSetType.Detailed)]
+		public Boolean? Paperless
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set { this._paperless = value; }
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public EStatementUpdateRequest() : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using Enterprise;
+using Enterprise.Collections;
+using Enterprise.Geography;
+using Enterprise.Data;
+using Enterprise.Serialization;
+using Enterprise.ServiceModel;
+using Enterprise.Security;
+
+using Bank.Online.Geography;
+
+namespace Bank.Online.Org
+{
+    [DataRoot("request")]
+    public class LocationSearchRequest
+    {
+        private bool useViewPortOnly = false;
+        private ResultPage page = null;
+        private GeographicPoint coordinates = null;
+        private MapAddress address = null;
+        private GeographicDistance distance = null;
+
+        [DataAttribute(name: "useViewPortOnly", set: DataSetType.Input)]
+        public bool UseViewPortOnly
+        {
+            set { useViewPortOnly = value; }
+        }
+
+        [DataProperty("page", Enterprise.Serialization.DataSetType.Input, DataSetType.Output)]
+        public ResultPage Page
+        {
+            set { page = value; }
+        }
+
+        [DataProperty("coordinates", DataSetType.Input, DataSetType.Output)]
+        public GeographicPoint Coordinates
+        {
+            set { coordinates = value; }
+        }
+
+        [DataProperty("address", DataSetType.Input, DataSetType.Output)]
+        public MapAddress Address
+        {
+            set { address = value; }
+        }
+
+        [DataProperty("distance", DataSetType.Input, DataSetType.Output)]
+        public GeographicDistance Distance
+        {
+            set { distance = value; }
+        }
+    }
+}

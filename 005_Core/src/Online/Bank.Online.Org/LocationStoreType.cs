@@ -1,0 +1,34 @@
+using System.Runtime.Serialization;
+
+using Enterprise;
+using Enterprise.Data;
+using Enterprise.Serialization;
+using Enterprise.ServiceModel;
+using Enterprise.Security;
+
+namespace Bank.Online.Org
+{
+    [DataRoot("storeType")]
+    [DataContract (Name = "LocationStoreType", Namespace = "http://schemas.sytador.com/bank/online/org")]
+    public class LocationStoreType
+    {
+        private string name = null;
+        private string displayAs = null;
+
+        public static LocationStoreType Unknown { get; }
+
+        [DataMember()]
+        [DataAttribute("name", DataSetType.Input)]
+        public string Name
+        {
+            set { this.name = value; }
+        }
+
+        [DataMember()]
+        [DataText()]
+        public string DisplayAs
+        {
+            set { this.displayAs = value; }
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+
+using Enterprise;
+using Enterprise.Serialization;
+
+namespace Bank.Online.Transfer
+{
+	[DataRoot("request")]
+	public class TransferCancelRequest
+	{
+		#region Private Members
+
+		private string id;
+		private string nonce;
+		private Enum<TransferMaintenanceScope> scope;
+
+		#endregion
+
+		#region Public Members
+
+		[DataAttribute("id", DataSetType.ExpressionRequest)]
+		public string Id
+		{
+			set { this.id = value; }
+		}
+
+		[DataProperty("nonce", DataSetType.ExpressionRequest)]
+		public string Nonce
+		{
+			set { this.nonce = value; }
+		}
+
+		[DataAttribute("scope", DataSetType.ExpressionRequest)]
+		public Enum<TransferMaintenanceScope> Scope
+		{
+			set { this.scope = value; }
+		}
+
+		#endregion
+	}
+}

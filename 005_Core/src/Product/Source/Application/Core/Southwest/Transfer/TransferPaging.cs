@@ -1,0 +1,45 @@
+using Enterprise.Serialization;
+
+namespace Bank.Online.Transfer
+{
+	[DataRoot("paging")]
+	public class TransferPaging
+	{
+		#region Private Members
+
+		private string after;
+		private string before;
+		private int? offset;
+		private int? max;
+
+		#endregion
+
+		#region Public Members
+
+		[DataAttribute("after", DataSetType.ExpressionRequest)]
+		public string After
+		{
+			set { this.after = value; }
+		}
+
+		[DataAttribute("before", DataSetType.ExpressionRequest)]
+		public string Before
+		{
+			set { this.before = value; }
+		}
+
+		[DataAttribute("offset", DataSetType.ExpressionRequest)]
+		public int? Offset
+		{
+			set { this.offset = value; }
+		}
+
+		[DataAttribute("max", DataSetType.ExpressionRequest)]
+		public int? Max
+		{
+			set { this.max = value; }
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,6 @@
+namespace Bank.Online.WesternUnion
+{
+	public class WesternUnionSearchCriteria
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using Core.Anomalies;
+using Enterprise.Serialization;
+
+namespace Online.Consumer.Rewards
+{
+	[DataRoot]
+	public class AccountRewardsListResponseAnomaly : Anomaly, IAccountRewardsListResponse
+	{
+		public IAccountRewardsResponseCollection Rewards => null;
+	}
+}

@@ -1,0 +1,13 @@
+using Enterprise.Serialization;
+
+namespace Online.Consumer.Rewards
+{
+	[DataRoot]
+	public class AccountRewardsRequest
+	{
+		private string id;
+
+		[DataProperty("id", DataSetType.InseparableFromDataSet, DataSetType.Always)]
+		public string Id { set => id = value; }
+	}
+}

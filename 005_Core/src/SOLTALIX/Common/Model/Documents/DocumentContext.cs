@@ -1,0 +1,30 @@
+using Bank.Online.Documents.Styles;
+
+namespace Bank.Online.Documents
+{
+    public class DocumentContext
+    {
+        #region Fields
+
+        StyleSheetDictionary styles;
+        ResourceCatalogDictionary resources;
+
+        #endregion
+
+        #region Properties
+
+        public StyleSheetDictionary Styles
+        {
+            get { return styles; }
+            set { styles = value; }
+        }
+
+        public ResourceCatalogDictionary Resources
+        {
+            get { return resources; }
+            set { resources = value; }
+        }
+
+		#endregion
+	}
+}

@@ -1,0 +1,33 @@
+using Enterprise.Serialization;
+
+namespace Core.Consumer.Accounts
+{
+	/// <summary>
+	/// Product designation information to identify the account type.
+	/// </summary>
+	[DataRoot("product")]
+	public class ProductType
+	{
+		private string _code = null;
+		private string _family = null;
+		private string _name = null;
+
+		/// <summary>
+		/// Sets the product code. <seealso cref="IFinancialAccount.Product"/>
+		/// </summary>
+		[DataProperty("code", DataSetType.Outgoing, DataSetType.Xml)]
+		public string Code { set { } }
+
+		/// <summary>
+		/// Sets the product family. <seealso cref="IFinancialAccount.Product"/>
+		/// </summary>
+		[DataProperty("family", DataSetType.Outgoing, DataSetType.Xml)]
+		public string Family { set { } }
+
+		/// <summary>
+		/// Sets the product name. <seealso cref="IFinancialAccount.Product"/>
+		/// </summary>
+		[DataProperty("name", DataSetType.Outgoing, DataSetType.Xml)]
+		public string Name { set { } }
+	}
+}

@@ -1,0 +1,48 @@
+#region Using Directives
+
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+
+using Enterprise.Serialization;
+using Enterprise.ServiceModel;
+
+#endregion
+
+namespace Bank.Online.DebitCards
+{
+	[DataRoot( "response" )]
+	[DataContract( Namespace = "urn:bank:online:debitcards", Name = "DebitCardSummaryResponse" )]
+	public class DebitCardSummaryResponse
+	: Ack
+	{
+		#region Fields
+
+		private DebitCardManagementProfile profile;
+		private DebitCardCollection debitCards;
+
+		#endregion
+
+		#region Constructors
+
+		[MethodImpl( MethodImplOptions.NoInlining )]
+		public DebitCardSummaryResponse()
+		{}
+
+		#endregion
+
+		#region Properties
+
+		[DataProperty( "profile", DataSetType.Short, DataSetType.None )]
+		public DebitCardManagementProfile Profile
+		{ [MethodImpl( MethodImplOptions.NoInlining )]
+			set {} }
+
+		[DataProperty( "debit_cards", DataSetType.Short, DataSetType.None )]
+		[DataMember]
+		public DebitCardCollection DebitCards
+		{ [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set {} }
+
+		#endregion
+	}
+}

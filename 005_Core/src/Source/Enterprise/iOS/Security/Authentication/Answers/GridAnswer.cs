@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.Serialization;
+using Enterprise;
+using Enterprise.Serialization;
+
+namespace Enterprise.Security.Authentication.Answers
+{
+    /// <summary>Answers a <c>GridChallenge</c>.</summary>
+	[DataContract( Name="GridAnswer", Namespace="urn:enterprise:security:authentication:answer" )]
+    [DataRoot( "grid" )]
+	public class GridAnswer : ChallengeAnswer
+	{
+        #region Private Attributes
+        /// <summary>Stores the Answer.</summary>
+        private String __answer = null;
+        #endregion
+
+        #region Public Attributes
+        /// <summary>Sets the response to the challenge.</summary>
+        [DataMember,
+         DataText( "answer", DataSetType.Answer )]
+		public String Answer { set { __answer = value; } }
+        #endregion
+    }
+}

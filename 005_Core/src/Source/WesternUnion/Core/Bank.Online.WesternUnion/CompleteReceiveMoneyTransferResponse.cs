@@ -1,0 +1,11 @@
+using Enterprise.ServiceModel;
+using Enterprise.Serialization;
+
+namespace Bank.Online.WesternUnion
+{
+	[DataRoot("response")]
+	public class CompleteReceiveMoneyTransferResponse : ReceiveMoneyTransferResponse
+	{
+        public CompleteReceiveMoneyTransferResponse() : base() { }
+	}
+}

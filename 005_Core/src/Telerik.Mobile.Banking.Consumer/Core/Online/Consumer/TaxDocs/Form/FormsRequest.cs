@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using Enterprise.Serialization;
+
+namespace Online.Consumer.TaxDocs.Form
+{
+   /// <summary>
+   /// Serialization root element for <see cref="FormsRequest"/> type.
+   /// </summary>
+   [DataRoot("request")]
+   public class FormsRequest
+   {
+      private string accountId;
+      private List<string> taxYears;
+      #region Properties
+      /// <summary>
+      /// Sets the AccountId element.
+      /// </summary>
+      [DataProperty("account_id", DataSetType.Read, DataSetType.Empty)]
+      public string AccountId
+      {
+         set { this.accountId = value; }
+      }
+
+      /// <summary>
+      /// Sets the Tax Years element.
+      /// </summary>
+      [DataProperty("tax_years", DataSetType.Read, DataSetType.Empty)]
+      public List<string> TaxYears
+      {
+         set { this.taxYears = value; }
+      }
+
+      #endregion
+   }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using Enterprise.Serialization;
+
+namespace Core.Consumer.Calendar
+{
+	[DataRoot]
+	public class HolidayCollection : HashSet<DateTime>, IHolidayCollection
+	{
+		public HolidayCollection() { }
+
+		public HolidayCollection(IEnumerable<DateTime> values) : base(values) { }
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+using Core.Anomalies;
+using Enterprise.Serialization;
+
+namespace Core.Consumer.Calendar
+{
+	[DataRoot("holidays")]
+	public class HolidayCollectionAnomaly : AnomalyCollection<DateTime>, IHolidayCollection
+	{
+	}
+}

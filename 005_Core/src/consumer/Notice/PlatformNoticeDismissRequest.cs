@@ -1,0 +1,14 @@
+using System.ComponentModel;
+using Enterprise.Serialization;
+
+namespace Core.Consumer.Announce.Notice
+{
+	[DataObject]
+	public class PlatformNoticeDismissRequest
+	{
+		private string id;
+
+		[DataProperty("id", DataSetType.InseparableFromDataSet, DataSetType.Always)]
+		public string Id { set => id = value; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace Core.Consumer.Accounts.Components
+{
+   public interface IInterestInformation
+   {
+      decimal? Rate { get; }
+      decimal? Yield  { get; }
+   }
+}

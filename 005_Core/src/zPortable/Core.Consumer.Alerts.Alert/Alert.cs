@@ -1,0 +1,16 @@
+namespace Core.Consumer.Alerts.Alert
+{
+   using System.Runtime.Serialization;
+
+   public enum AlertFormat
+   {
+      [EnumMember]
+      Default,
+
+      [EnumMember]
+      Plain,
+
+      [EnumMember]
+      Rich,
+   }
+} // namespace Core.Consumer.Alerts.Alert

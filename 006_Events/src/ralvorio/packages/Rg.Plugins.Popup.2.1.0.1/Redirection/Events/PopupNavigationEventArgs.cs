@@ -1,0 +1,11 @@
+using System;
+using Rg.Plugins.Popup.Pages;
+namespace Rg.Plugins.Popup.Events
+{
+    public class PopupNavigationEventArgs : EventArgs
+    {
+        public PopupNavigationEventArgs(PopupPage page, bool isAnimated)
+        {
+        }
+    }
+}
