@@ -55,7 +55,7 @@ namespace Enterprise.Geography
         [DataMember]
         [DataText("value", DataSetType.Content)]
         public Decimal Value 
-        { 
+        { get { return this._distance; } 
             [MethodImpl(MethodImplOptions.NoInlining)]set { this._distance = value; } 
         }
 
@@ -68,7 +68,7 @@ namespace Enterprise.Geography
         [DataMember]
         [DataAttribute("unit", DataSetType.Content)]
         public Enum<GeographicUnit> Unit
-        {
+        { get { return this._unit; }
             [MethodImpl(MethodImplOptions.NoInlining)]set { this._unit = value; }
         }
     }

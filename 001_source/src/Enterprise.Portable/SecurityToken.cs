@@ -47,7 +47,7 @@ namespace Enterprise.Security
         [DataMember]
         [DataText("value")]
         public virtual string Value
-        {
+        { get { return _value; }
             set { _value = value; }
         }
     }

@@ -30,42 +30,42 @@ namespace Enterprise.ServiceModel {
 		/// </summary>
 		[DataProperty("message", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("message")]
-		public string Message { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string Message { get { return _message; } [MethodImpl(MethodImplOptions.NoInlining)] set { _message = value; } }
 
 		/// <summary>
 		/// Gets/sets a message that links to help about the exception.
 		/// </summary>
 		[DataProperty("helpLink", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("helpLink")]
-		public string HelpLink { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string HelpLink { get { return _helpLink; } [MethodImpl(MethodImplOptions.NoInlining)] set { _helpLink = value; } }
 
 		/// <summary>
 		/// Gets/sets a logical exception information which occurred prior to the reported exception.
 		/// </summary>
 		[DataProperty("innerException", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("innerException")]
-		public ExceptionDetail InnerException { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public ExceptionDetail InnerException { get { return _innerException; } [MethodImpl(MethodImplOptions.NoInlining)] set { _innerException = value; } }
 
 		/// <summary>
 		/// Gets/sets an encoded name of the type of exception.
 		/// </summary>
 		[DataProperty("type", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("type")]
-		public string TypeName { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string TypeName { get { return _typeName; } [MethodImpl(MethodImplOptions.NoInlining)] set { _typeName = value; } }
 
 		/// <summary>
 		/// Gets/sets the message that is produced during exception reduction.
 		/// </summary>
 		[DataProperty("exceptionMessage", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("exceptionMessage")]
-		public string ExceptionMessage { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string ExceptionMessage { get { return _exceptionMessage; } [MethodImpl(MethodImplOptions.NoInlining)] set { _exceptionMessage = value; } }
 
 		/// <summary>
 		/// Gets/sets a textual representation of the call stack at the point the exception was thrown.
 		/// </summary>
 		[DataProperty("stackTrace", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("stackTrace")]
-		public string StackTrace { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string StackTrace { get { return _stackTrace; } [MethodImpl(MethodImplOptions.NoInlining)] set { _stackTrace = value; } }
 
 		// Methods
 		[MethodImpl(MethodImplOptions.NoInlining)]

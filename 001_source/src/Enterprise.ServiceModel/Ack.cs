@@ -23,10 +23,10 @@ namespace Enterprise.ServiceModel {
 		public Ack() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Ack(bool success) { }
+		public Ack(bool success) { Success = success; }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Ack(decimal statusCode, string message = null) { }
+		public Ack(decimal statusCode, string message = null) { StatusCode = statusCode; Message = message; }
 
 		// Properties
 		/// <summary>
@@ -34,21 +34,21 @@ namespace Enterprise.ServiceModel {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("success", DataSetType.Content)]
-		public bool Success { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public bool Success { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
 		/// <summary>
 		/// Gets/sets a value indicating the result status of the operation.
 		/// </summary>
 		[DataMember]
 		[DataAttribute("status_code", DataSetType.Content)]
-		public decimal StatusCode { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public decimal StatusCode { get { return _statusCode; } [MethodImpl(MethodImplOptions.NoInlining)] set { _statusCode = value; } }
 
 		/// <summary>
 		/// Gets/sets an explanation for the value of the <see cref="IAck.Success"/> property.
 		/// </summary>
 		[DataMember]
 		[DataProperty("message", DataSetType.Content, DataSetType.Inherit)]
-		public string Message { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string Message { get { return _message; } [MethodImpl(MethodImplOptions.NoInlining)] set { _message = value; } }
 
 		/// <summary>
 		/// Gets/sets a collection of errors which occurred during the process of an operation.
@@ -57,11 +57,11 @@ namespace Enterprise.ServiceModel {
 		/// </summary>
 		[DataMember]
 		[DataProperty("exceptions", DataSetType.Content, DataSetType.Inherit)]
-		public RequestErrorCollection Exceptions { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public RequestErrorCollection Exceptions { get { return _exceptions; } [MethodImpl(MethodImplOptions.NoInlining)] set { _exceptions = value; } }
 
 		// Methods
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void Copy(IAck source, IAck destination) { }
+		public static void Copy(IAck source, IAck destination) { destination.StatusCode = source.StatusCode; destination.Message = source.Message; destination.Exceptions = source.Exceptions; }
 	}
 
 	/// <summary>
@@ -84,16 +84,16 @@ namespace Enterprise.ServiceModel {
 		public Ack() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Ack(bool success) { }
+		public Ack(bool success) { Success = success; }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Ack(bool success, T data) { }
+		public Ack(bool success, T data) : base(success) { Data = data; }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Ack(int statusCode, string message = null) { }
+		public Ack(int statusCode, string message = null) : base(statusCode, message) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public Ack(int statusCode, T data, string message = null) { }
+		public Ack(int statusCode, T data, string message = null) : base(statusCode, message) { Data = data; }
 
 		// Properties
 		/// <summary>
@@ -101,7 +101,7 @@ namespace Enterprise.ServiceModel {
 		/// </summary>
 		[DataMember]
 		[DataProperty("data", DataSetType.Content, DataSetType.Inherit)]
-		public T Data { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public T Data { get { return _data; } [MethodImpl(MethodImplOptions.NoInlining)] set { _data = value; } }
 	}
 
 	/// <summary>
@@ -109,7 +109,7 @@ namespace Enterprise.ServiceModel {
 	/// </summary>
 	[DataContract(Name = "AnomalyDictionary", Namespace = "urn:enterprise:entities")]
 	[DataRoot("anomaly_dictionary")]
-	public class AnomalyDictionary : Dictionary<string, object>, IAnomaly, IAck {
+	public class AnomalyDictionary : Dictionary<string, object>, IAnomaly, IAck, IAnomalyDetail {
 		// Fields
 		private decimal _statusCode;
 
@@ -123,14 +123,14 @@ namespace Enterprise.ServiceModel {
 		/// </summary>
 		[DataMember]
 		[DataProperty("status_code", DataSetType.Content, DataSetType.Inherit)]
-		public decimal StatusCode { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public decimal StatusCode { get { return _statusCode; } [MethodImpl(MethodImplOptions.NoInlining)] set { _statusCode = value; } }
 
 		/// <summary>
 		/// Gets/sets an explanation for the value of the <see cref="IAck.Success"/> property.
 		/// </summary>
 		[DataMember]
 		[DataProperty("message", DataSetType.Content, DataSetType.Inherit)]
-		public string Message { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string Message { get { return _message; } [MethodImpl(MethodImplOptions.NoInlining)] set { _message = value; } }
 
 		/// <summary>
 		/// Gets/sets a collection of errors which occurred during the process of an operation.
@@ -140,10 +140,12 @@ namespace Enterprise.ServiceModel {
 		[DataMember]
 		[DataProperty("exceptions", DataSetType.Content, DataSetType.Inherit)]
 		[DataEnumeration("item", DataSetType.Content, DataSetType.Inherit)]
-		public RequestErrorCollection Exceptions { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public RequestErrorCollection Exceptions { get { return _exceptions; } [MethodImpl(MethodImplOptions.NoInlining)] set { _exceptions = value; } }
 
 		// Methods
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AnomalyDictionary() { }
+
+		public IAnomalyDetail GetAnomalyDetail() { return this; }
 	}
 }

@@ -8,9 +8,9 @@ namespace Enterprise.ServiceModel {
 		private RequestErrorCollection _exceptions;
 
 		// Properties
-		public decimal StatusCode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-		public string ResponseMessage { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
-		public RequestErrorCollection Exceptions { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+		public decimal StatusCode { get { return _statusCode; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _statusCode = value; } }
+		public string ResponseMessage { get { return _responseMessage; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _responseMessage = value; } }
+		public RequestErrorCollection Exceptions { get { return _exceptions; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _exceptions = value; } }
 
 		// Methods
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -33,7 +33,7 @@ namespace Enterprise.ServiceModel {
 		/// <summary>
 		/// Gets/sets a value indicating to exception detail information should be included in a generated fault exception or discussion.
 		/// </summary>
-		public static bool IncludeExceptionDetail { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public static bool IncludeExceptionDetail { get { return _includeExceptionDetail; } [MethodImpl(MethodImplOptions.NoInlining)] set { _includeExceptionDetail = value; } }
 
 		/// <summary>
 		/// Gets/sets the operation success.
@@ -41,7 +41,7 @@ namespace Enterprise.ServiceModel {
 		[DataMember]
 		[DataAttribute("success", DataSetType.Content)]
 		[XmlAttribute("success")]
-		public bool Success { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public bool Success { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
 		/// <summary>
 		/// Gets/sets a status code indicator for the operation.
@@ -49,7 +49,7 @@ namespace Enterprise.ServiceModel {
 		[DataMember]
 		[DataAttribute("statusCode", DataSetType.Content)]
 		[XmlAttribute("statusCode")]
-		public decimal StatusCode { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public decimal StatusCode { get { return _statusCode; } [MethodImpl(MethodImplOptions.NoInlining)] set { _statusCode = value; } }
 
 		/// <summary>
 		/// Gets/sets a message that describes the current exception. For localized applications, use a resource key.
@@ -57,7 +57,7 @@ namespace Enterprise.ServiceModel {
 		[DataMember]
 		[DataProperty("message", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("message")]
-		public string Message { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string Message { get { return _message; } [MethodImpl(MethodImplOptions.NoInlining)] set { _message = value; } }
 
 		/// <summary>
 		/// Gets/sets a message that links to help about the exception.
@@ -65,7 +65,7 @@ namespace Enterprise.ServiceModel {
 		[DataMember]
 		[DataProperty("helpLink", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("helpLink")]
-		public string HelpLink { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string HelpLink { get { return _helpLink; } [MethodImpl(MethodImplOptions.NoInlining)] set { _helpLink = value; } }
 
 		/// <summary>
 		/// Gets/sets a logical exception information which occurred prior to the reported exception.
@@ -73,7 +73,7 @@ namespace Enterprise.ServiceModel {
 		[DataMember]
 		[DataProperty("innerException", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("innerException")]
-		public ExceptionDetail InnerException { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public ExceptionDetail InnerException { get { return _innerException; } [MethodImpl(MethodImplOptions.NoInlining)] set { _innerException = value; } }
 
 		/// <summary>
 		/// Gets/sets an encoded name of the type of exception.
@@ -81,7 +81,7 @@ namespace Enterprise.ServiceModel {
 		[DataMember]
 		[DataProperty("type", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("type")]
-		public string TypeName { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string TypeName { get { return _typeName; } [MethodImpl(MethodImplOptions.NoInlining)] set { _typeName = value; } }
 
 		/// <summary>
 		/// Gets/sets the message that is produced during exception reduction.
@@ -89,7 +89,7 @@ namespace Enterprise.ServiceModel {
 		[DataMember]
 		[DataProperty("exceptionMessage", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("exceptionMessage")]
-		public string ExceptionMessage { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string ExceptionMessage { get { return _exceptionMessage; } [MethodImpl(MethodImplOptions.NoInlining)] set { _exceptionMessage = value; } }
 
 		/// <summary>
 		/// Gets/sets a textual representation of the call stack at the point the exception was thrown.
@@ -97,16 +97,22 @@ namespace Enterprise.ServiceModel {
 		[DataMember]
 		[DataProperty("stackTrace", DataSetType.Content, DataSetType.Inherit)]
 		[XmlElement("stackTrace")]
-		public string StackTrace { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string StackTrace { get { return _stackTrace; } [MethodImpl(MethodImplOptions.NoInlining)] set { _stackTrace = value; } }
 
 		// Methods
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ExceptionDetail() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ExceptionDetail(string reason, Exception exception) { }
+		public ExceptionDetail(string reason, Exception exception) : this(reason, exception, false) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ExceptionDetail(string reason, Exception exception, bool forcePopulation) { }
+		public ExceptionDetail(string reason, Exception exception, bool forcePopulation) {
+			Message = reason;
+			if (exception != null && (forcePopulation || IncludeExceptionDetail)) {
+				TypeName = exception.GetType().FullName; ExceptionMessage = exception.Message; StackTrace = exception.StackTrace; HelpLink = exception.HelpLink;
+				InnerException = exception.InnerException == null ? null : new ExceptionDetail(exception.InnerException.Message, exception.InnerException, forcePopulation);
+			}
+		}
 	}
 }

@@ -13,6 +13,6 @@ namespace Enterprise.ServiceModel {
 		private static bool _includeExceptionDetail;
 
 		// Properties
-		public static bool IncludeExceptionDetail { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public static bool IncludeExceptionDetail { get { return _includeExceptionDetail; } [MethodImpl(MethodImplOptions.NoInlining)] set { _includeExceptionDetail = value; } }
 	}
 }

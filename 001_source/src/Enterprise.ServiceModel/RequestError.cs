@@ -30,35 +30,35 @@ namespace Enterprise.ServiceModel {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("severity", DataSetType.Content)]
-		public RequestErrorSeverity Severity { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public RequestErrorSeverity Severity { get { return _severity; } [MethodImpl(MethodImplOptions.NoInlining)] set { _severity = value; } }
 
 		/// <summary>
 		/// Gets/sets the name of the resource being addressed at the time the test occurred.
 		/// </summary>
 		[DataMember]
 		[DataAttribute("resource", DataSetType.Content)]
-		public string Resource { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string Resource { get { return _resource; } [MethodImpl(MethodImplOptions.NoInlining)] set { _resource = value; } }
 
 		/// <summary>
 		/// Gets/sets the resource data element which produced this exception.
 		/// </summary>
 		[DataMember]
 		[DataAttribute("field", DataSetType.Content)]
-		public string Field { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string Field { get { return _field; } [MethodImpl(MethodImplOptions.NoInlining)] set { _field = value; } }
 
 		/// <summary>
 		/// Gets/sets a representative code for use in external systems to track specific exceptions.
 		/// </summary>
 		[DataMember]
 		[DataAttribute("code", DataSetType.Content)]
-		public string Code { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string Code { get { return _code; } [MethodImpl(MethodImplOptions.NoInlining)] set { _code = value; } }
 
 		/// <summary>
 		/// Gets/sets a message indicating the error and/or resolution considerations for the data element.
 		/// </summary>
 		[DataMember]
 		[DataText("message", DataSetType.Content)]
-		public string Message { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string Message { get { return _message; } [MethodImpl(MethodImplOptions.NoInlining)] set { _message = value; } }
 
 		// Methods
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -77,18 +77,18 @@ namespace Enterprise.ServiceModel {
 		public RequestErrorCollection() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public RequestErrorCollection(int capacity) { }
+		public RequestErrorCollection(int capacity) : base(capacity) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public RequestErrorCollection(IEnumerable<RequestError> collection) { }
+		public RequestErrorCollection(IEnumerable<RequestError> collection) : base(collection) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void Add(string message) { }
+		public void Add(string message) { Add(null, null, message); }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void Add(string field, string message) { }
+		public void Add(string field, string message) { Add(null, field, message); }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void Add(string resource, string field, string message) { }
+		public void Add(string resource, string field, string message) { Add(new RequestError { Resource = resource, Field = field, Message = message, Severity = RequestErrorSeverity.Error }); }
 	}
 }

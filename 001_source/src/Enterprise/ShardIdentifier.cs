@@ -54,23 +54,23 @@ namespace Enterprise
 		[LocalKey]
 		[DataMember(Name = "Value")]
 		[DataAttribute("full", DataSetType.All)]
-		public long FullIdentifier { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public long FullIdentifier { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
 		/// <summary>
 		/// Gets/sets the formatted version and marks the transport value for valid data content.
 		/// </summary>
 		[DataMember(Name = "Formatted")]
-		private string WcfFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		private string WcfFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
 		/// <summary>
 		/// Gets/sets the shard portion of the identified and does not affect the <see cref="Identifier"/> property.
 		/// </summary>
-		public uint Shard { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public uint Shard { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
 		/// <summary>
 		/// Gets/sets the identifier portion of the shard identifier and does not affect the <see cref="Shard"/> property.
 		/// </summary>
-		public long Identifier { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public long Identifier { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
 
 		/// <summary>
@@ -78,6 +78,6 @@ namespace Enterprise
 		/// </summary>
 		[FriendlyKey]
 		[DataText("value", DataSetType.All)]
-		public string Value { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public string Value { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 	}
 }

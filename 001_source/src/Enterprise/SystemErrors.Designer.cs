@@ -37,7 +37,7 @@ namespace Enterprise
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		internal static CultureInfo Culture {
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			get; set;
 		}
 
 		/// <summary>

@@ -13,7 +13,7 @@ namespace Enterprise {
 		private static ITrace _instance;
 
 		// Properties
-		public static ITrace Instance { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+		public static ITrace Instance { get { return _instance; } [MethodImpl(MethodImplOptions.NoInlining)] set { _instance = value; } }
 
 		// Methods
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -21,7 +21,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("display", DataSetType.Content)]
-		public ContentDisplay Display {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public ContentDisplay Display { get { return _display; }[MethodImpl(MethodImplOptions.NoInlining)]set { _display = value; } }
 
 		/// <summary>
 		/// Represents the content underlying rich content allowance.
@@ -33,7 +33,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("allowance", DataSetType.Content)]
-		public RichContentAllowance Allowance {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public RichContentAllowance Allowance { get { return _allowance; }[MethodImpl(MethodImplOptions.NoInlining)]set { _allowance = value; } }
 
 		/// <summary>
 		/// The style of the display content.
@@ -45,7 +45,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("style", DataSetType.Content)]
-		public string Style {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Style { get { return _style; }[MethodImpl(MethodImplOptions.NoInlining)]set { _style = value; } }
 
 		/// <summary>
 		/// Represents the text value of the content.
@@ -57,6 +57,6 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataProperty("value", DataSetType.Content, DataSetType.Inherit)]
-		public string Value {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Value { get { return _value; }[MethodImpl(MethodImplOptions.NoInlining)]set { _value = value; } }
 	}
 }

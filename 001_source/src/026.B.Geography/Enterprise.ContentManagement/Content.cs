@@ -23,7 +23,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("uri", DataSetType.Content)]
-		public string Uri {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Uri { get { return _uri; }[MethodImpl(MethodImplOptions.NoInlining)]set { _uri = value; } }
 
 		/// <summary>
 		/// Represents the open identifier of the content.
@@ -35,7 +35,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("oid", DataSetType.Content)]
-		public OpenIdentifier Oid {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public OpenIdentifier Oid { get { return _oid; }[MethodImpl(MethodImplOptions.NoInlining)]set { _oid = value; } }
 
 		/// <summary>
 		/// The provider name.
@@ -47,7 +47,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("provider", DataSetType.Content)]
-		public string Provider {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Provider { get { return _provider; }[MethodImpl(MethodImplOptions.NoInlining)]set { _provider = value; } }
 
 		/// <summary>
 		/// The culture of the content.
@@ -59,7 +59,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("culture", DataSetType.Content)]
-		public string Culture {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Culture { get { return _culture; }[MethodImpl(MethodImplOptions.NoInlining)]set { _culture = value; } }
 
 		/// <summary>
 		/// The region of the content.
@@ -71,7 +71,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("region", DataSetType.Content)]
-		public string Region {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Region { get { return _region; }[MethodImpl(MethodImplOptions.NoInlining)]set { _region = value; } }
 
 		/// <summary>
 		/// The type of the content.
@@ -83,7 +83,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("contentType", DataSetType.Content)]
-		public string ContentType {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string ContentType { get { return _contentType; }[MethodImpl(MethodImplOptions.NoInlining)]set { _contentType = value; } }
 
 		/// <summary>
 		/// Represents the expiration of the content during caching.
@@ -95,7 +95,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("expires", DataSetType.Content)]
-		public TimeSpan? Expires {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public TimeSpan? Expires { get { return _expires; }[MethodImpl(MethodImplOptions.NoInlining)]set { _expires = value; } }
 
 		/// <summary>
 		/// All the attributes associated with the content instance.
@@ -108,7 +108,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataProperty("attributes", DataSetType.Content, DataSetType.Inherit, Order=99)]
-		public ContentAttributeCollection Attributes {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public ContentAttributeCollection Attributes { get { return _attributes; }[MethodImpl(MethodImplOptions.NoInlining)]set { _attributes = value; } }
 
 		/// <summary>
 		/// The list of known types with respect to serialization.

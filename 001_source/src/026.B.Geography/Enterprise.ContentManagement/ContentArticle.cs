@@ -21,7 +21,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataProperty("author", DataSetType.Content, DataSetType.Inherit)]
-		public ContentItem Author {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public ContentItem Author { get { return _author; }[MethodImpl(MethodImplOptions.NoInlining)]set { _author = value; } }
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ContentArticle" />

@@ -21,7 +21,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("name", DataSetType.Content)]
-		public string Name {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Name { get { return _name; }[MethodImpl(MethodImplOptions.NoInlining)]set { _name = value; } }
 
 		/// <summary>
 		/// Initializes a new instance of the

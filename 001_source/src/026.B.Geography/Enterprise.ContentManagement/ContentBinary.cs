@@ -21,7 +21,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataText("value", DataSetType.Content)]
-		public byte[] Value {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public byte[] Value { get { return _value; }[MethodImpl(MethodImplOptions.NoInlining)]set { _value = value; } }
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ContentBinary" />

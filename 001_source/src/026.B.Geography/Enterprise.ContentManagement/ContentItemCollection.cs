@@ -21,7 +21,7 @@ namespace Enterprise.ContentManagement {
 		[IgnoreDataMember]
 		[IgnoreData]
 		[XmlIgnore]
-		public ContentDisplay Display {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public ContentDisplay Display {[MethodImpl(MethodImplOptions.NoInlining)]get; set; }
 
 		/// <summary>
 		/// Gets or sets the content underlying rich content allowance.
@@ -29,7 +29,7 @@ namespace Enterprise.ContentManagement {
 		[IgnoreDataMember]
 		[IgnoreData]
 		[XmlIgnore]
-		public RichContentAllowance Allowance {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public RichContentAllowance Allowance {[MethodImpl(MethodImplOptions.NoInlining)]get; set; }
 
 		/// <summary>
 		/// Gets or sets the style of the display content.
@@ -37,7 +37,7 @@ namespace Enterprise.ContentManagement {
 		[IgnoreDataMember]
 		[IgnoreData]
 		[XmlIgnore]
-		public string Style {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Style {[MethodImpl(MethodImplOptions.NoInlining)]get; set; }
 
 		/// <summary>
 		/// Gets or sets the literal value of the content item.
@@ -45,7 +45,7 @@ namespace Enterprise.ContentManagement {
 		[IgnoreDataMember]
 		[IgnoreData]
 		[XmlIgnore]
-		public string Value {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Value {[MethodImpl(MethodImplOptions.NoInlining)]get; set; }
 
 		/// <summary>
 		/// Initializes a new instance of the

@@ -21,7 +21,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("resource_uri", DataSetType.Content, Order=2)]
-		public string ResourceUri {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string ResourceUri { get { return _resourceUri; }[MethodImpl(MethodImplOptions.NoInlining)]set { _resourceUri = value; } }
 
 		/// <summary>
 		/// The open identifier of the referenced content.
@@ -33,7 +33,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("resource_oid", DataSetType.Content, Order=3)]
-		public string ResourceOid {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string ResourceOid { get { return _resourceOid; }[MethodImpl(MethodImplOptions.NoInlining)]set { _resourceOid = value; } }
 
 		/// <summary>
 		/// The provider of the referenced content.
@@ -45,7 +45,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("resource_provider", DataSetType.Content, Order=4)]
-		public string ResourceProvider {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string ResourceProvider { get { return _resourceProvider; }[MethodImpl(MethodImplOptions.NoInlining)]set { _resourceProvider = value; } }
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ContentReference" />

@@ -22,7 +22,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataProperty("uri", DataSetType.Content, DataSetType.Inherit)]
-		public string Uri {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Uri { get { return _uri; }[MethodImpl(MethodImplOptions.NoInlining)]set { _uri = value; } }
 
 		/// <summary>
 		/// Represents the open identifier of the content.
@@ -34,7 +34,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataProperty("oid", DataSetType.Content, DataSetType.Inherit)]
-		public OpenIdentifier Oid {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public OpenIdentifier Oid { get { return _oid; }[MethodImpl(MethodImplOptions.NoInlining)]set { _oid = value; } }
 
 		/// <summary>
 		/// The name of the provider.
@@ -46,7 +46,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataProperty("provider", DataSetType.Content, DataSetType.Inherit)]
-		public string Provider {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Provider { get { return _provider; }[MethodImpl(MethodImplOptions.NoInlining)]set { _provider = value; } }
 
 		/// <summary>
 		/// The value of culture.
@@ -58,7 +58,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataProperty("culture", DataSetType.Content, DataSetType.Inherit)]
-		public string Culture {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Culture { get { return _culture; }[MethodImpl(MethodImplOptions.NoInlining)]set { _culture = value; } }
 
 		/// <summary>
 		/// The value of region.
@@ -70,7 +70,7 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataProperty("region", DataSetType.Content, DataSetType.Inherit)]
-		public string Region {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public string Region { get { return _region; }[MethodImpl(MethodImplOptions.NoInlining)]set { _region = value; } }
 
 		/// <summary>
 		/// The value of if-modified-since.
@@ -82,6 +82,6 @@ namespace Enterprise.ContentManagement {
 		/// </summary>
 		[DataMember]
 		[DataProperty("if_modified_since", DataSetType.Content, DataSetType.Inherit)]
-		public DateTime? IfModifiedSince {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public DateTime? IfModifiedSince { get { return _ifModifiedSince; }[MethodImpl(MethodImplOptions.NoInlining)]set { _ifModifiedSince = value; } }
 	}
 }

@@ -21,7 +21,7 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataProperty("location", DataSetType.Content, DataSetType.Inherit)]
-		public GeographicPoint Location {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public GeographicPoint Location { get { return _location; }[MethodImpl(MethodImplOptions.NoInlining)]set { _location = value; } }
 
 		/// <summary>
 		/// Represents all the viewport of a location.
@@ -33,7 +33,7 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataProperty("viewport", DataSetType.Content, DataSetType.Inherit)]
-		public GeographicViewPort ViewPort {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public GeographicViewPort ViewPort { get { return _viewPort; }[MethodImpl(MethodImplOptions.NoInlining)]set { _viewPort = value; } }
 
 		/// <summary>
 		/// Represents the boundary of a location.
@@ -45,6 +45,6 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataProperty("bounds", DataSetType.Content, DataSetType.Inherit)]
-		public GeographicBoundsCollection Bounds {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public GeographicBoundsCollection Bounds { get { return _bounds; }[MethodImpl(MethodImplOptions.NoInlining)]set { _bounds = value; } }
 	}
 }

@@ -30,7 +30,7 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("lat", DataSetType.Content)]
-		public decimal Latitude {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public decimal Latitude { get { return _latitude; }[MethodImpl(MethodImplOptions.NoInlining)]set { _latitude = value; } }
 
 		/// <summary>
 		/// Represents the longitude of the geographic location.
@@ -42,7 +42,7 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("long", DataSetType.Content)]
-		public decimal Longitude {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public decimal Longitude { get { return _longitude; }[MethodImpl(MethodImplOptions.NoInlining)]set { _longitude = value; } }
 
 		/// <summary>
 		/// Represents the elevation of the geographic location.
@@ -54,7 +54,7 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("elevation", DataSetType.Content)]
-		public decimal? Elevation {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public decimal? Elevation { get { return _elevation; }[MethodImpl(MethodImplOptions.NoInlining)]set { _elevation = value; } }
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="GeographicPoint" />

@@ -21,7 +21,7 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("north", DataSetType.Content)]
-		public decimal North {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public decimal North { get { return _north; }[MethodImpl(MethodImplOptions.NoInlining)]set { _north = value; } }
 
 		/// <summary>
 		/// Represents the southern boundary of the geographic viewport.
@@ -33,7 +33,7 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("south", DataSetType.Content)]
-		public decimal South {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public decimal South { get { return _south; }[MethodImpl(MethodImplOptions.NoInlining)]set { _south = value; } }
 
 		/// <summary>
 		/// Represents the eastern boundary of the geographic viewport.
@@ -45,7 +45,7 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("east", DataSetType.Content)]
-		public decimal East {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public decimal East { get { return _east; }[MethodImpl(MethodImplOptions.NoInlining)]set { _east = value; } }
 
 		/// <summary>
 		/// Represents the western boundary of the geographic viewport.
@@ -57,7 +57,7 @@ namespace Enterprise.Geography {
 		/// </summary>
 		[DataMember]
 		[DataAttribute("west", DataSetType.Content)]
-		public decimal West {[MethodImpl(MethodImplOptions.NoInlining)]set { } }
+		public decimal West { get { return _west; }[MethodImpl(MethodImplOptions.NoInlining)]set { _west = value; } }
 
 		/// <summary>
 		/// The length of one degree and minute of latitude in miles.

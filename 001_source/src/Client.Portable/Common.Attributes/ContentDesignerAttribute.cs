@@ -22,7 +22,7 @@ namespace Enterprise
         /// <value>
         /// The name.
         /// </value>
-        public string Name {
+        public string Name { get { return _name; }
             set { _name = value; } 
         }
 
@@ -32,7 +32,7 @@ namespace Enterprise
         /// <value>
         /// The workspace.
         /// </value>
-        public string Workspace {
+        public string Workspace { get { return _workspace; }
             set { _workspace = value; }
         }
         #endregion

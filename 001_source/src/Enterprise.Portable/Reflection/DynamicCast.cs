@@ -11,7 +11,7 @@ namespace Enterprise.Reflection
     /// <remarks>
     /// This type is used to perform conversion between types utilizing the explicit or implicit conversion for the associated type.
     /// </remarks>
-    public class DynamicCast : IDynamicCast, INullableDynamicCast
+    public partial class DynamicCast : IDynamicCast, INullableDynamicCast
     {
         // An internal type of the nullable type object (used for internal comparison).
         private static Type _nullableType;

@@ -8,7 +8,7 @@ namespace Enterprise.Reflection
     /// <summary>
     /// Exposes dynamic manipulation, querying, and accessing of collections and collection items.
     /// </summary>
-    public class DynamicCollection
+    public partial class DynamicCollection
     {
         // Add method signatures.
         private AddItemDelegate _addItem;

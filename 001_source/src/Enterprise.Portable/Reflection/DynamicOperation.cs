@@ -8,7 +8,7 @@ namespace Enterprise.Reflection
     /// <summary>
     /// Provides meta dynamic operation implementation for the specified type instance.
     /// </summary>
-    public class DynamicOperation : IDynamicOperation
+    public partial class DynamicOperation : IDynamicOperation
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="DynamicOperation"/> class.

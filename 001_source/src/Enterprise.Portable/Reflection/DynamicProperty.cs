@@ -8,7 +8,7 @@ namespace Enterprise.Reflection
     /// <summary>
     /// Represents meta dynamic property implementation, which can be used to obtain, inspect, get and set properties and fields.
     /// </summary>
-    public class DynamicProperty
+    public partial class DynamicProperty
     {
         /// <summary>
         /// A map dictionary of member-to-property wrapper.

@@ -8,7 +8,7 @@ namespace Enterprise.Reflection
     /// <summary>
     /// Represents a primitive casting interface, for all primitive values and types, including: string, int, double, etc..
     /// </summary>
-    public abstract class PrimitiveCast : IDynamicCast, IDynamicOperation
+    public abstract partial class PrimitiveCast : IDynamicCast, IDynamicOperation
     {
         // The explicit cast method information cache.
         private Dictionary<Type, MethodInfo> _explicitCache;
@@ -46,7 +46,7 @@ namespace Enterprise.Reflection
         /// <param name="value">The string value.</param>
         /// <returns>The object.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public abstract Object Parse(String value);
+        public virtual Object Parse(String value) => Parse(value, null, null);
 
         /// <summary>
         /// Attempts to parse the input object into a value.
@@ -55,7 +55,7 @@ namespace Enterprise.Reflection
         /// <param name="format">The format value.</param>
         /// <returns>The object.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public abstract Object Parse(String value, String format);
+        public virtual Object Parse(String value, String format) => Parse(value, format, null);
 
         /// <summary>
         /// Attempts to parse the input object into a value.
@@ -64,7 +64,7 @@ namespace Enterprise.Reflection
         /// <param name="provider">The format provider.</param>
         /// <returns>The object.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public abstract Object Parse(String value, IFormatProvider provider);
+        public virtual Object Parse(String value, IFormatProvider provider) => Parse(value, null, provider);
 
         /// <summary>
         /// Attempts to parse the input object into a value.
@@ -74,7 +74,7 @@ namespace Enterprise.Reflection
         /// <param name="provider">The format provider.</param>
         /// <returns>The object.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public abstract Object Parse(String value, String format, IFormatProvider provider);
+        public virtual Object Parse(String value, String format, IFormatProvider provider) => PrimitiveHelper.Parse(TypeBase, value, format, provider);
 
         /// <summary>
         /// Attempts to parse the input object into a value.
@@ -83,7 +83,7 @@ namespace Enterprise.Reflection
         /// <param name="result">The parsed result.</param>
         /// <returns>A value indicating whether the parse was a success or not.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public abstract Boolean TryParse(String value, out Object result);
+        public virtual Boolean TryParse(String value, out Object result) => TryParse(value, null, null, out result);
 
         /// <summary>
         /// Attempts to parse the input object into a value.
@@ -93,7 +93,7 @@ namespace Enterprise.Reflection
         /// <param name="result">The parsed result.</param>
         /// <returns>A value indicating whether the parse was a success or not.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public abstract bool TryParse(String value, String format, out Object result);
+        public virtual bool TryParse(String value, String format, out Object result) => TryParse(value, format, null, out result);
 
         /// <summary>
         /// Attempts to parse the input object into a value.
@@ -103,7 +103,7 @@ namespace Enterprise.Reflection
         /// <param name="result">The parsed result.</param>
         /// <returns>A value indicating whether the parse was a success or not.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public abstract bool TryParse(String value, IFormatProvider provider, out Object result);
+        public virtual bool TryParse(String value, IFormatProvider provider, out Object result) => TryParse(value, null, provider, out result);
 
         /// <summary>
         /// Attempts to parse the input object into a value.
@@ -114,7 +114,7 @@ namespace Enterprise.Reflection
         /// <param name="result">The parsed result.</param>
         /// <returns>A value indicating whether the parse was a success or not.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public abstract bool TryParse(String value, String format, IFormatProvider provider, out Object result);
+        public virtual bool TryParse(String value, String format, IFormatProvider provider, out Object result) => PrimitiveHelper.TryParse(TypeBase, value, format, provider, out result);
 
         /// <summary>
         /// Performs the specified operation on the values and returns a value that represents the action.
@@ -124,6 +124,6 @@ namespace Enterprise.Reflection
         /// <param name="right">The right value operand.</param>
         /// <returns>The result of the operation.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public abstract object PerformOperation(object left, BinaryOperationType operation, object right);
+        public virtual object PerformOperation(object left, BinaryOperationType operation, object right) => PrimitiveHelper.Operate(left, operation, right) is var r && r is bool ? r : ImplicitCast(r);
     }
 }

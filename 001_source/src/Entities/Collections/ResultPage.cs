@@ -12,14 +12,14 @@ namespace Enterprise.Collections
         private int show;
         private int? totalAvailable;
 
-        [DataMember, Data("start", DataSetType.Content)]
-        public int Start { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        [DataMember, DataAttribute("start", DataSetType.Content)]
+        public int Start { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
-        [DataMember, Data("show", DataSetType.Content)]
-        public int Show { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        [DataMember, DataAttribute("show", DataSetType.Content)]
+        public int Show { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
-        [DataMember, Data("available", DataSetType.Content)]
-        public int? TotalAvailable { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        [DataMember, DataAttribute("available", DataSetType.Content)]
+        public int? TotalAvailable { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ResultPage()

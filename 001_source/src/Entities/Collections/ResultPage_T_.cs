@@ -14,7 +14,7 @@ namespace Enterprise.Collections
         [DataMember]
         [DataList("item", DataSetType.Content, DataSetType.Inherit)]
         public IList<T> Items
-        { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Trim(int start, int show)

@@ -9,6 +9,12 @@ namespace Enterprise.Reflection
         Dictionary = 4,
         GenericDictionary = 5,
         GenericSet = 6,
-        GenericCollection = 7
+        GenericCollection = 7,
+        Unknown = 8,
+        GenericArray = 9,
+        NonGenericArray = 10,
+        NonGenericList = 11,
+        NonGenericDictionary = 12,
+        NonGenericCollection = 13
     }
 }

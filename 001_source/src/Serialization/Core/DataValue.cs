@@ -4,6 +4,7 @@ namespace Enterprise.Serialization
     {
         Standard,
         LocalKey,
+        Local = LocalKey,
         GlobalKey,
         FriendlyKey,
         NamedKey,

@@ -27,7 +27,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("channel", DataSetType.Content, DataSetType.Inherit)]
         public string Channel
-        {
+        { get { return this._channel; }
             set
             {
                 this._channel = value;
@@ -43,7 +43,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("lang", DataSetType.Content, DataSetType.Inherit)]
         public string Language
-        {
+        { get { return this._language; }
             set
             {
                 this._language = value;

@@ -12,25 +12,25 @@ namespace Enterprise.ServiceModel
 
 		[DataMember]
 		[DataAttribute("code", Enterprise.Serialization.DataSetType.Content)]
-		public decimal StatusCode { set { this._statusCode = value; } }
+		public decimal StatusCode { get { return this._statusCode; } set { this._statusCode = value; } }
 
 		ResponseCodeClass _class;
 
 		[DataMember]
 		[DataAttribute("class", Enterprise.Serialization.DataSetType.Content)]
-		public ResponseCodeClass Class { set { this._class = value; } }
+		public ResponseCodeClass Class { get { return this._class; } set { this._class = value; } }
 
 		string _name;
 
 		[DataMember]
 		[DataProperty("name", Enterprise.Serialization.DataSetType.Content, Enterprise.Serialization.DataSetType.Inherit)]
-		public string Name { set { this._name = value; } }
+		public string Name { get { return this._name; } set { this._name = value; } }
 
 		string _summary;
 
 		[DataMember]
 		[DataProperty("summary", Enterprise.Serialization.DataSetType.Content, Enterprise.Serialization.DataSetType.Inherit)]
-		public string Summary { set { this._summary = value; } }
+		public string Summary { get { return this._summary; } set { this._summary = value; } }
 		#endregion
 	}
 }

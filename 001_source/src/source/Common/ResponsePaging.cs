@@ -12,25 +12,25 @@ namespace Enterprise.ServiceModel
 
 		[DataMember]
 		[DataAttribute("offset", Enterprise.Serialization.DataSetType.Content)]
-		public int? Offset { set { this._offset = (value >= 0) ? value : null; } }
+		public int? Offset { get { return _offset; } set { this._offset = (value >= 0) ? value : null; } }
 
 		int? _max;
 
 		[DataMember]
 		[DataAttribute("max", Enterprise.Serialization.DataSetType.Content)]
-		public int? Max { set { this._max = (value >= 0) ? value : null; } }
+		public int? Max { get { return _max; } set { this._max = (value >= 0) ? value : null; } }
 
 		string _sort;
 
 		[DataMember]
 		[DataAttribute("sort", Enterprise.Serialization.DataSetType.Content)]
-		public string Sort { set { this._sort = value; } }
+		public string Sort { get { return this._sort; } set { this._sort = value; } }
 
-		Serialization.Enum<SortDirection> _direction;
+		Enterprise.Enum<SortDirection> _direction;
 
 		[DataMember]
 		[DataAttribute("direction", Enterprise.Serialization.DataSetType.Content)]
-		public Serialization.Enum<SortDirection> Direction { set { this._direction = value; } }
+		public Enterprise.Enum<SortDirection> Direction { get { return this._direction; } set { this._direction = value; } }
 		#endregion
 	}
 }

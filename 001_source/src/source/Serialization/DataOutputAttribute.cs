@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 
 namespace Enterprise.Serialization {
-    public abstract class DataOutputAttribute : DataSetAttribute {
+    public abstract partial class DataOutputAttribute : DataSetAttribute {
 
         // data
         List<DataSetType> _outputData;
@@ -11,7 +11,7 @@ namespace Enterprise.Serialization {
         List<string> _outputCustom;
 
         // properties
-        public bool InheritOutput {
+        public bool InheritOutput { get { return _inheritOutputData; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _inheritOutputData = value; }
         }
@@ -45,7 +45,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public string OutputCustom {
+        public string OutputCustom { get { return _outputCustom == null ? null : string.Join(",", _outputCustom); }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { AppendDataSets(ref _outputCustom, value); }
         }
@@ -61,10 +61,10 @@ namespace Enterprise.Serialization {
             InheritHelper(map, _inheritOutputData);
 
             // add
-            AppendDataSets(map, ref map.OutputData, DataSetType.Inherit);
-            AppendDataSets(map, ref map.OutputCustom, null);
-            AppendDataSets(map, ref map.OutputData, _outputData, DataSetType.Inherit);
-            AppendDataSets(map, ref map.OutputCustom, _outputCustom, null);
+            AppendDataSets(map, map.OutputData, DataSetType.Inherit);
+            AppendDataSets(map, map.OutputCustom, null);
+            AppendDataSets(map, map.OutputData, _outputData, DataSetType.Inherit);
+            AppendDataSets(map, map.OutputCustom, _outputCustom, null);
         }
 
         // constructor

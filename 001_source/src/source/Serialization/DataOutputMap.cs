@@ -11,17 +11,17 @@ namespace Enterprise.Serialization {
         HashSet<string> _outputCustom;
 
         // properties
-        public bool InheritOutput {
+        public bool InheritOutput { get { return _inheritOutputData; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _inheritOutputData = value; }
         }
 
-        public HashSet<DataSetType> OutputData {
+        public HashSet<DataSetType> OutputData { get { return _outputData; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _outputData = value; }
         }
 
-        public HashSet<string> OutputCustom {
+        public HashSet<string> OutputCustom { get { return _outputCustom; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _outputCustom = value; }
         }

@@ -14,7 +14,7 @@ namespace Enterprise.Serialization {
         public DataParserAttribute() { }
 
         // properties
-        public string Format {
+        public string Format { get { return _format; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 

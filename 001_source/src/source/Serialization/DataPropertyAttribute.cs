@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 namespace Enterprise.Serialization {
 
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
-    public class DataPropertyAttribute : DataOutputAttribute {
+    public partial class DataPropertyAttribute : DataOutputAttribute {
 
         // data
         string _namespace;
@@ -18,10 +18,10 @@ namespace Enterprise.Serialization {
         public DataPropertyAttribute() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DataPropertyAttribute(string name, DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) { }
+        public DataPropertyAttribute(string name, DataSetType set = DataSetType.Content, DataSetType get = DataSetType.Inherit) : base(name, set, get) { }
 
         // properties
-        public string Format {
+        public string Format { get { return _format; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -33,7 +33,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public string Namespace {
+        public string Namespace { get { return _namespace; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -45,7 +45,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public int Order {
+        public int Order { get { return _order; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 Contract.AtLeast(nameof(value), value, 0);
@@ -53,12 +53,12 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public int IgnoreAfter {
+        public int IgnoreAfter { get { return _ignoreAfter; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _ignoreAfter = value; }
         }
 
-        public bool IsRequired {
+        public bool IsRequired { get { return _isRequired; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _isRequired = value; }
         }

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 
 namespace Enterprise.Serialization {
-    public class DataPropertyMap : DataOutputMap {
+    public partial class DataPropertyMap : DataOutputMap {
 
         // data
         int _ignoreAfter;
@@ -12,17 +12,17 @@ namespace Enterprise.Serialization {
         internal DataPropertyMap() : base() { }
 
         // properties
-        public int IgnoreAfter {
+        public int IgnoreAfter { get { return _ignoreAfter; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _ignoreAfter = value; }
         }
 
-        public bool AllowDerivedTypes {
+        public bool AllowDerivedTypes { get { return _allowDerivedTypes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _allowDerivedTypes = value; }
         }
 
-        public DataEnumerationRules Enumeration {
+        public DataEnumerationRules Enumeration { get { return _enumeration; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _enumeration = value; }
         }

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace Enterprise.Serialization {
 
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Interface, AllowMultiple = false, Inherited = false)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Interface | AttributeTargets.Enum, AllowMultiple = false, Inherited = false)]
     public sealed class DataRootAttribute : Attribute {
 
         // data
@@ -21,10 +21,10 @@ namespace Enterprise.Serialization {
         public DataRootAttribute() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DataRootAttribute(string name) { }
+        public DataRootAttribute(string name) { _name = name; }
 
         // properties
-        public string Name {
+        public string Name { get { return _name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -36,7 +36,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public string Namespace {
+        public string Namespace { get { return _namespace; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -48,12 +48,12 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public bool IgnoreEnumerator {
+        public bool IgnoreEnumerator { get { return _ignoreEnumerator; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _ignoreEnumerator = value; }
         }
 
-        public string TypeField {
+        public string TypeField { get { return _typeField; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -65,7 +65,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public string ItemsField {
+        public string ItemsField { get { return _itemsField; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -77,7 +77,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public Type DefaultType {
+        public Type DefaultType { get { return _defaultType; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -89,7 +89,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public Type DefaultCollection {
+        public Type DefaultCollection { get { return _defaultCollection; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -101,7 +101,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public bool PrivateSetterAccess {
+        public bool PrivateSetterAccess { get { return _privateSetter == true; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _privateSetter = value; }
         }

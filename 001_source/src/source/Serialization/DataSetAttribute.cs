@@ -12,12 +12,12 @@ namespace Enterprise.Serialization {
         string _customSet;
 
         // properties
-        public bool PrivateSetterAccess {
+        public bool PrivateSetterAccess { get { return _privateSetter == true; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _privateSetter = value; }
         }
 
-        public string Name {
+        public string Name { get { return _name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -29,12 +29,12 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public DataSetType DataSet {
+        public DataSetType DataSet { get { return _set; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _set = value; }
         }
 
-        public string CustomSet {
+        public string CustomSet { get { return _customSet; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _customSet = value; }
         }

@@ -17,10 +17,10 @@ namespace Enterprise.Serialization {
         public DataTextAttribute() : base() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DataTextAttribute(string name, DataSetType set = DataSetType.Content) : base() { }
+        public DataTextAttribute(string name, DataSetType set = DataSetType.Content) : base(name, set) { }
 
         // properties
-        public int Order {
+        public int Order { get { return _order; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 Contract.AtLeast(nameof(value), value, 0);
@@ -28,7 +28,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public string Format {
+        public string Format { get { return _format; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -40,17 +40,17 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public bool IsRequired {
+        public bool IsRequired { get { return _isRequired; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _isRequired = value; }
         }
 
-        public DataValue Value {
+        public DataValue Value { get { return _value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _value = value; }
         }
 
-        public string TargetName {
+        public string TargetName { get { return _targetName; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 

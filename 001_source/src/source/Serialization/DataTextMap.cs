@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 
 namespace Enterprise.Serialization {
-    public class DataTextMap : DataBaseMap {
+    public partial class DataTextMap : DataBaseMap {
 
         // data
         bool _asCDataSection;
@@ -10,7 +10,7 @@ namespace Enterprise.Serialization {
         internal DataTextMap() : base() { }
 
         // properties
-        public bool AsCDataSection {
+        public bool AsCDataSection { get { return _asCDataSection; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _asCDataSection = value; }
         }

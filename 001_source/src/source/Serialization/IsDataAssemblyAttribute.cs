@@ -14,7 +14,7 @@ namespace Enterprise.Serialization {
         public IsDataAssemblyAttribute(bool containsData) {}
 
         // properties
-        public bool IsDataAssembly {
+        public bool IsDataAssembly { get { return _isDataAssembly; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _isDataAssembly = value; }
         }

@@ -14,17 +14,17 @@ namespace Enterprise.Serialization {
         public JsonDeserializationOptions() { }
 
         // properties
-        public bool AllowDerivedTypes {
+        public bool AllowDerivedTypes { get { return _allowDerivedTypes; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _allowDerivedTypes = value; }
         }
 
-        public bool ThrowOnUnknown {
+        public bool ThrowOnUnknown { get { return _throwOnUnknown; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _throwOnUnknown = value; }
         }
 
-        public HashSet<string> SkipKeys {
+        public HashSet<string> SkipKeys { get { return _skipKeys; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 

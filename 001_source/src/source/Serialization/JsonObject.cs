@@ -11,7 +11,7 @@ namespace Enterprise.Serialization {
         static IJsonStringEncoder _encoding;
 
         // properties
-        public static IJsonStringEncoder Encoding {
+        public static IJsonStringEncoder Encoding { get { return _encoding; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 Contract.NotNull(nameof(Encoding), value);
@@ -40,6 +40,7 @@ namespace Enterprise.Serialization {
 
             // create
             options = options ?? new JsonSerializationOptions();
+            new JsonTypeSerializer(graph.GetType()).Serialize(graph, writer, options);
         }
 
         // constructors
@@ -47,6 +48,6 @@ namespace Enterprise.Serialization {
         public JsonObject() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static JsonObject() { }
+        static JsonObject() { _encoding = new JsonStringEncoder(); }
     }
 }

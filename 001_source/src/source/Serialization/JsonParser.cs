@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 
 namespace Enterprise.Serialization {
-    public class JsonParser {
+    public partial class JsonParser {
 
         // data
         static CultureInfo Culture;
@@ -20,12 +20,12 @@ namespace Enterprise.Serialization {
             set { Culture = value; }
         }
 
-        public int MaxJsonLength {
+        public int MaxJsonLength { get { return _maxLength; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _maxLength = value; }
         }
 
-        public int RecursionLimit {
+        public int RecursionLimit { get { return _maxRecursion; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _maxRecursion = value ; }
         }
@@ -45,6 +45,6 @@ namespace Enterprise.Serialization {
         public JsonParser() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static JsonParser() { }
+        static JsonParser() { Culture = CultureInfo.InvariantCulture; }
     }
 }

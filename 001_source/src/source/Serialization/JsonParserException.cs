@@ -19,12 +19,12 @@ namespace Enterprise.Serialization {
         public JsonParserException(string message, Exception innerException) : base(message, innerException) { }
 
         // properties
-        public int? Position {
+        public int? Position { get { return _position; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _position = value; }
         }
 
-        public char? Character {
+        public char? Character { get { return _character; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _character = value; }
         }

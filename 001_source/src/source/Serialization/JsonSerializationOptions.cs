@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 namespace Enterprise.Serialization {
-    public class JsonSerializationOptions {
+    public partial class JsonSerializationOptions {
 
         // data
         string _format;
@@ -17,7 +17,7 @@ namespace Enterprise.Serialization {
         public JsonSerializationOptions() { }
 
         // properties
-        public string Format {
+        public string Format { get { return _format; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -29,7 +29,7 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public Type AssignableFrom {
+        public Type AssignableFrom { get { return _assignableFrom; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
 
@@ -41,17 +41,17 @@ namespace Enterprise.Serialization {
             }
         }
 
-        public bool? EmitNulls {
+        public bool? EmitNulls { get { return _emitNulls; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _emitNulls = value; }
         }
 
-        public List<DataSetType> OutputData {
+        public List<DataSetType> OutputData { get { return _outputData; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _outputData = value; }
         }
 
-        public List<string> OutputCustom {
+        public List<string> OutputCustom { get { return _outputCustom; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _outputCustom = value; }
         }

@@ -2,11 +2,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 
 namespace Enterprise.Serialization {
-    internal class JsonString {
+    internal partial class JsonString {
 
         // constructor
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal JsonString(string message) {}
+        internal JsonString(string message) { _message = message; }
 
         // data
         string _message;
@@ -15,12 +15,12 @@ namespace Enterprise.Serialization {
         // accessor(s)
         internal int Position {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _position; }
         }
 
         internal char? Current {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _position < _message.Length ? _message[_position++] : (char?)null; }
         }
     }
 }

@@ -3,11 +3,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 
 namespace Enterprise.Serialization {
-    public class JsonStringEncoder : IJsonStringEncoder {
+    public partial class JsonStringEncoder : IJsonStringEncoder {
 
         // methods
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void AppendCharAsUnicodeJavaScript(StringBuilder builder, char c) {}
+        private static void AppendCharAsUnicodeJavaScript(StringBuilder builder, char c) { builder.Append("\\u").Append(((int)c).ToString("x4")); }
 
         // constructor
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,14 +5,14 @@ using System.Runtime.CompilerServices;
 using Enterprise;
 
 namespace Enterprise.Serialization {
-    public class JsonTypeDeserializer {
+    public partial class JsonTypeDeserializer {
 
         // data
         SerializationMap Map;
 
         // constructor
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public JsonTypeDeserializer(Type asType) {}
+        public JsonTypeDeserializer(Type asType) { Instructions = SerializationMaps.GetMap(asType); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public JsonTypeDeserializer(SerializationMap instructions) {
@@ -21,6 +21,7 @@ namespace Enterprise.Serialization {
 
         // properties
         public SerializationMap Instructions {
+            get { return Map; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set {
                 Contract.NotNull(nameof(value), value);

@@ -18,7 +18,7 @@ namespace Enterprise
         ///   <c>true</c> if this instance is content assembly; otherwise, <c>false</c>.
         /// </value>
         public bool IsContentAssembly
-        {
+        { get { return _containsContent; }
             set { _containsContent = value; }
         }
         #endregion

@@ -31,7 +31,7 @@ namespace Enterprise.Serialization
 		/// <param name="asType">As type.</param>
 		public JsonTypeSerializer( Type asType )
 		{
-
+			Instructions = SerializationMaps.GetMap( asType );
 		}
 
 		//--------------------------------------------------------------------------------
@@ -48,7 +48,7 @@ namespace Enterprise.Serialization
 		/// Sets the instructions.
 		/// </summary>
 		protected SerializationMap Instructions
-		{
+		{ get { return _instructions; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set
 			{

@@ -29,16 +29,16 @@ namespace Enterprise.Serialization
 		/// Sets the value.
 		/// </summary>
 		/// <value>The value.</value>
-		public DataValue Value { set { _value = value; } }
+		public DataValue Value { get { return _value; } set { _value = value; } }
 		/// <summary>
 		/// Sets the name of the target.
 		/// </summary>
 		/// <value>The name of the target.</value>
-		public string TargetName { set { _targetName = value; } }
+		public string TargetName { get { return _targetName; } set { _targetName = value; } }
 		/// <summary>
 		/// Sets the format.
 		/// </summary>
 		/// <value>The format.</value>
-		public string Format { set { _format = value; } }
+		public string Format { get { return _format; } set { _format = value; } }
 	}
 }

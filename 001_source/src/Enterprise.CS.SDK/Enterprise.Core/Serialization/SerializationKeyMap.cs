@@ -27,7 +27,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The local.</value>
 		public DataKeyMap Local
-		{
+		{ get { return _local; }
 			set { _local = value; }
 		}
 
@@ -36,7 +36,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The global.</value>
 		public DataKeyMap Global
-		{
+		{ get { return _global; }
 			set { _global = value; }
 		}
 
@@ -45,7 +45,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The friendly.</value>
 		public DataKeyMap Friendly
-		{
+		{ get { return _friendly; }
 			set { _friendly = value; }
 		}
 

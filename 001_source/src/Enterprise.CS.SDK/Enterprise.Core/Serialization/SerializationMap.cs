@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 
 using Enterprise.Reflection;
 using Enterprise.Reflection.Casting;
@@ -15,7 +16,7 @@ namespace Enterprise.Serialization
 	/// </summary>
 	/// <remarks>Primary instruction set for serialization.</remarks>
 	/// <seealso cref="System.Object" />
-	public class SerializationMap
+	public partial class SerializationMap
 	{
 		private List<SerializationMap> _implementedTypes;
 		private List<Type> _derivedTypes;
@@ -73,7 +74,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The type base.</value>
 		private Type TypeBase
-		{
+		{ get { return _type; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set
 			{ 
@@ -87,7 +88,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The type detail.</value>
 		private TypeInfo TypeDetail
-		{
+		{ get { return _detail; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set
 			{
@@ -119,7 +120,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The attributes.</value>
 		private List<DataAttributeMap> Attributes
-		{
+		{ get { return _attributes; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _attributes = value; }
 		}
@@ -129,7 +130,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The list.</value>
 		private List<DataListMap> Lists
-		{
+		{ get { return _list; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _list = value; }
 		}
@@ -139,7 +140,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The properties.</value>
 		private List<DataPropertyMap> Properties
-		{
+		{ get { return _properties; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _properties = value; }
 		}
@@ -149,7 +150,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The text.</value>
 		public DataTextMap Text
-		{
+		{ get { return _text; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _text = value; }
 		}
@@ -159,7 +160,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The enumeration.</value>
 		public DataEnumerationRules Enumeration
-		{
+		{ get { return _enumeration; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _enumeration = value; }
 		}
@@ -169,7 +170,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The keys.</value>
 		private SerializationKeyMap Keys
-		{
+		{ get { return _keys; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _keys = value; }
 		}
@@ -180,7 +181,7 @@ namespace Enterprise.Serialization
 		/// <remarks>Collection creates a function for "newing" into place an ICollection / ListCollection derived type.</remarks> 
 		/// <value>The collection.</value>
 		public DynamicCollection Collection
-		{
+		{ get { return _collection; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _collection = value; }
 		}
@@ -190,7 +191,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The type field.</value>
 		public string TypeField
-		{
+		{ get { return _type1; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _type1 = value; }
 		}
@@ -200,7 +201,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The items field.</value>
 		public string ItemsField
-		{
+		{ get { return _items; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _items = value; }
 		}
@@ -210,7 +211,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The default.</value>
 		public Type DefaultType
-		{
+		{ get { return _default; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _default = value; }
 		}
@@ -220,7 +221,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The default collection.</value>
 		public Type DefaultCollection
-		{
+		{ get { return _defaultCollection; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _defaultCollection = value; }
 		}
@@ -230,7 +231,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The ignore enumerator.</value>
 		public bool IgnoreEnumerator
-		{
+		{ get { return _ignoreEnum; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _ignoreEnum = value; }
 		}
@@ -250,7 +251,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The private setter access.</value>
 		public bool? PrivateSetterAccess
-		{
+		{ get { return _setter; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _setter = value; }
 		}
@@ -260,7 +261,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The deserialize.</value>
 		public DeserializationParser Deserialize
-		{
+		{ get { return _parser; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _parser = value; }
 		}
@@ -270,7 +271,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The default attribute value.</value>
 		public IDataKeyReference DefaultAttributeValue
-		{
+		{ get { return _defaultAttr; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set { _defaultAttr = value; }
 		}
@@ -488,7 +489,7 @@ namespace Enterprise.Serialization
 			if( include == true )
 			{
 				String name = null;
-				DataValue value = new DataValue( member.Name != null ? member.Name : member.Name );
+				DataValue value = DataValue.PropertyOrField;
 
 				// Map traversal and instructions gathering for object deserialization mappings
 				switch( member.MemberType )

@@ -35,7 +35,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The name.</value>
 		public string Name
-		{
+		{ get { return _container; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set
 			{
@@ -48,7 +48,7 @@ namespace Enterprise.Serialization
 		/// </summary>
 		/// <value>The namespace.</value>
 		public string Namespace
-		{
+		{ get { return _namespace; }
 			[MethodImpl( MethodImplOptions.NoInlining )]
 			set
 			{

@@ -12,7 +12,7 @@ namespace Enterprise
     /// <typeparam name="T"></typeparam>
     [DataContract(Namespace = "urn:enterprise")]
     [PrimaryKey(DataValue.ParsableString)]
-    public class Enum<T> : IFormattable, IParsableString where T : struct
+    public partial class Enum<T> : IFormattable, IParsableString where T : struct
     {
         #region Fields
 
@@ -47,7 +47,7 @@ namespace Enterprise
         /// The value.
         /// </value>
         public T Value
-        {
+        { get { return this._value ?? this.Resolve(); }
             set
             {
                 this._value = value;
@@ -74,6 +74,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(T value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -82,6 +83,7 @@ namespace Enterprise
         /// <param name="value">if set to <c>true</c> [value].</param>
         public Enum(bool value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -90,6 +92,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(char value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -98,6 +101,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(sbyte value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -106,6 +110,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(byte value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -114,6 +119,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(ushort value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -122,6 +128,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(short value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -130,6 +137,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(uint value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -138,6 +146,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(int value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -146,6 +155,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(ulong value)
         {
+            this.Assign(value);
         }
 
         /// <summary>
@@ -154,6 +164,7 @@ namespace Enterprise
         /// <param name="value">The value.</param>
         public Enum(long value)
         {
+            this.Assign(value);
         }
         #endregion
 

@@ -11,7 +11,7 @@ namespace Enterprise
     [DataContract(Name = "OpenIdentifier", Namespace = "urn:enterprise")]
     [DataRoot]
     [PrimaryKey(DataValue.ParsableString)]
-    public sealed class OpenIdentifier : IParsableString, IComparable<OpenIdentifier>
+    public sealed partial class OpenIdentifier : IParsableString, IComparable<OpenIdentifier>
     {
         #region Properties
 
@@ -42,7 +42,7 @@ namespace Enterprise
         /// The value.
         /// </value>
         public object Value
-        {
+        { get { return this._value; }
             set
             {
                 this._value = value;

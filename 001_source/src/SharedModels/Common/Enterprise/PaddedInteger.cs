@@ -11,7 +11,7 @@ namespace Enterprise
     [DataContract(Name = "PaddedInteger", Namespace = "urn:enterprise")]
     [DataRoot]
     [PrimaryKey(DataValue.FriendlyKey)]
-    public sealed class PaddedInteger : IComparable<PaddedInteger>, IFormattable
+    public sealed partial class PaddedInteger : IComparable<PaddedInteger>, IFormattable
     {
         #region Properties
 

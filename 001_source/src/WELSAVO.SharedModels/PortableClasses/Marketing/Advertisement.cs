@@ -22,7 +22,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("uri", DataSetType.Content, DataSetType.Inherit)]
         public string Uri
-        {
+        { get { return this._uri; }
             set
             {
                 this._uri = value;
@@ -38,7 +38,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("name", DataSetType.Content, DataSetType.Inherit)]
         public string Name
-        {
+        { get { return this._name; }
             set
             {
                 this._name = value;
@@ -54,7 +54,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("content_deferred", DataSetType.Content, DataSetType.Inherit)]
         public bool ContentDeferred
-        {
+        { get { return this._isContentDeferred; }
             set
             {
                 this._isContentDeferred = value;
@@ -70,7 +70,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("user_specific", DataSetType.Content, DataSetType.Inherit)]
         public bool IsUserSpecific
-        {
+        { get { return this._isUserSpecific; }
             set
             {
                 this._isUserSpecific = value;
@@ -86,7 +86,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("title", DataSetType.Content, DataSetType.Inherit)]
         public string Title
-        {
+        { get { return this._title; }
             set
             {
                 this._title = value;
@@ -102,7 +102,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("body", DataSetType.Content, DataSetType.Inherit)]
         public Content Body
-        {
+        { get { return this._body; }
             set
             {
                 this._body = value;
@@ -118,7 +118,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("style", DataSetType.Content, DataSetType.Inherit)]
         public string Style
-        {
+        { get { return this._style; }
             set
             {
                 this._style = value;
@@ -134,7 +134,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataAttribute("priority", DataSetType.Content)]
         public int? Priority
-        {
+        { get { return this._priority; }
             set
             {
                 this._priority = value;
@@ -150,7 +150,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("content", DataSetType.Content, DataSetType.Inherit)]
         public string Content
-        {
+        { get { return this._content; }
             set
             {
                 this._content = value;

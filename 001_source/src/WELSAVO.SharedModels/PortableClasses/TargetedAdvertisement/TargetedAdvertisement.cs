@@ -82,7 +82,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataAttribute("channel", DataSetType.Content)]
         public string Channel
-        {
+        { get { return this._channel; }
             set
             {
                 this._channel = value;
@@ -98,7 +98,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("name", DataSetType.Content, DataSetType.Inherit)]
         public string Name
-        {
+        { get { return this._name; }
             set
             {
                 this._name = value;
@@ -114,7 +114,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("content_deferred", DataSetType.Content, DataSetType.Inherit)]
         public bool ContentDeferred
-        {
+        { get { return this._isContentDeferred; }
             set
             {
                 this._isContentDeferred = value;
@@ -130,7 +130,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("user_specific", DataSetType.Content, DataSetType.Inherit)]
         public bool IsUserSpecific
-        {
+        { get { return this._isUserSpecific; }
             set
             {
                 this._isUserSpecific = value;
@@ -146,7 +146,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("title", DataSetType.Content, DataSetType.Inherit)]
         public string Title
-        {
+        { get { return this._title; }
             set
             {
                 this._title = value;
@@ -162,7 +162,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DynamicDataProperty(DataSetType.Content, DataSetType.Inherit)]
         public Content Body
-        {
+        { get { return this._body; }
             set
             {
                 this._body = value;
@@ -178,7 +178,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("style", DataSetType.Content, DataSetType.Inherit)]
         public string Style
-        {
+        { get { return this._style; }
             set
             {
                 this._style = value;
@@ -194,7 +194,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataAttribute("priority", DataSetType.Content)]
         public int? Priority
-        {
+        { get { return this._priority; }
             set
             {
                 this._priority = value;
@@ -210,7 +210,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataAttribute("shown", DataSetType.Content)]
         public int? Shown
-        {
+        { get { return this._shown; }
             set
             {
                 this._shown = value;
@@ -226,7 +226,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataAttribute("last_shown", DataSetType.Content)]
         public DateTime? LastShown
-        {
+        { get { return this._lastShown; }
             set
             {
                 this._lastShown = value;
@@ -242,7 +242,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataAttribute("declined", DataSetType.Content)]
         public int? Declined
-        {
+        { get { return this._declined; }
             set
             {
                 this._declined = value;
@@ -258,7 +258,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("content", DataSetType.Content, DataSetType.Inherit)]
         public string Content
-        {
+        { get { return this._content; }
             set
             {
                 this._content = value;

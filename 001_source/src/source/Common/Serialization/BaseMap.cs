@@ -4,60 +4,60 @@ using System.Runtime.Serialization;
 
 namespace Enterprise.Serialization
 {
-	public class DataAttributeMap : DataBaseMap
+	public partial class DataAttributeMap : DataPropertyMap
 	{
 		internal DataAttributeMap() : base() {}
 	}
 
-	public abstract class DataBaseMap : IDataKeyReference
+	public abstract partial class DataBaseMap : IDataKeyReference
 	{
 		string _name;
 
-		public string Name { set => this._name = value; }
+		public string Name { get => this._name; set => this._name = value; }
 		
 		string _namespace;
 
-		public string Namespace { set => this._namespace = value; }
+		public string Namespace { get => this._namespace; set => this._namespace = value; }
 		
 		string _format;
 
-		public string Format { set => this._format = value; }
+		public string Format { get => this._format; set => this._format = value; }
 		
 		int _order;
 
-		public int Order { set => this._order = value; }
+		public int Order { get => this._order; set => this._order = value; }
 		
 		bool _isRequired;
 
-		public bool IsRequired { set => this._isRequired = value; }
+		public bool IsRequired { get => this._isRequired; set => this._isRequired = value; }
 		
 		DataValue _value;
 
-		public DataValue Value { set => this._value = value; }
+		public DataValue Value { get => this._value; set => this._value = value; }
 		
 		string _targetName;
 
-		public string TargetName { set => this._targetName = value; }
+		public string TargetName { get => this._targetName; set => this._targetName = value; }
 		
 		// Used on behalf of DataMember
 		//
 		DataMemberAttribute _dataMember;
 
-		public DataMemberAttribute DataMember { set => this._dataMember = value; }
+		public DataMemberAttribute DataMember { get => this._dataMember; set => this._dataMember = value; }
 
 		DataSetType _dataSet;
 
-		public DataSetType DataSet { set => this._dataSet = value; }
+		public DataSetType DataSet { get => this._dataSet; set => this._dataSet = value; }
 		
 		// Access to the base/private getter and setter properties
 		//
 		bool? _privateGetterAccess;
 
-		public bool? PrivateGetterAccess { set => this._privateGetterAccess = value; }
+		public bool? PrivateGetterAccess { get => this._privateGetterAccess; set => this._privateGetterAccess = value; }
 		
 		bool? _privateSetterAccess;
 
-		public bool? PrivateSetterAccess { set => this._privateSetterAccess = value; }
+		public bool? PrivateSetterAccess { get => this._privateSetterAccess; set => this._privateSetterAccess = value; }
 		
 		// Custom set information
 		//

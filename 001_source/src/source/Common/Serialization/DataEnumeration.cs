@@ -9,19 +9,19 @@ namespace Enterprise.Serialization
 		internal DataEnumerationMap() : base() {}
 	}
 
-	public class DataEnumerationRules : IDataOutputMap
+	public partial class DataEnumerationRules : IDataOutputMap
 	{
 		DataEnumerationMap _defaultMap;
 
-		public DataEnumerationMap DefaultMap { set => this._defaultMap = value; }
+		public DataEnumerationMap DefaultMap { get => this._defaultMap; set => this._defaultMap = value; }
 
 		bool _allowDerivedTypes;
 
-		public bool AllowDerivedTypes { set => this._allowDerivedTypes = value; }
+		public bool AllowDerivedTypes { get => this._allowDerivedTypes; set => this._allowDerivedTypes = value; }
 
 		bool _inheritOutputData;
 
-		public bool InheritOutput { set => this._inheritOutputData = value; }
+		public bool InheritOutput { get => this._inheritOutputData; set => this._inheritOutputData = value; }
 
 		HashSet<DataSetType> _outputData;
 
@@ -41,7 +41,7 @@ namespace Enterprise.Serialization
 		
 		Dictionary<Type, DataEnumerationMap> _typeMaps;
 
-		internal Dictionary<Type, DataEnumerationMap> TypeMaps { set => this._typeMaps = value; }
+		internal Dictionary<Type, DataEnumerationMap> TypeMaps { get => this._typeMaps; set => this._typeMaps = value; }
 
 		internal DataEnumerationRules() {}
 	}

@@ -12,30 +12,30 @@ namespace Enterprise.Serialization
 
 		string _namespace;
 
-		public string Namespace { set => this._namespace = value; }
+		public string Namespace { get => this._namespace; set => this._namespace = value; }
 
 		Type _type;
 
-		public Type Type { set => this._type = value; }
+		public Type Type { get => this._type; set => this._type = value; }
 
 		string _format;
 
-		public string Format { set => this._format = value; }
+		public string Format { get => this._format; set => this._format = value; }
 
 		int _order;
 
-		public int Order { set => this._order = value; }
+		public int Order { get => this._order; set => this._order = value; }
 
 		bool _isRequired;
 
-		public bool IsRequired { set => this._isRequired = value; }
+		public bool IsRequired { get => this._isRequired; set => this._isRequired = value; }
 
 		DataValue _value;
 
-		public DataValue Value { set => this._value = value; }
+		public DataValue Value { get => this._value; set => this._value = value; }
 
 		string _targetName;
 
-		public string TargetName { set => this._targetName = value; }
+		public string TargetName { get => this._targetName; set => this._targetName = value; }
 	}
 }

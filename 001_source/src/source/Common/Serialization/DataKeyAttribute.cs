@@ -7,11 +7,11 @@ namespace Enterprise.Serialization
 	{
 		DataKeyType _keyType;
 
-		public DataKeyType KeyType { set => this._keyType = value; }
+		public DataKeyType KeyType { get => this._keyType; set => this._keyType = value; }
 
 		string _name;
 
-		public string Name { set => this._name = value; }
+		public string Name { get => this._name; set => this._name = value; }
 
 		public DataKeyAttribute(DataKeyType type) : base() { }
 	}

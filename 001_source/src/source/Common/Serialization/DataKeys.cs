@@ -2,10 +2,10 @@ namespace Enterprise.Serialization
 {
 	// Keys for setting/getting keyed data
 	//
-	public class DataKeyMap : DataBaseMap
+	public partial class DataKeyMap : DataBaseMap
 	{
 		DataKeyType _keyType;
-		public DataKeyType KeyType { set => this._keyType = value; }
+		public DataKeyType KeyType { get => this._keyType; set => this._keyType = value; }
 
 		internal DataKeyMap() : base() {}
 	}
@@ -14,15 +14,15 @@ namespace Enterprise.Serialization
 	{
 		DataValue _value;
 
-		public DataValue Value { set => this._value = value; }
+		public DataValue Value { get => this._value; set => this._value = value; }
 		
 		string _targetName;
 
-		public string TargetName { set => this._targetName = value; }
+		public string TargetName { get => this._targetName; set => this._targetName = value; }
 		
 		string _format;
 
-		public string Format { set => this._format = value; }
+		public string Format { get => this._format; set => this._format = value; }
 		
 		public DataKeyReference(DataValue value) : base() {}
 	}

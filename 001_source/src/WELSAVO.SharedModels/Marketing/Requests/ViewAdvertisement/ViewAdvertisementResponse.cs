@@ -27,7 +27,7 @@ namespace Bank.Online.Marketing
         [DataMember]
         [DataProperty("advertisements", DataSetType.Content, DataSetType.Inherit)]
         public AdvertisementCollection Advertisements
-        {
+        { get { return this._advertisements; }
             set
             {
                 this._advertisements = value;
