@@ -18,15 +18,17 @@ namespace Bank.Online.Deposits
         [DataProperty("content_type")]
         public String ContentType
         {
+            get { return contentType; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { contentType = value; }
         }
 
         [DataProperty("content")]
         public String Data
         {
+            get { return _data == null ? null : Convert.ToBase64String(_data); }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _data = value == null ? null : Convert.FromBase64String(value); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -15,15 +15,17 @@ namespace Bank.Online.Deposits
         [DataProperty("offset")]
         public Int32? Offset
         {
+            get { return offset; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { offset = value; }
         }
 
         [DataProperty("max")]
         public Int32? Max
         {
+            get { return max; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { max = value; }
         }
     }
 }

@@ -5,7 +5,7 @@ using Bank.Online.Accounts;
 using Bank.Online.Security;
 using Enterprise.Platforms;
 using Enterprise.Serialization;
-using Enterprise.System;
+using System.Runtime.Serialization;
 using Xamarin.Forms;
 
 namespace Bank.Online.Deposits
@@ -22,22 +22,25 @@ namespace Bank.Online.Deposits
         [DataProperty("terms_accepted")]
         public DateTime? TermsAccepted
         {
+            get { return termsAccepted; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { termsAccepted = value; }
         }
 
         [DataProperty("nonce")]
         public String Nonce
         {
+            get { return nonce; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { nonce = value; }
         }
 
         [DataProperty("protected_system")]
         public ProtectedSystemInformation SystemProtection
         {
+            get { return systemProtection; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal set { }
+            internal set { systemProtection = value; }
         }
     }
 }

@@ -32,19 +32,19 @@ namespace Core.Consumer.Accounts
 		/// <summary>
 		/// The full representation of the account, filled with cached data.
 		/// </summary>
-		public IFinancialAccount Cached { set { } }
+		public IFinancialAccount Cached { get { return _overflow; } set { _overflow = value; } }
 
 		/// <summary>
 		/// Sets the account identifier. <seealso cref="IFinancialAccount.Id"/>
 		/// </summary>
 		[DataProperty("id", DataSetType.Outgoing, DataSetType.Xml)]
-		public string Id { set { } }
+		public string Id { get { return _overflow; } set { _overflow = value; } }
 
 		/// <summary>
 		/// Sets the account balance. <seealso cref="IFinancialAccount.Balance"/>
 		/// </summary>
 		[DataProperty("balance", DataSetType.Outgoing, DataSetType.Xml)]
-		public AccountBalance Balance { set { } }
+		public AccountBalance Balance { get { return _balance; } set { _balance = value; } }
 
 		/// <summary>
 		/// A dynamic collection of the properties that were deserialized but not included in this class.

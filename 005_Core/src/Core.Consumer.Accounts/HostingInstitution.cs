@@ -15,12 +15,12 @@ namespace Core.Consumer.Accounts
 		/// A short unique and persistent symbol to identify the institution. <seealso cref="IFinancialAccount.Institution"/>
 		/// </summary>
 		[DataProperty("code", DataSetType.Outgoing, DataSetType.Xml)]
-		public string Code { set { } }
+		public string Code { get { return _code; } set { _code = value; } }
 
 		/// <summary>
 		/// A friendly name for the institution. <seealso cref="IFinancialAccount.Institution"/>
 		/// </summary>
 		[DataProperty("name", DataSetType.Outgoing, DataSetType.Xml)]
-		public string Name { set { } }
+		public string Name { get { return _name; } set { _name = value; } }
 	}
 }

@@ -17,13 +17,13 @@ namespace Core.Consumer.Accounts
 		/// Sets the category uri.
 		/// </summary>
 		[DataProperty("uri", DataSetType.Outgoing, DataSetType.Xml)]
-		public string Uri { set { } }
+		public string Uri { get { return _uri; } set { _uri = value; } }
 
 		/// <summary>
 		/// Sets a category name.
 		/// </summary>
 		[DataProperty("name", DataSetType.Outgoing, DataSetType.Xml)]
-		public string Name { set { } }
+		public string Name { get { return _name; } set { _name = value; } }
 
 		/// <summary>
 		/// Sets a display style--a software suggestion for how to display the product.
@@ -35,6 +35,6 @@ namespace Core.Consumer.Accounts
 		/// Sets a typically unused recommended order of precedence.
 		/// </summary>
 		[DataProperty("order", DataSetType.Outgoing, DataSetType.Xml)]
-		public int? Order { set { } }
+		public int? Order { get { return _order; } set { _order = value; } }
 	}
 }

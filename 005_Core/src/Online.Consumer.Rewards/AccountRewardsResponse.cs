@@ -11,114 +11,114 @@ namespace Online.Consumer.Rewards
 	{
 		string yz;
 		[Enterprise.Serialization.DataProperty("account_id", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string Id {set{this.yz=value;}}
+		public string Id { get { return this.yz; }set{this.yz=value;}}
 
 		string za;
 		[Enterprise.Serialization.DataProperty("program_name", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string ProgramName {set{this.za=value;}}
+		public string ProgramName { get { return this.za; }set{this.za=value;}}
 
 		string zb;
 		[Enterprise.Serialization.DataProperty("program_description", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string ProgramDescription {set{this.zb=value;}}
+		public string ProgramDescription { get { return this.zb; }set{this.zb=value;}}
 
 		bool zc;
 		[Enterprise.Serialization.DataProperty("is_active", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public bool IsActive {set{this.zc=value;}}
+		public bool IsActive { get { return this.zc; }set{this.zc=value;}}
 
 		DateTime zd;
 		[Enterprise.Serialization.DataProperty("date_added", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public DateTime DateAdded {set{this.zd=value;}}
+		public DateTime DateAdded { get { return this.zd; }set{this.zd=value;}}
 
 		DateTime ze;
 		[Enterprise.Serialization.DataProperty("reset_date", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public DateTime ResetDate {set{this.ze=value;}}
+		public DateTime ResetDate { get { return this.ze; }set{this.ze=value;}}
 
 		DateTime zf;
 		[Enterprise.Serialization.DataProperty("next_payout_date", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public DateTime NextPayoutDate {set{this.zf=value;}}
+		public DateTime NextPayoutDate { get { return this.zf; }set{this.zf=value;}}
 
 		decimal zg;
 		[Enterprise.Serialization.DataProperty("rewards_paid_lifetime", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal RewardsPaidLifetime {set{this.zg=value;}}
+		public decimal RewardsPaidLifetime { get { return this.zg; }set{this.zg=value;}}
 
 		decimal zh;
 		[Enterprise.Serialization.DataProperty("current_year_earned", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal CurrentYearEarned {set{this.zh=value;}}
+		public decimal CurrentYearEarned { get { return this.zh; }set{this.zh=value;}}
 
 		decimal zi;
 		[Enterprise.Serialization.DataProperty("current_year_paid", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal CurrentYearPaid {set{this.zi=value;}}
+		public decimal CurrentYearPaid { get { return this.zi; }set{this.zi=value;}}
 
 		decimal zj;
 		[Enterprise.Serialization.DataProperty("current_year_remaining_eligible", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal CurrentYearRemainingEligibleRewards {set{this.zj=value;}}
+		public decimal CurrentYearRemainingEligibleRewards { get { return this.zj; }set{this.zj=value;}}
 
 		decimal zk;
 		[Enterprise.Serialization.DataProperty("current_year_limit", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal CurrentYearLimit {set{this.zk=value;}}
+		public decimal CurrentYearLimit { get { return this.zk; }set{this.zk=value;}}
 
 		decimal zl;
 		[Enterprise.Serialization.DataProperty("payout_increment_amount", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal PayoutIncrementAmount {set{this.zl=value;}}
+		public decimal PayoutIncrementAmount { get { return this.zl; }set{this.zl=value;}}
 
 		DateTime zm;
 		[Enterprise.Serialization.DataProperty("last_payout_date", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public DateTime LastPayoutDate {set{this.zm=value;}}
+		public DateTime LastPayoutDate { get { return this.zm; }set{this.zm=value;}}
 
 		decimal zn;
 		[Enterprise.Serialization.DataProperty("last_payout_amount", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal LastPayoutAmount {set{this.zn=value;}}
+		public decimal LastPayoutAmount { get { return this.zn; }set{this.zn=value;}}
 
 		decimal zo;
 		[Enterprise.Serialization.DataProperty("current_month_atm_fee_refunds", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal CurrentMonthAtmFeeRefunds {set{this.zo=value;}}
+		public decimal CurrentMonthAtmFeeRefunds { get { return this.zo; }set{this.zo=value;}}
 
 		decimal zp;
 		[Enterprise.Serialization.DataProperty("lifetime_atm_fee_refunds", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal LifetimeAtmFeeRefunds {set{this.zp=value;}}
+		public decimal LifetimeAtmFeeRefunds { get { return this.zp; }set{this.zp=value;}}
 
 		decimal zq;
 		[Enterprise.Serialization.DataProperty("current_month_atm_inquiry_refunds", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal CurrentMonthAtmInquiryRefunds {set{this.zq=value;}}
+		public decimal CurrentMonthAtmInquiryRefunds { get { return this.zq; }set{this.zq=value;}}
 
 		decimal zr;
 		[Enterprise.Serialization.DataProperty("lifetime_atm_inquiry_refunds", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal LifetimeAtmInquiryRefunds {set{this.zr=value;}}
+		public decimal LifetimeAtmInquiryRefunds { get { return this.zr; }set{this.zr=value;}}
 
 		decimal zs;
 		[Enterprise.Serialization.DataProperty("current_year_od_fee_refunds", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal CurrentYearOdFeeRefunds {set{this.zs=value;}}
+		public decimal CurrentYearOdFeeRefunds { get { return this.zs; }set{this.zs=value;}}
 
 		decimal zt;
 		[Enterprise.Serialization.DataProperty("lifetime_od_fee_refunds", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal LifetimeOdFeeRefunds {set{this.zt=value;}}
+		public decimal LifetimeOdFeeRefunds { get { return this.zt; }set{this.zt=value;}}
 
 		decimal zu;
 		[Enterprise.Serialization.DataProperty("current_year_credits_paid", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal CurrentYearCreditsPaid {set{this.zu=value;}}
+		public decimal CurrentYearCreditsPaid { get { return this.zu; }set{this.zu=value;}}
 
 		decimal zv;
 		[Enterprise.Serialization.DataProperty("lifetime_credits_paid", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal LifetimeCreditsPaid {set{this.zv=value;}}
+		public decimal LifetimeCreditsPaid { get { return this.zv; }set{this.zv=value;}}
 
 		decimal zw;
 		[Enterprise.Serialization.DataProperty("atm_wd_fees_refunded_current_year_amount", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal ATMWDFeesRefundedCurrentYearAmount {set{this.zw=value;}}
+		public decimal ATMWDFeesRefundedCurrentYearAmount { get { return this.zw; }set{this.zw=value;}}
 
 		decimal zx;
 		[Enterprise.Serialization.DataProperty("atm_inq_fees_refunded_current_year_amount", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal ATMInqFeesRefundedCurrentYearAmount {set{this.zx=value;}}
+		public decimal ATMInqFeesRefundedCurrentYearAmount { get { return this.zx; }set{this.zx=value;}}
 
 		decimal zy;
 		[Enterprise.Serialization.DataProperty("interest_earned_current_year", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal InterestEarnedCurrentYear {set{this.zy=value;}}
+		public decimal InterestEarnedCurrentYear { get { return this.zy; }set{this.zy=value;}}
 
 		decimal zz;
 		[Enterprise.Serialization.DataProperty("interest_earned_life_time", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal InterestEarnedLifeTime {set{this.zz=value;}}
+		public decimal InterestEarnedLifeTime { get { return this.zz; }set{this.zz=value;}}
 
 		decimal aaa;
 		[Enterprise.Serialization.DataProperty("all_refunds_current_year", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public decimal AllRefundsCurrentYear {set{this.aaa=value;}}
+		public decimal AllRefundsCurrentYear { get { return this.aaa; }set{this.aaa=value;}}
 	}
 }

@@ -9,6 +9,6 @@ namespace Online.Consumer.Rewards
 		private PrimaryKeyStringCollection ids;
 
 		[DataProperty("ids", DataSetType.InseparableFromDataSet, DataSetType.Always)]
-		public PrimaryKeyStringCollection Ids { set => ids = value; }
+		public PrimaryKeyStringCollection Ids { get => ids; set => ids = value; }
 	}
 }

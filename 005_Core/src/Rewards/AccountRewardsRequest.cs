@@ -8,6 +8,6 @@ namespace Online.Consumer.Rewards
 		private string id;
 
 		[DataProperty("id", DataSetType.InseparableFromDataSet, DataSetType.Always)]
-		public string Id { set => id = value; }
+		public string Id { get => id; set => id = value; }
 	}
 }

@@ -12,6 +12,7 @@ namespace Bank.Online.BillPay
 		[DataProperty("sequence", DataSetType.Read, default(DataSetType))]
 		public string Sequence
 		{
+			get { return _sequence; }
 			set { _sequence = value; }
 		}
 
@@ -19,6 +20,7 @@ namespace Bank.Online.BillPay
 		[DataAttribute("terms_accepted", DataSetType.Read)]
 		public bool TermsAccepted
 		{
+			get { return _bIAgree; }
 			set { _bIAgree = value; }
 		}
 
@@ -26,6 +28,7 @@ namespace Bank.Online.BillPay
 		[DataAttribute("default_funding_account", DataSetType.Read)]
 		public string DefaultFundingAccount
 		{
+			get { return _default_bank_account; }
 			set { _default_bank_account = value; }
 		}
 
@@ -33,6 +36,7 @@ namespace Bank.Online.BillPay
 		[DataAttribute("default_email_address", DataSetType.Read)]
 		public string DefaultEmailAddress
 		{
+			get { return _default_email; }
 			set { _default_email = value; }
 		}
 
@@ -40,6 +44,7 @@ namespace Bank.Online.BillPay
 		[DataAttribute("default_postal_address", DataSetType.Read)]
 		public string DefaultPostalAddress
 		{
+			get { return _default_postal; }
 			set { _default_postal = value; }
 		}
 
@@ -47,6 +52,7 @@ namespace Bank.Online.BillPay
 		[DataAttribute("default_phone_number", DataSetType.Read)]
 		public string DefaultPhoneNumber
 		{
+			get { return _default_phone; }
 			set { _default_phone = value; }
 		}
 	}

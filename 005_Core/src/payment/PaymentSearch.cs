@@ -11,6 +11,7 @@ namespace Bank.Online.BillPay
 		[DataProperty("statuses", DataSetType.Read, default(DataSetType))]
 		public PaymentStatusTypeCollection Statuses
 		{
+			get { return _statuses; }
 			set { _statuses = value; }
 		}
 	}

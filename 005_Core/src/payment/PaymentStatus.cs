@@ -14,6 +14,7 @@ namespace Bank.Online.BillPay
 		[DataAttribute("name", DataSetType.Read)]
 		public string Name
 		{
+			get { return _name; }
 			set { _name = value; }
 		}
 
@@ -21,6 +22,7 @@ namespace Bank.Online.BillPay
 		[DataAttribute("type", DataSetType.Read)]
 		public PaymentStatusType Type
 		{
+			get { return _type; }
 			set { _type = value; }
 		}
 	}

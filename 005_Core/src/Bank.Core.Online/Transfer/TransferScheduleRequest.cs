@@ -25,6 +25,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("id", DataSetType.ReadWrite)]
         public string Id
         {
+            get { return this.id; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -39,6 +40,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("from", DataSetType.ReadWrite)]
         public System.DateTime? From
         {
+            get { return this.from; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -53,6 +55,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("thru", DataSetType.ReadWrite)]
         public System.DateTime? Thru
         {
+            get { return this.thru; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -64,6 +67,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("future", DataSetType.ReadWrite)]
         public int? Future
         {
+            get { return this.future; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -78,6 +82,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("state", DataSetType.ReadWrite)]
         public Enum<TaskOccurrenceState> State
         {
+            get { return this.state; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -55,6 +55,7 @@ namespace Bank.Online.Org
         public int Id
         //-------------------------------------------------------------------
         {
+            get { return this.id; }
             set { this.id = value; }
         } //Id
 
@@ -71,6 +72,7 @@ namespace Bank.Online.Org
         public string Name
         //-------------------------------------------------------------------
         {
+            get { return this.name; }
             set { this.name = value; }
         } // Name
 
@@ -88,6 +90,7 @@ namespace Bank.Online.Org
         public string ShortName
         //-------------------------------------------------------------------
         {
+            get { return this.shortName; }
             set { this.shortName = value; }
         } // ShortName
         #endregion

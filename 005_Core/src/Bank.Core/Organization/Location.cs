@@ -82,6 +82,7 @@ namespace Bank.Online.Org
         public string Id
         //-------------------------------------------------------------------
         {
+            get { return this.id; }
             set { this.id = value; }
         } // Id
 
@@ -98,6 +99,7 @@ namespace Bank.Online.Org
         public int Number
         //-------------------------------------------------------------------
         {
+            get { return this.number; }
             set { this.number = value; }
         } // Number
 
@@ -114,6 +116,7 @@ namespace Bank.Online.Org
         public string Name
         //-------------------------------------------------------------------
         {
+            get { return this.name; }
             set { this.name = value; }
         } // Name
 
@@ -130,6 +133,7 @@ namespace Bank.Online.Org
         public Institution Institution
         //-------------------------------------------------------------------
         {
+            get { return this.institution; }
             set { this.institution = value; }
         } // Institution
 
@@ -146,6 +150,7 @@ namespace Bank.Online.Org
         public LocationType Type
         //-------------------------------------------------------------------
         {
+            get { return this.locationType; }
             set { this.locationType = value; }
         } //Type
 
@@ -162,6 +167,7 @@ namespace Bank.Online.Org
         public LocationStoreType StoreType
         //-------------------------------------------------------------------
         {
+            get { return this.storeType; }
             set { this.storeType = value; }
         } // StoreType
 
@@ -177,6 +183,7 @@ namespace Bank.Online.Org
         public DomesticAddress Address
         //-------------------------------------------------------------------
         {
+            get { return this.address; }
             set { this.address = value; }
         } //Address
 
@@ -193,6 +200,7 @@ namespace Bank.Online.Org
         public PhoneNumberCollection PhoneNumbers
         //-------------------------------------------------------------------
         {
+            get { return this.phoneNumbers; }
             set { this.phoneNumbers = value; }
         } //PhoneNumbers
 
@@ -209,6 +217,7 @@ namespace Bank.Online.Org
         public LocationHoursCollection Lobby
         //-------------------------------------------------------------------
         {
+            get { return this.lobby; }
             set { this.lobby = value; }
         } // Lobby
 
@@ -225,6 +234,7 @@ namespace Bank.Online.Org
         public LocationHoursCollection DriveThru
         //-------------------------------------------------------------------
         {
+            get { return this.driveThru; }
             set { this.driveThru = value; }
         } //DriveThru
 
@@ -241,6 +251,7 @@ namespace Bank.Online.Org
         public LocationServiceCollection Services
         //-------------------------------------------------------------------
         {
+            get { return this.services; }
             set { this.services = value; }
         } //services
 
@@ -257,6 +268,7 @@ namespace Bank.Online.Org
         public LocationEventCollection UpcomingEvents
         //-------------------------------------------------------------------
         {
+            get { return this.upcomingEvents; }
             set { this.upcomingEvents = value; }
         } //UpcomingEvents
 
@@ -273,6 +285,7 @@ namespace Bank.Online.Org
         public GeographicDistance Distance
         //-------------------------------------------------------------------
         {
+            get { return this.distance; }
             set { this.distance = value; }
         } //Distance
 

@@ -19,29 +19,33 @@ namespace Bank.Online.Documents.Cells
         [DataProperty("label")]
         public FormattedString Label
         {
+            get { return label; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { label = value; }
         }
 
         [DataProperty("label_style")]
         public TextStyles LabelStyle
         {
+            get { return labelStyle; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { labelStyle = value; }
         }
 
         [DataProperty("text")]
         public FormattedString Text
         {
+            get { return text; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { text = value; }
         }
 
         [DataProperty("placeholder")]
         public FormattedString Placeholder
         {
+            get { return placeholder; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { placeholder = value; }
         }
     }
 }

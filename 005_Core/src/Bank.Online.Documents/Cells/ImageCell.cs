@@ -15,15 +15,17 @@ namespace Bank.Online.Documents.Cells
         [DataProperty("image")]
         public string Image
         {
+            get { return image; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { image = value; }
         }
 
         [DataProperty("aspect")]
         public ImageAspect? Aspect
         {
+            get { return aspect; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { aspect = value; }
         }
     }
 }

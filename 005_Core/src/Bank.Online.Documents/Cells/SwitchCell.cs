@@ -15,15 +15,17 @@ namespace Bank.Online.Documents.Cells
         [DataProperty("on")]
         public bool? On
         {
+            get { return on; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { on = value; }
         }
 
         [DataProperty("text")]
         public FormattedString Text
         {
+            get { return text; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { text = value; }
         }
     }
 }

@@ -15,15 +15,17 @@ namespace Bank.Online.Documents.Cells
         [DataProperty("text")]
         public FormattedString Text
         {
+            get { return text; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { text = value; }
         }
 
         [DataProperty("detail")]
         public FormattedString Detail
         {
+            get { return detail; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { detail = value; }
         }
     }
 }

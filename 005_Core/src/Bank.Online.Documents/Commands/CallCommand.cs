@@ -12,8 +12,9 @@ namespace Bank.Online.Documents.Commands
         [DataProperty("number")]
         public ResourceReference Number
         {
+            get { return number; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { number = value; }
         }
     }
 }

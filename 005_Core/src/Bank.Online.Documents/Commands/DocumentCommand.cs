@@ -15,15 +15,17 @@ namespace Bank.Online.Documents.Commands
         [DataProperty("uri")]
         public ResourceReference Uri
         {
+            get { return uri; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { uri = value; }
         }
 
         [DataProperty("from_cache")]
         public bool? FromCache
         {
+            get { return fromCache; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { fromCache = value; }
         }
     }
 }

@@ -12,8 +12,9 @@ namespace Bank.Online.Documents.Commands
         [DataProperty("url")]
         public ResourceReference Url
         {
+            get { return url; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { url = value; }
         }
     }
 }

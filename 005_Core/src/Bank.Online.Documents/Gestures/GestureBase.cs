@@ -18,29 +18,33 @@ namespace Bank.Online.Documents.Gestures
         [DataProperty("command")]
         public CommandBase Command
         {
+            get { return command; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { command = value; }
         }
 
         [DataProperty("scope")]
         public NavigationScope Scope
         {
+            get { return scope; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { scope = value; }
         }
 
         [DataProperty("scope_target")]
         public string ScopeTarget
         {
+            get { return scopeTarget; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { scopeTarget = value; }
         }
 
         [DataProperty("animated")]
         public bool? Animated
         {
+            get { return animated; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { animated = value; }
         }
     }
 }

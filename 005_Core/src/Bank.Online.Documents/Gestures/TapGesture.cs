@@ -12,8 +12,9 @@ namespace Bank.Online.Documents.Gestures
         [DataProperty("taps_required")]
         public int? TapsRequired
         {
+            get { return tapsRequired; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { tapsRequired = value; }
         }
     }
 }

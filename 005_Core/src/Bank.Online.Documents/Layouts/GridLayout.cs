@@ -22,36 +22,41 @@ namespace Bank.Online.Documents.Layouts
         [DataProperty("children")]
         public GridEntryCollection Children
         {
+            get { return children; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { children = value; }
         }
 
         [DataProperty("rows")]
         public GridLaneCollection Rows
         {
+            get { return rows; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { rows = value; }
         }
 
         [DataProperty("column")]
         public GridLaneCollection Columns
         {
+            get { return columns; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { columns = value; }
         }
 
         [DataProperty("row_spacing")]
         public decimal? RowSpacing
         {
+            get { return rowSpacing; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { rowSpacing = value; }
         }
 
         [DataProperty("column_spacing")]
         public decimal? ColumnSpacing
         {
+            get { return columnSpacing; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { columnSpacing = value; }
         }
     }
 }

@@ -16,15 +16,17 @@ namespace Bank.Online.Documents.Layouts
         [DataProperty("content")]
         public ViewBase Content
         {
+            get { return content; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { content = value; }
         }
 
         [DataProperty("orientation")]
         public Orientation? Orientation
         {
+            get { return orientation; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { orientation = value; }
         }
     }
 }

@@ -18,22 +18,25 @@ namespace Bank.Online.Documents.Layouts
         [DataProperty("children")]
         public ViewCollection Children
         {
+            get { return children; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { children = value; }
         }
 
         [DataProperty("orientation")]
         public Orientation? Orientation
         {
+            get { return orientation; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { orientation = value; }
         }
 
         [DataProperty("spacing")]
         public decimal? Spacing
         {
+            get { return spacing; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { spacing = value; }
         }
     }
 }

@@ -10,6 +10,7 @@ namespace Bank.Online.WesternUnion
         [DataAttribute("membership", DataSetType.Optional)]
         public string Receiver
         {
+            get { return this.receiver; }
             set { this.receiver = value; }
         }
     }

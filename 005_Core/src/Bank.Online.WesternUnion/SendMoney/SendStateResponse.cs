@@ -11,6 +11,7 @@ namespace Bank.Online.WesternUnion
         [DataProperty("transfer_state", DataSetType.Optional, DataSetType.Ignore)]
         public MoneyTransferSetup State
         {
+            get { return this.state; }
             set { this.state = value; }
         }
     }

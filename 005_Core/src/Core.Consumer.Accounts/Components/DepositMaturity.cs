@@ -16,12 +16,12 @@ namespace Core.Consumer.Accounts.Components
 		/// Sets the end of the term when the deposit defers to a periodic payout.
 		/// </summary>
 		[DataProperty("date", DataSetType.Outgoing, DataSetType.Xml)]
-		public DateTime? Date { set { } }
+		public DateTime? Date { get { return _date; } set { _date = value; } }
 
 		/// <summary>
 		/// Sets the length of the term, in months, for the product.
 		/// </summary>
 		[DataProperty("term", DataSetType.Outgoing, DataSetType.Xml)]
-		public int? Term { set { } }
+		public int? Term { get { return _term; } set { _term = value; } }
 	}
 }

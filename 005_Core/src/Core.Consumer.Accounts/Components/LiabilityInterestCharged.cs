@@ -19,36 +19,36 @@ namespace Core.Consumer.Accounts.Components
 		/// The nominal rate for the product. Displayed without the typical "%" sign. <seealso cref="IInterestInformation.Rate"/>
 		/// </summary>
 		[DataProperty("rate", DataSetType.Outgoing, DataSetType.Xml)]
-		public decimal? Rate { set { } }
+		public decimal? Rate { get { return _rate; } set { _rate = value; } }
 
 		/// <summary>
 		/// The actual annualized rate achieved by the product comparing the accrued interest to the principal balance. Displayed without the typical "%" sign. <seealso cref="IInterestInformation.Yield"/>
 		/// </summary>
 		[DataProperty("yield", DataSetType.Outgoing, DataSetType.Xml)]
-		public decimal? Yield { set { } }
+		public decimal? Yield { get { return _yield; } set { _yield = value; } }
 
 		/// <summary>
 		/// The amount of interest accrued for the current calendar year. <seealso cref="IFinancialAccount.InterestCharged"/>
 		/// </summary>
 		[DataProperty("charged_year_to_date", DataSetType.Outgoing, DataSetType.Xml)]
-		public decimal? ChargedYearToDate { set { } }
+		public decimal? ChargedYearToDate { get { return _chargedYearToDate; } set { _chargedYearToDate = value; } }
 
 		/// <summary>
 		/// The amount of interest accrued in the last year. <seealso cref="IFinancialAccount.InterestCharged"/>
 		/// </summary>
 		[DataProperty("charged_prior_year", DataSetType.Outgoing, DataSetType.Xml)]
-		public decimal? ChargedPriorYear { set { } }
+		public decimal? ChargedPriorYear { get { return _chargedPriorYear; } set { _chargedPriorYear = value; } }
 
 		/// <summary>
 		/// The amount of interest paid by the member for the current calendar year.
 		/// </summary>
 		[DataProperty("paid_year_to_date", DataSetType.Outgoing, DataSetType.Xml)]
-		public decimal? PaidYearToDate { set { } }
+		public decimal? PaidYearToDate { get { return _paidYearToDate; } set { _paidYearToDate = value; } }
 
 		/// <summary>
 		/// The amount of interest paid by the member for the previous calendar year.
 		/// </summary>
 		[DataProperty("paid_prior_year", DataSetType.Outgoing, DataSetType.Xml)]
-		public decimal? PaidPriorYear { set { } }
+		public decimal? PaidPriorYear { get { return _paidPriorYear; } set { _paidPriorYear = value; } }
 	}
 }

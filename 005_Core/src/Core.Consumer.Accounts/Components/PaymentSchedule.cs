@@ -16,12 +16,12 @@ namespace Core.Consumer.Accounts.Components
 		/// Sets the future date of an event involving the account balance.
 		/// </summary>
 		[DataProperty("date", DataSetType.Outgoing, DataSetType.Xml)]
-		public DateTime? Date { set { } }
+		public DateTime? Date { get { return _date; } set { _date = value; } }
 
 		/// <summary>
 		/// Sets the amount required to fulfill the action, financial or otherwise, at the prescribed date.
 		/// </summary>
 		[DataProperty("amount", DataSetType.Outgoing, DataSetType.Xml)]
-		public decimal? Amount { set { } }
+		public decimal? Amount { get { return _amount; } set { _amount = value; } }
 	}
 }

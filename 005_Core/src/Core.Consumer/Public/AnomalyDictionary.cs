@@ -8,7 +8,7 @@ using Enterprise.Serialization;
 namespace Core.Consumer.Public
 {
     [DataRoot("anomaly")]
-    public class AnomalyDictionary<TKey, TValue> : Anomaly, IDictionary<TKey, TValue>, IReadOnlyDictionary<TKey, TValue>
+    public partial class AnomalyDictionary<TKey, TValue> : Anomaly, IDictionary<TKey, TValue>, IReadOnlyDictionary<TKey, TValue>
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AnomalyDictionary()

@@ -22,31 +22,36 @@ namespace Core.Consumer.Security
         [DataProperty("uri")]
         public String Uri
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return uri; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { uri = value; }
         }
 
         [DataProperty("name")]
         public String Name
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return name; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { name = value; }
         }
 
         [DataProperty("instructions")]
         public String Instructions
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return instructions; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { instructions = value; }
         }
 
         [DataProperty("effective")]
         public DateTime? Effective
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return effective; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { effective = value; }
         }
 
         [DataProperty("self_service")]
         public Boolean? CanSelfService
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return canSelfService; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { canSelfService = value; }
         }
     }
 }

@@ -23,13 +23,15 @@ namespace Core.Consumer.Security
         [DataProperty("availability")]
         public FeatureAvailability Availability
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return availability; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { availability = value; }
         }
 
         [DataProperty("requirements")]
         public IFeatureRequirementCollection Requirements
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return requirements; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { requirements = value; }
         }
     }
 }

@@ -22,61 +22,71 @@ namespace Core.Consumer.Security
         [DataProperty("global_requirements")]
         public IFeatureRequirementCollection GlobalRequirements
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return globalRequirements; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { globalRequirements = value; }
         }
 
         [DataProperty("statements")]
         public IProtectedFeature Statements
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return statements; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { statements = value; }
         }
 
         [DataProperty("transfer")]
         public IProtectedFeature Transfer
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return transfer; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { transfer = value; }
         }
 
         [DataProperty("bill_pay")]
         public IProtectedFeature BillPayment
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return billPayment; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { billPayment = value; }
         }
 
         [DataProperty("remote_deposit")]
         public IProtectedFeature RemoteDeposit
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return remoteDeposit; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { remoteDeposit = value; }
         }
 
         [DataProperty("credit_score")]
         public IProtectedFeature CreditScore
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return creditScore; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { creditScore = value; }
         }
 
         [DataProperty("card_management")]
         public IProtectedFeature CardManagement
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return cardManagement; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { cardManagement = value; }
         }
 
         [DataProperty("wu_send")]
         public IProtectedFeature WesternUnionSend
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return westernUnionSend; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { westernUnionSend = value; }
         }
 
         [DataProperty("wu_receive")]
         public IProtectedFeature WesternUnionReceive
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return westernUnionReceive; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { westernUnionReceive = value; }
         }
 
         [DataProperty("p2p")]
         public IProtectedFeature PersonToPerson
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return personToPerson; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { personToPerson = value; }
         }
     }
 }

@@ -21,37 +21,43 @@ namespace Core.Consumer.Transactions
         [DataProperty("transfer")]
         public TransactionTypeLimits Transfer
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return transfer; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { transfer = value; }
         }
 
         [DataProperty("bill_pay")]
         public TransactionTypeLimits BillPayment
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return billPayment; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { billPayment = value; }
         }
 
         [DataProperty("remote_deposit")]
         public TransactionTypeLimits RemoteDeposit
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return remoteDeposit; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { remoteDeposit = value; }
         }
 
         [DataProperty("wu_send")]
         public TransactionTypeLimits WesternUnionSend
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return westernUnionSend; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { westernUnionSend = value; }
         }
 
         [DataProperty("wu_receive")]
         public TransactionTypeLimits WesternUnionReceive
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return westernUnionReceive; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { westernUnionReceive = value; }
         }
 
         [DataProperty("p2p")]
         public TransactionTypeLimits PersonToPerson
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return personToPerson; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { personToPerson = value; }
         }
     }
 }

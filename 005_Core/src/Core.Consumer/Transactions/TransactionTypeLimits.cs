@@ -27,73 +27,85 @@ namespace Core.Consumer.Transactions
         [DataProperty("limit_profile_id")]
         public int? LimitProfileId
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return limitProfileId; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { limitProfileId = value; }
         }
 
         [DataProperty("fee_amount")]
         public decimal? Fee
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return fee; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { fee = value; }
         }
 
         [DataProperty("transaction_amount")]
         public decimal? TransactionAmount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return transactionAmount; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { transactionAmount = value; }
         }
 
         [DataProperty("transaction_amount_minimum")]
         public decimal? TransactionAmountMinimum
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return transactionAmountMinimum; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { transactionAmountMinimum = value; }
         }
 
         [DataProperty("daily_amount")]
         public decimal? DailyAmount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return dailyAmount; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { dailyAmount = value; }
         }
 
         [DataProperty("daily_count")]
         public int? DailyCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return dailyCount; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { dailyCount = value; }
         }
 
         [DataProperty("weekly_amount")]
         public decimal? WeeklyAmount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return weeklyAmount; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { weeklyAmount = value; }
         }
 
         [DataProperty("weekly_count")]
         public int? WeeklyCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return weeklyCount; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { weeklyCount = value; }
         }
 
         [DataProperty("monthly_amount")]
         public decimal? MonthlyAmount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return monthlyAmount; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { monthlyAmount = value; }
         }
 
         [DataProperty("monthly_count")]
         public int? MonthlyCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return monthlyCount; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { monthlyCount = value; }
         }
 
         [DataProperty("yearly_amount")]
         public decimal? YearlyAmount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return yearlyAmount; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { yearlyAmount = value; }
         }
 
         [DataProperty("yearly_count")]
         public int? YearlyCount
         {
-            [MethodImpl(MethodImplOptions.NoInlining)] set { }
+            get { return yearlyCount; }
+            [MethodImpl(MethodImplOptions.NoInlining)] set { yearlyCount = value; }
         }
     }
 }

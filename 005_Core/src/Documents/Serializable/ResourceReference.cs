@@ -36,6 +36,7 @@ namespace Bank.Online.Documents
         [DataProperty("catalog", DataSetType.Remote, DataSetType.Absolute)]
         public string ResourceCatalog
         {
+            get { return rcatalog; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { rcatalog = value; }
         }
@@ -43,6 +44,7 @@ namespace Bank.Online.Documents
         [DataProperty("name", DataSetType.Remote, DataSetType.Absolute)]
         public string ResourceName
         {
+            get { return rname; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { rname = value; }
         }
@@ -50,6 +52,7 @@ namespace Bank.Online.Documents
         [DataProperty("culture", DataSetType.Remote, DataSetType.Absolute)]
         public string Culture
         {
+            get { return rculture; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { rculture = value; }
         }
@@ -57,6 +60,7 @@ namespace Bank.Online.Documents
         [DataProperty("value", DataSetType.Remote, DataSetType.Absolute)]
         public string DefaultValue
         {
+            get { return rvalue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { rvalue = value; }
         }

@@ -44,6 +44,7 @@ namespace Bank.Online.Documents
         [DataProperty("text", DataSetType.Remote, DataSetType.Absolute)]
         public string Text
         {
+            get { return ttext; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { ttext = value; }
         }
@@ -51,12 +52,14 @@ namespace Bank.Online.Documents
         [DataProperty("catalog", DataSetType.Remote, DataSetType.Absolute)]
         public string ResourceCatalog
         {
+            get { return tcatalog; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { tcatalog = value; }
         }
         [DataProperty("name", DataSetType.Remote, DataSetType.Absolute)]
         public string ResourceName
         {
+            get { return tname; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { tname = value; }
         }
@@ -64,6 +67,7 @@ namespace Bank.Online.Documents
         [DataProperty("culture", DataSetType.Remote, DataSetType.Absolute)]
         public string Culture
         {
+            get { return tculture; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {tculture = value;}
         }

@@ -28,16 +28,18 @@ namespace Enterprise.Security
         [DataMember]
         public bool? IsAvailable
         {
+            get { return _IsAvailable; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _IsAvailable = value; }
         }
 
         [DataAttribute("registered", DataSetType.Local)]
         [DataMember]
         public bool? IsRegistered
         {
+            get { return _IsRegistered; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _IsRegistered = value; }
         }
 
         #endregion

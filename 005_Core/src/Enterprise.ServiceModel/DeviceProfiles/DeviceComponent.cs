@@ -35,40 +35,45 @@ namespace Enterprise.Security
         [DataMember]
         public string Name
         {
+            get { return _Name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Name = value; }
         }
 
         [DataAttribute("version", DataSetType.Local)]
         [DataMember]
         public string Version
         {
+            get { return _Version; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Version = value; }
         }
 
         [DataAttribute("interfaceStyle", DataSetType.Local)]
         [DataMember]
         public string InterfaceStyle
         {
+            get { return _InterfaceStyle; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _InterfaceStyle = value; }
         }
 
         [DataAttribute("support", DataSetType.Local)]
         [DataMember]
         public DeviceSupportLifecycle SupportLifecycle
         {
+            get { return _SupportLifecycle; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _SupportLifecycle = value; }
         }
 
         [DataAttribute("ignore_tracking_opt_out", DataSetType.Local)]
         [DataMember]
         public bool? IgnoreTrackingOptOut
         {
+            get { return _IgnoreTrackingOptOut; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _IgnoreTrackingOptOut = value; }
         }
 
         #endregion

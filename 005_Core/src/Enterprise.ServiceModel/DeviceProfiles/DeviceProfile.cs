@@ -47,96 +47,108 @@ namespace Enterprise.Security
         [DataMember]
         public bool? DoNotTrack
         {
+            get { return _DoNotTrack; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _DoNotTrack = value; }
         }
 
         [DataProperty("token", DataSetType.Local)]
         [DataMember]
         public DeviceToken Token
         {
+            get { return _Token; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Token = value; }
         }
 
         [DataProperty("userAgent", DataSetType.Local)]
         [DataMember]
         public string UserAgent
         {
+            get { return _UserAgent; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _UserAgent = value; }
         }
 
         [DataProperty("tag", DataSetType.Local)]
         [DataMember]
         public string Tag
         {
+            get { return _Tag; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Tag = value; }
         }
 
         [DataProperty("manufacturer", DataSetType.Local)]
         [DataMember]
         public string Manufacturer
         {
+            get { return _Manufacturer; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Manufacturer = value; }
         }
 
         [DataProperty("model", DataSetType.Local)]
         [DataMember]
         public DeviceComponent Model
         {
+            get { return _Model; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Model = value; }
         }
 
         [DataProperty("biometrics", DataSetType.Local)]
         [DataMember]
         public BiometricsAvailability Biometrics
         {
+            get { return _Biometrics; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Biometrics = value; }
         }
 
         [DataProperty("operatingSystem", DataSetType.Local)]
         [DataMember]
         public DeviceComponent OperatingSystem
         {
+            get { return _OperatingSystem; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _OperatingSystem = value; }
         }
 
         [DataProperty("application", DataSetType.Local)]
         [DataMember]
         public DeviceComponent Application
         {
+            get { return _Application; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Application = value; }
         }
 
         [DataProperty("layoutEngine", DataSetType.Local)]
         [DataMember]
         public DeviceComponent LayoutEngine
         {
+            get { return _LayoutEngine; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _LayoutEngine = value; }
         }
 
         [DataProperty("fingerprint", DataSetType.Local)]
         [DataMember]
         public ParametersDictionary Fingerprint
         {
+            get { return _Fingerprint; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private set { }
+            private set { _Fingerprint = value; }
         }
 
         [DataProperty("parameters", DataSetType.Local)]
         [DataMember]
         public ParametersDictionary Parameters
         {
+            get { return _Parameters; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private set { }
+            private set { _Parameters = value; }
         }
 
         #endregion

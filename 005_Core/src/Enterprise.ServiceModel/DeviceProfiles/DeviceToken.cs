@@ -37,16 +37,18 @@ namespace Enterprise.Security
         [DataMember]
         public DateTime? Expires
         {
+            get { return this._Expires; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._Expires = value; }
         }
 
         [DataAttribute("verified", DataSetType.Local)]
         [DataMember]
         public bool? Verified
         {
+            get { return this._Verified; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._Verified = value; }
         }
 
         [LocalKey]
@@ -54,8 +56,9 @@ namespace Enterprise.Security
         [DataMember]
         public virtual string Value
         {
+            get { return this._value; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { this._value = value; }
         }
 
         #endregion

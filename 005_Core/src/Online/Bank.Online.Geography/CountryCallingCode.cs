@@ -16,18 +16,21 @@ namespace Bank.Online.Geography
         [DataProperty("digits", DataSetType.Input, DataSetType.Output)]
         public string Digits
         {
+            get { return this.digits; }
             set { this.digits = value; }
         }
 
         [DataProperty("code", DataSetType.Input, DataSetType.Output)]
         public string Code
         {
+            get { return this.code; }
             set { this.code = value; }
         }
 
         [DataProperty("name", DataSetType.Input, DataSetType.Output)]
         public string Name
         {
+            get { return this.name; }
             set { this.name = value; }
         }
     }

@@ -40,6 +40,7 @@ namespace Bank.Online.Org
         [DataAttribute("reason", DataSetType.Input)]
         public LocationDayEventReason Reason
         {
+            get { return reason; }
             set { reason = value; }
         }
 
@@ -55,6 +56,7 @@ namespace Bank.Online.Org
         [DataText()]
         public string Description
         {
+            get { return description; }
             set { description = value; }
         }
     }

@@ -20,6 +20,7 @@ namespace Bank.Online.Org
         [DataAttribute("id", DataSetType.Input)]
         public Guid? Id
         {
+            get { return this.id; }
             set { this.id = value; }
         }
 
@@ -27,6 +28,7 @@ namespace Bank.Online.Org
         [DataAttribute("uri", DataSetType.Input)]
         public string Uri
         {
+            get { return this.uri; }
             set
             {
                 this.uri = value;
@@ -37,6 +39,7 @@ namespace Bank.Online.Org
         [DataAttribute("name", DataSetType.Input)]
         public string Name
         {
+            get { return this.name; }
             set { this.name = value; }
         }
     }

@@ -27,6 +27,7 @@ namespace Bank.Online.Org
         [DataAttribute("day", DataSetType.Input)]
         public Enum<DayOfWeek> DayOfWeek
         {
+            get { return dayOfWeek; }
             set { dayOfWeek = value; }
         }
 
@@ -34,6 +35,7 @@ namespace Bank.Online.Org
         [DataAttribute("status", DataSetType.Input)]
         public Enum<LocationAvailability> Status
         {
+            get { return status; }
             set { status = value; }
         }
 
@@ -57,6 +59,7 @@ namespace Bank.Online.Org
         [DataAttribute("from_event", DataSetType.Input)]
         public bool FromEvent
         {
+            get { return fromEvent; }
             set { fromEvent = value; }
         }
 
@@ -64,6 +67,7 @@ namespace Bank.Online.Org
         [DataAttribute("unplanned", DataSetType.Input)]
         public bool IsNotPlanned
         {
+            get { return isNotPlanned; }
             set { isNotPlanned = value; }
         }
 
@@ -71,6 +75,7 @@ namespace Bank.Online.Org
         [DataProperty("event", DataSetType.Input, DataSetType.Output)]
         public LocationDayEventCollection Events
         {
+            get { return events; }
             set { events = value; }
         }
 

@@ -19,6 +19,7 @@ namespace Bank.Online.Org
         [DataProperty("location", DataSetType.Input, DataSetType.Output)]
         public Location Location
         {
+            get { return location; }
             set { location = value; }
         }
     }

@@ -22,30 +22,35 @@ namespace Bank.Online.Org
         [DataAttribute(name: "useViewPortOnly", set: DataSetType.Input)]
         public bool UseViewPortOnly
         {
+            get { return useViewPortOnly; }
             set { useViewPortOnly = value; }
         }
 
         [DataProperty("page", Enterprise.Serialization.DataSetType.Input, DataSetType.Output)]
         public ResultPage Page
         {
+            get { return page; }
             set { page = value; }
         }
 
         [DataProperty("coordinates", DataSetType.Input, DataSetType.Output)]
         public GeographicPoint Coordinates
         {
+            get { return coordinates; }
             set { coordinates = value; }
         }
 
         [DataProperty("address", DataSetType.Input, DataSetType.Output)]
         public MapAddress Address
         {
+            get { return address; }
             set { address = value; }
         }
 
         [DataProperty("distance", DataSetType.Input, DataSetType.Output)]
         public GeographicDistance Distance
         {
+            get { return distance; }
             set { distance = value; }
         }
     }

@@ -27,6 +27,7 @@ namespace Bank.Online.Org
         [DataProperty("page", DataSetType.Input, DataSetType.Output)]
         public ResultPage Page
         {
+            get { return page; }
             set { page = value; }
         }
 
@@ -34,6 +35,7 @@ namespace Bank.Online.Org
         [DataProperty("coordinates", DataSetType.Input, DataSetType.Output)]
         public GeographicPoint Coordinates
         {
+            get { return coordinates; }
             set { coordinates = value; }
         }
 
@@ -41,6 +43,7 @@ namespace Bank.Online.Org
         [DataProperty("viewport", DataSetType.Input, DataSetType.Output)]
         public GeographicViewPort ViewPort
         {
+            get { return viewPort; }
             set { viewPort = value; }
         }
 
@@ -48,6 +51,7 @@ namespace Bank.Online.Org
         [DataProperty("distance", DataSetType.Input, DataSetType.Output)]
         public GeographicDistance Distance
         {
+            get { return distance; }
             set { distance = value; }
         }
 
@@ -55,6 +59,7 @@ namespace Bank.Online.Org
         [DataAttribute("formatted_address", DataSetType.Input)]
         public string FormattedAddress
         {
+            get { return this.formattedAddress; }
             set { this.formattedAddress = value; }
         }
 
@@ -62,6 +67,7 @@ namespace Bank.Online.Org
         [DataProperty ("locations", DataSetType.Input, DataSetType.Output)]
         public List<Location> Locations
         {
+            get { return locations; }
             set { locations = value; }
         }
     }

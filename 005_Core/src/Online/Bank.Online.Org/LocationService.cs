@@ -20,6 +20,7 @@ namespace Bank.Online.Org
         [DataAttribute("uri", DataSetType.Input)]
         public string Uri
         {
+            get { return this.uri; }
             set { this.uri = value; }
         }
 
@@ -27,6 +28,7 @@ namespace Bank.Online.Org
         [DataText()]
         public string Name
         {
+            get { return this.name; }
             set { this.name = value; }
         }
     }

@@ -21,6 +21,7 @@ namespace Bank.Online.Org
         [DataAttribute("name", DataSetType.Input)]
         public string Name
         {
+            get { return this.name; }
             set { this.name = value; }
         }
 
@@ -28,6 +29,7 @@ namespace Bank.Online.Org
         [DataText()]
         public string DisplayAs
         {
+            get { return this.displayAs; }
             set { this.displayAs = value; }
         }
     }

@@ -20,13 +20,13 @@ namespace Core.Consumer.Accounts.Components
 		/// The number of payments made on the loan from inception. <seealso cref="IFinancialAccount.Payments"/>
 		/// </summary>
 		[DataProperty("payments_made", DataSetType.Outgoing, DataSetType.Xml)]
-		public int? PaymentsMade { set { } }
+		public int? PaymentsMade { get { return _paymentsMade; } set { _paymentsMade = value; } }
 
 		/// <summary>
 		/// Calculated number of payments total over the life of the loan. <seealso cref="IFinancialAccount.Payments"/>
 		/// </summary>
 		[DataProperty("payments_total", DataSetType.Outgoing, DataSetType.Xml)]
-		public int? TotalPayments { set { } }
+		public int? TotalPayments { get { return _totalPayments; } set { _totalPayments = value; } }
 
 		/// <summary>
 		/// The upcoming payment date and amount. <seealso cref="IFinancialAccount.Payments"/>
@@ -44,7 +44,7 @@ namespace Core.Consumer.Accounts.Components
 		/// The date and amount if the loan is past due. <seealso cref="IFinancialAccount.Payments"/>
 		/// </summary>
 		[DataProperty("past_due", DataSetType.Outgoing, DataSetType.Xml)]
-		public PaymentOccurrence PastDue { set { } }
+		public PaymentOccurrence PastDue { get { return _pastDue; } set { _pastDue = value; } }
 
 		/// <summary>
 		/// The last payment date and the amount. <seealso cref="IFinancialAccount.Payments"/>
@@ -56,6 +56,6 @@ namespace Core.Consumer.Accounts.Components
 		/// The pay-off date and amount. <seealso cref="IFinancialAccount.Payments"/>
 		/// </summary>
 		[DataProperty("pay_off", DataSetType.Outgoing, DataSetType.Xml)]
-		public PaymentOccurrence PayOff { set { } }
+		public PaymentOccurrence PayOff { get { return _payOff; } set { _payOff = value; } }
 	}
 }

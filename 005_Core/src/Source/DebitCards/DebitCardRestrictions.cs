@@ -37,27 +37,27 @@ namespace Bank.Online.DebitCards
 
 		[DataAttribute( "all", DataSetType.Short )]
 		public bool? All
-		{ [MethodImpl( MethodImplOptions.NoInlining )] set {} }
+		{ get { return all; } [MethodImpl( MethodImplOptions.NoInlining )] set { all = value; } }
 
 		[DataAttribute( "atm", DataSetType.Short )]
 		public bool? ATM
-		{ [MethodImpl( MethodImplOptions.NoInlining )] set {} }
+		{ get { return atm; } [MethodImpl( MethodImplOptions.NoInlining )] set { atm = value; } }
 
 		[DataAttribute( "international", DataSetType.Short )]
 		public bool? International
-		{ [MethodImpl( MethodImplOptions.NoInlining )] set {} }
+		{ get { return international; } [MethodImpl( MethodImplOptions.NoInlining )] set { international = value; } }
 
 		[DataAttribute( "in_store", DataSetType.Short )]
 		public bool? InStore
-		{ [MethodImpl( MethodImplOptions.NoInlining )] set {} }
+		{ get { return inStore; } [MethodImpl( MethodImplOptions.NoInlining )] set { inStore = value; } }
 
 		[DataAttribute( "online", DataSetType.Short )]
 		public bool? Online
-		{ [MethodImpl( MethodImplOptions.NoInlining )] set {} }
+		{ get { return online; } [MethodImpl( MethodImplOptions.NoInlining )] set { online = value; } }
 
 		[DataAttribute( "limit", DataSetType.Short )]
 		public decimal? Limit
-		{ [MethodImpl( MethodImplOptions.NoInlining )] set {} }
+		{ get { return limit; } [MethodImpl( MethodImplOptions.NoInlining )] set { limit = value; } }
 
 		#endregion
 	}

@@ -10,9 +10,9 @@ namespace Core.Consumer.Calendar
 		private DateTime? thru;
 
 		[DataProperty("from", DataSetType.InseparableFromDataSet, DataSetType.Always)]
-		public DateTime? From { set => from = value; }
+		public DateTime? From { get => from; set => from = value; }
 
 		[DataProperty("thru", DataSetType.InseparableFromDataSet, DataSetType.Always)]
-		public DateTime? Thru { set => thru = value; }
+		public DateTime? Thru { get => thru; set => thru = value; }
 	}
 }

@@ -7,5 +7,6 @@ namespace Core.Consumer.Calendar
 	[DataRoot("holidays")]
 	public class HolidayCollectionAnomaly : AnomalyCollection<DateTime>, IHolidayCollection
 	{
+		public bool IsHoliday(DateTime date) => this.SafeReturn<bool>();
 	}
 }

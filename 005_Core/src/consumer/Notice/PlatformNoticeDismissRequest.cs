@@ -9,6 +9,6 @@ namespace Core.Consumer.Announce.Notice
 		private string id;
 
 		[DataProperty("id", DataSetType.InseparableFromDataSet, DataSetType.Always)]
-		public string Id { set => id = value; }
+		public string Id { get => id; set => id = value; }
 	}
 }

@@ -27,6 +27,6 @@ namespace Core.Consumer.Announce.Notice
 		public string File { get => file; set => file = value; }
 
 		[DataProperty("content_type", DataSetType.InseparableFromDataSet, DataSetType.Always)]
-		public string ContentType { set => contentType = value; }
+		public string ContentType { get => contentType; set => contentType = value; }
 	}
 }

@@ -12,5 +12,8 @@ namespace Core.Consumer.Alerts.Alert
 
       [EnumMember]
       Rich,
+
+      [EnumMember]
+      Text,
    }
 } // namespace Core.Consumer.Alerts.Alert

@@ -20,8 +20,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("name", DataSetType.Read)]
 		public string Name
 		{
+			get { return blr; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { blr = value; }
 		}
 
 		private string bls;
@@ -29,8 +30,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("short_name", DataSetType.Read)]
 		public string ShortName
 		{
+			get { return bls; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bls = value; }
 		}
 
 		private string blt;
@@ -38,8 +40,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("routing", DataSetType.Read)]
 		public string RoutingNumber
 		{
+			get { return blt; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { blt = value; }
 		}
 	}
 }

@@ -18,8 +18,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("resource", DataSetType.Read)]
 		public string Resource
 		{
+			get { return blu; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { blu = value; }
 		}
 
 		private string blv;
@@ -27,8 +28,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("name", DataSetType.Read)]
 		public string Name
 		{
+			get { return blv; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { blv = value; }
 		}
 
 		private string blw;
@@ -36,8 +38,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("style", DataSetType.Read)]
 		public string DisplayStyle
 		{
+			get { return blw; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { blw = value; }
 		}
 
 		private int blx;
@@ -45,8 +48,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("ordinal", DataSetType.Read)]
 		public int Ordinal 
 		{
+			get { return blx; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { blx = value; }
 		}
 
 		private BankAccountCollection bly;
@@ -54,8 +58,9 @@ namespace Bank.Online.Accounts
 		[DataProperty("accounts", DataSetType.Read, DataSetType.ReadStream)]
 		public BankAccountCollection Accounts
 		{
+			get { return bly; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bly = value; }
 		}
 	}
 }

@@ -18,8 +18,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("resource", DataSetType.Read)]
 		public string Resource
 		{
+			get { return blz; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			internal set {}
+			internal set { blz = value; }
 		}
 
 		private Enterprise.Enum<ProductFamily> bma;
@@ -27,8 +28,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("family", DataSetType.Read)]
 		public Enterprise.Enum<ProductFamily> Family
 		{
+			get { return bma; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			internal set {}
+			internal set { bma = value; }
 		}
 
 		private string bmb;
@@ -36,8 +38,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("name", DataSetType.Read)]
 		public string Name
 		{
+			get { return bmb; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmb = value; }
 		}
 
 		private string bmc;
@@ -45,8 +48,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("class_code", DataSetType.Read)]
 		public string ClassCode 
 		{
+			get { return bmc; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			internal set {}
+			internal set { bmc = value; }
 		}
 	}
 }

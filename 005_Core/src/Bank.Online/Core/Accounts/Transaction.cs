@@ -22,8 +22,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("id", DataSetType.Read)]
 		public string Id
 		{
+			get { return bmd; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bmd = value; }
 		}
 		
 		private DateTime bme;
@@ -31,8 +32,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("date", DataSetType.Read, Format = "date")]
 		public DateTime Occurred 
 		{
+			get { return bme; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bme = value; }
 		}
 
 		private DateTime? bmf;
@@ -40,8 +42,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("effective", DataSetType.Read, Format = "date")]
 		public DateTime? Effective
 		{
+			get { return bmf; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bmf = value; }
 		}
 
 		private TransactionLedgerType bmg;
@@ -49,8 +52,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("ledger_type", DataSetType.Read)]
 		public TransactionLedgerType LedgerType
 		{
+			get { return bmg; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bmg = value; }
 		}
 
 		private decimal bmh;
@@ -58,8 +62,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("amount", DataSetType.Read, Format = "0.00")]
 		public decimal Amount
 		{
+			get { return bmh; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bmh = value; }
 		}
 
 		private decimal? bmi;
@@ -67,8 +72,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("balance", DataSetType.Read, Format = "0.00")]
 		public decimal? Balance
 		{
+			get { return bmi; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bmi = value; }
 		}
 
 		private Enum<TransactionStatus> bmj;
@@ -76,8 +82,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("status", DataSetType.Read)]
 		public Enum<TransactionStatus> Status
 		{
+			get { return bmj; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bmj = value; }
 		}
 
 		private TransactionType bmk;
@@ -85,8 +92,9 @@ namespace Bank.Online.Accounts
 		[DataProperty("type", DataSetType.Read, DataSetType.ReadStream)]
 		public TransactionType Type
 		{
+			get { return bmk; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bmk = value; }
 		}
 
 		private string bml;
@@ -94,8 +102,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("desc", DataSetType.Read)]
 		public string Description 
 		{
+			get { return bml; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bml = value; }
 		}
 
 		private int? bmm;
@@ -103,8 +112,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("serial", DataSetType.Read)]
 		public int? Serial
 		{
+			get { return bmm; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bmm = value; }
 		}
 
 		private bool? bmn;
@@ -112,8 +122,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("image", DataSetType.Read)]
 		public bool? HasImage
 		{
+			get { return bmn; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bmn = value; }
 		}
 
 		private bool bmo;
@@ -259,7 +270,7 @@ namespace Bank.Online.Accounts
 		public bool ShowRunningBalance
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set => bmo = HasImage == null && value;
+			get => bmo; set => bmo = HasImage == null && value;
 		}
 	}
 }

@@ -20,8 +20,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("max", DataSetType.Read)]
 		public int? Max 
 		{
+			get { return bmp; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmp = value; }
 		}
 
 		private DateTime? bmq;
@@ -29,8 +30,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("from", DataSetType.Read, Format = "date")]
 		public DateTime? From
 		{
+			get { return bmq; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmq = value; }
 		}
 
 		private DateTime? bmr;
@@ -38,8 +40,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("thru", DataSetType.Read, Format = "date")]
 		public DateTime? Thru
 		{
+			get { return bmr; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmr = value; }
 		}
 
 		private string bms;
@@ -47,8 +50,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("after", DataSetType.Read)]
 		public string AfterTransaction
 		{
+			get { return bms; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bms = value; }
 		}
 
 		private string bmt;
@@ -56,8 +60,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("before", DataSetType.Read)]
 		public string BeforeTransaction
 		{
+			get { return bmt; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmt = value; }
 		}
 
 		private bool? bmu;
@@ -65,8 +70,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("pending", DataSetType.Read)]
 		public bool? IncludePending
 		{
+			get { return bmu; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmu = value; }
 		}
 
 		private bool? bmv;
@@ -74,8 +80,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("posted", DataSetType.Read)]
 		public bool? IncludePosted
 		{
+			get { return bmv; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmv = value; }
 		}
 
 		private string bmw;
@@ -83,8 +90,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("query", DataSetType.Read)]
 		public string Query
 		{
+			get { return bmw; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmw = value; }
 		}
 
 		private string bmx;
@@ -92,8 +100,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("sort", DataSetType.Read)]
 		public string Sort
 		{
+			get { return bmx; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmx = value; }
 		}
 
 		private Enterprise.Enum<Enterprise.SortDirection> bmy;
@@ -101,8 +110,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("direction", DataSetType.Read)]
 		public Enterprise.Enum<Enterprise.SortDirection> Direction
 		{
+			get { return bmy; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmy = value; }
 		}
 
 

@@ -19,8 +19,9 @@ namespace Bank.Online.Accounts
 		[DataProperty("criteria", DataSetType.Read, DataSetType.ReadStream)]
 		public TransactionSearchCriteria Criteria
 		{
+			get { return bmz; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bmz = value; }
 		}
 
 		private BankAccountReference bna;
@@ -28,8 +29,9 @@ namespace Bank.Online.Accounts
 		[DataProperty("account", DataSetType.Read, DataSetType.ReadStream)]
 		public BankAccountReference Account
 		{
+			get { return bna; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bna = value; }
 		}
 
 		private bool? bnb;
@@ -37,8 +39,9 @@ namespace Bank.Online.Accounts
 		[DataProperty("is_end", DataSetType.Read, DataSetType.ReadStream)]
 		public bool? IsEnd
 		{
+			get { return bnb; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { }
+			set { bnb = value; }
 		}
 
 		private TransactionCollection bnc;
@@ -46,8 +49,9 @@ namespace Bank.Online.Accounts
 		[DataProperty("transactions", DataSetType.Read, DataSetType.ReadStream)]
 		public TransactionCollection Transactions
 		{
+			get { return bnc; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bnc = value; }
 		}
 	}
 }

@@ -20,8 +20,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("uri", DataSetType.Read)]
 		public string Uri
 		{
+			get { return bnd; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bnd = value; }
 		}
 
 		private string bne;
@@ -29,8 +30,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("ofx", DataSetType.Read)]
 		public string OfxCategory
 		{
+			get { return bne; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bne = value; }
 		}
 
 		private string bnf;
@@ -38,8 +40,9 @@ namespace Bank.Online.Accounts
 		[DataAttribute("description", DataSetType.Read)]
 		public string Description
 		{
+			get { return bnf; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set {}
+			set { bnf = value; }
 		}
 	}
 }

@@ -14,24 +14,28 @@ namespace Core.Consumer.Profiles
     [DataProperty("type")]
     public string Type
     {
+      get => this.type;
       set => this.type = value;
     }
 
     [DataProperty("issuer")]
     public string Issuer
     {
+      get => this.issuer;
       set => this.issuer = value;
     }
 
     [DataProperty("number")]
     public string Number
     {
+      get => this.number;
       set => this.number = value;
     }
 
     [DataProperty("expiration", Format = "date")]
     public DateTime? Expiration
     {
+      get => this.expiration;
       set => this.expiration = value;
     }
   }

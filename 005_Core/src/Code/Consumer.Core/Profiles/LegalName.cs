@@ -12,18 +12,21 @@ namespace Core.Consumer.Profiles
     [DataProperty("display")]
     public string Display
     {
+      get => this.display;
       set => this.display = value;
     }
 
     [DataList("given")]
     public NameCollection Given
     {
+      get => this.given;
       set => this.given = value;
     }
 
     [DataList("surname")]
     public NameCollection Surname
     {
+      get => this.surname;
       set => this.surname = value;
     }
   }

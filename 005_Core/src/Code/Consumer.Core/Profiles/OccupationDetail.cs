@@ -16,36 +16,42 @@ namespace Core.Consumer.Profiles
     [DataProperty("occupation")]
     public string Occupation
     {
+      get => this.occupation;
       set => this.occupation = value;
     }
 
     [DataProperty("classification")]
     public string Classification
     {
+      get => this.classification;
       set => this.classification = value;
     }
 
     [DataProperty("title")]
     public string Title
     {
+      get => this.title;
       set => this.title = value;
     }
 
     [DataProperty("employer")]
     public string Employer
     {
+      get => this.employer;
       set => this.employer = value;
     }
 
     [DataProperty("from")]
     public DateTime? From
     {
+      get => this.from;
       set => this.from = value;
     }
 
     [DataProperty("thru")]
     public DateTime? Thru
     {
+      get => this.thru;
       set => this.thru = value;
     }
   }

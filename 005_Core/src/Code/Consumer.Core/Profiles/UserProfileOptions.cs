@@ -11,12 +11,14 @@ namespace Core.Consumer.Profiles
     [DataProperty("identification")]
     public bool? Identification
     {
+      get => this.identification;
       set => this.identification = value;
     }
 
     [DataProperty("occupations")]
     public bool? Occupations
     {
+      get => this.occupations;
       set => this.occupations = value;
     }
   }

@@ -1,5 +1,6 @@
 using System;
 using Enterprise.Serialization;
+using Core.Contacts.vNext;
 
 namespace Bank.Online.Contacts
 {

@@ -32,6 +32,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("color", DataSetType.Remote, DataSetType.Absolute)]
         public Color Color
         {
+            get { return bcolor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {bcolor = value;}
         }
@@ -39,6 +40,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("image", DataSetType.Remote, DataSetType.Absolute)]
         public ResourceReference Image
         {
+            get { return bimage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { bimage = value; }
         }
@@ -46,6 +48,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("aspect", DataSetType.Remote, DataSetType.Absolute)]
         public ImageAspect? Aspect
         {
+            get { return baspect; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { baspect = value; }
         }

@@ -33,6 +33,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("color", DataSetType.Remote, DataSetType.Absolute)]
         public Color Color
         {
+            get { return bcolor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { bcolor = value; }
         }
@@ -40,6 +41,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("width", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Width
         {
+            get { return bsize; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { bsize = value; }
         }
@@ -47,6 +49,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("radius", DataSetType.Remote, DataSetType.Absolute)]
         public int? Radius
         {
+            get { return bradius; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { bradius = value; }
         }

@@ -31,6 +31,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("height", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Height
         {
+            get { return sheight; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {sheight = value;}
         }
@@ -38,6 +39,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("width", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Width
         {
+            get { return swidth; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { swidth = value; }
         }

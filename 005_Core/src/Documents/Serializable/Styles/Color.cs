@@ -36,6 +36,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("name", DataSetType.Remote, DataSetType.Absolute)]
         public string Name
         {
+            get { return cname; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {cname = value;}
         }
@@ -43,6 +44,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("r", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Red
         {
+            get { return cred; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { cred = value; }
         }
@@ -50,6 +52,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("g", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Green
         {
+            get { return cgreen; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { cgreen = value; }
         }
@@ -57,6 +60,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("b", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Blue
         {
+            get { return cblue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { cblue = value; }
         }
@@ -64,6 +68,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("hue", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Hue
         {
+            get { return chue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { chue = value; }
         }
@@ -71,6 +76,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("luminosity", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Luminosity
         {
+            get { return cluminosity; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { cluminosity = value; }
         }
@@ -78,6 +84,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("saturation", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Saturation
         {
+            get { return csaturation; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { csaturation = value; }
         }

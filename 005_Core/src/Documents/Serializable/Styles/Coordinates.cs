@@ -33,6 +33,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("x", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? X
         {
+            get { return cx; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {cx = value;}
         }
@@ -40,6 +41,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("y", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Y
         {
+            get { return cy; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { cy = value; }
         }
@@ -47,6 +49,7 @@ namespace Bank.Online.Documents.Styles
         [DataProperty("z", DataSetType.Remote, DataSetType.Absolute)]
         public decimal? Z
         {
+            get { return cz; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { cz = value; }
         }

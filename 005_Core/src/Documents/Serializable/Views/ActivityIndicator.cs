@@ -32,6 +32,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("color", DataSetType.Remote, DataSetType.Absolute)]
         public Color Color
         {
+            get { return cecolor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {cecolor = value;}
         }
@@ -39,6 +40,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("running", DataSetType.Remote, DataSetType.Absolute)]
         public bool? IsRunning
         {
+            get { return crunning; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {crunning = value;}
         }

@@ -33,6 +33,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("text", DataSetType.Remote, DataSetType.Absolute)]
         public FormattedString Text
         {
+            get { return ctext; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {ctext = value;}
         }
@@ -40,6 +41,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("image", DataSetType.Remote, DataSetType.Absolute)]
         public ResourceReference Image
         {
+            get { return cimage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { cimage = value; }
         }
@@ -47,6 +49,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("aspect", DataSetType.Remote, DataSetType.Absolute)]
         public ImageAspect? Aspect
         {
+            get { return caspect; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { caspect = value; }
         }

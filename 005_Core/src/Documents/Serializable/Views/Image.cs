@@ -32,6 +32,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("source", DataSetType.Remote, DataSetType.Absolute)]
         public ResourceReference Source
         {
+            get { return iresource; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { iresource = value; }
         }
@@ -39,6 +40,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("aspect", DataSetType.Remote, DataSetType.Absolute)]
         public ImageAspect? Aspect
         {
+            get { return iaspect; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { iaspect = value; }
         }

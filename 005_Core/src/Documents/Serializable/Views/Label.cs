@@ -30,6 +30,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("text", DataSetType.Remote, DataSetType.Absolute)]
         public FormattedString Text
         {
+            get { return ltext; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { ltext = value; }
         }

@@ -42,6 +42,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("header", DataSetType.Remote, DataSetType.Absolute)]
         public ViewBase Header
         {
+            get { return lheader; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { lheader = value; }
         }
@@ -49,6 +50,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("footer", DataSetType.Remote, DataSetType.Absolute)]
         public ViewBase Footer
         {
+            get { return lfooter; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { lfooter = value; }
         }
@@ -56,6 +58,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("template", DataSetType.Remote, DataSetType.Absolute)]
         public ViewBase ItemTemplate
         {
+            get { return litem; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { litem = value; }
         }
@@ -63,6 +66,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("source", DataSetType.Remote, DataSetType.Absolute)]
         public IListSource Source
         {
+            get { return lsource; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { lsource = value; }
         }
@@ -70,6 +74,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("pull_to_refresh", DataSetType.Remote, DataSetType.Absolute)]
         public bool? PullToRefresh
         {
+            get { return lpulltorefresh; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { lpulltorefresh = value; }
         }
@@ -77,6 +82,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("show_separator", DataSetType.Remote, DataSetType.Absolute)]
         public bool? ShowSeperator
         {
+            get { return lshowseparator; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { lshowseparator = value; }
         }
@@ -84,6 +90,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("separator_color", DataSetType.Remote, DataSetType.Absolute)]
         public Color SeparatorColor
         {
+            get { return ladditionalcolor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { ladditionalcolor = value; }
         }
@@ -91,6 +98,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("uneven_rows", DataSetType.Remote, DataSetType.Absolute)]
         public bool? UnevenRows
         {
+            get { return lunevenrows; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { lunevenrows = value; }
         }
@@ -98,6 +106,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("row_height", DataSetType.Remote, DataSetType.Absolute)]
         public int? RowHeight
         {
+            get { return lrowheight; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { lrowheight = value; }
         }

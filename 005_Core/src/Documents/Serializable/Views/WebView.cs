@@ -31,6 +31,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("url", DataSetType.Remote, DataSetType.Absolute)]
         public ResourceReference Url
         {
+            get { return cendpoint; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { cendpoint = value; }
         }
@@ -38,6 +39,7 @@ namespace Bank.Online.Documents.Views
         [DataProperty("html", DataSetType.Remote, DataSetType.Absolute)]
         public ResourceReference Html
         {
+            get { return chtml; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { chtml = value; }
         }

@@ -19,6 +19,7 @@ namespace Bank.Online.WesternUnion
 		public string Nonce
 
 		{
+			get { return nonce; }
 			set
 			{
 				nonce = value;
@@ -29,6 +30,7 @@ namespace Bank.Online.WesternUnion
 		public string CurrentNumber
 
 		{
+			get { return currentNumber; }
 			set
 			{
 				currentNumber = value;
@@ -39,6 +41,7 @@ namespace Bank.Online.WesternUnion
 		public string NewNumber
 
 		{
+			get { return newNumber; }
 			set
 			{
 				newNumber = value;
@@ -49,6 +52,7 @@ namespace Bank.Online.WesternUnion
 		public bool IncludeReceivers
 
 		{
+			get { return includeReceivers; }
 			set
 			{
 				includeReceivers = value;

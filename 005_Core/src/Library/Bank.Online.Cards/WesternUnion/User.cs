@@ -24,6 +24,7 @@ namespace Bank.Online.WesternUnion
 		public string GivenName
 
 		{
+			get { return givenName; }
 			internal set
 			{
 				givenName = value;
@@ -34,6 +35,7 @@ namespace Bank.Online.WesternUnion
 		public string Surname
 
 		{
+			get { return surname; }
 			internal set
 			{
 				surname = value;
@@ -44,6 +46,7 @@ namespace Bank.Online.WesternUnion
 		public PhoneNumber ContactPhone
 
 		{
+			get { return phoneNumber; }
 			internal set
 			{
 				phoneNumber = value;
@@ -54,6 +57,7 @@ namespace Bank.Online.WesternUnion
 		public PostalAddress Address
 
 		{
+			get { return postalAddress; }
 			internal set
 			{
 				postalAddress = value;

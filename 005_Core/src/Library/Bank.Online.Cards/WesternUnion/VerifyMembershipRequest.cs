@@ -20,6 +20,7 @@ namespace Bank.Online.WesternUnion
 		public string Nonce
 
 		{
+			get { return nonce; }
 			set
 			{
 				nonce = value;
@@ -30,6 +31,7 @@ namespace Bank.Online.WesternUnion
 		public string Number
 
 		{
+			get { return membershipNumber; }
 			set
 			{
 				membershipNumber = value;
@@ -40,6 +42,7 @@ namespace Bank.Online.WesternUnion
 		public string GivenName
 
 		{
+			get { return givenName; }
 			set
 			{
 				givenName = value;
@@ -50,6 +53,7 @@ namespace Bank.Online.WesternUnion
 		public string MiddleName
 
 		{
+			get { return middleName; }
 			set
 			{
 				middleName = value;
@@ -60,6 +64,7 @@ namespace Bank.Online.WesternUnion
 		public string Surname
 
 		{
+			get { return surname; }
 			set
 			{
 				surname = value;

@@ -32,6 +32,7 @@ namespace Bank.Online.WesternUnion
 		public CardMembership Membership
 
 		{
+			get { return membership; }
 			set
 			{
 				membership = value;
@@ -42,6 +43,7 @@ namespace Bank.Online.WesternUnion
 		public PersonCollection Receivers
 
 		{
+			get { return receivers; }
 			set
 			{
 				receivers = value;

@@ -18,6 +18,7 @@ namespace Bank.Online.WesternUnion
 		public ContactInformationCollection Addresses
 
 		{
+			get { return emailAddresses; }
 			internal set
 			{
 				emailAddresses = value;
@@ -28,6 +29,7 @@ namespace Bank.Online.WesternUnion
 		public ContactInformationCollection Phones
 
 		{
+			get { return contactNumbers; }
 			internal set
 			{
 				contactNumbers = value;

@@ -17,6 +17,7 @@ namespace Bank.Online.WesternUnion
 		public string Nonce
 
 		{
+			get { return nonce; }
 			set
 			{
 				nonce = value;

@@ -17,6 +17,7 @@ namespace Bank.Online.WesternUnion
 		public int? Offset
 
 		{
+			get { return offset; }
 			set
 			{
 				offset = value;
@@ -31,6 +32,7 @@ namespace Bank.Online.WesternUnion
 		public int? Max
 
 		{
+			get { return max; }
 			set
 			{
 				max = value;

@@ -24,6 +24,7 @@ namespace Bank.Online.Transfer
         [DataProperty("schedule", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferSchedule Schedule
         {
+            get { return this.schedule; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {
@@ -35,6 +36,7 @@ namespace Bank.Online.Transfer
         [DataProperty("occurrence", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferOccurrence Occurrence
         {
+            get { return this.occurrence; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {
@@ -46,6 +48,7 @@ namespace Bank.Online.Transfer
         [DataProperty("future", DataSetType.ReadWrite, DataSetType.Enforced)]
         public FutureTransferCollection Future
         {
+            get { return this.future; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {
@@ -57,6 +60,7 @@ namespace Bank.Online.Transfer
         [DataProperty("history", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferHistoryCollection History
         {
+            get { return this.history; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {

@@ -23,6 +23,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("from", DataSetType.ReadWrite)]
         public System.DateTime? From
         {
+            get { return this.from; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -37,6 +38,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("thru", DataSetType.ReadWrite)]
         public System.DateTime? Thru
         {
+            get { return this.thru; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -51,6 +53,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("state", DataSetType.ReadWrite)]
         public Enum<TaskOccurrenceState> State
         {
+            get { return this.state; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -21,6 +21,7 @@ namespace Bank.Online.Transfer
         [DataProperty("transfers", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferSearchCollection Transfers
         {
+            get { return this.transfers; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {

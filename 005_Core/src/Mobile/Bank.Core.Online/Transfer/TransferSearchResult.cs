@@ -16,6 +16,7 @@ namespace Bank.Online.Transfer
         [DataProperty("schedule", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferSchedule Schedule
         {
+            get { return this.schedule; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {
@@ -27,6 +28,7 @@ namespace Bank.Online.Transfer
         [DataProperty("occurrence", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferOccurrence Occurrence
         {
+            get { return this.occurrence; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {

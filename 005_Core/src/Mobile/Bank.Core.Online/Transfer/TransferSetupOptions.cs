@@ -21,6 +21,7 @@ namespace Bank.Online.Transfer
         [DataProperty("nonce", DataSetType.ReadWrite, DataSetType.Enforced)]
         public string Nonce
         {
+            get { return this.nonce; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -32,6 +33,7 @@ namespace Bank.Online.Transfer
         [DataProperty("sources", DataSetType.ReadWrite, DataSetType.Enforced)]
         public BankAccountReferenceCollection Sources
         {
+            get { return this.sources; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {
@@ -43,6 +45,7 @@ namespace Bank.Online.Transfer
         [DataProperty("destinations", DataSetType.ReadWrite, DataSetType.Enforced)]
         public BankAccountReferenceCollection Destinations
         {
+            get { return this.destinations; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {

@@ -24,6 +24,7 @@ namespace Bank.Online.Transfer
         [DataProperty("nonce", DataSetType.ReadWrite, DataSetType.Enforced)]
         public string Nonce
         {
+            get { return this.nonce; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -38,6 +39,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("from_account", DataSetType.ReadWrite)]
         public string FromAccount
         {
+            get { return this.fromAccount; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -52,6 +54,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("to_account", DataSetType.ReadWrite)]
         public string ToAccount
         {
+            get { return this.toAccount; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -63,6 +66,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("amount", DataSetType.ReadWrite)]
         public decimal? Amount
         {
+            get { return this.amount; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -74,6 +78,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("memo", DataSetType.ReadWrite)]
         public string Memo
         {
+            get { return this.memo; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -85,6 +90,7 @@ namespace Bank.Online.Transfer
         [DataProperty("schedule", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TaskScheduleRequest Schedule
         {
+            get { return this.schedule; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -22,6 +22,7 @@ namespace Bank.Online.Transfer
         [DataProperty("schedule", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferSchedule Schedule
         {
+            get { return this.schedule; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -33,6 +34,7 @@ namespace Bank.Online.Transfer
         [DataProperty("occurrence", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferOccurrence Occurrence
         {
+            get { return this.occurrence; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -27,6 +27,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("id", DataSetType.ReadWrite)]
         public string Id
         {
+            get { return this.id; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -41,6 +42,7 @@ namespace Bank.Online.Transfer
         [DataProperty("nonce", DataSetType.ReadWrite, DataSetType.Enforced)]
         public string Nonce
         {
+            get { return this.nonce; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal set
             {
@@ -55,6 +57,7 @@ namespace Bank.Online.Transfer
         [DataAttribute("scope", DataSetType.ReadWrite)]
         public Enum<TransferMaintenanceScope> Scope
         {
+            get { return this.scope; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -66,6 +69,7 @@ namespace Bank.Online.Transfer
         [DataProperty("scheduled_for", DataSetType.ReadWrite, DataSetType.Enforced)]
         public System.DateTime? ScheduledFor
         {
+            get { return this.scheduledFor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -77,6 +81,7 @@ namespace Bank.Online.Transfer
         [DataProperty("amount", DataSetType.ReadWrite, DataSetType.Enforced)]
         public decimal? Amount
         {
+            get { return this.amount; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -88,6 +93,7 @@ namespace Bank.Online.Transfer
         [DataProperty("memo", DataSetType.ReadWrite, DataSetType.Enforced)]
         public string Memo
         {
+            get { return this.memo; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

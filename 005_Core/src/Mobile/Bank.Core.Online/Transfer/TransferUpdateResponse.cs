@@ -21,6 +21,7 @@ namespace Bank.Online.Transfer
         [DataProperty("schedule", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferSchedule Schedule
         {
+            get { return this.schedule; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -32,6 +33,7 @@ namespace Bank.Online.Transfer
         [DataProperty("occurrence", DataSetType.ReadWrite, DataSetType.Enforced)]
         public TransferOccurrence Occurrence
         {
+            get { return this.occurrence; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -14,6 +14,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataProperty("account", DataSetType.Detailed, DataGetType.Text)]
 		public BankAccount Account
 		{
+			get { return this._account; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._account = value; }
 		}
@@ -23,6 +24,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataProperty("results", DataSetType.Detailed, DataGetType.Text)]
 		public EStatementCollection Results
 		{
+			get { return this._results; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._results = value; }
 		}

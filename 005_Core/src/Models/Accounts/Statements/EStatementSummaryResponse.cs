@@ -14,6 +14,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataMember, DataProperty("enrollment", DataSetType.Detailed, DataGetType.Text)]
 		public EStatementEnrollmentProfile EStatementsProfile
 		{
+			get { return this._profile; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._profile = value; }
 		}
@@ -23,6 +24,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataMember, DataProperty("accounts", DataSetType.Detailed, DataGetType.Text)]
 		public BankAccountCollection Accounts
 		{
+			get { return this._accounts; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._accounts = value; }
 		}

@@ -12,6 +12,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataAttribute("account", DataSetType.Detailed)]
 		public int Account
 		{
+			get { return this._account; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._account = value; }
 		}
@@ -21,6 +22,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataAttribute("nonce", DataSetType.Detailed)]
 		public string Nonce
 		{
+			get { return this._nonce; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._nonce = value; }
 		}
@@ -30,6 +32,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataAttribute("paperless", DataSetType.Detailed)]
 		public Boolean? Paperless
 		{
+			get { return this._paperless; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._paperless = value; }
 		}

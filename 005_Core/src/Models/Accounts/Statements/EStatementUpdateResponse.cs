@@ -14,6 +14,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataProperty("account", DataSetType.Detailed, DataGetType.Text)]
 		public BankAccount Account
 		{
+			get { return this._account; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._account = value; }
 		}

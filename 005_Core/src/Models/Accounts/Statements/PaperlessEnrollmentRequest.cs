@@ -16,6 +16,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataAttribute("nonce", DataSetType.Detailed)]
 		public String Nonce
 		{
+			get { return this._nonce; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._nonce = value; }
 		}
@@ -25,6 +26,7 @@ namespace Bank.Online.Accounts.Statements
 		[DataAttribute("terms_accepted", DataSetType.Detailed)]
 		public Boolean? TermsAccepted
 		{
+			get { return this._termsAccepted; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { this._termsAccepted = value; }
 		}

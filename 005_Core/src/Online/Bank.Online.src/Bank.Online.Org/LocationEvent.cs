@@ -25,6 +25,7 @@ namespace Bank.Online.Org
         [DataAttribute("uri", DataSetType.Input)]
         public string Uri
         {
+            get { return uri; }
             set { uri = value; }
         }
 
@@ -32,6 +33,7 @@ namespace Bank.Online.Org
         [DataAttribute("name", DataSetType.Input)]
         public string Name
         {
+            get { return name; }
             set { name = value; }
         }
 
@@ -39,6 +41,7 @@ namespace Bank.Online.Org
         [DataAttribute(name: "from", set: DataSetType.Input, Format = "date")]
         public DateTime From
         {
+            get { return fromDate; }
             set { fromDate = value; }
         }
 
@@ -46,6 +49,7 @@ namespace Bank.Online.Org
         [DataAttribute(name: "thru", set: DataSetType.Input, Format = "date")]
         public DateTime Thru
         {
+            get { return thruDate; }
             set { thruDate = value; }
         }
 
@@ -53,6 +57,7 @@ namespace Bank.Online.Org
         [DataProperty(name: "lobby", set: DataSetType.Input, get: DataSetType.Output)]
         public LocationHoursCollection Lobby
         {
+            get { return lobby; }
             set { lobby = value; }
         }
 
@@ -60,6 +65,7 @@ namespace Bank.Online.Org
         [DataProperty(name: "drivethru", set: DataSetType.Input, get: DataSetType.Output)]
         public LocationHoursCollection DriveThru
         {
+            get { return driveThru; }
             set { driveThru = value; }
         }
     }

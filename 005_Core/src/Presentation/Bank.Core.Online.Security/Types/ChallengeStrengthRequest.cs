@@ -31,6 +31,7 @@ namespace Bank.Online.Security
         [DataProperty("sequence", DataSetType.ReadWrite, DataSetType.Enforced)]
         public SecurityToken Sequence
         {
+            get { return this.sequence; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -46,6 +47,7 @@ namespace Bank.Online.Security
         [DataProperty("frequency", DataSetType.ReadWrite, DataSetType.Enforced)]
         public ChallengeFrequency? Frequency
         {
+            get { return this.frequency; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -61,6 +63,7 @@ namespace Bank.Online.Security
         [DataProperty("strength", DataSetType.ReadWrite, DataSetType.Enforced)]
         public ChallengeStrength? Strength
         {
+            get { return this.strength; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

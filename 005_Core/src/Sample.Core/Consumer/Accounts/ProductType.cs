@@ -16,18 +16,18 @@ namespace Core.Consumer.Accounts
 		/// Sets the product code. <seealso cref="IFinancialAccount.Product"/>
 		/// </summary>
 		[DataProperty("code", DataSetType.Outgoing, DataSetType.Xml)]
-		public string Code { set { } }
+		public string Code { get { return _code; } set { _code = value; } }
 
 		/// <summary>
 		/// Sets the product family. <seealso cref="IFinancialAccount.Product"/>
 		/// </summary>
 		[DataProperty("family", DataSetType.Outgoing, DataSetType.Xml)]
-		public string Family { set { } }
+		public string Family { get { return _family; } set { _family = value; } }
 
 		/// <summary>
 		/// Sets the product name. <seealso cref="IFinancialAccount.Product"/>
 		/// </summary>
 		[DataProperty("name", DataSetType.Outgoing, DataSetType.Xml)]
-		public string Name { set { } }
+		public string Name { get { return _name; } set { _name = value; } }
 	}
 }

@@ -45,6 +45,7 @@ namespace Bank.Online.WesternUnion
 		public string Reference
 
 		{
+			get { return reference; }
 			set
 			{
 				reference = value;
@@ -54,6 +55,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("code", DataSetType.Read)]
 		public string Code
 		{
+			get { return code; }
 			set
 			{
 				code = value;
@@ -63,6 +65,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("name", DataSetType.Read)]
 		public string Name
 		{
+			get { return name; }
 			set
 			{
 				name = value;
@@ -72,6 +75,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("exchange_rate", DataSetType.Read)]
 		public decimal ExchangeRate
 		{
+			get { return exchangeRate; }
 			set
 			{
 				exchangeRate = value;
@@ -81,6 +85,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("fixed_on_send", DataSetType.Read)]
 		public bool? IsFixedOnSend
 		{
+			get { return fixedOnSend; }
 			set
 			{
 				fixedOnSend = value;
@@ -90,6 +95,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("principal_amount", DataSetType.Read)]
 		public decimal PrincipalAmount
 		{
+			get { return principalAmount; }
 			set
 			{
 				principalAmount = value;
@@ -99,6 +105,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("promotion_discount", DataSetType.Read)]
 		public decimal? PromotionDiscount
 		{
+			get { return promotionDiscount; }
 			set
 			{
 				promotionDiscount = value;
@@ -108,6 +115,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("gross_amount", DataSetType.Read)]
 		public decimal? GrossAmount
 		{
+			get { return grossAmount; }
 			set
 			{
 				grossAmount = value;
@@ -117,6 +125,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("payout_amount", DataSetType.Read)]
 		public decimal PayoutAmount
 		{
+			get { return payoutAmount; }
 			set
 			{
 				payoutAmount = value;
@@ -126,6 +135,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("total_to_receiver", DataSetType.Read)]
 		public decimal? TotalToReceiver
 		{
+			get { return totalToReceiver; }
 			set
 			{
 				totalToReceiver = value;
@@ -135,6 +145,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("payout_method", DataSetType.Read)]
 		public string PayoutMethod
 		{
+			get { return payoutMethod; }
 			set
 			{
 				payoutMethod = value;
@@ -144,6 +155,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("originator_fees", DataSetType.Read, DataSetType.Write)]
 		public TransactionFees OriginatorFees
 		{
+			get { return originatorFees; }
 			set
 			{
 				originatorFees = value;
@@ -153,6 +165,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("originator_taxes", DataSetType.Read, DataSetType.Write)]
 		public TransactionTaxes OriginatorTaxes
 		{
+			get { return originatorTaxes; }
 			set
 			{
 				originatorTaxes = value;
@@ -162,6 +175,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("destination_fees", DataSetType.Read, DataSetType.Write)]
 		public TransactionFees DestinationFees
 		{
+			get { return destinationFees; }
 			set
 			{
 				destinationFees = value;
@@ -171,6 +185,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("destination_taxes", DataSetType.Read, DataSetType.Write)]
 		public TransactionTaxes DestinationTaxes
 		{
+			get { return destinationTaxes; }
 			set
 			{
 				destinationTaxes = value;
@@ -180,6 +195,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("available_for_pickup", DataSetType.Read)]
 		public DateTime? AvailableForPickup
 		{
+			get { return availableForPickup; }
 			set
 			{
 				availableForPickup = value;
@@ -189,6 +205,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("pickup_timezone", DataSetType.Read)]
 		public string PickupTimezone
 		{
+			get { return pickupTimezone; }
 			set
 			{
 				pickupTimezone = value;

@@ -33,6 +33,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("base_charges", DataSetType.Read)]
 		public decimal? BaseCharges
 		{
+			get { return baseCharges; }
 			set
 			{
 				baseCharges = value;
@@ -42,6 +43,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("delivery_charges", DataSetType.Read)]
 		public decimal? DeliveryCharges
 		{
+			get { return deliveryCharges; }
 			set
 			{
 				deliveryCharges = value;
@@ -51,6 +53,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("other_charges", DataSetType.Read)]
 		public decimal? OtherCharges
 		{
+			get { return otherCharges; }
 			set
 			{
 				otherCharges = value;
@@ -60,6 +63,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("charges", DataSetType.Read)]
 		public decimal? Charges
 		{
+			get { return charges; }
 			set
 			{
 				charges = value;
@@ -69,6 +73,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("exchange_fee", DataSetType.Read)]
 		public decimal? ExchangeFee
 		{
+			get { return exchangeFee; }
 			set
 			{
 				exchangeFee = value;
@@ -78,6 +83,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("conversion_fee", DataSetType.Read)]
 		public decimal? ConversionFee
 		{
+			get { return conversionFee; }
 			set
 			{
 				conversionFee = value;
@@ -87,6 +93,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("second_exchange_fee", DataSetType.Read)]
 		public decimal? SecondExchangeFee
 		{
+			get { return secondExchangeFee; }
 			set
 			{
 				secondExchangeFee = value;

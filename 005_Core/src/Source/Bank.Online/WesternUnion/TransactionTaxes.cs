@@ -31,6 +31,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("amount", DataSetType.Read)]
 		public decimal? Amount
 		{
+			get { return amount; }
 			set
 			{
 				amount = value;
@@ -40,6 +41,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("rate", DataSetType.Read)]
 		public decimal? Rate
 		{
+			get { return rate; }
 			set
 			{
 				rate = value;
@@ -49,6 +51,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("municipal", DataSetType.Read)]
 		public decimal? Municipal
 		{
+			get { return municipal; }
 			set
 			{
 				municipal = value;
@@ -58,6 +61,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("state", DataSetType.Read)]
 		public decimal? State
 		{
+			get { return state; }
 			set
 			{
 				state = value;
@@ -67,6 +71,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("county", DataSetType.Read)]
 		public decimal? County
 		{
+			get { return county; }
 			set
 			{
 				county = value;

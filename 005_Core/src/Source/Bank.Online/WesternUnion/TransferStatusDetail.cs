@@ -13,6 +13,7 @@ namespace Bank.Online.WesternUnion
 		public MoneyTransferStatus Code
 
 		{
+			get { return code; }
 			set
 			{
 				code = value;
@@ -22,6 +23,7 @@ namespace Bank.Online.WesternUnion
 		public string Name
 
 		{
+			get { return name; }
 			set
 			{
 				name = value;
@@ -31,6 +33,7 @@ namespace Bank.Online.WesternUnion
 		public string Summary
 
 		{
+			get { return summary; }
 			set
 			{
 				summary = value;
@@ -40,6 +43,7 @@ namespace Bank.Online.WesternUnion
 		public bool AffectsUsage
 
 		{
+			get { return affectsUsage; }
 			set
 			{
 				affectsUsage = value;
@@ -49,6 +53,7 @@ namespace Bank.Online.WesternUnion
 		public bool IsPending
 
 		{
+			get { return pending; }
 			set
 			{
 				pending = value;
@@ -58,6 +63,7 @@ namespace Bank.Online.WesternUnion
 		public bool IsConsumerVisible
 
 		{
+			get { return consumerVisible; }
 			set
 			{
 				consumerVisible = value;
@@ -67,6 +73,7 @@ namespace Bank.Online.WesternUnion
 		public MoneyTransferStatus? ConsumerVisibleStatus
 
 		{
+			get { return consumerCode; }
 			set
 			{
 				consumerCode = value;

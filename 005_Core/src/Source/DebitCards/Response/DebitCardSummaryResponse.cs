@@ -34,14 +34,14 @@ namespace Bank.Online.DebitCards
 
 		[DataProperty( "profile", DataSetType.Short, DataSetType.None )]
 		public DebitCardManagementProfile Profile
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			set {} }
+		{ get { return profile; } [MethodImpl( MethodImplOptions.NoInlining )]
+			set { profile = value; } }
 
 		[DataProperty( "debit_cards", DataSetType.Short, DataSetType.None )]
 		[DataMember]
 		public DebitCardCollection DebitCards
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return debitCards; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { debitCards = value; } }
 
 		#endregion
 	}

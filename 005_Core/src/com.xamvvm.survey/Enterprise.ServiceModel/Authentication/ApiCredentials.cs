@@ -48,96 +48,108 @@ namespace Enterprise.Security.Authentication
         [DataMember]
         public string PrincipalName
         {
+            get { return _PrincipalName; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _PrincipalName = value; }
         }
 
         [DataAttribute("password", DataSetType.Local)]
         [DataMember]
         public string Password
         {
+            get { return _Password; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Password = value; }
         }
 
         [DataAttribute("domain", DataSetType.Local)]
         [DataMember]
         public string Domain
         {
+            get { return _Domain; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Domain = value; }
         }
 
         [DataAttribute("signature", DataSetType.Local)]
         [DataMember]
         public string Signature
         {
+            get { return _Signature; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Signature = value; }
         }
 
         [DataAttribute("signature_method", DataSetType.Local)]
         [DataMember]
         public string SignatureMethod
         {
+            get { return _SignatureMethod; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _SignatureMethod = value; }
         }
 
         [DataAttribute("authentication_mode", DataSetType.Local)]
         [DataMember]
         public string AuthenticationMode
         {
+            get { return _AuthenticationMode; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _AuthenticationMode = value; }
         }
 
         [DataAttribute("authentication_version", DataSetType.Local)]
         [DataMember]
         public string AuthenticationVersion
         {
+            get { return _AuthenticationVersion; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _AuthenticationVersion = value; }
         }
 
         [DataAttribute("authentication_callback", DataSetType.Local)]
         [DataMember]
         public string AuthenticationCallback
         {
+            get { return _AuthenticationCallback; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _AuthenticationCallback = value; }
         }
 
         [DataAttribute("nonce", DataSetType.Local)]
         [DataMember]
         public string Nonce
         {
+            get { return _Nonce; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Nonce = value; }
         }
 
         [DataAttribute("request_state", DataSetType.Local)]
         [DataMember]
         public string RequestState
         {
+            get { return _RequestState; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _RequestState = value; }
         }
 
         [DataAttribute("timestamp", DataSetType.Local)]
         [DataMember]
         public DateTime? Timestamp
         {
+            get { return _Timestamp; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Timestamp = value; }
         }
 
         [DataProperty("parameters", DataSetType.Local)]
         [DataMember]
         public ParametersDictionary Parameters
         {
+            get { return _Parameters; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private set { }
+            private set { _Parameters = value; }
         }
 
         #endregion

@@ -37,8 +37,9 @@ namespace Enterprise.Security.Authentication
         [DataMember]
         public Enum<AuthenticationResult> Result
         {
+            get { return _Result; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Result = value; }
         }
 
 
@@ -46,48 +47,54 @@ namespace Enterprise.Security.Authentication
         [DataMember]
         public string Message
         {
+            get { return _Message; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Message = value; }
         }
 
         [DataProperty("helpLink", DataSetType.Local)]
         [DataMember]
         public string HelpLink
         {
+            get { return _HelpLink; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _HelpLink = value; }
         }
 
         [DataProperty("innerException", DataSetType.Local)]
         [DataMember]
         public ExceptionDetail InnerException
         {
+            get { return _InnerException; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _InnerException = value; }
         }
 
         [DataProperty("typeName", DataSetType.Local)]
         [DataMember]
         public string TypeName
         {
+            get { return _TypeName; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _TypeName = value; }
         }
 
         [DataProperty("exceptionMessage", DataSetType.Local)]
         [DataMember]
         public string ExceptionMessage
         {
+            get { return _ExceptionMessage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _ExceptionMessage = value; }
         }
 
         [DataProperty("stackTrace", DataSetType.Local)]
         [DataMember]
         public string StackTrace
         {
+            get { return _StackTrace; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _StackTrace = value; }
         }
 
         #endregion

@@ -42,32 +42,36 @@ namespace Enterprise.Security
         [DataProperty("innerException", DataSetType.Local)]
         public AuditExceptionDetail InnerException
         {
+            get { return _innerException; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { _innerException = value; }
         }
         
         [XmlElement(ElementName = "type")]
         [DataProperty("type", DataSetType.Local)]
         public string TypeName
         {
+            get { return _typeName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { _typeName = value; }
         }
 
         [XmlElement(ElementName = "message")]
         [DataProperty("message", DataSetType.Local)]
         public string Message
         {
+            get { return _Message; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { _Message = value; }
         }
 
         [XmlElement(ElementName = "stackTrace")]
         [DataProperty("stackTrace", DataSetType.Local)]
         public string StackTrace
         {
+            get { return _stackTrace; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { _stackTrace = value; }
         }
 
         #endregion

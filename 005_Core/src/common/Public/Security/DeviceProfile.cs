@@ -10,9 +10,9 @@ namespace Core.Common.Public.Security
 		private BiometricsAvailability biometrics;
 
 		[DataProperty("tag", DataSetType.InseparableFromDataSet, DataSetType.Always)]
-		public string Tag { set => tag = value; }
+		public string Tag { get => tag; set => tag = value; }
 
 		[DataProperty("biometrics", DataSetType.InseparableFromDataSet, DataSetType.Always)]
-		public BiometricsAvailability Biometrics { set => biometrics = value; }
+		public BiometricsAvailability Biometrics { get => biometrics; set => biometrics = value; }
 	}
 }

@@ -25,9 +25,9 @@ namespace Enterprise.Security.Sessions
 
         #region Public Properties
 
-        public DateTime? Expires { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set { } }
+        public DateTime? Expires { get { return this._Expires; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set { this._Expires = value; } }
 
-        public virtual string Value { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set { } }
+        public virtual string Value { get { return this._value; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set { this._value = value; } }
 
         #endregion
     }

@@ -20,8 +20,9 @@ namespace Bank.Online.Accounts.Statements
 		[DataAttribute("id", DataSetType.Read)]
 		public string Id
 		{
+			get { return bng; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bng = value; }
 		}
 
 		private DateTime bnh;
@@ -29,8 +30,9 @@ namespace Bank.Online.Accounts.Statements
 		[DataAttribute("date", DataSetType.Read, Format = "date")]
 		public DateTime Date
 		{
+			get { return bnh; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set {}
+			protected internal set { bnh = value; }
 		}
 	}
 }

@@ -31,58 +31,58 @@ namespace Core.Consumer.P2P.Recipients
 
     #region Object Properties
     [DataProperty("id")]
-    public string Id { set => this.id = value; }
+    public string Id { get => this.id; set => this.id = value; }
 
     [DataProperty("from")]
-    public DateTime From { set => this.from = value; }
+    public DateTime From { get => this.from; set => this.from = value; }
 
     [DataProperty("thru")]
-    public DateTime? Thru { set => this.thru = value; }
+    public DateTime? Thru { get => this.thru; set => this.thru = value; }
 
     [DataProperty("modified")]
-    public DateTime? Modified { set => this.modified = value; }
+    public DateTime? Modified { get => this.modified; set => this.modified = value; }
 
     [DataProperty("last_used")]
-    public DateTime? LastUsed { set => this.lastUsed = value; }
+    public DateTime? LastUsed { get => this.lastUsed; set => this.lastUsed = value; }
 
     [DataProperty("verified")]
-    public DateTime? Verified { set => this.verified = value; }
+    public DateTime? Verified { get => this.verified; set => this.verified = value; }
 
     [DataProperty("next_payment")]
-    public IP2PRecipientPayment NextPayment { set => this.nextPayment = value; }
+    public IP2PRecipientPayment NextPayment { get => this.nextPayment; set => this.nextPayment = value; }
 
     [DataProperty("last_payment")]
-    public IP2PRecipientPayment LastPayment { set => this.lastPayment = value; }
+    public IP2PRecipientPayment LastPayment { get => this.lastPayment; set => this.lastPayment = value; }
 
     [DataProperty("display_as")]
-    public string DisplayAs { set => this.displayAs = value; }
+    public string DisplayAs { get => this.displayAs; set => this.displayAs = value; }
 
     [DataProperty("given_name")]
-    public string GivenName { set => this.givenName = value; }
+    public string GivenName { get => this.givenName; set => this.givenName = value; }
 
     [DataProperty("surname")]
-    public string Surname { set => this.surname = value; }
+    public string Surname { get => this.surname; set => this.surname = value; }
 
     [DataProperty("nickname")]
-    public string Nickname { set => this.nickname = value; }
+    public string Nickname { get => this.nickname; set => this.nickname = value; }
 
     [DataProperty("email_address")]
-    public string EmailAddress { set => this.emailAddress = value; }
+    public string EmailAddress { get => this.emailAddress; set => this.emailAddress = value; }
 
     [DataProperty("email_notifications")]
-    public bool SendEmailNotifications { set => this.sendEmailNotifications = value; }
+    public bool SendEmailNotifications { get => this.sendEmailNotifications; set => this.sendEmailNotifications = value; }
 
     [DataProperty("phone")]
-    public PhoneNumber Phone { set => this.phone = value; }
+    public PhoneNumber Phone { get => this.phone; set => this.phone = value; }
 
     [DataProperty("sms_notifications")]
-    public bool SendSmsNotifications { set => this.sendSmsNotifications = value; }
+    public bool SendSmsNotifications { get => this.sendSmsNotifications; set => this.sendSmsNotifications = value; }
 
     [DataProperty("security_question")]
-    public string DefaultSecurityQuestion { set => this.defaultSecurityQuestion = value; }
+    public string DefaultSecurityQuestion { get => this.defaultSecurityQuestion; set => this.defaultSecurityQuestion = value; }
 
     [DataProperty("security_answer")]
-    public string DefaultSecurityAnswer { set => this.defaultSecurityAnswer = value; }
+    public string DefaultSecurityAnswer { get => this.defaultSecurityAnswer; set => this.defaultSecurityAnswer = value; }
     #endregion
   }
 }

@@ -31,60 +31,70 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("mtcn", DataSetType.Input)]
 		public string MTCN
 		{
+			get { return this.mtcn; }
 			set { this.mtcn = value; }
 		}
 
 		[DataProperty("sender", DataSetType.Input, DataSetType.Output)]
 		public Person Sender
 		{
+			get { return this.sender; }
 			set { this.sender = value; }
 		}
 
 		[DataProperty("receiver", DataSetType.Input, DataSetType.Output)]
 		public User Receiver
 		{
+			get { return this.receiver; }
 			set { this.receiver = value; }
 		}
 
 		[DataProperty("account", DataSetType.Input, DataSetType.Output)]
 		public BankAccountReference Account
 		{
+			get { return this.account; }
 			set { this.account = value; }
 		}
 
 		[DataProperty("currency", DataSetType.Input, DataSetType.Output)]
 		public CurrencyDetail Currency
 		{
+			get { return this.currency; }
 			set { this.currency = value; }
 		}
 
 		[DataAttribute("amount", DataSetType.Input)]
 		public decimal? Amount
 		{
+			get { return this.amount; }
 			set { this.amount = value; }
 		}
 
 		[DataAttribute("exchange_rate", DataSetType.Input)]
 		public decimal? ExchangeRate
 		{
+			get { return this.exchangeRate; }
 			set { this.exchangeRate = value; }
 		}
 
 		[DataAttribute("principal_amount", DataSetType.Input)]
 		public decimal? PrincipalAmount
 		{
+			get { return this.principalAmount; }
 			set { this.principalAmount = value; }
 		}
 
 		[DataAttribute("gross_amount", DataSetType.Input)]
 		public decimal? GrossAmount
 		{
+			get { return this.grossAmount; }
 			set { this.grossAmount = value; }
 		}
 
 		[DataAttribute("message", DataSetType.Input)]
 		public string Message
 		{
+			get { return this.message; }
 			set { this.message = value; }
 		}
 
@@ -115,6 +125,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("nonce", DataSetType.Input)]
 		public string Nonce
 		{
+			get { return this.nonce; }
 			set { this.nonce = value; }
 		}
 
@@ -124,6 +135,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("mtcn", DataSetType.Input)]
 		public string MTCN
 		{
+			get { return this.mtcn; }
 			set { this.mtcn = value; }
 		}
 
@@ -133,6 +145,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("amount", DataSetType.Input)]
 		public decimal Amount
 		{
+			get { return this.amount; }
 			set { this.amount = value; }
 		}
 
@@ -142,6 +155,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("to_account", DataSetType.Input)]
 		public int ToAccount
 		{
+			get { return this.toAccount; }
 			set { this.toAccount = value; }
 		}
 
@@ -151,6 +165,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("to_address", DataSetType.Input)]
 		public string ToAddress
 		{
+			get { return this.toAddress; }
 			set { this.toAddress = value; }
 		}
 
@@ -179,36 +194,42 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("nonce", DataSetType.Input)]
 		public string Nonce
 		{
+			get { return this.nonce; }
 			set { this.nonce = value; }
 		}
 
 		[DataProperty("accounts", DataSetType.Input, DataSetType.Output)]
 		public BankAccountReferenceCollection Accounts
 		{
+			get { return this.accounts; }
 			set { this.accounts = value; }
 		}
 
 		[DataProperty("addresses", DataSetType.Input, DataSetType.Output)]
 		public ContactInformationCollection EligibleAddresses
 		{
+			get { return this.eligibleAddresses; }
 			set { this.eligibleAddresses = value; }
 		}
 
 		[DataProperty("address", DataSetType.Input, DataSetType.Output)]
 		public PostalAddress PrimaryAddress
 		{
+			get { return this.primaryAddress; }
 			set { this.primaryAddress = value; }
 		}
 
 		[DataProperty("money_transfer", DataSetType.Input, DataSetType.Output)]
 		public ReceiveMoneyTransfer Transfer
 		{
+			get { return this.transfer; }
 			set { this.transfer = value; }
 		}
 
 		[DataAttribute("is_receive_locked", DataSetType.Input)]
 		public bool IsReceiveLocked
 		{
+			get { return this.isReceiveLocked; }
 			set { this.isReceiveLocked = value; }
 		}
 
@@ -236,30 +257,35 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("accounts", DataSetType.Input, DataSetType.Output)]
 		public BankAccountReferenceCollection Accounts
 		{
+			get { return this.accounts; }
 			set { this.accounts = value; }
 		}
 
 		[DataProperty("addresses", DataSetType.Input, DataSetType.Output)]
 		public ContactPointCollection EligibleAddresses
 		{
+			get { return this.eligibleAddresses; }
 			set { this.eligibleAddresses = value; }
 		}
 
 		[DataProperty("address", DataSetType.Input, DataSetType.Output)]
 		public PostalAddress PrimaryAddress
 		{
+			get { return this.primaryAddress; }
 			set { this.primaryAddress = value; }
 		}
 
 		[DataAttribute("is_receive_locked", DataSetType.Input)]
 		public bool IsReceiveLocked
 		{
+			get { return this.isReceiveLocked; }
 			set { this.isReceiveLocked = value; }
 		}
 
 		[DataProperty("transfer_state", DataSetType.Input, DataSetType.Output)]
 		public ReceiveMoneySetup State
 		{
+			get { return this.state; }
 			set { this.state = value; }
 		}
 
@@ -284,12 +310,14 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("nonce", DataSetType.Input, DataSetType.Output)]
 		public string Nonce
 		{
+			get { return this.nonce; }
 			set { this.nonce = value; }
 		}
 
 		[DataAttribute("membership", DataSetType.Input)]
 		public string Membership
 		{
+			get { return this.membership; }
 			set { this.membership = value; }
 		}
 
@@ -313,6 +341,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("removed_membership", DataSetType.Input, DataSetType.Output)]
 		public CardMembership CardMembership
 		{
+			get { return this.cardMembership; }
 			set { this.cardMembership = value; }
 		}
 
@@ -338,18 +367,21 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("countries", DataSetType.Input, DataSetType.Output)]
 		public DestinationRegionCollection Countries
 		{
+			get { return this.countries; }
 			set { this.countries = value; }
 		}
 
 		[DataProperty("memberships", DataSetType.Input, DataSetType.Output)]
 		public CardMembershipCollection Memberships
 		{
+			get { return this.memberships; }
 			set { this.memberships = value; }
 		}
 
 		[DataProperty("recent_receivers", DataSetType.Input, DataSetType.Output)]
 		public PersonCollection RecentReceivers
 		{
+			get { return this.recentReceivers; }
 			set { this.recentReceivers = value; }
 		}
 
@@ -387,6 +419,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("receiver", DataSetType.Input)]
 		public string Receiver
 		{
+			get { return this.receiver; }
 			set { this.receiver = value; }
 		}
 
@@ -396,6 +429,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("membership", DataSetType.Input)]
 		public string Membership
 		{
+			get { return this.membership; }
 			set { this.membership = value; }
 		}
 
@@ -405,6 +439,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("account", DataSetType.Input)]
 		public int? FromAccount
 		{
+			get { return this.fromAccount; }
 			set { this.fromAccount = value; }
 		}
 
@@ -414,6 +449,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("address", DataSetType.Input)]
 		public string FromAddress
 		{
+			get { return this.fromAddress; }
 			set { this.fromAddress = value; }
 		}
 
@@ -423,6 +459,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("phone", DataSetType.Input)]
 		public string ContactPhone
 		{
+			get { return this.contactPhone; }
 			set { this.contactPhone = value; }
 		}
 
@@ -432,6 +469,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("currency", DataSetType.Input)]
 		public string Currency
 		{
+			get { return this.currency; }
 			set { this.currency = value; }
 		}
 
@@ -441,6 +479,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("amount", DataSetType.Input)]
 		public decimal? Amount
 		{
+			get { return this.amount; }
 			set { this.amount = value; }
 		}
 
@@ -450,6 +489,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("amount_currency", DataSetType.Input)]
 		public CurrencySource AmountCurrency
 		{
+			get { return this.amountCurrency; }
 			set { this.amountCurrency = value; }
 		}
 
@@ -459,6 +499,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("promotion_code", DataSetType.Input)]
 		public string PromotionCode
 		{
+			get { return this.promotionCode; }
 			set { this.promotionCode = value; }
 		}
 
@@ -468,6 +509,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("service_offering", DataSetType.Input)]
 		public string ServiceOffering
 		{
+			get { return this.serviceOffering; }
 			set { this.serviceOffering = value; }
 		}
 
@@ -477,6 +519,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("question", DataSetType.Input)]
 		public string Question
 		{
+			get { return this.question; }
 			set { this.question = value; }
 		}
 
@@ -486,6 +529,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("answer", DataSetType.Input)]
 		public string Answer
 		{
+			get { return this.answer; }
 			set { this.answer = value; }
 		}
 
@@ -510,12 +554,14 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("question_availability", DataSetType.Input)]
 		public QuestionAvailability QuestionAvailability
 		{
+			get { return this.questionAvailability; }
 			set { this.questionAvailability = value; }
 		}
 
 		[DataProperty("service_offerings", DataSetType.Input, DataSetType.Output)]
 		public ServiceOfferingCollection ServiceOfferings
 		{
+			get { return this.serviceOfferings; }
 			set { this.serviceOfferings = value; }
 		}
 
@@ -543,6 +589,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("send_money", DataSetType.Input, DataSetType.Output)]
 		public SendMoneyTransfer Transfer
 		{
+			get { return this.transfer; }
 			set { this.transfer = value; }
 		}
 

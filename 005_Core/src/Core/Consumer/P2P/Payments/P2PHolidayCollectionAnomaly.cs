@@ -11,6 +11,7 @@ namespace Core.Consumer.P2P.Payments
     [DataRoot("anomaly")]
     public class P2PHolidayCollectionAnomaly : AnomalyCollection<DateTime>, IP2PHolidayCollection
     {
+        public bool IsHoliday(DateTime date) => this.SafeReturn<bool>();
         #region Constructors
 
         /// <summary>

@@ -27,10 +27,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("from", DataSetType.ReadWrite)]
         public Nullable<DateTime> From
         {
+            get { return fromValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { fromValue = value; }
         }
 
         /// <summary>
@@ -39,10 +39,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("thru", DataSetType.ReadWrite)]
         public Nullable<DateTime> Thru
         {
+            get { return thruValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { thruValue = value; }
         }
     }
 }

@@ -28,10 +28,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("display_priority", DataSetType.ReadWrite)]
         public int Priority
         {
+            get { return priorityValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { priorityValue = value; }
         }
 
         /// <summary>
@@ -40,10 +40,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("message", DataSetType.ReadWrite)]
         public string Message
         {
+            get { return messageValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { messageValue = value; }
         }
 
         /// <summary>
@@ -52,10 +52,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("code", DataSetType.ReadWrite)]
         public string Code
         {
+            get { return codeValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { codeValue = value; }
         }
     }
 }

@@ -47,10 +47,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("id", DataSetType.ReadWrite)]
         public string Id
         {
+            get { return idValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { idValue = value; }
         }
 
         /// <summary>
@@ -59,10 +59,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("status", DataSetType.ReadWrite)]
         public PaymentProcessingStatus Status
         {
+            get { return statusValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { statusValue = value; }
         }
 
         /// <summary>
@@ -71,10 +71,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("created", DataSetType.ReadWrite)]
         public DateTime Created
         {
+            get { return createdValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { createdValue = value; }
         }
 
         /// <summary>
@@ -83,10 +83,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("modified", DataSetType.ReadWrite)]
         public Nullable<DateTime> Modified
         {
+            get { return modifiedValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { modifiedValue = value; }
         }
 
         /// <summary>
@@ -95,10 +95,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("cancelled", DataSetType.ReadWrite)]
         public Nullable<DateTime> Cancelled
         {
+            get { return cancelledValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { cancelledValue = value; }
         }
 
         /// <summary>
@@ -107,10 +107,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("recipient", DataSetType.ReadWrite)]
         public IRecipientReference Recipient
         {
+            get { return recipientValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { recipientValue = value; }
         }
 
         /// <summary>
@@ -119,10 +119,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("funding_account", DataSetType.ReadWrite)]
         public IFinancialAccountReference FundingAccount
         {
+            get { return fundingAccountValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { fundingAccountValue = value; }
         }
 
         /// <summary>
@@ -131,10 +131,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("amount", DataSetType.ReadWrite)]
         public Decimal Amount
         {
+            get { return amountValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { amountValue = value; }
         }
 
         /// <summary>
@@ -143,10 +143,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("date_provided", DataSetType.ReadWrite)]
         public Nullable<ScheduleDateType> DateProvided
         {
+            get { return dateProvidedValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { dateProvidedValue = value; }
         }
 
         /// <summary>
@@ -155,10 +155,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("date_requested", DataSetType.ReadWrite)]
         public Nullable<DateTime> RequestedDate
         {
+            get { return requestedDateValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { requestedDateValue = value; }
         }
 
         /// <summary>
@@ -167,10 +167,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("send_on", DataSetType.ReadWrite)]
         public Nullable<DateTime> SendOn
         {
+            get { return sendOnValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { sendOnValue = value; }
         }
 
         /// <summary>
@@ -179,10 +179,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("deliver_on", DataSetType.ReadWrite)]
         public Nullable<DateTime> DeliverOn
         {
+            get { return deliverOnValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { deliverOnValue = value; }
         }
 
         /// <summary>
@@ -191,10 +191,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("description", DataSetType.ReadWrite)]
         public string Description
         {
+            get { return descriptionValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { descriptionValue = value; }
         }
 
         /// <summary>
@@ -203,10 +203,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("recipient_note", DataSetType.ReadWrite)]
         public string RecipientNote
         {
+            get { return recipientNoteValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { recipientNoteValue = value; }
         }
 
         /// <summary>
@@ -215,10 +215,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("security_question", DataSetType.ReadWrite)]
         public string SecurityQuestion
         {
+            get { return securityQuestionValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { securityQuestionValue = value; }
         }
 
         /// <summary>
@@ -227,10 +227,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("security_answer", DataSetType.ReadWrite)]
         public string SecurityAnswer
         {
+            get { return securityAnswerValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { securityAnswerValue = value; }
         }
 
         /// <summary>
@@ -239,10 +239,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("delivery_method", DataSetType.ReadWrite)]
         public string DeliveryMethod
         {
+            get { return deliveryMethodValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { deliveryMethodValue = value; }
         }
 
         /// <summary>
@@ -251,10 +251,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("delivery_address_email", DataSetType.ReadWrite)]
         public string DeliveryAddressEmail
         {
+            get { return deliveryAddressEmailValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { deliveryAddressEmailValue = value; }
         }
 
         /// <summary>
@@ -263,10 +263,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("delivery_address_phone", DataSetType.ReadWrite)]
         public string DeliveryAddressPhone
         {
+            get { return deliveryAddressPhoneValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { deliveryAddressPhoneValue = value; }
         }
     }
 }

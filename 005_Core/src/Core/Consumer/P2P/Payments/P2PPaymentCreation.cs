@@ -36,10 +36,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("recipient", DataSetType.ReadWrite)]
         public string Recipient
         {
+            get { return recipientValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { recipientValue = value; }
         }
 
         /// <summary>
@@ -48,10 +48,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("funding_account", DataSetType.ReadWrite)]
         public string FundingAccount
         {
+            get { return fundingAccountValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { fundingAccountValue = value; }
         }
 
         /// <summary>
@@ -60,10 +60,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("amount", DataSetType.ReadWrite)]
         public Nullable<decimal> Amount
         {
+            get { return amountValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { amountValue = value; }
         }
 
         /// <summary>
@@ -72,10 +72,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("date_provided", DataSetType.ReadWrite)]
         public Nullable<ScheduleDateType> DateProvided
         {
+            get { return dateProvidedValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { dateProvidedValue = value; }
         }
 
         /// <summary>
@@ -84,10 +84,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("occurs", DataSetType.ReadWrite)]
         public Nullable<DateTime> Occurs
         {
+            get { return occursValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { occursValue = value; }
         }
 
         /// <summary>
@@ -96,10 +96,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("description", DataSetType.ReadWrite)]
         public string Description
         {
+            get { return descriptionValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { descriptionValue = value; }
         }
 
         /// <summary>
@@ -108,10 +108,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("recipient_note", DataSetType.ReadWrite)]
         public string RecipientNote
         {
+            get { return recipientNoteValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { recipientNoteValue = value; }
         }
 
         /// <summary>
@@ -120,10 +120,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("security_question", DataSetType.ReadWrite)]
         public string SecurityQuestion
         {
+            get { return securityQuestionValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { securityQuestionValue = value; }
         }
 
         /// <summary>
@@ -132,10 +132,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("security_answer", DataSetType.ReadWrite)]
         public string SecurityAnswer
         {
+            get { return securityAnswerValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { securityAnswerValue = value; }
         }
     }
 }

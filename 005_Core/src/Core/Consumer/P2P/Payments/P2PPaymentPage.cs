@@ -27,10 +27,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("end", DataSetType.ReadWrite)]
         public Nullable<bool> End
         {
+            get { return endValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { endValue = value; }
         }
 
         /// <summary>
@@ -39,10 +39,10 @@ namespace Core.Consumer.P2P.Payments
         [DataProperty("payments", DataSetType.ReadWrite)]
         public IP2PPaymentCollection Payments
         {
+            get { return paymentsValue; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {
-            }
+            { paymentsValue = value; }
         }
     }
 }

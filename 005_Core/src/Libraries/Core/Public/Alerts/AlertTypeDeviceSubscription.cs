@@ -1,7 +1,7 @@
 using System;
 
 using Enterprise.Serialization;
-using Enterprise.Utility;
+using static Enterprise.Utility;
 
 namespace Core.Common.Public.Alerts
 {
@@ -11,10 +11,10 @@ namespace Core.Common.Public.Alerts
         #region Properties
 
         [DataProperty("type", DataSetType.Write)]
-        public IAlertTypeDefinition Type { set; private get; } = default;
+        public IAlertTypeDefinition Type { set; get; } = default;
 
         [DataProperty("devices", DataSetType.Write)]
-        public IAlertDeviceCollection Devices { set; private get; } = new AlertDeviceCollection();
+        public IAlertDeviceCollection Devices { set; get; } = new AlertDeviceCollection();
 
         #endregion
     }

@@ -2,7 +2,8 @@ using System;
 using System.Linq;
 
 using Enterprise.Serialization;
-using Enterprise.Utility;
+using Core.Consumer.Alerts.Alert;
+using static Enterprise.Utility;
 
 namespace Core.Common.Public.Alerts
 {

@@ -24,6 +24,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("provider_name")]
 		public string ProviderName
 		{
+			get { return providerName; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { providerName = value; }
 		}
@@ -32,6 +33,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("provider_uri")]
 		public string ProviderUri
 		{
+			get { return providerUri; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { providerUri = value; }
 		}
@@ -40,6 +42,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("provider_summary")]
 		public string ProviderSummary
 		{
+			get { return providerSummary; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { providerSummary = value; }
 		}
@@ -48,6 +51,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("permission_requested")]
 		public string PermissionRequested
 		{
+			get { return permissionRequested; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { permissionRequested = value; }
 		}

@@ -22,6 +22,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataAttribute("id")]
 		public long Id
 		{
+			get { return id; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { id = value; }
 		}
@@ -30,6 +31,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataText("question")]
 		public string Question
 		{
+			get { return question; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { question = value; }
 		}

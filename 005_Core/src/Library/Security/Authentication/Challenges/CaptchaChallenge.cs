@@ -25,6 +25,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("public_key")]
 		public string PublicKey
 		{
+			get { return publicKey; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { publicKey = value; }
 		}
@@ -33,6 +34,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("uri")]
 		public string Uri
 		{
+			get { return uri; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { uri = value; }
 		}
@@ -41,6 +43,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("html")]
 		public string Html
 		{
+			get { return html; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { html = value; }
 		}

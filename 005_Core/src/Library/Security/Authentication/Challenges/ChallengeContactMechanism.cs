@@ -22,6 +22,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataAttribute("id")]
 		public string Id
 		{
+			get { return id; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { id = value; }
 		}
@@ -30,6 +31,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataAttribute("type")]
 		public Enum<ChallengeContactType> Type
 		{
+			get { return type; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { type = value; }
 		}
@@ -38,6 +40,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataText("address")]
 		public string Address
 		{
+			get { return address; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { address = value; }
 		}

@@ -29,6 +29,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("id")]
 		public string Id
 		{
+			get { return id; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { id = value; }
 		}
@@ -37,6 +38,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("type")]
 		public string Type
 		{
+			get { return type; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { type = value; }
 		}
@@ -45,6 +47,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("group")]
 		public string Group
 		{
+			get { return group; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { group = value; }
 		}
@@ -53,6 +56,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("description")]
 		public string Description
 		{
+			get { return description; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { description = value; }
 		}
@@ -61,6 +65,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("options")]
 		public ChallengeOptionCollection Options
 		{
+			get { return options; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { options = value; }
 		}
@@ -69,6 +74,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("min_options")]
 		public int? MinimumOptions
 		{
+			get { return minimumOptions; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { minimumOptions = value; }
 		}
@@ -77,6 +83,7 @@ namespace Enterprise.Security.Authentication.Challenges
 		[DataProperty("max_options")]
 		public int? MaximumOptions
 		{
+			get { return maximumOptions; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { maximumOptions = value; }
 		}

@@ -35,6 +35,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("id")]
 		public string Id
 		{
+			get { return id; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { id = value; }
 		}
@@ -43,6 +44,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("type")]
 		public string Type
 		{
+			get { return type; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { type = value; }
 		}
@@ -51,6 +53,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("subject")]
 		public string Subject
 		{
+			get { return subject; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { subject = value; }
 		}
@@ -59,6 +62,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("tag")]
 		public string Tag
 		{
+			get { return tag; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { tag = value; }
 		}
@@ -67,6 +71,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("group_index")]
 		public int? GroupIndex
 		{
+			get { return groupIndex; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { groupIndex = value; }
 		}
@@ -75,6 +80,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("public_key")]
 		public string PublicKey
 		{
+			get { return publicKey; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { publicKey = value; }
 		}
@@ -83,6 +89,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("established")]
 		public DateTime? Established
 		{
+			get { return established; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { established = value; }
 		}
@@ -91,6 +98,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("expires")]
 		public DateTime? Expires
 		{
+			get { return expires; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { expires = value; }
 		}
@@ -99,6 +107,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("last_used")]
 		public DateTime? LastUsed
 		{
+			get { return lastUsed; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { lastUsed = value; }
 		}
@@ -107,6 +116,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataProperty("last_used_from")]
 		public IPAddress LastUsedFrom
 		{
+			get { return lastUsedFrom; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { lastUsedFrom = value; }
 		}
@@ -115,6 +125,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("disabled")]
 		public DateTime? DisabledOn
 		{
+			get { return disabledOn; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { disabledOn = value; }
 		}
@@ -123,6 +134,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("force_change")]
 		public bool? ForceChange
 		{
+			get { return forceChange; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { forceChange = value; }
 		}

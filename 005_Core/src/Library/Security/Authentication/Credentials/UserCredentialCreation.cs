@@ -28,6 +28,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("type")]
 		public string Type
 		{
+			get { return type; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { type = value; }
 		}
@@ -36,6 +37,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("subject")]
 		public string Subject
 		{
+			get { return subject; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { subject = value; }
 		}
@@ -44,6 +46,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("verify")]
 		public string Verify
 		{
+			get { return verify; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { verify = value; }
 		}
@@ -52,6 +55,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("method")]
 		public string Method
 		{
+			get { return method; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { method = value; }
 		}
@@ -60,6 +64,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("key")]
 		public string Key
 		{
+			get { return key; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { key = value; }
 		}
@@ -68,6 +73,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("key_code")]
 		public string KeyCode
 		{
+			get { return keyCode; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { keyCode = value; }
 		}
@@ -76,6 +82,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("accept")]
 		public bool? Accepted
 		{
+			get { return accepted; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { accepted = value; }
 		}

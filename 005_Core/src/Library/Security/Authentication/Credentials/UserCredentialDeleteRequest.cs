@@ -20,6 +20,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataAttribute("id")]
 		public string Id
 		{
+			get { return id; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { id = value; }
 		}

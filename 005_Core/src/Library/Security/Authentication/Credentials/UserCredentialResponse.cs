@@ -27,6 +27,7 @@ namespace Enterprise.Security.Authentication.Credentials
 		[DataProperty("credentials")]
 		public UserCredential Credentials
 		{
+			get { return credentials; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { credentials = value; }
 		}

@@ -17,7 +17,7 @@ namespace Core
         #region Public Attributes
         /// <summary>Sets the current time.</summary>
         [DataAttribute( "current_time", DataSetType.Request )]
-        public DateTime CurrentUtcTime { set { _currentTime = value; } }
+        public DateTime CurrentUtcTime { get { return _currentTime; } set { _currentTime = value; } }
         #endregion
     }
 }

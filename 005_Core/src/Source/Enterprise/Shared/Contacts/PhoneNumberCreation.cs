@@ -26,19 +26,19 @@ namespace Core.Contacts
         #region Properties
         /// <summary>Sets the country code.</summary>
         [DataProperty( "country_code", DataSetType.Request, DataSetType.Response )]
-        public String Country_Code { set { __country_code = value; } }
+        public String Country_Code { get { return __country_code; } set { __country_code = value; } }
         /// <summary>Sets the Extension.</summary>
         [DataProperty( "extension", DataSetType.Request, DataSetType.Response )]
-        public String Extension { set { __extension = value; } }
+        public String Extension { get { return __extension; } set { __extension = value; } }
         /// <summary>Sets the line_type.</summary>
         [DataAttribute( "line_type", DataSetType.Request )]
-        public String Line_Type { set { __lineType = value; } }
+        public String Line_Type { get { return __lineType; } set { __lineType = value; } }
         /// <summary>Sets the Number.</summary>
         [DataProperty( "number", DataSetType.Request, DataSetType.Response )]
-        public String Number { set { __number = value; } }
+        public String Number { get { return __number; } set { __number = value; } }
         /// <summary>Sets the Usage_Type.</summary>
         [DataAttribute( "usage_type", DataSetType.Request )]
-        public String Usage_Type { set { __usageType = value; } }
+        public String Usage_Type { get { return __usageType; } set { __usageType = value; } }
         #endregion
     }
 }

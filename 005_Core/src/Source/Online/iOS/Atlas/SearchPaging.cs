@@ -33,19 +33,19 @@ namespace Atlas
         /// <summary>Sets the offset.</summary>
         [ DataMember,
           DataAttribute( "offset", DataSetType.Request ) ]
-        public Int32? Offset { set { _offset = value; } }
+        public Int32? Offset { get { return _offset; } set { _offset = value; } }
         /// <summary>Sets the max results to return.</summary>
         [DataMember, 
           DataAttribute( "max", DataSetType.Request )]
-        public Int32? Max { set { _max = value; } }
+        public Int32? Max { get { return _max; } set { _max = value; } }
         /// <summary>Sets the sort.</summary>
         [DataMember, 
           DataAttribute( "sort", DataSetType.Request )]
-        public String Sort { set { __sort = value; } }
+        public String Sort { get { return __sort; } set { __sort = value; } }
         /// <summary>Sets the sort direction.</summary>
         [ DataMember,
           DataAttribute( "direction", DataSetType.Request ) ]
-        public Enum<SortDirection> Direction { set { __direction = value; } }
+        public Enum<SortDirection> Direction { get { return __direction; } set { __direction = value; } }
         #endregion
     }
 }

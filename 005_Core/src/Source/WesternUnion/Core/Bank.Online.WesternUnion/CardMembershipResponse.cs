@@ -10,6 +10,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("membership", DataSetType.All, DataSetType.Response)]
 		public CardMembership Membership
 		{
+			get { return _membership; }
 			set { _membership = value; }
 		}
 		private CardMembership _membership = null;
@@ -17,6 +18,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("receivers", DataSetType.All, DataSetType.Response)]
 		public PersonCollection Receivers
 		{
+			get { return _receivers; }
 			set { _receivers = value; }
 		}
 		private PersonCollection _receivers = null;

@@ -1,5 +1,6 @@
 namespace Bank.Online.DebitCards
 {
+    using Bank.Online.DebitCards.Features;
     using Enterprise.Serialization;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

@@ -17,22 +17,25 @@ namespace Bank.Online.DebitCards
         [DataAttribute("nonce", DataSetType.Common)]
         public string Nonce
         {
+            get { return nonce; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { nonce = value; }
         }
 
         [DataAttribute("decision", DataSetType.Common)]
         public Enum<OptInDecision> Decision
         {
+            get { return decision; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { decision = value; }
         }
 
         [DataProperty("default_restrictions", DataSetType.Common, DataSetType.Default)]
         public DebitCardRestrictions DefaultRestrictions
         {
+            get { return defaultRestrictions; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { defaultRestrictions = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,22 +14,25 @@ namespace Bank.Online.DebitCards
         [DataProperty("nonce", DataSetType.Common, DataSetType.Default)]
         public string Nonce
         {
+            get { return nonce; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { nonce = value; }
         }
 
         [DataAttribute("is_eligible", DataSetType.Common)]
         public bool IsEligible
         {
+            get { return isEligible; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { isEligible = value; }
         }
 
         [DataProperty("protected_system", DataSetType.Common, DataSetType.Default)]
         public ProtectedSystemInformation SystemProtection
         {
+            get { return systemProtection; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal set { }
+            internal set { systemProtection = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,8 +13,9 @@ namespace Bank.Online.Deposits
         [DataProperty("profile", DataSetType.Common, DataSetType.Default)]
         public DepositProfile Profile
         {
+            get { return profile; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { profile = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,43 +16,49 @@ namespace Bank.Online.Deposits
         [DataAttribute("nonce", DataSetType.Common)]
         public string Nonce
         {
+            get { return nonce; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { nonce = value; }
         }
 
         [DataAttribute("account", DataSetType.Common)]
         public int? Account
         {
+            get { return account; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { account = value; }
         }
 
         [DataAttribute("amount", DataSetType.Common)]
         public decimal? Amount
         {
+            get { return amount; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { amount = value; }
         }
 
         [DataAttribute("memo", DataSetType.Common)]
         public string Memo
         {
+            get { return memo; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { memo = value; }
         }
 
         [DataProperty("front_image", DataSetType.Common, DataSetType.Default)]
         public DepositImage FrontImage
         {
+            get { return frontImage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { frontImage = value; }
         }
 
         [DataProperty("back_image", DataSetType.Common, DataSetType.Default)]
         public DepositImage BackImage
         {
+            get { return backImage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { backImage = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

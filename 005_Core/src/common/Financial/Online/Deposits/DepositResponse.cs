@@ -15,22 +15,25 @@ namespace Bank.Online.Deposits
         [DataProperty("deposit", DataSetType.Common, DataSetType.Default)]
         public Deposit Deposit
         {
+            get { return deposit; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { deposit = value; }
         }
 
         [DataProperty("front_image", DataSetType.Common, DataSetType.Default)]
         public DepositImage FrontImage
         {
+            get { return frontImage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { frontImage = value; }
         }
 
         [DataProperty("back_image", DataSetType.Common, DataSetType.Default)]
         public DepositImage BackImage
         {
+            get { return backImage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { backImage = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -15,15 +15,17 @@ namespace Bank.Online.Deposits
         [DataProperty("is_end", DataSetType.Common, DataSetType.Default)]
         public bool? IsEnd
         {
+            get { return isEnd; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { isEnd = value; }
         }
 
         [DataProperty("deposits", DataSetType.Common, DataSetType.Default)]
         public DepositCollection Deposits
         {
+            get { return deposits; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { deposits = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

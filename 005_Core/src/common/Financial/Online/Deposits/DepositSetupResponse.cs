@@ -16,22 +16,25 @@ namespace Bank.Online.Deposits
         [DataProperty("deposit", DataSetType.Common, DataSetType.Default)]
         public Deposit Deposit
         {
+            get { return deposit; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { deposit = value; }
         }
 
         [DataProperty("has_front_image", DataSetType.Common, DataSetType.Default)]
         public bool FrontImage
         {
+            get { return frontImage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { frontImage = value; }
         }
 
         [DataProperty("has_back_image", DataSetType.Common, DataSetType.Default)]
         public bool BackImage
         {
+            get { return backImage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected internal set { }
+            protected internal set { backImage = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

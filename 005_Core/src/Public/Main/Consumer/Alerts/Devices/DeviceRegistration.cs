@@ -20,6 +20,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("id", DataSetType.Always, DataSetType.Never)]
 		public string Id
 		{
+			get => this.id;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.id).With(value);
 		}
@@ -27,6 +28,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("platform", DataSetType.Always, DataSetType.Never)]
 		public string Platform
 		{
+			get => this.platform;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.platform).With(value);
 		}
@@ -34,6 +36,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("name", DataSetType.Always, DataSetType.Never)]
 		public string DeviceName
 		{
+			get => this.deviceName;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.deviceName).With(value);
 		}
@@ -41,6 +44,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("registered", DataSetType.Always, DataSetType.Never)]
 		public DateTime? Registered
 		{
+			get => this.registered;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.registered).With(value);
 		}
@@ -48,6 +52,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("last_seen", DataSetType.Always, DataSetType.Never)]
 		public DateTime? LastSeen
 		{
+			get => this.lastSeen;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.lastSeen).With(value);
 		}
@@ -55,6 +60,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("device_tag", DataSetType.Always, DataSetType.Never)]
 		public string Tag
 		{
+			get => this.tag;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.tag).With(value);
 		}

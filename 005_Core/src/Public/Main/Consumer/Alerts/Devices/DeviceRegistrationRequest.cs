@@ -23,6 +23,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("name", DataSetType.Always, DataSetType.Never)]
 		public string Name
 		{
+			get => this.name;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.name).With(value);
 		}
@@ -30,6 +31,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("platform", DataSetType.Always, DataSetType.Never)]
 		public string Platform
 		{
+			get => this.platform;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.platform).With(value);
 		}
@@ -37,6 +39,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("token", DataSetType.Always, DataSetType.Never)]
 		public string Token
 		{
+			get => this.token;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.token).With(value);
 		}
@@ -44,6 +47,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("channel", DataSetType.Always, DataSetType.Never)]
 		public string Channel
 		{
+			get => this.channel;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.channel).With(value);
 		}
@@ -51,6 +55,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("channel_version", DataSetType.Always, DataSetType.Never)]
 		public string ChannelVersion
 		{
+			get => this.channelVersion;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.channelVersion).With(value);
 		}
@@ -58,6 +63,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("os", DataSetType.Always, DataSetType.Never)]
 		public string OperatingSystem
 		{
+			get => this.operatingSystem;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.operatingSystem).With(value);
 		}
@@ -65,6 +71,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("os_version", DataSetType.Always, DataSetType.Never)]
 		public string OperatingSystemVersion
 		{
+			get => this.operatingSystemVersion;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.operatingSystemVersion).With(value);
 		}
@@ -72,6 +79,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("device_tag", DataSetType.Always, DataSetType.Never)]
 		public string Tag
 		{
+			get => this.tag;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.tag).With(value);
 		}
@@ -79,6 +87,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("model", DataSetType.Always, DataSetType.Never)]
 		public string Model
 		{
+			get => this.model;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.model).With(value);
 		}
@@ -86,6 +95,7 @@ namespace Core.Consumer.Alerts.Devices
 		[DataProperty("manufacturer", DataSetType.Always, DataSetType.Never)]
 		public string Manufacturer
 		{
+			get => this.manufacturer;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.manufacturer).With(value);
 		}

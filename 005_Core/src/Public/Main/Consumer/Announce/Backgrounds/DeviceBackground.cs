@@ -24,6 +24,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("id", DataSetType.Always, DataSetType.Never)]
 		public string Id
 		{
+			get => this.id;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.id).With(value);
 		}
@@ -31,6 +32,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("hash", DataSetType.Always, DataSetType.Never)]
 		public string Hash
 		{
+			get => this.hash;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.hash).With(value);
 		}
@@ -38,6 +40,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("content_type", DataSetType.Always, DataSetType.Never)]
 		public string ContentType
 		{
+			get => this.contentType;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.contentType).With(value);
 		}
@@ -45,6 +48,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("content_length", DataSetType.Always, DataSetType.Never)]
 		public long? ContentLength
 		{
+			get => this.contentLength;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.contentLength).With(value);
 		}
@@ -52,6 +56,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("from", DataSetType.Always, DataSetType.Never)]
 		public DateTime? From
 		{
+			get => this.from;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.from).With(value);
 		}
@@ -59,6 +64,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("thru", DataSetType.Always, DataSetType.Never)]
 		public DateTime? Thru
 		{
+			get => this.thru;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.thru).With(value);
 		}
@@ -66,6 +72,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("aspect", DataSetType.Always, DataSetType.Never)]
 		public ContentAspect? Aspect
 		{
+			get => this.aspect;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.aspect).With(value);
 		}
@@ -73,6 +80,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("horizontal_align", DataSetType.Always, DataSetType.Never)]
 		public ContentAlignment? HorizontalAlignment
 		{
+			get => this.horizontalAlignment;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.horizontalAlignment).With(value);
 		}
@@ -80,6 +88,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("vertical_align", DataSetType.Always, DataSetType.Never)]
 		public ContentAlignment? VerticalAlignment
 		{
+			get => this.verticalAlignment;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.verticalAlignment).With(value);
 		}

@@ -15,6 +15,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("end", DataSetType.Always, DataSetType.Never)]
 		public bool? End
 		{
+			get => this.end;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.end).With(value);
 		}
@@ -22,6 +23,7 @@ namespace Core.Consumer.Announce.Backgrounds
 		[DataProperty("backgrounds", DataSetType.Always, DataSetType.Never)]
 		public IDeviceBackgroundCollection Backgrounds
 		{
+			get => this.backgrounds;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.backgrounds).With(value);
 		}

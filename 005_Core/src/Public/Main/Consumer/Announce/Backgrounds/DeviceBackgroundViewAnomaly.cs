@@ -9,6 +9,7 @@ namespace Core.Consumer.Announce.Backgrounds
 	[DataRoot]
 	public class DeviceBackgroundViewAnomaly : Anomaly, IDeviceBackgroundView
 	{
+		public System.Threading.Tasks.Task<System.IO.Stream> GetContentStream() => System.Threading.Tasks.Task.FromResult(System.IO.Stream.Null);
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DeviceBackgroundViewAnomaly()
 		{

@@ -15,6 +15,7 @@ namespace Core.Consumer.Announce.Notice
 		[DataProperty("end", DataSetType.Always, DataSetType.Never)]
 		public bool? End
 		{
+			get => this.end;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.end).With(value);
 		}
@@ -22,6 +23,7 @@ namespace Core.Consumer.Announce.Notice
 		[DataProperty("notices", DataSetType.Always, DataSetType.Never)]
 		public IPlatformNoticeCollection Notices
 		{
+			get => this.notices;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.notices).With(value);
 		}

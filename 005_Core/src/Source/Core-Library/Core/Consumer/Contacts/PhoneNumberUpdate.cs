@@ -28,17 +28,17 @@ namespace Core.Consumer.Contacts
 		#region Instance properties
 
 		[DataProperty("id", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public string Id { [MethodImpl(MethodImplOptions.NoInlining)] set { id = value; } }
+		public string Id { get { return id; } [MethodImpl(MethodImplOptions.NoInlining)] set { id = value; } }
 		[DataProperty("number", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public Optional<string> Number { [MethodImpl(MethodImplOptions.NoInlining)] set { number = value; } }
+		public Optional<string> Number { get { return number; } [MethodImpl(MethodImplOptions.NoInlining)] set { number = value; } }
 		[DataProperty("extension", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public Optional<string> Extension { [MethodImpl(MethodImplOptions.NoInlining)] set { extension = value; } }
+		public Optional<string> Extension { get { return extension; } [MethodImpl(MethodImplOptions.NoInlining)] set { extension = value; } }
 		[DataProperty("country_code", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public Optional<string> CountryCode { [MethodImpl(MethodImplOptions.NoInlining)] set { countryCode = value; } }
+		public Optional<string> CountryCode { get { return countryCode; } [MethodImpl(MethodImplOptions.NoInlining)] set { countryCode = value; } }
 		[DataProperty("line_type", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public Optional<string> LineType { [MethodImpl(MethodImplOptions.NoInlining)] set { lineType = value; } }
+		public Optional<string> LineType { get { return lineType; } [MethodImpl(MethodImplOptions.NoInlining)] set { lineType = value; } }
 		[DataProperty("usage_type", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public Optional<string> UsageType { [MethodImpl(MethodImplOptions.NoInlining)] set { usageType = value; } }
+		public Optional<string> UsageType { get { return usageType; } [MethodImpl(MethodImplOptions.NoInlining)] set { usageType = value; } }
 
 		#endregion
 	}

@@ -24,16 +24,16 @@ namespace Core.VersionInfo
         #region Public Attributes
         /// <summary>Sets the application.</summary>
         [DataProperty( "application", DataSetType.Request, DataSetType.Response )]
-        public String Application { set { __application = value; } }
+        public String Application { get { return __application; } set { __application = value; } }
         /// <summary>Sets the operating system kind.</summary>
         [DataProperty( "operating_system", DataSetType.Request, DataSetType.Response )]
-        public String Operating_System { set { __operatingSystem = value; } }
+        public String Operating_System { get { return __operatingSystem; } set { __operatingSystem = value; } }
         /// <summary>Sets the operating system version.</summary>
         [DataProperty( "os_version", DataSetType.Request, DataSetType.Response )]
-        public String OS_Version{ set { __osVersion = value; } }
+        public String OS_Version{ get { return __osVersion; } set { __osVersion = value; } }
         /// <summary>Sets the application version.</summary>
         [DataProperty( "version", DataSetType.Request, DataSetType.Response )]
-        public String Version { set { __version = value; } }
+        public String Version { get { return __version; } set { __version = value; } }
         #endregion
     }
 }

@@ -43,23 +43,23 @@ namespace Atlas.Mapping
         /// <summary>Sets the address city.</summary>
         [ DataMember,
           DataProperty( "city", DataSetType.Request, DataSetType.Response ) ]
-        public String City { set { __city = value; } }
+        public String City { get { return __city; } set { __city = value; } }
         /// <summary>Sets the address state.</summary>
         [ DataMember,
           DataProperty( "state", DataSetType.Request, DataSetType.Response ) ]
-        public String State { set { __state = value; } }
+        public String State { get { return __state; } set { __state = value; } }
         /// <summary>Sets the address country.</summary>
         [ DataMember,
           DataProperty( "country", DataSetType.Request, DataSetType.Response ) ]
-        public String Country { set { __country = value; } }
+        public String Country { get { return __country; } set { __country = value; } }
         /// <summary>Sets the address postal code.</summary>
         [ DataMember,
           DataProperty( "postal_code", DataSetType.Request, DataSetType.Response ) ]
-        public String PostalCode { set { __postalCode = value; } }
+        public String PostalCode { get { return __postalCode; } set { __postalCode = value; } }
         /// <summary>Sets the address coordinates.</summary>
         [ DataMember,
           DataProperty( "coordinates", DataSetType.Request, DataSetType.Response ) ]
-        public GeographicPoint Coordinates { set { __coordinates = value; } }
+        public GeographicPoint Coordinates { get { return __coordinates; } set { __coordinates = value; } }
         #endregion
     }
 }

@@ -8,6 +8,8 @@ namespace Bank.Online.Security
 	public enum ChallengeStrength
 	{
 		Questions,
-		Image
+		Image,
+		Low,
+		Any
 	}
 }

@@ -10,6 +10,8 @@ namespace Bank.Online.Security
 	{
 		None,
 		Standard,
-		High
+		High,
+		Pending,
+		Unknown
 	}
 }

@@ -39,6 +39,7 @@ namespace Bank.Online.Payments
         public DateTime? From
         //-------------------------------------------------------------------
         {
+            get { return this.fromdate; }
             set { this.fromdate = value; }
         } // From
 
@@ -50,6 +51,7 @@ namespace Bank.Online.Payments
         public DateTime? Thru
         //-------------------------------------------------------------------
         {
+            get { return this.todate; }
             set { this.todate = value; }
         } // Thru
 
@@ -61,6 +63,7 @@ namespace Bank.Online.Payments
         public Enum<TaskOccurrenceState> State
         //-------------------------------------------------------------------
         {
+            get { return this.state; }
             set { this.state = value; }
         } // State
 

@@ -48,6 +48,7 @@ namespace Bank.Online.Payments
         public string Nonce
         //-------------------------------------------------------------------
         {
+            get { return this.nonce; }
             set { this.nonce = value; }
         } // Nonce
 
@@ -59,6 +60,7 @@ namespace Bank.Online.Payments
         public string FundingAccount
         //-------------------------------------------------------------------
         {
+            get { return this.fromAccount; }
             set { this.fromAccount = value; }
         } // FundingAccount
 
@@ -70,6 +72,7 @@ namespace Bank.Online.Payments
         public string Payee
         //-------------------------------------------------------------------
         {
+            get { return this.payee; }
             set { this.payee = value; }
         } // Payee
 
@@ -81,6 +84,7 @@ namespace Bank.Online.Payments
         public decimal? Amount
         //-------------------------------------------------------------------
         {
+            get { return this.amount; }
             set { this.amount = value; }
         } // Amount
 
@@ -92,6 +96,7 @@ namespace Bank.Online.Payments
         public string Memo
         //-------------------------------------------------------------------
         {
+            get { return this.memo; }
             set { this.memo = value; }
         } // Memo
 
@@ -103,6 +108,7 @@ namespace Bank.Online.Payments
         public TaskScheduleRequest Schedule
         //-------------------------------------------------------------------
         {
+            get { return this.schedule; }
             set { this.schedule = value; }
         } // Schedule
 

@@ -48,6 +48,7 @@ namespace Bank.Online.Payments
         public string Id
         //-------------------------------------------------------------------
         {
+            get { return this.id; }
             set { this.id = value; }
         } // Id
 
@@ -59,6 +60,7 @@ namespace Bank.Online.Payments
         public string Nonce
         //-------------------------------------------------------------------
         {
+            get { return this.nonce; }
             set { this.nonce = value; }
         } // Nonce
 
@@ -70,6 +72,7 @@ namespace Bank.Online.Payments
         public Enum<PaymentMaintenanceScope> Scope
         //-------------------------------------------------------------------
         {
+            get { return this.scope; }
             set { this.scope = value; }
         } // Scope
 
@@ -81,6 +84,7 @@ namespace Bank.Online.Payments
         public DateTime? ScheduledFor
         //-------------------------------------------------------------------
         {
+            get { return this.scheduledFor; }
             set { this.scheduledFor = value; }
         } // ScheduledFor
 
@@ -92,6 +96,7 @@ namespace Bank.Online.Payments
         public decimal? Amount
         //-------------------------------------------------------------------
         {
+            get { return this.amount; }
             set { this.amount = value; }
         } // Amount
 
@@ -103,6 +108,7 @@ namespace Bank.Online.Payments
         public string Memo
         //-------------------------------------------------------------------
         {
+            get { return this.memo; }
             set { this.memo = value; }
         } // Memo
 

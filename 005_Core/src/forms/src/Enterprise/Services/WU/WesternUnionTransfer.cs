@@ -164,7 +164,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("transfer_state", DataSetType.Input, DataSetType.Custom)]
 		public ReceiveMoneySetup State { set { state = state != null ? state : value; } }
 		[DataAttribute("is_receive_locked", DataSetType.Input)]
-		public bool IsReceiveLocked { set { is_receive_locked = value; } }
+		public bool IsReceiveLocked { get { return is_receive_locked; } set { is_receive_locked = value; } }
 	}
 
 	[DataRoot("receivemoneysetup")]

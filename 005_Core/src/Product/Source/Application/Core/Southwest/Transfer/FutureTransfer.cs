@@ -27,6 +27,7 @@ namespace Bank.Online.Transfer
 		[DataAttribute("id", DataSetType.ExpressionRequest)]
 		public string Id
 		{
+			get { return this.id; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.id = value; }
 		}
@@ -34,6 +35,7 @@ namespace Bank.Online.Transfer
 		[DataProperty("nonce", DataSetType.ExpressionRequest)]
 		public string Nonce
 		{
+			get { return this.nonce; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.nonce = value; }
 		}
@@ -41,12 +43,14 @@ namespace Bank.Online.Transfer
 		[DataAttribute("amount", DataSetType.ExpressionRequest)]
 		public Decimal? Amount
 		{
+			get { return this.amount; }
 			protected internal set { this.amount = value; }
 		}
 
 		[DataProperty("memo", DataSetType.ExpressionRequest)]
 		public string Memo
 		{
+			get { return this.memo; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.memo = value; }
 		}
@@ -54,6 +58,7 @@ namespace Bank.Online.Transfer
 		[DataAttribute("scheduled_for", DataSetType.ExpressionRequest, Format = "date")]
 		public DateTime? ScheduledFor
 		{
+			get { return this.scheduled; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.scheduled = value; }
 		}
@@ -61,6 +66,7 @@ namespace Bank.Online.Transfer
 		[DataAttribute("originally_for", DataSetType.ExpressionRequest)]
 		public DateTime? OriginallyFor
 		{
+			get { return this.created; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.created = value; }
 		}

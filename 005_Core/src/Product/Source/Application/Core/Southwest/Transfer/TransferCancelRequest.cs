@@ -21,18 +21,21 @@ namespace Bank.Online.Transfer
 		[DataAttribute("id", DataSetType.ExpressionRequest)]
 		public string Id
 		{
+			get { return this.id; }
 			set { this.id = value; }
 		}
 
 		[DataProperty("nonce", DataSetType.ExpressionRequest)]
 		public string Nonce
 		{
+			get { return this.nonce; }
 			set { this.nonce = value; }
 		}
 
 		[DataAttribute("scope", DataSetType.ExpressionRequest)]
 		public Enum<TransferMaintenanceScope> Scope
 		{
+			get { return this.scope; }
 			set { this.scope = value; }
 		}
 

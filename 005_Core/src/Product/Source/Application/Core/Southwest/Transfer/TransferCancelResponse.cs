@@ -19,6 +19,7 @@ namespace Bank.Online.Transfer
 		[DataProperty("schedule", DataSetType.ExpressionRequest)]
 		public TransferSchedule Schedule
 		{
+			get { return this.schedule; }
 			protected internal set
 			{
 				this.schedule = value;
@@ -28,6 +29,7 @@ namespace Bank.Online.Transfer
 		[DataProperty("cancelled", DataSetType.ExpressionRequest)]
 		public TransferOccurrence Cancelled
 		{
+			get { return this.cancelled; }
 			protected internal set
 			{
 				this.cancelled = value;
@@ -37,6 +39,7 @@ namespace Bank.Online.Transfer
 		[DataProperty("next", DataSetType.ExpressionRequest)]
 		public TransferOccurrence Next
 		{
+			get { return this.next; }
 			protected internal set
 			{
 				this.next = value;

@@ -31,6 +31,7 @@ namespace Bank.Online.Transfer
 		[DataAttribute("id", DataSetType.ExpressionRequest)]
 		public string Id
 		{
+			get { return this.id; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.id = value; }
 		}
@@ -38,6 +39,7 @@ namespace Bank.Online.Transfer
 		[DataProperty("nonce", DataSetType.ExpressionRequest)]
 		public string Nonce
 		{
+			get { return this.nonce; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.nonce = value; }
 		}
@@ -45,12 +47,14 @@ namespace Bank.Online.Transfer
 		[DataAttribute("amount", DataSetType.ExpressionRequest)]
 		public decimal Amount
 		{
+			get { return this.amount; }
 			protected internal set { this.amount = value; }
 		}
 
 		[DataProperty("memo", DataSetType.ExpressionRequest)]
 		public string Memo
 		{
+			get { return this.memo; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.memo = value; }
 		}
@@ -58,6 +62,7 @@ namespace Bank.Online.Transfer
 		[DataProperty("state_modified", DataSetType.ExpressionRequest)]
 		public DateTime? StateModified
 		{
+			get { return this.processed; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.processed = value; }
 		}

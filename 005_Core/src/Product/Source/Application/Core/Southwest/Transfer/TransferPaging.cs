@@ -19,24 +19,28 @@ namespace Bank.Online.Transfer
 		[DataAttribute("after", DataSetType.ExpressionRequest)]
 		public string After
 		{
+			get { return this.after; }
 			set { this.after = value; }
 		}
 
 		[DataAttribute("before", DataSetType.ExpressionRequest)]
 		public string Before
 		{
+			get { return this.before; }
 			set { this.before = value; }
 		}
 
 		[DataAttribute("offset", DataSetType.ExpressionRequest)]
 		public int? Offset
 		{
+			get { return this.offset; }
 			set { this.offset = value; }
 		}
 
 		[DataAttribute("max", DataSetType.ExpressionRequest)]
 		public int? Max
 		{
+			get { return this.max; }
 			set { this.max = value; }
 		}
 

@@ -27,6 +27,7 @@ namespace Bank.Online.Transfer
 		[DataAttribute("id", DataSetType.ExpressionRequest)]
 		public string Id
 		{
+			get { return this.id; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.id = value; }
 		}
@@ -34,6 +35,7 @@ namespace Bank.Online.Transfer
 		[DataProperty("nonce", DataSetType.ExpressionRequest)]
 		public string Nonce
 		{
+			get { return this.nonce; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.nonce = value; }
 		}
@@ -41,24 +43,28 @@ namespace Bank.Online.Transfer
 		[DataAttribute("amount", DataSetType.ExpressionRequest)]
 		public decimal Amount
 		{
+			get { return this.amount; }
 			protected internal set { this.amount = value; }
 		}
 
 		[DataProperty("from_account", DataSetType.ExpressionRequest)]
 		public BankAccountReference FromAccount
 		{
+			get { return this.sourceAccount; }
 			set { this.sourceAccount = value; }
 		}
 
 		[DataProperty("to_account", DataSetType.ExpressionRequest)]
 		public BankAccountReference ToAccount
 		{
+			get { return this.destinationAccount; }
 			set { this.destinationAccount = value; }
 		}
 
 		[DataProperty("memo", DataSetType.ExpressionRequest)]
 		public string Memo
 		{
+			get { return this.memo; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.memo = value; }
 		}
@@ -66,6 +72,7 @@ namespace Bank.Online.Transfer
 		[DataAttribute("created", DataSetType.ExpressionRequest, Format = "date")]
 		public DateTime? Created
 		{
+			get { return this.created; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.created = value; }
 		}
@@ -73,6 +80,7 @@ namespace Bank.Online.Transfer
 		[DataProperty("state_modified", DataSetType.ExpressionRequest)]
 		public DateTime? StateModified
 		{
+			get { return this.processed; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.processed = value; }
 		}

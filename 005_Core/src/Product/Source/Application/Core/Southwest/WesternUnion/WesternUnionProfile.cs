@@ -20,6 +20,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("nonce", DataSetType.ExpressionRequest)]
 		public string Nonce
 		{
+			get { return this.nonce; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.nonce = value; }
 		}
@@ -32,6 +33,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("missing_info", DataSetType.ExpressionRequest)]
 		public bool MissingInformation
 		{
+			get { return this.missingInformation; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.missingInformation = value; }
 		}
@@ -39,6 +41,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("protected_system", DataSetType.ExpressionRequest)]
 		public ProtectedSystemInformation SystemProtection
 		{
+			get { return this.protectedInformation; }
 			internal set { this.protectedInformation = value; }
 		}
 

@@ -22,42 +22,49 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("countries", DataSetType.ExpressionRequest)]
 		public bool? Countries
 		{
+			get { return this.countries; }
 			set { this.countries = value; }
 		}
 
 		[DataAttribute("contact_information", DataSetType.ExpressionRequest)]
 		public bool? ContactInformation
 		{
+			get { return this.contact; }
 			set { this.contact = value; }
 		}
 
 		[DataAttribute("send_accounts", DataSetType.ExpressionRequest)]
 		public bool? SendAccounts
 		{
+			get { return this.accounts; }
 			set { this.accounts = value; }
 		}
 
 		[DataAttribute("receive_accounts", DataSetType.ExpressionRequest)]
 		public bool? ReceiveAccounts
 		{
+			get { return this.rAccounts; }
 			set { this.rAccounts = value; }
 		}
 
 		[DataAttribute("memberships", DataSetType.ExpressionRequest)]
 		public bool? Memberships
 		{
+			get { return this.cards; }
 			set { this.cards = value; }
 		}
 
 		[DataAttribute("receivers", DataSetType.ExpressionRequest)]
 		public bool? Receivers
 		{
+			get { return this.receivers; }
 			set { this.receivers = value; }
 		}
 
 		[DataProperty("receiver_paging", DataSetType.ExpressionRequest)]
 		public WesternUnionPaging ReceiverPaging
 		{
+			get { return paging; }
 			set { paging = value; }
 		}
 

@@ -16,6 +16,7 @@ namespace Bank.Online.WesternUnion
 		[DataAttribute("is_end", DataSetType.ExpressionRequest)]
 		public bool? IsEnd
 		{
+			get { return this.isEnd; }
 			[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1030:UseEventsWhereAppropriate")]
 			protected internal set { this.isEnd = value; }
 		}
@@ -23,6 +24,7 @@ namespace Bank.Online.WesternUnion
 		[DataProperty("money_transfers", DataSetType.ExpressionRequest)]
 		public MoneyTransferCollection MoneyTransfers
 		{
+			get { return this.transfers; }
 			set { this.transfers = value; }
 		}
 	}

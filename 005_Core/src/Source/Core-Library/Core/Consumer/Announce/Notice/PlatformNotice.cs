@@ -30,15 +30,15 @@ namespace Core.Consumer.Announce.Notice
 		#region Instance properties
 
 		[DataProperty("id", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public string Id { [MethodImpl(MethodImplOptions.NoInlining)] set { id = value; } }
+		public string Id { get { return id; } [MethodImpl(MethodImplOptions.NoInlining)] set { id = value; } }
 		[DataProperty("platform", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public NoticePlatform Platform { [MethodImpl(MethodImplOptions.NoInlining)] set { platform = value; } }
+		public NoticePlatform Platform { get { return platform; } [MethodImpl(MethodImplOptions.NoInlining)] set { platform = value; } }
 		[DataProperty("culture", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public ICulture Culture { [MethodImpl(MethodImplOptions.NoInlining)] set { culture = value; } }
+		public ICulture Culture { get { return culture; } [MethodImpl(MethodImplOptions.NoInlining)] set { culture = value; } }
 		[DataProperty("severity", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public NoticeSeverity Severity { [MethodImpl(MethodImplOptions.NoInlining)] set { severity = value; } }
+		public NoticeSeverity Severity { get { return severity; } [MethodImpl(MethodImplOptions.NoInlining)] set { severity = value; } }
 		[DataProperty("description", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public string Description { [MethodImpl(MethodImplOptions.NoInlining)] set { description = value; } }
+		public string Description { get { return description; } [MethodImpl(MethodImplOptions.NoInlining)] set { description = value; } }
 
 		#endregion
 	}

@@ -35,31 +35,31 @@ namespace Core.Consumer.P2P.Payments
 		#region Instance properties
 
 		[DataProperty("from", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public DateTime? From { [MethodImpl(MethodImplOptions.NoInlining)] set { from = value; } }
+		public DateTime? From { get { return from; } [MethodImpl(MethodImplOptions.NoInlining)] set { from = value; } }
 
 		[DataProperty("thru", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public DateTime? Thru { [MethodImpl(MethodImplOptions.NoInlining)] set { thru = value; } }
+		public DateTime? Thru { get { return thru; } [MethodImpl(MethodImplOptions.NoInlining)] set { thru = value; } }
 
 		[DataProperty("recipients", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public IdentifierCollection Recipients { [MethodImpl(MethodImplOptions.NoInlining)] set { recipients = value; } }
+		public IdentifierCollection Recipients { get { return recipients; } [MethodImpl(MethodImplOptions.NoInlining)] set { recipients = value; } }
 
 		[DataProperty("funding_accounts", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public IdentifierCollection FundingAccounts { [MethodImpl(MethodImplOptions.NoInlining)] set { fundingAccounts = value; } }
+		public IdentifierCollection FundingAccounts { get { return fundingAccounts; } [MethodImpl(MethodImplOptions.NoInlining)] set { fundingAccounts = value; } }
 
 		[DataProperty("statuses", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public PaymentProcessingStatusCollection Statuses { [MethodImpl(MethodImplOptions.NoInlining)] set { statuses = value; } }
+		public PaymentProcessingStatusCollection Statuses { get { return statuses; } [MethodImpl(MethodImplOptions.NoInlining)] set { statuses = value; } }
 
 		[DataProperty("min_amount", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public decimal? MinimumAmount { [MethodImpl(MethodImplOptions.NoInlining)] set { minimumAmount = value; } }
+		public decimal? MinimumAmount { get { return minimumAmount; } [MethodImpl(MethodImplOptions.NoInlining)] set { minimumAmount = value; } }
 
 		[DataProperty("max_amount", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public decimal? MaximumAmount { [MethodImpl(MethodImplOptions.NoInlining)] set { maximumAmount = value; } }
+		public decimal? MaximumAmount { get { return maximumAmount; } [MethodImpl(MethodImplOptions.NoInlining)] set { maximumAmount = value; } }
 
 		[DataProperty("offset", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public int? Offset { [MethodImpl(MethodImplOptions.NoInlining)] set { offset = value; } }
+		public int? Offset { get { return offset; } [MethodImpl(MethodImplOptions.NoInlining)] set { offset = value; } }
 
 		[DataProperty("max", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public int? Max { [MethodImpl(MethodImplOptions.NoInlining)] set { max = value; } }
+		public int? Max { get { return max; } [MethodImpl(MethodImplOptions.NoInlining)] set { max = value; } }
 
 		#endregion
 	}

@@ -32,19 +32,19 @@ namespace Core.Consumer.P2P.Payments
 		#region Instance properties
 
 		[DataProperty("id", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public string Id { [MethodImpl(MethodImplOptions.NoInlining)] set { id = value; } }
+		public string Id { get { return id; } [MethodImpl(MethodImplOptions.NoInlining)] set { id = value; } }
 		[DataProperty("status", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public PaymentProcessingStatus Status { [MethodImpl(MethodImplOptions.NoInlining)] set { status = value; } }
+		public PaymentProcessingStatus Status { get { return status; } [MethodImpl(MethodImplOptions.NoInlining)] set { status = value; } }
 		[DataProperty("amount", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public decimal Amount { [MethodImpl(MethodImplOptions.NoInlining)] set { amount = value; } }
+		public decimal Amount { get { return amount; } [MethodImpl(MethodImplOptions.NoInlining)] set { amount = value; } }
 		[DataProperty("date_provided", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public ScheduleDateType? DateProvided { [MethodImpl(MethodImplOptions.NoInlining)] set { dateProvided = value; } }
+		public ScheduleDateType? DateProvided { get { return dateProvided; } [MethodImpl(MethodImplOptions.NoInlining)] set { dateProvided = value; } }
 		[DataProperty("date_requested", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public DateTime? RequestedDate { [MethodImpl(MethodImplOptions.NoInlining)] set { requestedDate = value; } }
+		public DateTime? RequestedDate { get { return requestedDate; } [MethodImpl(MethodImplOptions.NoInlining)] set { requestedDate = value; } }
 		[DataProperty("send_on", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public DateTime? SendOn { [MethodImpl(MethodImplOptions.NoInlining)] set { sendOn = value; } }
+		public DateTime? SendOn { get { return sendOn; } [MethodImpl(MethodImplOptions.NoInlining)] set { sendOn = value; } }
 		[DataProperty("deliver_on", DataSetType.PersistedObject, DataSetType.TransferModel)]
-		public DateTime? DeliverOn { [MethodImpl(MethodImplOptions.NoInlining)] set { deliverOn = value; } }
+		public DateTime? DeliverOn { get { return deliverOn; } [MethodImpl(MethodImplOptions.NoInlining)] set { deliverOn = value; } }
 
 		#endregion
 	}

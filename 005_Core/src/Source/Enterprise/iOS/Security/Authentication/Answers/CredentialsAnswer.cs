@@ -35,40 +35,40 @@ namespace Enterprise.Security.Authentication.Answers
         /// <summary>Sets the identity of the challenge to which this answer is a response.</summary>
         [DataMember,
          DataAttribute( "response_to", DataSetType.Answer )]
-        public String ResponseTo { set { __responseTo = value; } }
+        public String ResponseTo { get { return __responseTo; } set { __responseTo = value; } }
         /// <summary>Sets the credentials type the answer corresponds to.</summary>
         [DataMember,
          DataAttribute( "type", DataSetType.Answer )]
-        public String Type { set { __type = value; } }
+        public String Type { get { return __type; } set { __type = value; } }
         /// <summary>Sets the credentials subject the answer corresponds to.</summary>
         [DataMember,
          DataAttribute( "subject", DataSetType.Answer )]
-        public String Subject { set { __subject = value; } }
+        public String Subject { get { return __subject; } set { __subject = value; } }
         /// <summary>Sets the verification being reported.</summary>
         [DataMember,
          DataAttribute( "verify", DataSetType.Answer )]
-        public String Verify { set { __verify = value; } }
+        public String Verify { get { return __verify; } set { __verify = value; } }
         /// <summary>Sets the method by which the user-supplied credentials are
         /// being reported.</summary>
         [DataMember,
          DataAttribute( "method", DataSetType.Answer )]
-        public String Method { set { __method = value; } }
+        public String Method { get { return __method; } set { __method = value; } }
         /// <summary>Sets the key being returned.</summary>
         [DataMember,
          DataAttribute( "key", DataSetType.Answer )]
-        public String Key { set { __key = value; } }
+        public String Key { get { return __key; } set { __key = value; } }
         /// <summary>Sets the tag identifying the credential.</summary>
         [DataMember,
          DataAttribute( "tag", DataSetType.Answer )]
-        public String Tag { set { __tag = value; } }
+        public String Tag { get { return __tag; } set { __tag = value; } }
         /// <summary>Sets the key code being returned.</summary>
         [DataMember,
          DataAttribute( "key_code", DataSetType.Answer )]
-        public String KeyCode { set { __keyCode = value; } }
+        public String KeyCode { get { return __keyCode; } set { __keyCode = value; } }
         /// <summary>Sets whether or not the credentials have been accepted.</summary>
         [DataMember,
          DataAttribute( "accept", DataSetType.Answer )]
-        public Nullable<Boolean> Accepted { set { __accepted = value; } }
+        public Nullable<Boolean> Accepted { get { return __accepted; } set { __accepted = value; } }
         #endregion
     }
 }

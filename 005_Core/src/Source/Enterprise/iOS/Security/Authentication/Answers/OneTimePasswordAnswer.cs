@@ -25,15 +25,15 @@ namespace Enterprise.Security.Authentication.Answers
         /// <summary>Sets the contact mechanism in use.</summary>
         [DataMember,
          DataProperty( "contact", DataSetType.Answer, DataSetType.Challenge )]
-		public ChallengeContactMechanism Contact { set { __contact = value; } }
+		public ChallengeContactMechanism Contact { get { return __contact; } set { __contact = value; } }
         /// <summary>Sets the method of contact.</summary>
         [DataMember,
          DataAttribute( "method", DataSetType.Answer )]
-		public Enum<ChallengeContactMethod> Method { set { __method = value; } }
+		public Enum<ChallengeContactMethod> Method { get { return __method; } set { __method = value; } }
         /// <summary>Sets the response to the challenge.</summary>
         [DataMember,
          DataProperty( "answer", DataSetType.Answer, DataSetType.Challenge )]
-		public String Answer { set { __answer = value; } }
+		public String Answer { get { return __answer; } set { __answer = value; } }
         #endregion
 
     }

@@ -25,15 +25,15 @@ namespace Enterprise.Security.Authentication.Answers
         /// <summary>Sets the response type.</summary>
         [ DataMember,
           DataAttribute( "type", DataSetType.Answer ) ]
-        public String ResponseType { set { __responseType = value; } }
+        public String ResponseType { get { return __responseType; } set { __responseType = value; } }
         /// <summary>Sets the answer content.</summary>
         [ DataMember,
           DataProperty( "content", DataSetType.Answer, DataSetType.Challenge ) ]
-        public Dictionary<String, String> Content { set { __content = value; } }
+        public Dictionary<String, String> Content { get { return __content; } set { __content = value; } }
         /// <summary>Sets the answer instructions.</summary>
         [ DataMember,
           DataProperty( "instructions", DataSetType.Answer, DataSetType.Challenge ) ]
-        public String Instructions { set { __instructions = value; } }
+        public String Instructions { get { return __instructions; } set { __instructions = value; } }
         #endregion
     }
 }

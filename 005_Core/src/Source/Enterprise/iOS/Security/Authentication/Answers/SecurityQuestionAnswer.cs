@@ -18,7 +18,7 @@ namespace Enterprise.Security.Authentication.Answers
         /// <summary>Sets the response to the challenge.</summary>
         [DataMember,
          DataText( "answer", DataSetType.Answer )]
-		public String Answer { set { __answer = value; } }
+		public String Answer { get { return __answer; } set { __answer = value; } }
         #endregion
     }
 }

@@ -21,11 +21,11 @@ namespace Enterprise.Security.Authentication.Answers
         /// <summary>Sets whether or not the token is being skipped.</summary>
 		[DataMember,
          DataAttribute( "skip", DataSetType.Answer )]
-		public Boolean Skip { set { __skip = value; } }
+		public Boolean Skip { get { return __skip; } set { __skip = value; } }
         /// <summary>Sets the response to the challenge.</summary>
         [DataMember,
          DataText( "answer", DataSetType.Answer )]
-		public String Answer { set { __answer = value; } }
+		public String Answer { get { return __answer; } set { __answer = value; } }
         #endregion
     }
 }

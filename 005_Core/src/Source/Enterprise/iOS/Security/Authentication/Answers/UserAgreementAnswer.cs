@@ -20,7 +20,7 @@ namespace Enterprise.Security.Authentication.Answers
         /// <summary>Sets the decision made by the user about the user agreement.</summary>
         [ DataMember,
           DataAttribute( "decision", DataSetType.Answer ) ]
-        public Enum<UserAgreementDecision> Decision { set { __decision = value; } }
+        public Enum<UserAgreementDecision> Decision { get { return __decision; } set { __decision = value; } }
         #endregion
     }
 }

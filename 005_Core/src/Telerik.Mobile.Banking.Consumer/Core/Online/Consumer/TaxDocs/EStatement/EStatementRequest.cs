@@ -25,6 +25,7 @@ namespace Online.Consumer.TaxDocs.EStatement
       [DataProperty("form_id", DataSetType.Read, DataSetType.Empty)]
       public string FormId
       {
+         get { return this.formId; }
          set { this.formId = value; }
       }
 
@@ -34,6 +35,7 @@ namespace Online.Consumer.TaxDocs.EStatement
       [DataProperty("form_type", DataSetType.Read, DataSetType.Empty)]
       public string FormType
       {
+         get { return this.formType; }
          set { this.formType = value; }
       }
 
@@ -43,6 +45,7 @@ namespace Online.Consumer.TaxDocs.EStatement
       [DataProperty("account_Id", DataSetType.Read, DataSetType.Empty)]
       public string AccountId
       {
+         get { return this.accountId; }
          set { this.accountId = value; }
       }
 
@@ -52,6 +55,7 @@ namespace Online.Consumer.TaxDocs.EStatement
       [DataProperty("tax_year", DataSetType.Read, DataSetType.Empty)]
       public string TaxYear
       {
+         get { return this.taxYear; }
          set { this.taxYear = value; }
       }
       #endregion

@@ -18,6 +18,7 @@ namespace Online.Consumer.TaxDocs.Form
       [DataProperty("account_id", DataSetType.Read, DataSetType.Empty)]
       public string AccountId
       {
+         get { return this.accountId; }
          set { this.accountId = value; }
       }
 
@@ -27,6 +28,7 @@ namespace Online.Consumer.TaxDocs.Form
       [DataProperty("tax_years", DataSetType.Read, DataSetType.Empty)]
       public List<string> TaxYears
       {
+         get { return this.taxYears; }
          set { this.taxYears = value; }
       }
 

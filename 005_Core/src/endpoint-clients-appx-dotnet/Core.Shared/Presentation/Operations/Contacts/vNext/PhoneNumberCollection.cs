@@ -6,6 +6,7 @@ namespace Core.Contacts.vNext
 {
     public class PhoneNumberCollection : List<IPhoneNumber>, IPhoneNumberCollection
     {
+        public IPhoneNumber Get(string id) => this.Find(p => p.Number == id);
         public PhoneNumberCollection()
             : base()
         { }

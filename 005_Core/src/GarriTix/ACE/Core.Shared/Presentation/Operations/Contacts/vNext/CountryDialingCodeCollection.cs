@@ -8,6 +8,7 @@ namespace Core.Contacts.vNext
     [DataRoot("country_codes")]
     public class CountryDialingCodeCollection : List<ICountryDialingCode>, ICountryDialingCodeCollection
     {
+        public ICountryDialingCode Get(string id) => this.Find(c => c.Code == id);
         public CountryDialingCodeCollection()
             : base()
         { }

@@ -7,6 +7,7 @@ namespace Core.Contacts.vNext
     [DataRoot("email_addresses")]
     public class EmailAddressCollection : List<IEmailAddress>, IEmailAddressCollection
     {
+        public IEmailAddress Get(string id) => this.Find(e => e.Address == id);
         public EmailAddressCollection()
             : base()
         { }

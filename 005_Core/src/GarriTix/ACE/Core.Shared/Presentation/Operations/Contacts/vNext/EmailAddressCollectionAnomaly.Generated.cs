@@ -7,6 +7,7 @@ namespace Core.Contacts.vNext
     [DataRoot("anomaly", IgnoreEnumerator = true)]
     public class EmailAddressCollectionAnomaly : AnomalyCollection<IEmailAddress>, IEmailAddressCollection
     {
+        public IEmailAddress Get(string id) => this.SafeReturn<IEmailAddress>();
         void IEmailAddressCollection.Update(IEmailAddress email)
         { }
     }

@@ -7,7 +7,7 @@ using model = Core.Common.Operations.Model;
 namespace Core.Anomalies
 {
     [DataRoot ("anomaly")]
-    public class Anomaly : IAnomalyContainer, IFault, IAck
+    public partial class Anomaly : IAnomalyContainer, IFault, IAck
     {
         #region Fields
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using Core.Anomalies;
 
 using Enterprise.Serialization;
-using Enterprise.Utility;
+using static Enterprise.Utility;
 
 namespace Core.Anomalies
 {

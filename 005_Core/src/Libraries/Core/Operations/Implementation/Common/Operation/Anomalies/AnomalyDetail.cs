@@ -44,7 +44,7 @@ namespace Core.Anomalies
         public string Path { set; private get; } = default;
 
         [DataProperty("inner_anomalies", DataSetType.Write)]
-        public IAnomalyDetailCollection InnerAnomalies { set; private get; } = new AnomalyDetailCollection();
+        public IAnomalyDetailCollection InnerAnomalies { set; get; } = new AnomalyDetailCollection();
 
         #endregion
 

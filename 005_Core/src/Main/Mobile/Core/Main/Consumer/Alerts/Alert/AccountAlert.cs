@@ -18,6 +18,7 @@ namespace Core.Consumer.Alerts.Alert
 		[DataProperty("contact", DataSetType.Always, DataSetType.Never)]
 		public string Contact
 		{
+			get => this.contact;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.contact).With(value);
 		}
@@ -25,6 +26,7 @@ namespace Core.Consumer.Alerts.Alert
 		[DataProperty("format", DataSetType.Always, DataSetType.Never)]
 		public AlertFormat Format
 		{
+			get => this.format;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.format).With(value);
 		}
@@ -32,6 +34,7 @@ namespace Core.Consumer.Alerts.Alert
 		[DataProperty("lower", DataSetType.Always, DataSetType.Never)]
 		public decimal? Lower
 		{
+			get => this.lower;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.lower).With(value);
 		}
@@ -39,6 +42,7 @@ namespace Core.Consumer.Alerts.Alert
 		[DataProperty("upper", DataSetType.Always, DataSetType.Never)]
 		public decimal? Upper
 		{
+			get => this.upper;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.upper).With(value);
 		}
@@ -46,6 +50,7 @@ namespace Core.Consumer.Alerts.Alert
 		[DataProperty("device", DataSetType.Always, DataSetType.Never)]
 		public string Device
 		{
+			get => this.device;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.device).With(value);
 		}

@@ -16,6 +16,7 @@ namespace Core.Consumer.Alerts.Alert
 		[DataProperty("account", DataSetType.Always, DataSetType.Never)]
 		public string Account
 		{
+			get => this.account;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.account).With(value);
 		}
@@ -23,6 +24,7 @@ namespace Core.Consumer.Alerts.Alert
 		[DataProperty("alert_type", DataSetType.Always, DataSetType.Never)]
 		public string AlertType
 		{
+			get => this.alertType;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.alertType).With(value);
 		}
@@ -30,6 +32,7 @@ namespace Core.Consumer.Alerts.Alert
 		[DataProperty("device", DataSetType.Always, DataSetType.Never)]
 		public string Device
 		{
+			get => this.device;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set => this.Demand(ref this.device).With(value);
 		}

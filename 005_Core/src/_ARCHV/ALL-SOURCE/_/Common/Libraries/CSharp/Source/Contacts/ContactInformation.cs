@@ -40,42 +40,42 @@ namespace Bank.Online.Contacts
 
 		[DataAttribute( "id", DataSetType.Short )]
 		public string Id
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return id; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { id = value; } }
 
 		[DataAttribute( "ordinal", DataSetType.Short )]
 		public int Ordinal
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return ordinal; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { ordinal = value; } }
 
 		[DataAttribute( "enabled", DataSetType.Short )]
 		public bool IsEnabled
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return isEnabled; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { isEnabled = value; } }
 
 		[DataAttribute( "solicitation", DataSetType.Short )]
 		public bool AllowSolicitation
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return allowSolicitation; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { allowSolicitation = value; } }
 
 		[DataAttribute( "challenges", DataSetType.Short )]
 		public bool? EnabledForChallenges
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return enabledForChallenges; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { enabledForChallenges = value; } }
 
 		[DataAttribute( "verified", DataSetType.Short )]
 		public DateTime? VerifiedOn
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return verifiedOn; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { verifiedOn = value; } }
 
 		[DataAttribute( "tag", DataSetType.Short )]
 		public string Tag
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return tag; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { tag = value; } }
 
 		[DataProperty( "contact", DataSetType.Short, DataSetType.None )]
 		public ContactPoint Contact
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return contact; } [MethodImpl( MethodImplOptions.NoInlining )]
 			set { contact = value; }	}
 
 		#endregion

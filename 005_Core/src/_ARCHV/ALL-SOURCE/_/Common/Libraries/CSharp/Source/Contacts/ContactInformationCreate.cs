@@ -33,15 +33,15 @@ namespace Bank.Online.Contacts
 
 		[DataProperty( "tag", DataSetType.Short, DataSetType.None )]
 		public string Tag
-		{ [MethodImpl( MethodImplOptions.NoInlining )] set { tag = value; } }
+		{ get { return tag; } [MethodImpl( MethodImplOptions.NoInlining )] set { tag = value; } }
 
 		[DataProperty( "primary", DataSetType.Short, DataSetType.None )]
 		public bool? IsPrimary
-		{ [MethodImpl( MethodImplOptions.NoInlining )] set { isPrimary = value; } }
+		{ get { return isPrimary; } [MethodImpl( MethodImplOptions.NoInlining )] set { isPrimary = value; } }
 
 		[DataProperty( "solicitation", DataSetType.Short, DataSetType.None )]
 		public bool? AllowSolicitation
-		{ [MethodImpl( MethodImplOptions.NoInlining )] set { allowSolicitation = value; } }
+		{ get { return allowSolicitation; } [MethodImpl( MethodImplOptions.NoInlining )] set { allowSolicitation = value; } }
 
 		#endregion
 	}

@@ -32,7 +32,7 @@ namespace Bank.Online.Contacts
 
 		[DataAttribute( "id", DataSetType.Short )]
 		public string Id
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return id; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { id = value; } }
 
 		#endregion

@@ -41,31 +41,31 @@ namespace Bank.Online.CreditScore
 
 		[DataProperty( "nonce", DataSetType.Short, DataSetType.None )]
 		public string Nonce
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return nonce; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { nonce = value; } }
 
 		[DataAttribute( "is_eligible", DataSetType.Short )]
 		public bool IsEligible
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return isEligible; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { isEligible = value; } }
 
 		[DataAttribute( "early_access_blocked", DataSetType.Short )]
 		public bool EarlyAccessBlocked
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return earlyAccessBlocked; } [MethodImpl( MethodImplOptions.NoInlining )]
 			set { earlyAccessBlocked = value; } }
 
 		[DataProperty( "enrollment", DataSetType.Short, DataSetType.None )]
 		public CreditScoreEnrollment Enrollment
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return enrollment; } [MethodImpl( MethodImplOptions.NoInlining )]
 			protected internal set { enrollment = value; } }
 
 		[DataProperty( "protected_system", DataSetType.Short, DataSetType.None )]
 		public ProtectedSystemInformation SystemProtection
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return systemProtection; } [MethodImpl( MethodImplOptions.NoInlining )]
 			internal set { systemProtection = value; } }
 
 		public TransactionProtectionProfile Protection
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
+		{ get { return protectionProfile; } [MethodImpl( MethodImplOptions.NoInlining )]
 			internal set { protectionProfile = value; } }
 
 		#endregion

@@ -39,38 +39,38 @@ namespace Bank.Online.DebitCards
 		[DataMember]
 		[DataAttribute( "reference", DataSetType.Short )]
 		public int Reference
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return reference; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { reference = value; } }
 
 		[DataMember]
 		[DataAttribute( "nickname", DataSetType.Short )]
 		public string Nickname
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return nickname; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { nickname = value; } }
 
 		[DataMember]
 		[DataAttribute( "mask", DataSetType.Short )]
 		public string Mask
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return mask; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { mask = value; } }
 
 		[DataMember]
 		[DataAttribute( "sort", DataSetType.Short )]
 		public int SortOrder
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return sortOrder; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { sortOrder = value; } }
 
 		[DataMember]
 		[DataProperty( "institution", DataSetType.Short, DataSetType.None )]
 		public HostingInstitution Institution
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return institution; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { institution = value; } }
 
 		[DataMember]
 		[DataProperty( "product", DataSetType.Short, DataSetType.None )]
 		public ProductType Product
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return product; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { product = value; } }
 
 		#endregion
 	}

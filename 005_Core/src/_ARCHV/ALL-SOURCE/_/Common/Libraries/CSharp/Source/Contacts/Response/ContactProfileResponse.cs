@@ -36,20 +36,20 @@ namespace Bank.Online.Contacts
 		[DataMember]
 		[DataProperty( "phone_numbers", DataSetType.Short, DataSetType.None )]
 		public ContactInformationCollection PhoneNumbers
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return phoneNumbers; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { phoneNumbers = value; } }
 
 		[DataMember]
 		[DataProperty( "email_addresses", DataSetType.Short, DataSetType.None )]
 		public ContactInformationCollection EmailAddresses
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return emailAddresses; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { emailAddresses = value; } }
 
 		[DataMember]
 		[DataProperty( "postal_addresses", DataSetType.Short, DataSetType.None )]
 		public ContactInformationCollection PostalAddresses
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return postalAddresses; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { postalAddresses = value; } }
 		#endregion
 	}
 }

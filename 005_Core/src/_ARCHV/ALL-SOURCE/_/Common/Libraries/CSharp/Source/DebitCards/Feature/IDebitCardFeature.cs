@@ -38,7 +38,7 @@ namespace Bank.Online.DebitCards.Features
 
 		[DataAttribute( "$type", DataSetType.Short )]
 		public string Type
-		{ [MethodImpl( MethodImplOptions.NoInlining )] protected internal set {} }
+		{ get { return type; } [MethodImpl( MethodImplOptions.NoInlining )] protected internal set { type = value; } }
 
 		#endregion
 	}

@@ -33,8 +33,8 @@ namespace Bank.Online.DebitCards
 
 		[DataProperty( "debit_card", DataSetType.Short, DataSetType.None )]
 		public DebitCard DebitCard
-		{ [MethodImpl( MethodImplOptions.NoInlining )]
-			protected internal set {} }
+		{ get { return debitCard; } [MethodImpl( MethodImplOptions.NoInlining )]
+			protected internal set { debitCard = value; } }
 
 		#endregion
 	}
