@@ -32,6 +32,7 @@ namespace Foundation
 
         SecurityIdentifier = 48,
 
+        Value = 64,
         PaddedInteger = 65,
 
         DistributedIdentifier = 66

@@ -29,6 +29,8 @@ namespace Foundation.Caching
         int? MaximumCapacity { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
         bool ExcludeIfDefault { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
+        TimeSpan Expiration { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void Invalidate();
     }

@@ -110,7 +110,7 @@ namespace Foundation.Caching
 
             if (entry.Expired && _fetch != null && !preventFetch)
             {
-                var result = await _fetch(key, entry.Result);
+                var result = await _fetch(key, new KeyValuePair<TKey, TValue>(entry.Key, entry.Result));
                 if (result.Success)
                     return new TryCache<TValue>(true, _setEntry(result.Result.Key, result.Result.Value).Result);
             }
@@ -136,7 +136,7 @@ namespace Foundation.Caching
 
             if (entry.Expired && _fetch != null && !preventFetch)
             {
-                var result = await _fetch(key, entry.Result);
+                var result = await _fetch(key, new KeyValuePair<TKey, TValue>(entry.Key, entry.Result));
                 if (result.Success)
                     return _setEntry(result.Result.Key, result.Result.Value).Result;
             }
@@ -168,7 +168,7 @@ namespace Foundation.Caching
 
             if (entry.Expired && _fetch != null && !preventFetch)
             {
-                var result = await _fetch(key, entry.Result);
+                var result = await _fetch(key, new KeyValuePair<TKey, TValue>(entry.Key, entry.Result));
                 if (result.Success)
                     return _setEntry(result.Result.Key, result.Result.Value);
             }
@@ -191,7 +191,7 @@ namespace Foundation.Caching
         }
     }
 
-    public class TryCache<TResult>
+    public partial class TryCache<TResult>
     {
         private bool _success;
         private TResult _result;
@@ -231,8 +231,9 @@ namespace Foundation.Caching
 
         public TimeSpan? ExpireAfter
         {
+            get => _expireAfter;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _expireAfter = value; }
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Foundation.Serialization
     /// Identifies the location of dependency object model information
     /// </summary>
     [AttributeUsage (AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = false)]
-    public class DataDependencyAttribute : Attribute, IDataDependencyAttribute
+    public partial class DataDependencyAttribute : Attribute, IDataDependencyAttribute
     {
         #region Fields
         private Type dependencyType;

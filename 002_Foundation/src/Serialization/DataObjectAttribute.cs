@@ -8,7 +8,7 @@ namespace Foundation.Serialization
     /// </summary>
     [AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct,
         AllowMultiple = false, Inherited = false)]
-    public sealed class DataObjectAttribute : Attribute
+    public sealed partial class DataObjectAttribute : Attribute
     {
         #region Fields
         private String name;
@@ -52,35 +52,35 @@ namespace Foundation.Serialization
 
         #region Properties
 
-        public String Name { set { this.name = value; } }
+        public String Name { get { return this.name; } set { this.name = value; } }
 
-        public String Namespace { set { this.namespaceName = value; } }
+        public String Namespace { get { return this.namespaceName; } set { this.namespaceName = value; } }
 
-        public String TypeField { set { this.typeField = value; } }
+        public String TypeField { get { return this.typeField; } set { this.typeField = value; } }
 
-        public String ItemsField { set { this.itemsField = value; } }
+        public String ItemsField { get { return this.itemsField; } set { this.itemsField = value; } }
 
-        public String ValueMember { set { this.valueMember = value; } }
+        public String ValueMember { get { return this.valueMember; } set { this.valueMember = value; } }
 
-        public String ArrayMember { set { this.arrayMember = value; } }
+        public String ArrayMember { get { return this.arrayMember; } set { this.arrayMember = value; } }
 
-        public String DictionaryMember { set { this.dictionaryMember = value; } }
+        public String DictionaryMember { get { return this.dictionaryMember; } set { this.dictionaryMember = value; } }
 
-        public Type DefaultType { set { this.defaultType = value; } }
+        public Type DefaultType { get { return this.defaultType; } set { this.defaultType = value; } }
 
-        public Type DefaultCollection { set { this.defaultCollection = value; } }
+        public Type DefaultCollection { get { return this.defaultCollection; } set { this.defaultCollection = value; } }
 
-        public Type DefaultDictionary { set { this.defaultDictionary = value; } }
+        public Type DefaultDictionary { get { return this.defaultDictionary; } set { this.defaultDictionary = value; } }
 
-        public DataAccessMode Access { set { this.access = value; } }
+        public DataAccessMode Access { get { return this.access; } set { this.access = value; } }
 
-        public Int32 MaximumDepth { set { this.maximumDepth = value; } }
+        public Int32 MaximumDepth { get { return this.maximumDepth; } set { this.maximumDepth = value; } }
 
-        public Int64 MaximumSize { set { this.maximumSize = value; } }
-        public DataPrimitiveType PrimitiveType { set { this.primitiveType = value; } }
-        public EmitValue EmitNull { set { this.emitNull = value; } }
-        public EmitValue EmitDefaultValue { set { this.emitDefaultValue = value; } }
-        public StringComparison Comparison { set { this.comparison = value; } }
+        public Int64 MaximumSize { get { return this.maximumSize; } set { this.maximumSize = value; } }
+        public DataPrimitiveType PrimitiveType { get { return this.primitiveType; } set { this.primitiveType = value; } }
+        public EmitValue EmitNull { get { return this.emitNull; } set { this.emitNull = value; } }
+        public EmitValue EmitDefaultValue { get { return this.emitDefaultValue; } set { this.emitDefaultValue = value; } }
+        public StringComparison Comparison { get { return this.comparison; } set { this.comparison = value; } }
         #endregion Properties
     }
 }

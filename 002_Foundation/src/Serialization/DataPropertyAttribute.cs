@@ -7,7 +7,7 @@ namespace Foundation.Serialization
     /// notation.
     /// </summary>
     [AttributeUsage (AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = false)]
-    public class DataPropertyAttribute : Attribute, IDataPropertyAttribute
+    public partial class DataPropertyAttribute : Attribute, IDataPropertyAttribute
     {
         #region Fields
         private String name;

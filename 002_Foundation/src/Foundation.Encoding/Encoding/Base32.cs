@@ -13,11 +13,11 @@ namespace Foundation.Encoding
 
         static Base32()
         {
-            _standard = new Base32Encoding(Base32Options.Standard);
+            _standard = new Base32StandardEncoding();
 
-            _hex = new Base32Encoding(Base32Options.Hexadecimal);
+            _hex = new Base32HexEncoding();
 
-            _safe = new Base32Encoding(Base32Options.Safe);
+            _safe = new Base32SafeEncoding();
             return;
         }
 

@@ -56,7 +56,7 @@ namespace Foundation.Caching
     }
 
     public int Count 
-      { [MethodImpl (MethodImplOptions.NoInlining)] get; }
+      { [MethodImpl (MethodImplOptions.NoInlining)] get { return _cache?.Count ?? 0; } }
 
   }
 }

@@ -49,7 +49,7 @@ namespace Foundation.Caching
 
     public TimeSpan ExpireAfter
     {
-      [MethodImpl (MethodImplOptions.NoInlining)] set { }
+      [MethodImpl (MethodImplOptions.NoInlining)] set { _expireAfter = value; }
     }
     
     public IEqualityComparer<TKey> Comparer

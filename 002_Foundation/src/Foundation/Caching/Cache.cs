@@ -8,7 +8,7 @@ using System.Collections.Concurrent;
 
 namespace Foundation.Caching
 {
-    public class Cache<TKey, TValue>
+    public partial class Cache<TKey, TValue>
     {
         public ICacheSettings Settings { get; private set; }
         public IEqualityComparer<TKey> Comparer { get; private set; }
@@ -103,7 +103,7 @@ namespace Foundation.Caching
             if (this._indexes == default) return;
             foreach (var index in this._indexes)
             {
-                index.UpdateCache(entry, replaced);
+                index.Update(entry, replaced);
             }
         }
 

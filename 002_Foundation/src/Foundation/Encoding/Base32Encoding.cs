@@ -4,7 +4,7 @@ using System.Text;
 
 namespace Foundation.Encoding
 {
-	public abstract class Base32Encoding : IBase32Encoding
+	public abstract partial class Base32Encoding : IBase32Encoding
 	{
 		#region Root Implementation
 
@@ -27,7 +27,8 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected Base32Encoding(char[] characters)
 		{
-			
+			_characters = characters;
+			CharacterSetSize = 32;
 		}
 
 		/// <summary>
@@ -48,7 +49,18 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void EncodeBlocks(int walkable, int finalBlockSize, byte* read, char* write, char* table)
 		{
-			
+			for (var i = 0; i < walkable; i++, read += 5, write += 8)
+			{
+				ulong v = ((ulong)read[0] << 32) | ((ulong)read[1] << 24) | ((ulong)read[2] << 16) | ((ulong)read[3] << 8) | read[4];
+				for (var c = 0; c < 8; c++) write[c] = table[(v >> (35 - c * 5)) & 31];
+			}
+			switch (finalBlockSize)
+			{
+				case 1: EncodeFinalBlock(read, write, table); break;
+				case 2: EncodeFinalTwoBlocks(read, write, table); break;
+				case 3: EncodeFinalThreeBlocks(read, write, table); break;
+				case 4: EncodeFinalFourBlocks(read, write, table); break;
+			}
 		}
 
 		/// <summary>
@@ -60,7 +72,8 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void EncodeFinalBlock(byte* read, char* write, char* table)
 		{
-			
+			write[0] = table[read[0] >> 3];
+			write[1] = table[(read[0] & 7) << 2];
 		}
 
 		/// <summary>
@@ -72,7 +85,7 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void EncodeFinalTwoBlocks(byte* read, char* write, char* table)
 		{
-			
+			EncodeTail(read, 2, write, 4, table);
 		}
 
 		/// <summary>
@@ -84,7 +97,7 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void EncodeFinalThreeBlocks(byte* read, char* write, char* table)
 		{
-			
+			EncodeTail(read, 3, write, 5, table);
 		}
 
 		/// <summary>
@@ -96,7 +109,7 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void EncodeFinalFourBlocks(byte* read, char* write, char* table)
 		{
-			
+			EncodeTail(read, 4, write, 7, table);
 		}
 
 		/// <summary>
@@ -107,7 +120,7 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void Append(StringBuilder build, int value)
 		{
-			
+			build.Append(_characters[value]);
 		}
 	}
 }

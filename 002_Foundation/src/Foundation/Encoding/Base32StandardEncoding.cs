@@ -6,6 +6,10 @@ namespace Foundation.Encoding
 	{
 		private static readonly char[] _characters;
 
+		public Base32StandardEncoding() : base(_characters) { }
+
+		protected override byte Decode(char input) => Find(input);
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static Base32StandardEncoding()
 		{

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace Foundation.Encoding
 {
-	public abstract class Base64Encoding : IBase64Encoding
+	public abstract partial class Base64Encoding : IBase64Encoding
 	{
 		#region Root Implementation
 
@@ -27,7 +27,8 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected Base64Encoding(char[] characters)
 		{
-			
+			_characters = characters;
+			CharacterSetSize = 64;
 		}
 
 		/// <summary>
@@ -48,7 +49,16 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void EncodeBlocks(int walkable, int finalBlockSize, byte* read, char* write, char* table)
 		{
-			
+			for (var i = 0; i < walkable; i++, read += 3, write += 4)
+			{
+				var v = (read[0] << 16) | (read[1] << 8) | read[2];
+				write[0] = table[v >> 18];
+				write[1] = table[(v >> 12) & 63];
+				write[2] = table[(v >> 6) & 63];
+				write[3] = table[v & 63];
+			}
+			if (finalBlockSize == 1) EncodeFinalBlock(read, write, table);
+			else if (finalBlockSize == 2) EncodeFinalTwoBlocks(read, write, table);
 		}
 
 		/// <summary>
@@ -60,7 +70,9 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void EncodeFinalBlock(byte* read, char* write, char* table)
 		{
-			
+			write[0] = table[read[0] >> 2];
+			write[1] = table[(read[0] & 3) << 4];
+			if (Padding) write[2] = write[3] = '=';
 		}
 
 		/// <summary>
@@ -72,7 +84,11 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual unsafe void EncodeFinalTwoBlocks(byte* read, char* write, char* table)
 		{
-			
+			var v = (read[0] << 8) | read[1];
+			write[0] = table[v >> 10];
+			write[1] = table[(v >> 4) & 63];
+			write[2] = table[(v & 15) << 2];
+			if (Padding) write[3] = '=';
 		}
 
 		/// <summary>
@@ -83,7 +99,7 @@ namespace Foundation.Encoding
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void Append(StringBuilder build, int value)
 		{
-			
+			build.Append(_characters[value]);
 		}
 	}
 }

@@ -6,7 +6,7 @@ using static Foundation.Reflection.Reflector;
 
 namespace Foundation.Reflection
 {
-    public class DynamicProperty
+    public partial class DynamicProperty
     {
         private static readonly BindingFlags _bindingFlags =
             BindingFlags.Instance

@@ -14,7 +14,7 @@ namespace Foundation.Reflection
     /// startup time over the original Foundation.Reflection.Reflector 
     /// as well as the original System.Reflection namespace.
     /// </summary>
-    public class DynamicType
+    public partial class DynamicType
     {
         private static Module _module;
         private static Type[] _additionalPrimitives;

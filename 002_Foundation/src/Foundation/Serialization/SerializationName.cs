@@ -254,6 +254,7 @@ namespace Foundation.Serialization
             if (forType == null)
                 throw new ArgumentNullException("forType");
             this.Type = forType;
+            this._properties = new PropertyMapCollection(StringComparer.Ordinal); this._dependencies = new DependencyMapCollection(); this._interfaces = new TypeMapCollection();
         }
         /// <summary>
         /// Returns the native type defined in the map.

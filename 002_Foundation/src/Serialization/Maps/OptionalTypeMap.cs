@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace Foundation.Serialization { 
 	using Reflection;
 	
-	public class OptionalTypeMap : ITypeMap {
+	public partial class OptionalTypeMap : ITypeMap {
 		
 		private ITypeMap _baseMap = null;
 		

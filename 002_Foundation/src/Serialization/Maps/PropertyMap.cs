@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 namespace Foundation.Serialization {
 	using Reflection;
 	
-	public class PropertyMap : IPropertyMap {
+	public partial class PropertyMap : IPropertyMap {
 		
 		#region Members
 		

@@ -33,6 +33,7 @@ namespace Foundation.Security.Cryptography
             _salt = new byte [saltSize ?? DeriveByteParameters.PasswordSaltSize];
 
             _rng.GetBytes(_salt);
+            _hmac = SecurityBuffer.CreateHmac(prf, password); _iterations = (uint)iterations;
             Initialize();
         }
 
@@ -49,6 +50,7 @@ namespace Foundation.Security.Cryptography
             if (salt == null) throw new ArgumentNullException(nameof(salt));
             if (salt.Length < DeriveByteParameters.PasswordSaltMinSize) throw new ArgumentInvalidException(nameof(salt));
             _salt = salt;
+            _hmac = SecurityBuffer.CreateHmac(prf, password); _iterations = (uint)iterations;
             Initialize();
         }
 

@@ -3,7 +3,7 @@ using Foundation.Security.Cryptography;
 
 namespace Foundation.Security.Tokens
 {
-    public class CounterBasedPassword : HMACOneTimePassword
+    public partial class CounterBasedPassword : HMACOneTimePassword
     {
         // Constructs a Counter Based One-Time Password
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Security.Tokens
 {
-    public abstract class HMACOneTimePassword
+    public abstract partial class HMACOneTimePassword
     {
         // Private Fields
         private int _digits;                // Configured Digits
@@ -11,8 +11,9 @@ namespace Foundation.Security.Tokens
         // Configured Digits
         public int Digits
         {
+            get => _digits;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set => _digits = value;
+            set { _digits = value; _codeModifier = (int)System.Math.Pow(10, value); }
         }
 
         // Constructs the password store

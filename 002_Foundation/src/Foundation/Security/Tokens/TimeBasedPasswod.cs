@@ -3,7 +3,7 @@ using Foundation.Security.Cryptography;
 
 namespace Foundation.Security.Tokens
 {
-    public class TimeBasedPassword : HMACOneTimePassword
+    public partial class TimeBasedPassword : HMACOneTimePassword
     {
         // private fields
         private int _interval;              // Rotation interval
@@ -18,6 +18,7 @@ namespace Foundation.Security.Tokens
         // Refresh Interval (Minimum 5s, Maximum 180s)
         public int Interval
         {
+            get => _interval;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace Foundation.Serialization.Binary
 {
-    public class StrictBinarySerializer
+    public partial class StrictBinarySerializer
     {
         // Internal Fields
         private readonly List<byte[]> _segments;                    // Stores the Segments
@@ -167,7 +167,7 @@ namespace Foundation.Serialization.Binary
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddString(string content)
         {
-            AddBytes(Encoding.UTF8.GetBytes(content ?? string.Empty));
+            AddBytes(System.Text.Encoding.UTF8.GetBytes(content ?? string.Empty));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
