@@ -120,7 +120,7 @@ namespace Xamarin.Forms
 
     public abstract partial class BindableObject : INotifyPropertyChanged
     {
-        sealed class Slot { public object Value; public bool IsSet; public BindingExpression Binding; public string DynamicKey; }
+        sealed class Slot { public object Value; public bool IsSet, FromStyle; public BindingExpression Binding; public string DynamicKey; }
 
         public static readonly BindableProperty BindingContextProperty = BindableProperty.Create(nameof(BindingContext), typeof(object), typeof(BindableObject), null,
             propertyChanged: (b, o, n) => b.BindingContextChangedCore());
@@ -187,15 +187,36 @@ namespace Xamarin.Forms
             if (property.ValidateValue != null && !property.ValidateValue(this, value))
                 throw new ArgumentException($"Value is an invalid value for {property.PropertyName}", nameof(value));
             var s = GetSlot(property, true);
-            var old = s.Value;
             s.IsSet = true;
-            if (Equals(old, value)) return;
+            s.FromStyle = false;
+            if (!Change(property, s, value)) return;
+            if (!fromBinding && s.Binding != null) s.Binding.UpdateSource();
+        }
+
+        bool Change(BindableProperty property, Slot s, object value)
+        {
+            var old = s.Value;
+            if (Equals(old, value)) return false;
             property.PropertyChanging?.Invoke(this, old, value);
             OnPropertyChanging(property.PropertyName);
             s.Value = value;
             property.PropertyChanged?.Invoke(this, old, value);
             OnPropertyChanged(property.PropertyName);
-            if (!fromBinding && s.Binding != null) s.Binding.UpdateSource();
+            return true;
+        }
+
+        // Style values give way to values set on the object itself.
+        internal void SetStyleValue(BindableProperty property, object value)
+        {
+            var s = GetSlot(property, false);
+            if (s != null && s.IsSet && !s.FromStyle) return;
+            SetValueCore(property, value, false);
+            GetSlot(property, true).FromStyle = true;
+        }
+
+        internal void ClearStyleValue(BindableProperty property)
+        {
+            if (slots.TryGetValue(property, out var s) && s.FromStyle) { s.FromStyle = false; ClearValueCore(property); }
         }
 
         public void ClearValue(BindableProperty property)
@@ -209,15 +230,8 @@ namespace Xamarin.Forms
         void ClearValueCore(BindableProperty property)
         {
             if (!slots.TryGetValue(property, out var s) || !s.IsSet) return;
-            var old = s.Value;
-            var value = property.DefaultValueCreator != null ? property.DefaultValueCreator(this) : property.DefaultValue;
             s.IsSet = false;
-            if (Equals(old, value)) return;
-            property.PropertyChanging?.Invoke(this, old, value);
-            OnPropertyChanging(property.PropertyName);
-            s.Value = value;
-            property.PropertyChanged?.Invoke(this, old, value);
-            OnPropertyChanged(property.PropertyName);
+            Change(property, s, property.DefaultValueCreator != null ? property.DefaultValueCreator(this) : property.DefaultValue);
         }
 
         public void SetBinding(BindableProperty targetProperty, BindingBase binding)

@@ -74,10 +74,19 @@ namespace Xamarin.Forms
         public static readonly BindableProperty LineHeightProperty = BindableProperty.Create(nameof(LineHeight), typeof(double), typeof(Label), -1d);
         public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(Label), default(Thickness));
 
+        public Label() { }
+        /// <summary>A label for <paramref name="owner"/> with a style, further styles applied in order, and style classes.</summary>
+        public Label(Element owner, Style style = null, IEnumerable<string> classIds = null, IEnumerable<Style> styles = null)
+        {
+            if (style != null) Style = style;
+            if (styles != null) foreach (var s in styles) s.Apply(this);
+            if (classIds != null) StyleClass = classIds.ToList();
+        }
+
         public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
         public FormattedString FormattedText { get => (FormattedString)GetValue(FormattedTextProperty); set => SetValue(FormattedTextProperty, value); }
         public Color TextColor { get => (Color)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
-        public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
+        [TypeConverter(typeof(FontSizeConverter))] public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
         public string FontFamily { get => (string)GetValue(FontFamilyProperty); set => SetValue(FontFamilyProperty, value); }
         public FontAttributes FontAttributes { get => (FontAttributes)GetValue(FontAttributesProperty); set => SetValue(FontAttributesProperty, value); }
         public TextAlignment HorizontalTextAlignment { get => (TextAlignment)GetValue(HorizontalTextAlignmentProperty); set => SetValue(HorizontalTextAlignmentProperty, value); }
@@ -135,7 +144,7 @@ namespace Xamarin.Forms
         public Color TextColor { get => (Color)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
         public Color ForegroundColor { get => TextColor; set => TextColor = value; }
         public Color BackgroundColor { get => (Color)GetValue(BackgroundColorProperty); set => SetValue(BackgroundColorProperty, value); }
-        public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
+        [TypeConverter(typeof(FontSizeConverter))] public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
         public string FontFamily { get => (string)GetValue(FontFamilyProperty); set => SetValue(FontFamilyProperty, value); }
         public FontAttributes FontAttributes { get => (FontAttributes)GetValue(FontAttributesProperty); set => SetValue(FontAttributesProperty, value); }
         public TextDecorations TextDecorations { get => (TextDecorations)GetValue(TextDecorationsProperty); set => SetValue(TextDecorationsProperty, value); }
@@ -147,11 +156,11 @@ namespace Xamarin.Forms
     // Shared by the controls that run a command when activated.
     static class CommandHelper
     {
-        public static void Attach(BindableObject owner, ICommand oldCommand, ICommand newCommand, Func<object> parameter, EventHandler handler)
+        public static void Attach(ICommand oldCommand, ICommand newCommand, EventHandler handler)
         {
             if (oldCommand != null) oldCommand.CanExecuteChanged -= handler;
             if (newCommand != null) newCommand.CanExecuteChanged += handler;
-            handler(owner, EventArgs.Empty);
+            handler(null, EventArgs.Empty);
         }
         public static bool Execute(ICommand command, object parameter)
         {
@@ -159,6 +168,17 @@ namespace Xamarin.Forms
             command.Execute(parameter);
             return true;
         }
+        public static void SyncEnabled(VisualElement v, ICommand command, object parameter)
+        {
+            if (command != null) v.SetValueCore(VisualElement.IsEnabledProperty, command.CanExecute(parameter), true);
+        }
+        public static void Click(VisualElement v, ICommand command, object parameter, EventHandler clicked)
+        {
+            if (!v.IsEnabled) return;
+            Execute(command, parameter);
+            clicked?.Invoke(v, EventArgs.Empty);
+        }
+        public static void Raise(VisualElement v, EventHandler handler) { if (v.IsEnabled) handler?.Invoke(v, EventArgs.Empty); }
     }
 
     public class Button : View
@@ -173,7 +193,7 @@ namespace Xamarin.Forms
 
         public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(Button), null);
         public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(Button), null,
-            propertyChanged: (b, o, n) => { var btn = (Button)b; CommandHelper.Attach(b, (ICommand)o, (ICommand)n, () => btn.CommandParameter, btn.OnCanExecuteChanged); });
+            propertyChanged: (b, o, n) => CommandHelper.Attach((ICommand)o, (ICommand)n, ((Button)b).OnCanExecuteChanged));
         public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(Button), null,
             propertyChanged: (b, o, n) => ((Button)b).OnCanExecuteChanged(b, EventArgs.Empty));
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(Button), Color.Default);
@@ -196,7 +216,7 @@ namespace Xamarin.Forms
         public ICommand Command { get => (ICommand)GetValue(CommandProperty); set => SetValue(CommandProperty, value); }
         public object CommandParameter { get => GetValue(CommandParameterProperty); set => SetValue(CommandParameterProperty, value); }
         public Color TextColor { get => (Color)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
-        public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
+        [TypeConverter(typeof(FontSizeConverter))] public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
         public string FontFamily { get => (string)GetValue(FontFamilyProperty); set => SetValue(FontFamilyProperty, value); }
         public FontAttributes FontAttributes { get => (FontAttributes)GetValue(FontAttributesProperty); set => SetValue(FontAttributesProperty, value); }
         public Color BorderColor { get => (Color)GetValue(BorderColorProperty); set => SetValue(BorderColorProperty, value); }
@@ -209,24 +229,18 @@ namespace Xamarin.Forms
         public ButtonContentLayout ContentLayout { get => (ButtonContentLayout)GetValue(ContentLayoutProperty); set => SetValue(ContentLayoutProperty, value); }
         public Font Font { get => Font.SystemFontOfSize(FontSize, FontAttributes); set { FontSize = value.FontSize > 0 ? value.FontSize : FontSize; FontAttributes = value.FontAttributes; } }
 
-        void OnCanExecuteChanged(object sender, EventArgs e) { if (Command != null) IsEnabled = Command.CanExecute(CommandParameter); }
-
+        void OnCanExecuteChanged(object sender, EventArgs e) => CommandHelper.SyncEnabled(this, Command, CommandParameter);
         /// <summary>What a tap does: runs the command and raises Clicked (only when enabled).</summary>
-        public void SendClicked()
-        {
-            if (!IsEnabled) return;
-            CommandHelper.Execute(Command, CommandParameter);
-            Clicked?.Invoke(this, EventArgs.Empty);
-        }
-        public void SendPressed() { if (IsEnabled) Pressed?.Invoke(this, EventArgs.Empty); }
-        public void SendReleased() { if (IsEnabled) Released?.Invoke(this, EventArgs.Empty); }
+        public void SendClicked() => CommandHelper.Click(this, Command, CommandParameter, Clicked);
+        public void SendPressed() => CommandHelper.Raise(this, Pressed);
+        public void SendReleased() => CommandHelper.Raise(this, Released);
     }
 
     public class ImageButton : View
     {
         public static readonly BindableProperty SourceProperty = BindableProperty.Create(nameof(Source), typeof(ImageSource), typeof(ImageButton), null);
         public static readonly BindableProperty CommandProperty = BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(ImageButton), null,
-            propertyChanged: (b, o, n) => { var btn = (ImageButton)b; CommandHelper.Attach(b, (ICommand)o, (ICommand)n, () => btn.CommandParameter, btn.OnCanExecuteChanged); });
+            propertyChanged: (b, o, n) => CommandHelper.Attach((ICommand)o, (ICommand)n, ((ImageButton)b).OnCanExecuteChanged));
         public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(nameof(CommandParameter), typeof(object), typeof(ImageButton), null);
         public static readonly BindableProperty AspectProperty = BindableProperty.Create(nameof(Aspect), typeof(Aspect), typeof(ImageButton), Aspect.AspectFit);
         public static readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(nameof(CornerRadius), typeof(int), typeof(ImageButton), 0);
@@ -244,15 +258,11 @@ namespace Xamarin.Forms
         public Color BorderColor { get => (Color)GetValue(BorderColorProperty); set => SetValue(BorderColorProperty, value); }
         public double BorderWidth { get => (double)GetValue(BorderWidthProperty); set => SetValue(BorderWidthProperty, value); }
         public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
-        void OnCanExecuteChanged(object sender, EventArgs e) { if (Command != null) IsEnabled = Command.CanExecute(CommandParameter); }
-        public void SendClicked()
-        {
-            if (!IsEnabled) return;
-            CommandHelper.Execute(Command, CommandParameter);
-            Clicked?.Invoke(this, EventArgs.Empty);
-        }
-        public void SendPressed() { if (IsEnabled) Pressed?.Invoke(this, EventArgs.Empty); }
-        public void SendReleased() { if (IsEnabled) Released?.Invoke(this, EventArgs.Empty); }
+        void OnCanExecuteChanged(object sender, EventArgs e) => CommandHelper.SyncEnabled(this, Command, CommandParameter);
+        /// <summary>What a tap does: runs the command and raises Clicked (only when enabled).</summary>
+        public void SendClicked() => CommandHelper.Click(this, Command, CommandParameter, Clicked);
+        public void SendPressed() => CommandHelper.Raise(this, Pressed);
+        public void SendReleased() => CommandHelper.Raise(this, Released);
     }
 
     public class InputView : View
@@ -271,7 +281,9 @@ namespace Xamarin.Forms
         public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(InputView), null);
         public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(InputView), FontAttributes.None);
         public static readonly BindableProperty TextTransformProperty = BindableProperty.Create(nameof(TextTransform), typeof(TextTransform), typeof(InputView), TextTransform.Default);
+        public static readonly BindableProperty FontAutoScalingEnabledProperty = BindableProperty.Create(nameof(FontAutoScalingEnabled), typeof(bool), typeof(InputView), true);
         public event EventHandler<TextChangedEventArgs> TextChanged;
+        public bool FontAutoScalingEnabled { get => (bool)GetValue(FontAutoScalingEnabledProperty); set => SetValue(FontAutoScalingEnabledProperty, value); }
         public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
         public Keyboard Keyboard { get => (Keyboard)GetValue(KeyboardProperty); set => SetValue(KeyboardProperty, value); }
         public bool IsSpellCheckEnabled { get => (bool)GetValue(IsSpellCheckEnabledProperty); set => SetValue(IsSpellCheckEnabledProperty, value); }
@@ -280,7 +292,7 @@ namespace Xamarin.Forms
         public string Placeholder { get => (string)GetValue(PlaceholderProperty); set => SetValue(PlaceholderProperty, value); }
         public Color PlaceholderColor { get => (Color)GetValue(PlaceholderColorProperty); set => SetValue(PlaceholderColorProperty, value); }
         public Color TextColor { get => (Color)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
-        public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
+        [TypeConverter(typeof(FontSizeConverter))] public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
         public string FontFamily { get => (string)GetValue(FontFamilyProperty); set => SetValue(FontFamilyProperty, value); }
         public FontAttributes FontAttributes { get => (FontAttributes)GetValue(FontAttributesProperty); set => SetValue(FontAttributesProperty, value); }
         public TextTransform TextTransform { get => (TextTransform)GetValue(TextTransformProperty); set => SetValue(TextTransformProperty, value); }
@@ -341,12 +353,7 @@ namespace Xamarin.Forms
         public object SearchCommandParameter { get => GetValue(SearchCommandParameterProperty); set => SetValue(SearchCommandParameterProperty, value); }
         public Color CancelButtonColor { get => (Color)GetValue(CancelButtonColorProperty); set => SetValue(CancelButtonColorProperty, value); }
         public TextAlignment HorizontalTextAlignment { get => (TextAlignment)GetValue(HorizontalTextAlignmentProperty); set => SetValue(HorizontalTextAlignmentProperty, value); }
-        public void OnSearchButtonPressed()
-        {
-            if (!IsEnabled) return;
-            CommandHelper.Execute(SearchCommand, SearchCommandParameter);
-            SearchButtonPressed?.Invoke(this, EventArgs.Empty);
-        }
+        public void OnSearchButtonPressed() => CommandHelper.Click(this, SearchCommand, SearchCommandParameter, SearchButtonPressed);
     }
 
     public class Image : View
@@ -493,7 +500,7 @@ namespace Xamarin.Forms
         public DateTime MaximumDate { get => (DateTime)GetValue(MaximumDateProperty); set => SetValue(MaximumDateProperty, value); }
         public string Format { get => (string)GetValue(FormatProperty); set => SetValue(FormatProperty, value); }
         public Color TextColor { get => (Color)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
-        public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
+        [TypeConverter(typeof(FontSizeConverter))] public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
         public string DisplayText => Date.ToString(Format);
     }
 
@@ -536,7 +543,7 @@ namespace Xamarin.Forms
         public string Title { get => (string)GetValue(TitleProperty); set => SetValue(TitleProperty, value); }
         public Color TitleColor { get => (Color)GetValue(TitleColorProperty); set => SetValue(TitleColorProperty, value); }
         public Color TextColor { get => (Color)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
-        public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
+        [TypeConverter(typeof(FontSizeConverter))] public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
         public IList ItemsSource { get => (IList)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
         public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
         public object SelectedItem { get => GetValue(SelectedItemProperty); set => SetValue(SelectedItemProperty, value); }

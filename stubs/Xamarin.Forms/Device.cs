@@ -182,7 +182,7 @@ namespace Xamarin.Forms
                 case NamedSize.Title: return 24;
                 case NamedSize.Subtitle: return 16;
                 case NamedSize.Caption: return 12;
-                default: return targetElementType == typeof(Button) ? 14 : 14;
+                default: return 14;
             }
         }
 

@@ -349,6 +349,7 @@ namespace Xamarin.Forms
         }
     }
 
+    [ContentProperty("Children")]
     public abstract class MultiPage<T> : Page, IPageContainer<T> where T : Page
     {
         public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(MultiPage<>), null, BindingMode.TwoWay);

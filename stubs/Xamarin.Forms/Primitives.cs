@@ -239,6 +239,7 @@ namespace Xamarin.Forms
         public override string ToString() => $"{{Width={Width} Height={Height}}}";
     }
 
+    [TypeConverter(typeof(RectangleTypeConverter))]
     public struct Rectangle
     {
         public Rectangle(double x, double y, double width, double height) { X = x; Y = y; Width = width; Height = height; }
@@ -261,8 +262,23 @@ namespace Xamarin.Forms
         public override string ToString() => $"{{X={X} Y={Y} Width={Width} Height={Height}}}";
     }
 
+    public class RectangleTypeConverter : TypeConverter
+    {
+        public override object ConvertFromInvariantString(string value)
+        {
+            var p = Array.ConvertAll(value.Split(','), s => s.Trim().Equals("AutoSize", StringComparison.OrdinalIgnoreCase) ? -1 : double.Parse(s, CultureInfo.InvariantCulture));
+            return new Rectangle(p[0], p[1], p[2], p[3]);
+        }
+    }
+
+    public class FontSizeConverter : TypeConverter
+    {
+        public override object ConvertFromInvariantString(string value)
+            => double.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out var d) ? d : Device.GetNamedSize((NamedSize)Enum.Parse(typeof(NamedSize), value, true), (Type)null);
+    }
+
     [Flags] public enum FontAttributes { None = 0, Bold = 1, Italic = 2 }
-    public enum NamedSize { Default, Micro, Small, Medium, Large, Body, Header, Title, Subtitle, Caption }
+    public enum NamedSize { Default, Micro, Small, Medium, Large, Body, Header, Title, Subtitle, Caption, Button }
     public enum TextAlignment { Start, Center, End }
     public enum LineBreakMode { NoWrap, WordWrap, CharacterWrap, HeadTruncation, TailTruncation, MiddleTruncation }
     [Flags] public enum TextDecorations { None = 0, Underline = 1, Strikethrough = 2 }

@@ -19,13 +19,13 @@ namespace Xamarin.Forms
             if (TargetName != null && target is Element e) target = e.FindByName(TargetName) as BindableObject ?? target;
             if (Property == null) return;
             if (Value is BindingBase binding) target.SetBinding(Property, binding);
-            else target.SetValue(Property, Value);
+            else target.SetStyleValue(Property, Value);
         }
         internal void Unapply(BindableObject target)
         {
             if (Property == null || Property.IsReadOnly) return;
             if (Value is BindingBase) target.RemoveBinding(Property);
-            target.ClearValue(Property);
+            target.ClearStyleValue(Property);
         }
     }
 
@@ -122,6 +122,7 @@ namespace Xamarin.Forms
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
+    [ContentProperty("Setters")]
     public sealed class VisualState
     {
         public string Name { get; set; }
@@ -129,6 +130,7 @@ namespace Xamarin.Forms
         public Type TargetType { get; set; }
     }
 
+    [ContentProperty("States")]
     public sealed class VisualStateGroup
     {
         public string Name { get; set; }

@@ -94,6 +94,7 @@ namespace Xamarin.Forms
         public double Y => Bounds.Y;
         public Rectangle Bounds { get; private set; }
         public IList<TriggerBase> Triggers { get; } = new List<TriggerBase>();
+        public IList<string> StyleClass { get; set; }
 
         public IList<Behavior> Behaviors
         {
@@ -173,6 +174,15 @@ namespace Xamarin.Forms
         {
             base.OnParentSet();
             if (Style == null && Parent != null && TryGetResource(GetType().FullName, out var s) && s is Style implicitStyle) implicitStyle.Apply(this);
+        }
+    }
+
+    public static class VisualPropagation
+    {
+        /// <summary>Gives an element that follows its parent's Visual the parent's one.</summary>
+        public static void PropagateVisualPropertyValues(this VisualElement element, IVisual visual)
+        {
+            if (element.Visual == VisualMarker.MatchParent && visual != null) element.SetValueCore(VisualElement.VisualProperty, visual, true);
         }
     }
 
@@ -326,28 +336,5 @@ namespace Xamarin.Forms
         protected internal RoutingEffect(string effectId) { ResolveId = effectId; }
         protected override void OnAttached() { }
         protected override void OnDetached() { }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly)]
-    public sealed class ResolutionGroupNameAttribute : Attribute
-    {
-        public ResolutionGroupNameAttribute(string name) { ShortName = name; }
-        public string ShortName { get; }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class ExportEffectAttribute : Attribute
-    {
-        public ExportEffectAttribute(Type effectType, string uniqueName) { EffectType = effectType; Id = uniqueName; }
-        public Type EffectType { get; }
-        public string Id { get; }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class ExportRendererAttribute : Attribute
-    {
-        public ExportRendererAttribute(Type handler, Type target) { Handler = handler; Target = target; }
-        public Type Handler { get; }
-        public Type Target { get; }
     }
 }
