@@ -6,7 +6,7 @@ namespace Bank.Online.Documents.Cells
 {
     /// <seealso cref="Bank.Online.Documents.Cells.CellBase" />
     [DataRoot("entry_cell")]
-    public class EntryCell : CellBase
+    public partial class EntryCell : CellBase
     {
         private FormattedString label;
 

@@ -6,7 +6,7 @@ namespace Bank.Online.Documents.Cells
 {
     /// <seealso cref="Bank.Online.Documents.Cells.TextCell" />
     [DataRoot("image_cell")]
-    public class ImageCell : TextCell
+    public partial class ImageCell : TextCell
     {
         private string image;
 

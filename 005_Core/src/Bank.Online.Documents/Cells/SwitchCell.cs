@@ -6,7 +6,7 @@ namespace Bank.Online.Documents.Cells
 {
     /// <seealso cref="Bank.Online.Documents.Cells.CellBase" />
     [DataRoot("switch_cell")]
-    public class SwitchCell : CellBase
+    public partial class SwitchCell : CellBase
     {
         private bool? on;
 

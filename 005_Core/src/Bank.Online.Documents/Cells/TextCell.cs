@@ -6,7 +6,7 @@ namespace Bank.Online.Documents.Cells
 {
     /// <seealso cref="Bank.Online.Documents.Cells.CellBase" />
     [DataRoot("text_cell")]
-    public class TextCell : CellBase
+    public partial class TextCell : CellBase
     {
         private FormattedString text;
 

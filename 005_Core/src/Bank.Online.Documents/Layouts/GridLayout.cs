@@ -7,7 +7,7 @@ namespace Bank.Online.Documents.Layouts
 {
     /// <seealso cref="Bank.Online.Documents.Layouts.LayoutBase" />
     [DataRoot("grid")]
-    public class GridLayout : LayoutBase
+    public partial class GridLayout : LayoutBase
     {
         private GridEntryCollection children;
 

@@ -4,7 +4,7 @@ namespace Bank.Online.Documents.Layouts
 {
     /// <seealso cref="Bank.Online.Documents.Layouts.LayoutBase" />
     [DataRoot("relative")]
-    public class RelativeLayout : LayoutBase
+    public partial class RelativeLayout : LayoutBase
     {
     }
 }

@@ -7,7 +7,7 @@ namespace Bank.Online.Documents.Layouts
 {
     /// <seealso cref="Bank.Online.Documents.Layouts.LayoutBase" />
     [DataRoot("scroll")]
-    public class ScrollLayout : LayoutBase
+    public partial class ScrollLayout : LayoutBase
     {
         private ViewBase content;
 

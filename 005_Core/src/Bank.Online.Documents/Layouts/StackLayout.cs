@@ -7,7 +7,7 @@ namespace Bank.Online.Documents.Layouts
 {
     /// <seealso cref="Bank.Online.Documents.Layouts.LayoutBase" />
     [DataRoot("stack")]
-    public class StackLayout : LayoutBase
+    public partial class StackLayout : LayoutBase
     {
         private ViewCollection children;
 

@@ -3,7 +3,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Layouts
 {
     [DataRoot("absolute")]
-    public class AbsoluteLayout : LayoutBase
+    public partial class AbsoluteLayout : LayoutBase
     {
     }
 }

@@ -3,7 +3,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Layouts
 {
     [DataRoot("frame")]
-    public class FrameLayout : LayoutBase
+    public partial class FrameLayout : LayoutBase
     {
     }
 }

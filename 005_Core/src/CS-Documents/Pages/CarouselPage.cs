@@ -3,7 +3,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Pages
 {
     [DataRoot("carousel")]
-    public class CarouselPage : PageBase
+    public partial class CarouselPage : PageBase
     {
     }
 }

@@ -5,7 +5,7 @@ using Bank.Online.Documents.Views;
 namespace Bank.Online.Documents.Pages
 {
     [DataRoot("content")]
-    public class ContentPage : PageBase
+    public partial class ContentPage : PageBase
     {
         [DataProperty("content", DataSetType.Write, DataSetType.None)] public ViewBase Content { get; set; }
     }

@@ -3,7 +3,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Pages
 {
     [DataRoot("master")]
-    public class MasterPage : PageBase
+    public partial class MasterPage : PageBase
     {
     }
 }

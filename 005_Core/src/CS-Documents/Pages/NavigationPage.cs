@@ -3,7 +3,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Pages
 {
     [DataRoot("navigation")]
-    public class NavigationPage : PageBase
+    public partial class NavigationPage : PageBase
     {
     }
 }

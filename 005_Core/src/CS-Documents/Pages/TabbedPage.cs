@@ -3,7 +3,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Pages
 {
     [DataRoot("tabbed")]
-    public class TabbedPage : PageBase
+    public partial class TabbedPage : PageBase
     {
     }
 }

@@ -1,3 +1,4 @@
+using Xamarin.Forms;
 using Enterprise.Serialization;
 
 namespace Bank.Online.Documents.Styles

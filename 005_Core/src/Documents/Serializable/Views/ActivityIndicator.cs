@@ -5,7 +5,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Views
 {
     [DataRoot("activity")]
-    public class ActivityIndicator : ViewBase
+    public partial class ActivityIndicator : ViewBase
     {
         #region Members ==============================
 

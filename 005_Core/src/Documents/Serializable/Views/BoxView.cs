@@ -4,7 +4,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Views
 {
     [DataRoot("box")]
-    public class BoxView : ViewBase
+    public partial class BoxView : ViewBase
     {
 
         #region Constructors ==============================

@@ -5,7 +5,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Views
 {
     [DataRoot("button")]
-    public class Button : ViewBase
+    public partial class Button : ViewBase
     {
         #region Members ==============================
 

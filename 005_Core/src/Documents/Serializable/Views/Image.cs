@@ -5,7 +5,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Views
 {
     [DataRoot("image")]
-    public class Image : ViewBase
+    public partial class Image : ViewBase
     {
         #region Members ==============================
 

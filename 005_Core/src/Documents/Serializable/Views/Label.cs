@@ -4,7 +4,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Views
 {
     [DataRoot("label")]
-    public class Label : ViewBase
+    public partial class Label : ViewBase
     {
         #region Members ==============================
 

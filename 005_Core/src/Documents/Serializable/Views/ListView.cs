@@ -6,7 +6,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Views
 {
     [DataRoot("list")]
-    public class ListView : ViewBase
+    public partial class ListView : ViewBase
     {
         #region Members ==============================
 

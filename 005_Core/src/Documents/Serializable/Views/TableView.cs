@@ -4,7 +4,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Views
 {
     [DataRoot("table")]
-    public class TableView : ViewBase
+    public partial class TableView : ViewBase
     {
         #region Constructors
 

@@ -4,7 +4,7 @@ using Enterprise.Serialization;
 namespace Bank.Online.Documents.Views
 {
     [DataRoot("web")]
-    public class WebView : ViewBase
+    public partial class WebView : ViewBase
     {
         #region Members ==============================
 

@@ -2,7 +2,7 @@ using Bank.Online.Documents.Styles;
 
 namespace Bank.Online.Documents
 {
-    public class DocumentContext
+    public partial class DocumentContext
     {
         #region Fields
 
