@@ -420,6 +420,7 @@ namespace Syncfusion.XForms.Expander
         /// </summary>
         public SfExpander()
         {
+            NativeObject = SfExpanderRenderer.SetTheme(this, this.CreateRendererWithDefaultValue());
         }
 
         #endregion
@@ -670,6 +671,26 @@ namespace Syncfusion.XForms.Expander
         internal void InvalidateFormsView()
         {
             this.InvalidateMeasure();
+        }
+
+        /// <summary>
+        /// Raises the expanding event; returns true when a handler cancelled it.
+        /// </summary>
+        protected internal bool RaiseExpandingEvent()
+        {
+            ExpandingAndCollapsingEventArgs args = new ExpandingAndCollapsingEventArgs();
+            this.expandingEventHandler?.Invoke(this, args);
+            return args.Cancel;
+        }
+
+        /// <summary>
+        /// Raises the collapsing event; returns true when a handler cancelled it.
+        /// </summary>
+        protected internal bool RaiseCollapsingEvent()
+        {
+            ExpandingAndCollapsingEventArgs args = new ExpandingAndCollapsingEventArgs();
+            this.collapsingEventHandler?.Invoke(this, args);
+            return args.Cancel;
         }
 
         /// <summary>

@@ -93,6 +93,7 @@ namespace Syncfusion.XForms.Accordion
         /// </summary>
         public SfAccordion()
         {
+            NativeObject = SfAccordionRenderer.SetTheme(this, this.CreateRendererWithDefaultValue());
         }
 
         #endregion
@@ -144,6 +145,7 @@ namespace Syncfusion.XForms.Accordion
         /// <value>The children.</value>
         public ObservableCollection<AccordionItem> Items
         {
+            get { return (ObservableCollection<AccordionItem>)this.GetValue(ItemsProperty); }
             set { this.SetValue(ItemsProperty, value); }
         }
         /// <summary>
@@ -268,6 +270,20 @@ namespace Syncfusion.XForms.Accordion
         /// Raised when the <see cref="SfAccordion" /> is collapsing method to call at same instance.
         /// </summary>
         /// <param name="index">An Index of the AccordionItem.</param>
+        protected internal bool RaiseExpandingEvent(int index)
+        {
+            ExpandingAndCollapsingEventArgs args = new ExpandingAndCollapsingEventArgs(index);
+            this.expandingEventHandler?.Invoke(this, args);
+            return args.Cancel;
+        }
+
+        protected internal bool RaiseCollapsingEvent(int index)
+        {
+            ExpandingAndCollapsingEventArgs args = new ExpandingAndCollapsingEventArgs(index);
+            this.collapsingEventHandler?.Invoke(this, args);
+            return args.Cancel;
+        }
+
         protected internal void RaiseCollapsedEvent(int index)
         {
             if (this.collapsedEventHandler != null)

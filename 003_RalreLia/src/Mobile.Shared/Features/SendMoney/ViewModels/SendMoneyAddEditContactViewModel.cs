@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using RalreLia.Helpers;
 using RalreLia.ViewModels;
 using Prism.Navigation;
-using CameraStates = Plugin.Media.Abstractions.Camera;
+using CameraStates = Plugin.Media.Abstractions.CameraDevice;
 using RalreLia.Models;
 using Xamarin.Essentials;
 using Prism.Services;

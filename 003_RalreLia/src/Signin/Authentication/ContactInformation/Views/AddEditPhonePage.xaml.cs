@@ -2,8 +2,8 @@ using RalreLia.Helpers;
 using RalreLia.Helpers.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using SyncCheckbox = Syncfusion.XForms.Buttons.CheckBox;
-using SyncRadioButton = Syncfusion.XForms.Buttons.RadioButton;
+using SyncCheckbox = Syncfusion.XForms.Buttons.SfCheckBox;
+using SyncRadioButton = Syncfusion.XForms.Buttons.SfRadioButton;
 
 namespace RalreLia.Authentication.ContactInformation.Views
 {

@@ -6,6 +6,10 @@ namespace Rg.Plugins.Popup.Events
     {
         public PopupNavigationEventArgs(PopupPage page, bool isAnimated)
         {
+            Page = page;
+            IsAnimated = isAnimated;
         }
+        public PopupPage Page { get; }
+        public bool IsAnimated { get; }
     }
 }
