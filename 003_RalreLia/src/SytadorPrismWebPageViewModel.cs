@@ -4,7 +4,7 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using RalreLia.Accounts;
 namespace RalreLia.ViewModels
 {
-    public class SytadorPrismWebPageViewModel : ViewModelBase
+    public partial class SytadorPrismWebPageViewModel : ViewModelBase
     {
         #region Constructor
 

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace Enterprise.ServiceModel
 {
-    public interface IAck
+    public partial interface IAck
     {
         decimal StatusCode { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 

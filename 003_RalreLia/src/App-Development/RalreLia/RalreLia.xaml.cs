@@ -178,7 +178,7 @@ namespace RalreLia.Authentication
                     _viewModel.ConnectionFailureViewModel.Title = "Verify Account Information";
                     _viewModel.ConnectionFailureViewModel.BaseMessage = _viewModel.AlertFailureMessage;
                     _viewModel.SupressPanic = false;
-                    switch (message.CallContext)
+                    switch (message.Context)
                     {
                         case Api<AuthenticationResponse>.CallContext.UpdateProduction:
                             _viewModel.ConnectionFailureViewModel.ApiRequest = message;
@@ -199,7 +199,7 @@ namespace RalreLia.Authentication
                             break;
                         case Api<AuthenticationResponse>.CallContext.CheckPasswordStatus:
                             _viewModel.ResetAPI = false;
-                            switch (message.CallResult)
+                            switch (message.Result)
                             {
                                 case Api<AuthenticationResponse>.CallResult.Success:
                                     await Task.Run(async () =>
@@ -218,7 +218,7 @@ namespace RalreLia.Authentication
                                         _viewModel.ConnectionFailureViewModel.Message = response.Message;
                                         _viewModel.ConnectionFailureViewModel.HideAlert = false;
                                     }
-                                    else if (response.Status != null && response.Status.Contains("Not Found"))
+                                    else if (response.StatusText != null && response.StatusText.Contains("Not Found"))
                                     {
                                         AlertFailureMessage.Text = string.Format(_viewModel.AlertFailureMessage, "Try returning to Sytador Mobile home page to renew your authentication.");
                                         AlertFailure.IsVisible = true;
@@ -322,7 +322,7 @@ namespace RalreLia.Authentication
                             }
 
 
-                            switch (message.CallResult)
+                            switch (message.Result)
                             {
                                 case Api<AuthenticationResponse>.CallResult.Success:
                                     Preferences.Set("MustQueue", false);
@@ -349,8 +349,8 @@ namespace RalreLia.Authentication
                                         }
                                         else
                                         {
-                                            message.CallResult = Api<AuthenticationResponse>.CallResult.NotDeterminedError;
-                                            message.CallContext = Api<AuthenticationResponse>.CallContext.Login;
+                                            message.Result = Api<AuthenticationResponse>.CallResult.NotDeterminedError;
+                                            message.Context = Api<AuthenticationResponse>.CallContext.Login;
                                             _viewModel.ApiMessage = Api<AuthenticationResponse>.CallContext.Login;
                                             await _viewModel.BeginNavigationTransitionToProduction();
                                         }
@@ -389,7 +389,7 @@ namespace RalreLia.Authentication
                                     });
                                     break;
                                 default:
-                                    message.CallResult = Api<AuthenticationResponse>.CallResult.NotDeterminedError;
+                                    message.Result = Api<AuthenticationResponse>.CallResult.NotDeterminedError;
                                     await _viewModel.AuthenticationResultSaveLogContent(response);
                                     break;
                             }
@@ -409,7 +409,7 @@ namespace RalreLia.Authentication
                     _viewModel.ConnectionFailureViewModel.Title = "Verify Account Information";
                     _viewModel.ConnectionFailureViewModel.BaseMessage = _viewModel.AlertFailureMessage;
                     _viewModel.SupressPanic = false;
-                    message.CallContext = Api<AuthenticationResponse>.CallContext.ExpressLogin;
+                    message.Context = Api<AuthenticationResponse>.CallContext.ExpressLogin;
                     if (!_model.RedirectFailedQueries)
                     {
                         _viewModel.SupressPanic = true;

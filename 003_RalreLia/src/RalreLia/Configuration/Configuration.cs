@@ -26,7 +26,7 @@ namespace RalreLia.Configuration
 
         public string ApplicationName { set => _applicationName = value; }
         public string ApplicationVersion { set => _applicationVersion = value; }        
-        public string BaseUrl { set => _baseUrl = value; }
+        public string BaseUrl { get => _baseUrl; set => _baseUrl = value; }
         public string AlternateBaseUrl { set => _alternateBaseUrl = value; }
         public string AppCenterId { set => _appCenterId = value; }        
         public BuildConfig BuildConfigType { set => _buildConfigType = value; }

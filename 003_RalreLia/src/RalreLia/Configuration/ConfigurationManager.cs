@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using RalreLia.Cryptography;
 
 namespace RalreLia.Configuration

@@ -1,5 +1,5 @@
 using System;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using Xamarin.Forms;
 
 namespace RalreLia.Controls
@@ -7,7 +7,7 @@ namespace RalreLia.Controls
     /// <summary>
     /// Event arguments passed for the <see cref="DialogService.DialogButtonClicked" /> event.
     /// </summary>
-    public class SytadorDialogEventArgs : EventArgs
+    public partial class SytadorDialogEventArgs : EventArgs
     {
         private string _message;
 

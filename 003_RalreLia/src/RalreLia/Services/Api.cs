@@ -10,7 +10,7 @@ using System;
     using System.Net.Http;
 using System.Linq;
 
-    internal static class ApiCommon
+    internal static partial class ApiCommon
     {
         static ApiSyncContext _synchronization;
         static Uri _baseUri;
@@ -57,8 +57,8 @@ using System.Linq;
         internal static void SilentResponse<TResponse>(Api<TResponse> message, TResponse response) where TResponse : IAck, new()
         {
             ApiCommon.Synchronization.NotifyDetach();
-            message.OnGeneralFailure?.Invoke(response);
-            message.OnFinalize?.Invoke(response);
+            message.OnGeneralFailure?.Invoke(message, response);
+            message.OnFinalize?.Invoke(message, response);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -72,16 +72,16 @@ using System.Linq;
             App.Account = null;
 
             ApiCommon.Synchronization.NotifyDetach();
-            message.OnGeneralFailure?.Invoke(response);
-            message.OnFinalize?.Invoke(response);
+            message.OnGeneralFailure?.Invoke(message, response);
+            message.OnFinalize?.Invoke(message, response);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void LoggedOut<TResponse>(Api<TResponse> message, TResponse response) where TResponse : IAck, new()
         {
             ApiCommon.Synchronization.NotifyDetach();
-            message.OnGeneralFailure?.Invoke(response);
-            message.OnFinalize?.Invoke(response);
+            message.OnGeneralFailure?.Invoke(message, response);
+            message.OnFinalize?.Invoke(message, response);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -92,11 +92,11 @@ using System.Linq;
                 if (message.OnGeneralFailure == null)
                     ApiCommon.OnBadRequest(response);
                 else
-                    message.OnGeneralFailure(response);
+                    message.OnGeneralFailure(message, response);
             }
             else
             {
-                message.OnBadRequest(response);
+                message.OnBadRequest(message, response);
             }
         }
 
@@ -149,11 +149,11 @@ using System.Linq;
                 if (message.OnGeneralFailure == null)
                     ApiCommon.OnFault(response);
                 else
-                    message.OnGeneralFailure(response);
+                    message.OnGeneralFailure(message, response);
             }
             else
             {
-                message.OnFault(response);
+                message.OnFault(message, response);
             }
         }
 
@@ -171,14 +171,14 @@ using System.Linq;
                 if (message.OnGeneralFailure == null)
                     global::Xamarin.Forms.Application.Current.MainPage.DisplayAlert(ApiResource.ConnectionFaultTitle, ApiResource.ConnectionFaultBody, ApiResource.OK);
                 else
-                    message.OnGeneralFailure(response);
+                    message.OnGeneralFailure(message, response);
             }
             else
             {
-                message.OnConnectionFault(response);
+                message.OnConnectionFault(message, response);
 
                 if (message.OnGeneralFailure != null)
-                    message.OnGeneralFailure(response);
+                    message.OnGeneralFailure(message, response);
             }
         }
 
@@ -190,14 +190,14 @@ using System.Linq;
                 if (message.OnGeneralFailure == null)
                     global::Xamarin.Forms.Application.Current.MainPage.DisplayAlert(ApiResource.MaintenanceTitle, ApiResource.MaintenanceBody, ApiResource.OK);
                 else
-                    message.OnGeneralFailure(response);
+                    message.OnGeneralFailure(message, response);
             }
             else
             {
-                message.OnSystemMaintenance(response);
+                message.OnSystemMaintenance(message, response);
 
                 if (message.OnGeneralFailure != null)
-                    message.OnGeneralFailure(response);
+                    message.OnGeneralFailure(message, response);
             }
         }
     }
@@ -419,18 +419,18 @@ using System.Linq;
         [MethodImpl(MethodImplOptions.NoInlining)]  
         protected override void OnDroppedResponse(TResponse response)
         {
-            _onDropped?.Invoke(response);
-            _onFinalize?.Invoke(response);
+            _onDropped?.Invoke(this, response);
+            _onFinalize?.Invoke(this, response);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnRequestBlocked(TResponse response)
         {
-            _onBlocked?.Invoke(response);
+            _onBlocked?.Invoke(this, response);
         }
     }
 
-    public abstract class ApiMessageBase<TResponse, TAnomaly> where TAnomaly : TResponse, global::Enterprise.ServiceModel.IAck, new()
+    public abstract partial class ApiMessageBase<TResponse, TAnomaly> where TAnomaly : TResponse, global::Enterprise.ServiceModel.IAck, new()
     {
         HttpMethod _method;
         Uri _location;
@@ -603,6 +603,7 @@ using System.Linq;
                     if (response.Headers.TryGetValues("Set-Cookie", out var setCookies))
                         ApiCommon.Cookies.SetCookies(new Uri(response.RequestMessage.RequestUri.GetLeftPart(UriPartial.Authority)), setCookies.FirstOrDefault());
 
+                    await OnSuccessResponse(res);
                     return res;
                 }
             }

@@ -3,7 +3,7 @@ using Xamarin.Forms;
 namespace RalreLia.Services
 {
     //The 'UI Lock' class manages Api synchronized access
-    internal class ApiSyncContext
+    internal partial class ApiSyncContext
     {
         Guid? _current;
         bool _blocking;

@@ -14,7 +14,7 @@ using Enterprise.Common.Dynamic.Utilities;
 
 namespace RalreLia.Authentication
 {
-    internal class AuthenticationClient : ApiClientBase
+    internal partial class AuthenticationClient : ApiClientBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal AuthenticationClient(Page caller = null) : base()
@@ -39,7 +39,7 @@ namespace RalreLia.Authentication
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessResponse(Api<AuthenticationResponse> message, AuthenticationResponse response)
         {
-            if (response.Status == MobileSession.Status.Authenticated)
+            if (response.UserResult == AuthenticationResult.Authenticated)
             {
                 SecurityProvider.UpdateCredentials(
                     username: message.Request.Principal,
@@ -251,8 +251,8 @@ namespace RalreLia.Authentication
                       request: credentials,
                       controller: endPoint.PASSWORDCHANGE,
                       setup: null,
-                      process: (Api<MessageResponse> paramRequest, object response) => ProcessResponse_NewPassword(paramRequest, response),
-                      display: (Api<MessageResponse> paramRequest, object response) => ShowMessages(paramRequest, response),
+                      process: (Api<MessageResponse> paramRequest, MessageResponse response) => ProcessResponse_NewPassword(paramRequest, response),
+                      display: (Api<MessageResponse> paramRequest, MessageResponse response) => ShowMessages(paramRequest, response),
                       failure: (HttpStatusCode? status) => ShowError(message: "Change user password Failed."),
                       error: (Exception exception) => ShowError(exception: exception, message: "Change user password Failed."),
                       given: SecurityProvider.GivenAuthenticationToken);

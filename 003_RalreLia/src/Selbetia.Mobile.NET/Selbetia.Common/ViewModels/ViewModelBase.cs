@@ -200,7 +200,7 @@ namespace RalreLia.ViewModels
             NavigationParameters parms = new NavigationParameters();
             parms.Add(messageKey, messageInfo);
 
-            INavigationResult navResult = await NavigationService.NavigateAsync(nameof(MessagePage), parms);
+            INavigationResult navResult = await NavigationService.NavigateAsync("MessagePage", parms);
         }
 
         protected async Task PerformMessageCommand(string moduleName, bool isSMSRequired, NavigationParameters navParams)
@@ -227,7 +227,7 @@ namespace RalreLia.ViewModels
             parms.Add("ErrorMessage", errorText);
             parms.Add("ButtonText", exitText);
             parms.Add(Xamarin.CommunityToolkit.Core.Constants.PopupViewModel.IgnoreBackgroundTapKey, 1);
-            INavigationResult navResult = await NavigationService.NavigateAsync(nameof(DMErrorPage), parms);
+            INavigationResult navResult = await NavigationService.NavigateAsync("DMErrorPage", parms);
         }
 
         protected async Task DisplayError_Anomaly(Core.Anomalies.Anomaly anomaly, string callType, string errorText, string exitText)
@@ -238,7 +238,7 @@ namespace RalreLia.ViewModels
             parms.Add("ErrorMessage", errorText);
             parms.Add("ButtonText", exitText);
             parms.Add(Xamarin.CommunityToolkit.Core.Constants.PopupViewModel.IgnoreBackgroundTapKey, 1);
-            INavigationResult navResult = await NavigationService.NavigateAsync(nameof(DMErrorPage), parms);
+            INavigationResult navResult = await NavigationService.NavigateAsync("DMErrorPage", parms);
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace RalreLia.ViewModels
             parms.Add("URL", sUrl);
             parms.Add("bDoneButton", bDoneButton);
             parms.Add("bBackButton", bBackButton);
-            INavigationResult navResult = await NavigationService.NavigateAsync(nameof(WebPage), parms);
+            INavigationResult navResult = await NavigationService.NavigateAsync("WebPage", parms);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Enterprise.Security.Authentication
 {
 	[DataRoot( "authentication" )]
 	[DataContract( Name = "AuthenticationRequest", Namespace = "urn:enterprise:security:authentication" )]
-	public class AuthenticationRequest
+	public partial class AuthenticationRequest
 	{
 		/// <summary>
 		/// Gets or sets the domain.

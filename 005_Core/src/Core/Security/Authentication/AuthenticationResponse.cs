@@ -11,7 +11,7 @@ namespace Enterprise.Security.Authentication
 {
 	[DataRoot( "authentication" )]
 	[DataContract( Name = "AuthenticationResponse", Namespace = "urn:enterprise:security:authentication" )]
-	public class AuthenticationResponse : Ack
+	public partial class AuthenticationResponse : Ack
 	{
 		/// <summary>
 		/// Initializes a new instance of the <see cref="AuthenticationResponse"/> class.

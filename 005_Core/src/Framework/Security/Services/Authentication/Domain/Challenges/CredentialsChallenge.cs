@@ -7,7 +7,7 @@ namespace Enterprise.Security.Authentication.Challenges
 {
 	[DataContract(Name = "CredentialsChallenge", Namespace = "urn:enterprise:security:authentication:challenge")]
 	[DataRoot("credentials")]
-	public class CredentialsChallenge : Challenge
+	public partial class CredentialsChallenge : Challenge
 	{
 		private string reference;
 		

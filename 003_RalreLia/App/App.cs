@@ -1,0 +1,134 @@
+// The app's start (missing from the first commit): a Prism application that registers the pages, loads AppSettings.json and opens on the login page.
+using System;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using Enterprise.Security.Authentication;
+using Enterprise.ServiceModel;
+using Prism.Ioc;
+using RalreLia.Authentication;
+using RalreLia.Configuration;
+using RalreLia.Services;
+using Xamarin.Forms;
+
+namespace RalreLia
+{
+    public partial class App : Prism.Unity.PrismApplication
+    {
+        public App() : base() { }
+
+        public static App Instance { get; private set; }
+
+        // The signed-in session; null when signed out.
+        public static AuthenticationResponse Account { get; set; }
+
+        // The answer a message gets when the UI lock refuses to send it.
+        public static TAnomaly CreateBlockedResponse<TAnomaly>() where TAnomaly : IAck, new()
+        {
+            return new TAnomaly { Message = "Another request is in progress.", HttpStatusCode = System.Net.HttpStatusCode.TooManyRequests };
+        }
+
+        protected override void RegisterTypes(IContainerRegistry containerRegistry)
+        {
+            containerRegistry.RegisterForNavigation<LoginPage, LoginPageViewModel>(nameof(LoginPage));
+            containerRegistry.RegisterForNavigation<MainMenuPage, MainMenuPageViewModel>(nameof(MainMenuPage));
+        }
+
+        protected override void OnInitialized()
+        {
+            Instance = this;
+            LoadResources();
+            ConfigurationManager.Initialize(new AppSettingsProviderFactory());
+            var settings = ConfigurationManager.Instance.GetAsync(CancellationToken.None).GetAwaiter().GetResult();
+            ApiCommon.Initialize(new Uri(settings.BaseUrl), TimeSpan.FromSeconds(30));
+            NavigationService.NavigateAsync(nameof(LoginPage));
+        }
+
+        // Ends the server session and shows the login page again.
+        public async Task LogoutAndRedirectToLogin()
+        {
+            try
+            {
+                if (Account != null) await new AuthenticationClient().signOut();
+            }
+            finally
+            {
+                ApiCommon.Reset();
+                SecurityProvider.Clear();
+                await Device.InvokeOnMainThreadAsync(() => NavigationService.NavigateAsync("/" + nameof(LoginPage)));
+            }
+        }
+
+        // The application resources the compiled code reads.
+        void LoadResources()
+        {
+            var primary = Color.FromHex("#FF5800");
+            Resources["PrimaryColor"] = primary;
+            Resources["PrimaryButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, primary), (Button.TextColorProperty, Color.White), (Button.CornerRadiusProperty, 6));
+            Resources["PrimaryButtonBackground"] = Styled<StackLayout>((VisualElement.BackgroundColorProperty, Color.White));
+            Resources["PrimaryButtonBackgroundShaddow"] = new Thickness(0, 4, 0, 0);
+            Resources["BoxViewShadow"] = Styled<BoxView>((BoxView.ColorProperty, Color.FromHex("#33000000")), (VisualElement.HeightRequestProperty, 1.0));
+            Resources["CircleDarkView2xLine"] = Styled<BoxView>((BoxView.ColorProperty, Color.FromHex("#333333")), (VisualElement.HeightRequestProperty, 2.0));
+            Resources["BlueTextLarge"] = Styled<Button>((Button.TextColorProperty, Color.FromHex("#0B3D5C")), (Button.FontSizeProperty, 18.0), (VisualElement.BackgroundColorProperty, Color.Transparent));
+            Resources["BlueTextStyle"] = Styled<Button>((Button.TextColorProperty, Color.FromHex("#0B3D5C")), (VisualElement.BackgroundColorProperty, Color.Transparent));
+            Resources["TileTitleLabelStyle"] = Styled<Label>((Label.FontSizeProperty, 18.0), (Label.FontAttributesProperty, FontAttributes.Bold), (Label.TextColorProperty, Color.FromHex("#333333")));
+        }
+
+        static Style Styled<T>(params (BindableProperty Property, object Value)[] setters)
+        {
+            var style = new Style(typeof(T));
+            foreach (var (property, value) in setters) style.Setters.Add(new Setter { Property = property, Value = value });
+            return style;
+        }
+
+        // AppSettings.json ships inside the assembly.
+        sealed class AppSettingsProviderFactory : IConfigurationStreamProviderFactory, IConfigurationStreamProvider
+        {
+            public IConfigurationStreamProvider Create() => this;
+            public Task<Stream> GetStreamAsync() => Task.FromResult(typeof(App).Assembly.GetManifestResourceStream("RalreLia.AppSettings.json"));
+            public void Dispose() { }
+        }
+    }
+}
+
+namespace RalreLia.Configuration
+{
+    public partial class ConfigurationManager
+    {
+        // RALRELIA_BASEURL, when set, points the app at another bank server.
+        public async Task<Configuration> GetAsync(CancellationToken cancellationToken)
+        {
+            await _semaphoreSlim.WaitAsync(cancellationToken);
+            try
+            {
+                if (!_initialized)
+                {
+                    using (var provider = _factory.Create())
+                    using (var reader = new StreamReader(await provider.GetStreamAsync()))
+                        _configuration = Newtonsoft.Json.JsonConvert.DeserializeObject<Configuration>(await reader.ReadToEndAsync());
+                    _initialized = true;
+                }
+                string baseUrl = Environment.GetEnvironmentVariable("RALRELIA_BASEURL");
+                if (!string.IsNullOrEmpty(baseUrl)) _configuration.BaseUrl = baseUrl;
+                return _configuration;
+            }
+            finally
+            {
+                _semaphoreSlim.Release();
+            }
+        }
+    }
+}
+
+namespace RalreLia.Services
+{
+    internal static class PageEventsManager
+    {
+        // A signed-in page shown after the session ended goes back to the login page.
+        internal static async Task CheckTokenIfExpired()
+        {
+            if (App.Account == null && App.Instance != null)
+                await App.Instance.LogoutAndRedirectToLogin();
+        }
+    }
+}

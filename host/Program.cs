@@ -1,0 +1,167 @@
+// The phone's part: the Forms stand-in's main thread on this console, the current page as indented text, one command a line.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Xamarin.Forms;
+
+namespace Host
+{
+    static class Program
+    {
+        static int httpInFlight;
+
+        static void Main()
+        {
+            DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(l =>
+            {
+                if (l.Name == "HttpHandlerDiagnosticListener")
+                    l.Subscribe(new Observer<KeyValuePair<string, object>>(e =>
+                    {
+                        if (e.Key == "System.Net.Http.HttpRequestOut.Start") Interlocked.Increment(ref httpInFlight);
+                        else if (e.Key == "System.Net.Http.HttpRequestOut.Stop") Interlocked.Decrement(ref httpInFlight);
+                    }));
+            }));
+            Device.SetMainThread();
+            SynchronizationContext.SetSynchronizationContext(Device.MainThreadSynchronizationContext);
+            var app = new RalreLia.App();
+            Pump();
+            Print(app);
+            Console.WriteLine("Commands: tap TEXT | type NAME TEXT | select N | back | quit");
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0) continue;
+                if (line == "quit") break;
+                Console.WriteLine("> " + line);
+                try { string said = Run(app, line); if (said != null) Console.WriteLine(said); }
+                catch (Exception e) { Console.WriteLine("! " + e.Message); }
+                Pump();
+                Print(app);
+            }
+        }
+
+        sealed class Observer<T> : IObserver<T>
+        {
+            readonly Action<T> next;
+            public Observer(Action<T> next) { this.next = next; }
+            public void OnNext(T value) => next(value);
+            public void OnError(Exception error) { }
+            public void OnCompleted() { }
+        }
+
+        // Runs the main thread's work until no HTTP request is pending and it has been idle for a while (answers come back through it).
+        static void Pump()
+        {
+            var idle = Stopwatch.StartNew();
+            var total = Stopwatch.StartNew();
+            while (idle.ElapsedMilliseconds < 500 && total.ElapsedMilliseconds < 15000)
+            {
+                if (Device.PumpMainThread() > 0 || Volatile.Read(ref httpInFlight) > 0) idle.Restart();
+                else Thread.Sleep(10);
+            }
+        }
+
+        static string Run(Application app, string line)
+        {
+            var page = app.VisiblePage;
+            var parts = line.Split(' ', 2);
+            string arg = parts.Length > 1 ? parts[1].Trim() : "";
+            switch (parts[0])
+            {
+                case "tap":
+                    var alert = Page.PendingAlerts.LastOrDefault();
+                    if (alert != null)
+                    {
+                        if (!alert.Choices.Contains(arg)) return "No such button on the alert: " + arg;
+                        alert.Answer(arg);
+                        return null;
+                    }
+                    return Tap(page, arg) ? null : "Nothing to tap called: " + arg;
+                case "type":
+                    var words = arg.Split(' ', 2);
+                    var input = page.VisibleDescendants().OfType<InputView>().FirstOrDefault(i => Named(i, words[0]) || i.Placeholder == words[0]);
+                    if (input == null) return "No entry called: " + words[0];
+                    input.Text = words.Length > 1 ? words[1] : "";
+                    return null;
+                case "select":
+                    var list = page.VisibleDescendants().OfType<ListView>().FirstOrDefault();
+                    if (list == null || !int.TryParse(arg, out int n) || n < 1 || n > list.ItemCells.Count) return "No row " + arg;
+                    list.NotifyRowTapped(n - 1);
+                    return null;
+                case "back":
+                    return app.MainPage.SendBackButtonPressed() ? null : "Nothing to go back to.";
+                default:
+                    return "Unknown command: " + parts[0];
+            }
+        }
+
+        static bool Named(Element e, string name) => e.AutomationId == name || (e as VisualElement)?.StyleId == name || NameOf(e) == name;
+
+        static string NameOf(Element e)
+        {
+            for (var p = e.Parent; p != null; p = p.Parent)
+                if (p is Page page)
+                    return page.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                        .FirstOrDefault(f => f.GetValue(page) == e)?.Name;
+            return null;
+        }
+
+        static bool Tap(Page page, string text)
+        {
+            var item = page.ToolbarItems.FirstOrDefault(t => t.Text == text || t.AutomationId == text);
+            if (item != null) { item.Activate(); return true; }
+            foreach (var e in page.VisibleDescendants())
+            {
+                if (e is Button b && (b.Text == text || Named(b, text))) { b.SendClicked(); return true; }
+                if (e is ListView list)
+                    for (int i = 0; i < list.ItemCells.Count; i++)
+                        if (CellText(list.ItemCells[i]) == text) { list.NotifyRowTapped(i); return true; }
+                if (e is View v && (Text(v) == text || Named(v, text)))
+                {
+                    var tap = v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                    if (tap != null) { tap.SendTapped(v); return true; }
+                }
+            }
+            return false;
+        }
+
+        static string CellText(Cell c) => c is TextCell t ? t.Text : c.AutomationId;
+
+        static string Text(Element e) => e is Label l ? l.DisplayText : e is Button b ? b.Text : null;
+
+        static void Print(Application app)
+        {
+            var page = app.VisiblePage;
+            Console.WriteLine("==== " + (page?.Title ?? page?.GetType().Name) + " ====");
+            if (page == null) return;
+            foreach (var t in page.ToolbarItems) Console.WriteLine("  [" + t.Text + "]");
+            foreach (var e in page.VisibleDescendants())
+            {
+                string indent = new string(' ', 2 * Depth(e, page));
+                switch (e)
+                {
+                    case Label l when !string.IsNullOrEmpty(l.DisplayText): Console.WriteLine(indent + l.DisplayText); break;
+                    case Button b: Console.WriteLine(indent + "[" + b.Text + "]"); break;
+                    case Entry en: Console.WriteLine(indent + (NameOf(en) ?? en.AutomationId) + ": " + (string.IsNullOrEmpty(en.Text) ? "(" + en.Placeholder + ")" : en.IsPassword ? new string('*', en.Text.Length) : en.Text)); break;
+                    case InputView iv: Console.WriteLine(indent + (NameOf(iv) ?? iv.AutomationId) + ": " + (string.IsNullOrEmpty(iv.Text) ? "(" + iv.Placeholder + ")" : iv.Text)); break;
+                    case ListView list:
+                        for (int i = 0; i < list.ItemCells.Count; i++)
+                            Console.WriteLine(indent + (i + 1) + ". " + CellText(list.ItemCells[i]) + (list.ItemCells[i] is TextCell tc && !string.IsNullOrEmpty(tc.Detail) ? "  " + tc.Detail : ""));
+                        break;
+                }
+            }
+            foreach (var a in Page.PendingAlerts)
+                Console.WriteLine("  ** " + a.Title + ": " + a.Message + "  " + string.Join(" ", a.Choices.Select(c => "[" + c + "]")));
+        }
+
+        static int Depth(Element e, Page page)
+        {
+            int d = 0;
+            for (var p = e.Parent; p != null && p != page; p = p.Parent) d++;
+            return Math.Min(d, 6);
+        }
+    }
+}

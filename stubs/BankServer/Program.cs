@@ -1,0 +1,68 @@
+// Stand-in for the bank's online-banking server: host, wire format (005 contracts through 001's JSON serializer), sessions.
+using System;
+using System.IO;
+using System.Text;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Enterprise.Serialization;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
+
+namespace BankServer
+{
+    public static class Server
+    {
+        public const string DefaultUrl = "http://127.0.0.1:5080";
+        public const string SessionCookie = "SytadorSession";
+
+        public static void Main(string[] args)
+        {
+            var app = Build(args.Length > 0 ? args[0] : DefaultUrl, Bank.Load());
+            Console.WriteLine("Bank server listening on " + string.Join(", ", app.Urls));
+            app.Run();
+        }
+
+        // Starts the server in-process (tests); dispose to stop it.
+        public static IDisposable Start(string url)
+        {
+            var app = Build(url, Bank.Load());
+            app.StartAsync().GetAwaiter().GetResult();
+            return app;
+        }
+
+        static WebApplication Build(string url, Bank bank)
+        {
+            var builder = WebApplication.CreateSlimBuilder();
+            builder.Logging.ClearProviders();
+            var app = builder.Build();
+            app.Urls.Add(url);
+            AuthEndpoints.Map(app, bank);
+            return app;
+        }
+
+        // The app posts a JSON object of named arguments: {"authentication": {...}}; the first one is the request.
+        public static async Task<T> Read<T>(HttpRequest request)
+        {
+            string body = await new StreamReader(request.Body, Encoding.UTF8).ReadToEndAsync();
+            if (string.IsNullOrWhiteSpace(body)) return default;
+            using var doc = JsonDocument.Parse(body);
+            foreach (var argument in doc.RootElement.EnumerateObject())
+                return JsonTypeDeserializer.Deserialize<T>(argument.Value.GetRawText());
+            return default;
+        }
+
+        public static IResult Write(object response)
+        {
+            var output = new StringBuilder();
+            new JsonTypeSerializer(response.GetType()).Serialize(response, output);
+            return Results.Text(output.ToString(), "application/json", Encoding.UTF8);
+        }
+
+        // The signed-in customer of the request's session cookie, or null.
+        public static Customer Customer(Bank bank, HttpRequest request)
+        {
+            return request.Cookies.TryGetValue(SessionCookie, out var token) ? bank.Session(token) : null;
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xamarin.Forms;
+
+namespace Tests.App
+{
+	// Shared by the app tests: a bank server on a free 127.0.0.1 port, the app started on this thread, the dispatcher pumped like the host does.
+	static class AppHarness
+	{
+		// The app, the Forms main thread and RALRELIA_BASEURL are process-wide: app tests share this collection (run one at a time).
+		public const string Collection = "App";
+
+		public static IDisposable StartBank(out string url)
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			url = "http://127.0.0.1:" + port + "/";
+			return BankServer.Server.Start(url.TrimEnd('/'));
+		}
+
+		public static RalreLia.App StartApp(string bankUrl)
+		{
+			foreach (var alert in Page.PendingAlerts) alert.Dismiss();
+			Xamarin.Essentials.Preferences.Clear();
+			Environment.SetEnvironmentVariable("RALRELIA_BASEURL", bankUrl);
+			Device.SetMainThread();
+			var app = new RalreLia.App();
+			Pump(() => app.VisiblePage != null);
+			return app;
+		}
+
+		// Runs the main thread's queue until the condition holds (HTTP answers come back through it).
+		public static bool Pump(Func<bool> done, int timeoutMs = 10000)
+		{
+			var previous = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(Device.MainThreadSynchronizationContext);
+			try
+			{
+				var clock = Stopwatch.StartNew();
+				while (clock.ElapsedMilliseconds < timeoutMs)
+				{
+					Device.PumpMainThread();
+					if (done()) { Device.PumpMainThread(); return true; }
+					Thread.Sleep(5);
+				}
+				return false;
+			}
+			finally { SynchronizationContext.SetSynchronizationContext(previous); }
+		}
+
+		public static void SignIn(Page page, string user, string password)
+		{
+			page.FindByName<Entry>("Username").Text = user;
+			page.FindByName<Entry>("Password").Text = password;
+			Button(page, "Log In").SendClicked();
+		}
+
+		public static Button Button(Page page, string text) => page.VisibleDescendants().OfType<Button>().First(b => b.Text == text);
+
+		public static string Failure(Page page) => page.FindByName<Frame>("AlertFailure").IsVisible ? page.FindByName<Label>("AlertFailureMessage").Text : null;
+	}
+}
