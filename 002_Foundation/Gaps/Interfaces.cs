@@ -1,13 +1,6 @@
 // Stand-in: interfaces whose implementing classes exist in the base namespaces (members used through them).
 using System.Collections.Generic;
 
-namespace Foundation.Serialization
-{
-    public interface IDataPropertyAttribute { string Name { get; } }
-
-    public interface IDataDependencyAttribute { System.Type DependencyType { get; } string KeyName { get; } }
-}
-
 namespace Foundation.ServiceModel
 {
     public interface IAnomalyDetail { void CopyTo(IAnomalyDetail destination); }

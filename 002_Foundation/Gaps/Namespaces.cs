@@ -10,3 +10,10 @@ namespace Foundation.Serialization.Json { }
 namespace Foundation.ComponentModel { }
 namespace Foundation.Networking { }
 namespace Foundation.Async { }
+namespace Foundation.Core { }
+namespace Foundation.AppServer { }
+namespace Foundation.AppServer.Packaging { }
+namespace Foundation.State { }
+namespace Foundation.Dependencies { }
+namespace Foundation.Http.Serialization { }
+namespace Foundation.Services { }

@@ -37,5 +37,8 @@ namespace Foundation.Configuration
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         ILockRemovalToken Lock();
+
+        int Priority => 0;
+        string SourceURL => null;
     }
 }

@@ -88,6 +88,7 @@ namespace Foundation.Configuration
     {
         Optional = 0,
         Required = 1,
-        Missing = 2
+        Missing = 2,
+        All, Whatever, None, Replace, Combine, Fail, Ignore
     }
 }

@@ -7,7 +7,7 @@ namespace Foundation.Configuration
     /// <summary>
     /// Defines the behavior for configuration prefix handlers, which allow for dynamic behavior in addition to just data.
     /// </summary>
-    public delegate bool ProcessKeyPrefix(IConfigurationWriter writer, IConfigurationEnvironment environment, string key, object value);
+    public delegate KeyPrefixProcessStatus ProcessKeyPrefix(string prefix, object value, IConfigurationWriter writer, IConfigurationEnvironment environment);
 
     /// <summary>
     /// Defines a set of key prefixes and their associated configuration layer handlers.

@@ -57,7 +57,7 @@ namespace Foundation.Data
 		/// </param>
 		/// <param name="provider">The factory used to create the database objects.</param>
 		public Query(string command, string connectionString, DbProviderFactory provider)
-			: this(command, new ConnectionProvider(connectionString, provider)) { }
+			: this(command, new ConnectionSettings(connectionString, new ConnectionProviderSettings { Factory = provider })) { }
 
 		/// <summary>
 		/// Initializes a new <see cref="Query"/> instance.
@@ -68,7 +68,7 @@ namespace Foundation.Data
 		/// </param>
 		/// <param name="provider">The factory used to create the database objects.</param>
 		public Query(string command, DbConnection connection, DbProviderFactory provider)
-			: this(command, new ConnectionProvider(connection, provider)) { }
+			: this(command, new ExistingConnectionSettings(connection, new ConnectionProviderSettings { Factory = provider })) { }
 
 		/// <summary>
 		/// Gets the connection information for the <see cref="Query"/>
@@ -567,7 +567,7 @@ namespace Foundation.Data
 				{
 					foreach (var i in processing)
 					{
-						resume = i(reader);
+						resume = i(reader) == DataIterationStatement.Continue;
 						if (!resume)
 							break;
 					}
@@ -604,7 +604,7 @@ namespace Foundation.Data
 				var resume = false;
 				while (reader.Read())
 				{
-					resume = processing(reader);
+					resume = processing(reader) == DataIterationStatement.Continue;
 					if (!resume)
 						break;
 				}
@@ -867,7 +867,7 @@ namespace Foundation.Data
 				{
 					foreach (var i in processing)
 					{
-						resume = i(reader);
+						resume = i(reader) == DataIterationStatement.Continue;
 						if (!resume)
 							break;
 					}
@@ -940,7 +940,7 @@ namespace Foundation.Data
 			{
 				while (reader.Read())
 				{
-					var resume = processing(reader);
+					var resume = processing(reader) == DataIterationStatement.Continue;
 					if (!resume)
 						break;
 				}

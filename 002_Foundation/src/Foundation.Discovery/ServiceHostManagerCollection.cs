@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Discovery
 {
-    public class ServiceHostManagerCollection : IServiceHostManager
+    public partial class ServiceHostManagerCollection : IServiceHostManager
     {
         private IServiceDiscovery _discovery;
         private IServiceHost _host;

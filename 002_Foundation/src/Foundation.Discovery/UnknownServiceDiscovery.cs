@@ -18,7 +18,7 @@ using ServicePropertyValue = System.Tuple<Foundation.Discovery.ServiceComponentP
 namespace Foundation.Discovery
 {
     [DataObject("unknown")]
-    public class UnknownServiceDiscovery : IServiceDiscovery
+    public partial class UnknownServiceDiscovery : IServiceDiscovery
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UnknownServiceDiscovery()
@@ -42,6 +42,7 @@ namespace Foundation.Discovery
 
         public Foundation.Configuration.IConfigurationManager Configuration
         {
+            get { return null; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             { }

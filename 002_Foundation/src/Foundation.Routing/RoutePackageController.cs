@@ -14,6 +14,7 @@ namespace Foundation.Routing
 		[DataProperty("dependency")]
 		public string Dependency
 		{
+			get { return _dependency; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{

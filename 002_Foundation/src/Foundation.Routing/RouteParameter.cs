@@ -27,6 +27,7 @@ namespace Foundation.Routing
 
 		public string Name
 		{
+			get { return _name; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal set
 			{
@@ -36,6 +37,7 @@ namespace Foundation.Routing
 
 		public ParameterInfo ParameterInfo
 		{
+			get { return _parameterInfo; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal set
 			{
@@ -45,6 +47,7 @@ namespace Foundation.Routing
 
 		public bool Required
 		{
+			get { return _required ?? false; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -54,6 +57,7 @@ namespace Foundation.Routing
 
 		public IRouteParameterConstraintCollection Constraints
 		{
+			get { return _constraints; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal set
 			{
@@ -63,6 +67,7 @@ namespace Foundation.Routing
 
 		public IRouteAttributes Attributes
 		{
+			get { return _attributes; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal set
 			{
@@ -72,6 +77,7 @@ namespace Foundation.Routing
 
 		public ITypeMap ParameterType
 		{
+			get { return _parameterType; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal set
 			{

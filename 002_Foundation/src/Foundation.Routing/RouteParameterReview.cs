@@ -24,6 +24,7 @@ namespace Foundation.Routing
 
 		public bool IsRoutable
 		{
+			get { return _isRoutable; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -33,6 +34,7 @@ namespace Foundation.Routing
 
 		public int ParametersHit
 		{
+			get { return _parametersHit; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -42,6 +44,7 @@ namespace Foundation.Routing
 
 		public int PropertiesReviewed
 		{
+			get { return _propertiesReviewed; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -51,6 +54,7 @@ namespace Foundation.Routing
 
 		public int PropertiesHit
 		{
+			get { return _propertiesHit; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Routing
 {
-	public class RouteProcessor
+	public partial class RouteProcessor
 		: IRouteProcessor
 	{
 		private IRouteEnvironment _environment;
@@ -20,6 +20,7 @@ namespace Foundation.Routing
 
 		public IRouteEnvironment Environment
 		{
+			get { return _environment; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private set
 			{

@@ -10,7 +10,7 @@ namespace Foundation.Routing
 	public class RouteProcessorContext
 		: IRouteProcessorContext
 	{
-		private readonly Stopwatch _watch;
+		private readonly Stopwatch _watch = new Stopwatch();
 		private bool _isFaulted;
 		private bool _wasHalted;
 		private DateTime _started;
@@ -35,6 +35,7 @@ namespace Foundation.Routing
 
 		public bool IsFaulted
 		{
+			get { return _isFaulted; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -44,6 +45,7 @@ namespace Foundation.Routing
 
 		public bool WasHalted
 		{
+			get { return _wasHalted; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -53,6 +55,7 @@ namespace Foundation.Routing
 
 		public DateTime Started
 		{
+			get { return _started; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -62,6 +65,7 @@ namespace Foundation.Routing
 
 		public DateTime? Finished
 		{
+			get { return _finished; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -71,6 +75,7 @@ namespace Foundation.Routing
 
 		public IRouteProcessor Processor
 		{
+			get { return _processor; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -80,6 +85,7 @@ namespace Foundation.Routing
 
 		public IRouteEnvironment Environment
 		{
+			get { return _environment; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -89,6 +95,7 @@ namespace Foundation.Routing
 
 		public IRouteRequest Request
 		{
+			get { return _request; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -98,6 +105,7 @@ namespace Foundation.Routing
 
 		public IRouteResponse Response
 		{
+			get { return _response; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -107,6 +115,7 @@ namespace Foundation.Routing
 
 		public IDependencyManager Dependencies
 		{
+			get { return _dependencies; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -116,6 +125,7 @@ namespace Foundation.Routing
 
 		public Exception ExceptionRaised
 		{
+			get { return _exceptionRaised; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -125,6 +135,7 @@ namespace Foundation.Routing
 
 		public IRouteBehavior Behavior
 		{
+			get { return _behavior; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -134,6 +145,7 @@ namespace Foundation.Routing
 
 		public IRequestProperties AdditionalContent
 		{
+			get { return _additionalContent; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -143,6 +155,7 @@ namespace Foundation.Routing
 
 		public object ControllerInstance
 		{
+			get { return _controllerInstance; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -161,10 +174,10 @@ namespace Foundation.Routing
 		internal void SetupAsyncLocals()
 		{
 			_originalPackages = ParadigmLoadContext.ApplicationPackages;
-			ParadigmLoadContext.ApplicationPackages = new ParadigmPackageLoadContext(_environment);
+			ParadigmLoadContext.ApplicationPackages = _environment.Packages;
 
 			_originalDiscovery = ParadigmLoadContext.ApplicationDiscovery;
-			ParadigmLoadContext.ApplicationDiscovery = new Discovery.DiscoveryLoadContext(_environment);
+			ParadigmLoadContext.ApplicationDiscovery = _environment.Discovery;
 
 			if (_originalDependency == null)
 				_originalDependency = ParadigmLoadContext.ApplicationDependencies;

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Routing
 {
-	public class RouteProcessorDependencies
+	public partial class RouteProcessorDependencies
 		: IDependencyManager, IDependencySource
 	{
 		private readonly IRouteProcessorContext _context;

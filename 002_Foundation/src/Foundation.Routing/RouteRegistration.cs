@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Routing
 {
-	public class RouteRegistration
+	public partial class RouteRegistration
 		: IRouteRegistration
 	{
 		private Action<IRouteBehavior> _register;
@@ -21,6 +21,7 @@ namespace Foundation.Routing
 
 		public RouteUriCollection Hosts
 		{
+			get { return _hosts; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal set
 			{
@@ -30,6 +31,7 @@ namespace Foundation.Routing
 
 		public IRouteEnvironment Environment
 		{
+			get { return _environment; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			protected internal set
 			{
@@ -40,11 +42,13 @@ namespace Foundation.Routing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void RegisterRoute(IRouteBehavior route)
 		{
+			_register?.Invoke(route);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void RegisterController(IRouteController controller)
 		{
+			_registerController?.Invoke(controller);
 		}
 
 	}

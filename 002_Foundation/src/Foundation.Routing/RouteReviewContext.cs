@@ -19,6 +19,7 @@ namespace Foundation.Routing
 
 		public IRouteEnvironment Environment
 		{
+			get { return _environment; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -28,6 +29,7 @@ namespace Foundation.Routing
 
 		public IRouteRequest Request
 		{
+			get { return _request; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -37,6 +39,7 @@ namespace Foundation.Routing
 
 		public IRouteResponse Response
 		{
+			get { return _response; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
@@ -46,6 +49,7 @@ namespace Foundation.Routing
 
 		public IDependencySource Dependencies
 		{
+			get { return _dependencies; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{

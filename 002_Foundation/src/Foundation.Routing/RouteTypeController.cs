@@ -12,6 +12,7 @@ namespace Foundation.Routing
 
 		public Type ControllerType
 		{
+			get { return _controllerType; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace Foundation.Routing
 {
 	[DataObject("route_uri")]
-	public class RouteUri
+	public partial class RouteUri
 		: IRouteUri
 	{
 		private string _scheme;
@@ -16,6 +16,7 @@ namespace Foundation.Routing
 		[DataProperty("scheme")]
 		public string Scheme
 		{
+			get { return _scheme; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -26,6 +27,7 @@ namespace Foundation.Routing
 		[DataProperty("host")]
 		public string Host
 		{
+			get { return _host; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -36,6 +38,7 @@ namespace Foundation.Routing
 		[DataProperty("port")]
 		public int? Port
 		{
+			get { return _port; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -46,6 +49,7 @@ namespace Foundation.Routing
 		[DataProperty("path")]
 		public string Path
 		{
+			get { return _path; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
@@ -56,6 +60,7 @@ namespace Foundation.Routing
 		[DataProperty("priority")]
 		public int? Priority
 		{
+			get { return _priority; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{

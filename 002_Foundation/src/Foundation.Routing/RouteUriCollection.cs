@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 namespace Foundation.Routing
 {
 	[DataObject("routes_uris")]
-	public class RouteUriCollection
+	public partial class RouteUriCollection
 		: LockableCollection<IRouteUri>, IRouteUriCollection
 	{
 

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation
 {
-   public class LockRemovalManager
+   public partial class LockRemovalManager
    {
       private Action _callback;
       private object _syncRoot;

@@ -15,7 +15,7 @@ namespace Foundation
       public IPAddress Address
       {
          [MethodImpl(MethodImplOptions.NoInlining)]
-         set { }
+         set { _addressBytes = value.GetAddressBytes(); }
       }
 
       public Int32? Bits

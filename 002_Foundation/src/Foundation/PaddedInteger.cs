@@ -59,6 +59,8 @@ namespace Foundation
       public String Value
       {
          [MethodImpl(MethodImplOptions.NoInlining)]
+         get => _value == null ? null : System.Text.Encoding.UTF8.GetString(_value);
+         [MethodImpl(MethodImplOptions.NoInlining)]
          private set { ParseInternal(value); }
       }
 

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Http
 {
-    public class DiscoverableRestClient : RestServiceClient, IWantServiceEndpoint, IWantServiceConfiguration
+    public partial class DiscoverableRestClient : RestServiceClient, IWantServiceEndpoint, IWantServiceConfiguration
     {
         #region Fields
 

@@ -119,19 +119,27 @@ namespace Foundation.Http
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void ResetSharedClient()
-        { }
+        {
+            lock (_syncRoot) { _client?.Dispose(); _client = null; }
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void SetupBaseAddress(HttpClient client)
-        { }
+        {
+            if (_baseAddress != null) client.BaseAddress = _baseAddress;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void SetupMaxBufferSize(HttpClient client)
-        { }
+        {
+            if (_maxResponseContentBufferSize != null) client.MaxResponseContentBufferSize = _maxResponseContentBufferSize.Value;
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void SetupRequestTimeout(HttpClient client)
-        { }
+        {
+            client.Timeout = __timeout ?? __defaultTimeout;
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void SetupDefaultRequestHeaders(HttpClient client)
@@ -139,11 +147,15 @@ namespace Foundation.Http
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Dispose()
-        { }
+        {
+            Dispose(true);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void Dispose(bool disposing)
-        { }
+        {
+            if (!_disposed && disposing) _client?.Dispose(); _disposed = true;
+        }
 
         #endregion
     }

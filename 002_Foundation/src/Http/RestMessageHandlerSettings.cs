@@ -8,7 +8,7 @@ using Foundation.Serialization;
 namespace Foundation.Http
 {
     [DataObject("message_handler_settings")]
-    public class RestMessageHandlerSettings
+    public partial class RestMessageHandlerSettings
     {
         #region Fields
 

@@ -44,6 +44,15 @@ namespace Foundation.Localization
         #endregion
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected virtual void LoadResources(ResourceGroup resources, string name) { }
+        protected virtual void LoadResources(ResourceGroup resources, string name)
+        {
+            foreach (var directory in __directories ?? new ResourceDirectoryCollection { new ResourceDirectory() })
+            {
+                var path = System.IO.Path.Combine(__rootDirectory ?? "", directory.Path ?? "");
+                if (!System.IO.Directory.Exists(path)) continue;
+                foreach (var file in System.IO.Directory.GetFiles(path, name + ".*", directory.SearchOptions ?? System.IO.SearchOption.TopDirectoryOnly))
+                    if (directory.Culture == null) resources.LoadFrom(file, true); else resources.LoadFrom(file, directory.Culture, true);
+            }
+        }
     }
 }

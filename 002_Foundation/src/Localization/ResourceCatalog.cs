@@ -8,6 +8,7 @@ namespace Foundation.Localization
         static IResourceCatalog __instance;
         public static IResourceCatalog Default
         {
+            get { return __instance; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { __instance = value; }
         }

@@ -12,6 +12,7 @@ namespace Foundation.Localization
         [DataProperty("path")]
         public string Path
         {
+            get { return __path; }
             set { __path = value ?? __path; }
         }
         string __path;
@@ -19,6 +20,7 @@ namespace Foundation.Localization
         [DataProperty("culture")]
         public string Culture
         {
+            get { return __culture; }
             set { __culture = value ?? __culture; }
         }
         string __culture;
@@ -26,6 +28,7 @@ namespace Foundation.Localization
         [DataProperty("search_options")]
         public SearchOption? SearchOptions
         {
+            get { return __searchOptions; }
             set { __searchOptions = value ?? __searchOptions; }
         }
         SearchOption? __searchOptions;

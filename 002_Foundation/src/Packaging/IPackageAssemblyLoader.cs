@@ -15,5 +15,8 @@ namespace Foundation.Packaging
         /// <param name="content">The assembly content.</param>
         [MethodImpl( MethodImplOptions.NoInlining )]
         IReadOnlyList<Assembly> LoadAssemblies(IAssemblyLoadContext content);
+
+        AssemblyName Name => null;
+        void AssignDefaultContext(IAssemblyLoadContext context) { }
     }
 }

@@ -5,7 +5,7 @@ using Foundation.Log;
 
 namespace Foundation.Packaging
 {
-    public class UnknownServicePackageManager : IServicePackageManager
+    public partial class UnknownServicePackageManager : IServicePackageManager
     {
         #region Properties
 
@@ -17,6 +17,7 @@ namespace Foundation.Packaging
 
         public IConfigurationManager Configuration
         {
+            get { return null; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }

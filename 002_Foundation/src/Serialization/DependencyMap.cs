@@ -10,7 +10,7 @@ namespace Foundation.Serialization
     /// <summary>
     /// Represents an injected dependency information object.
     /// </summary>
-	public class DependencyMap : DependencyLocator, IDependencyMap
+	public partial class DependencyMap : DependencyLocator, IDependencyMap
 	{
         #region Objects
 

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Data
 {
-    public class ExistingConnectionSettings : ConnectionProvider, IDisposable
+    public partial class ExistingConnectionSettings : ConnectionProvider, IDisposable
     {
         bool _suppressDispose = true;
         DbConnection connection;
@@ -29,6 +29,7 @@ namespace Foundation.Data
         public DbConnection Connection
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return connection; }
             set
             {
                 connection = value;
@@ -37,6 +38,7 @@ namespace Foundation.Data
         public override ConnectionProviderSettings Provider
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return provider; }
             set
             {
                 provider = value;

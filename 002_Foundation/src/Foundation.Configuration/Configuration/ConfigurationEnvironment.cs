@@ -37,6 +37,7 @@ namespace Foundation.Configuration
 
         public string WorkingDirectory
         {
+            get { return _baseFilePath; }
             set
             {
                 var resolved = Path.GetFullPath(value);
@@ -49,6 +50,7 @@ namespace Foundation.Configuration
 
         public Uri WorkingSite
         {
+            get { return _baseHttpUrl; }
             set
             {
                 _baseHttpUrl = value;
@@ -88,6 +90,7 @@ namespace Foundation.Configuration
 
         public object this[string key]
         {
+            get => Get(key);
             set => Set(key, value);
         }
 

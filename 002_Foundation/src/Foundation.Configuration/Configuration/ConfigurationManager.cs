@@ -53,6 +53,7 @@ namespace Foundation.Configuration
 
         public IConfigurationEnvironment Environment
         {
+            get { return _environment; }
             set { _environment = value; }
         }
 

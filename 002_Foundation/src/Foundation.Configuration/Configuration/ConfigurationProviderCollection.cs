@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Foundation.Configuration
 {
-    public class ConfigurationProviderCollection : List<IConfigurationProvider>
+    public partial class ConfigurationProviderCollection : List<IConfigurationProvider>
     {
         public ConfigurationProviderCollection()
         {

@@ -114,7 +114,7 @@ namespace Foundation.Configuration
             }
         }
 
-        public abstract void SetLocal(string path, IConfigurationSection value, PathExists exists = PathExists.Optional);
+        public virtual partial void SetLocal(string path, IConfigurationSection value, PathExists exists = PathExists.Optional);
 
         public virtual void Insert(string path, IConfigurationSection value, int? index = null)
         {

@@ -10,7 +10,7 @@ using Foundation.Serialization;
 namespace Foundation.Http
 {
     [DataObject("message_headers")]
-    public class RestMessageHeaders : ICustomDictionarySerialization
+    public partial class RestMessageHeaders : ICustomDictionarySerialization
     {
         #region [ Members ]
 
@@ -37,47 +37,47 @@ namespace Foundation.Http
 
         public void SetValue(string name, string value)
         {
-            return;
+            (_headers ??= new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase))[name] = value;
         }
         #region [ Properties ]
 
         [DataProperty("validate_headers")]
         public Boolean ValidateHeaders { get { return _validateHeaders; } set { _validateHeaders = value; } }
 
-        public string Accept { set { } }
+        public string Accept { set { SetValue("Accept", value); } }
 
-        public string AcceptCharset { set { } }
+        public string AcceptCharset { set { SetValue("Accept-Charset", value); } }
 
-        public string AcceptEncoding { set { } }
+        public string AcceptEncoding { set { SetValue("Accept-Encoding", value); } }
 
-        public string AcceptLanguage { set { } }
+        public string AcceptLanguage { set { SetValue("Accept-Language", value); } }
 
-        public string Authorization {  set { } }
+        public string Authorization {  set { SetValue("Authorization", value); } }
 
-        public string UserAgent { set { } }
+        public string UserAgent { set { SetValue("User-Agent", value); } }
 
-        public string Referer { set { } }
+        public string Referer { set { SetValue("Referer", value); } }
 
-        public string Via { set { } }
+        public string Via { set { SetValue("Via", value); } }
 
-        public string Forwarded { set { } }
+        public string Forwarded { set { SetValue("Forwarded", value); } }
 
-        public string ForwardedFor { set { } }
+        public string ForwardedFor { set { SetValue("X-Forwarded-For", value); } }
 
-        public string ForwardedHost { set { } }
+        public string ForwardedHost { set { SetValue("X-Forwarded-Host", value); } }
 
-        public string ForwardedProto { set { } }
+        public string ForwardedProto { set { SetValue("X-Forwarded-Proto", value); } }
 
         #endregion
         #region [ Public Methods ]
 
         public virtual void ApplyTo(HttpClient client, HttpRequestMessage message)
         {
-            return;
+            if (_headers != null) foreach (var header in _headers) SetHeader(client, message, header.Key, header.Value);
         }
         public virtual void SetHeader(HttpClient client, HttpRequestMessage message, string name, string value)
         {
-            return;
+            if (_validateHeaders) message.Headers.Add(name, value); else if (!message.Headers.TryAddWithoutValidation(name, value)) message.Content?.Headers.TryAddWithoutValidation(name, value);
         }
         #endregion
     }

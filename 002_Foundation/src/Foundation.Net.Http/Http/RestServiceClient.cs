@@ -5,7 +5,7 @@ using System.Net.Http;
 
 namespace Foundation.Http
 {
-    public class RestServiceClient : IDisposable
+    public partial class RestServiceClient : IDisposable
     {
         #region [ Members ]
 

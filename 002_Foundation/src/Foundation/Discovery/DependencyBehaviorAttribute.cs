@@ -11,7 +11,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DependencyBehaviorAttribute(DependencyInstancing instancing)
 		{
-			
+			_instancing = instancing;
 		}
 
 		public DependencyInstancing Instancing { get { return _instancing; } [MethodImpl(MethodImplOptions.NoInlining)] private set { _instancing = value; } }

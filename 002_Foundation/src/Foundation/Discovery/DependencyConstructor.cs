@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Discovery
 {
-	public class DependencyConstructor
+	public partial class DependencyConstructor
 	{
 		private NewObjectDelegate _parameterless;
 		private DependencyLocator[] _fullDefault;
@@ -17,7 +17,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DependencyConstructor(Type dependency)
 		{
-			
+			_dependencyType = dependency; _hasRequired = new List<DependencyLocator[]>(); MapConstructors();
 		}
 
 
@@ -35,7 +35,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void MapConstructors()
 		{
-			
+			foreach (var constructor in _dependencyType.GetConstructors()) MapConstructor(constructor);
 		}
 
 		#endregion

@@ -3,7 +3,7 @@ using System.Threading;
 
 namespace Foundation.Discovery
 {
-	public class DependencyLoadContext : ISharedDependencyLoadContext
+	public partial class DependencyLoadContext : ISharedDependencyLoadContext
 	{
 		private static AsyncLocal<IDependencyLoadContext> _asyncLocal = new AsyncLocal<IDependencyLoadContext>();
 		private IDependencySource _container;

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Discovery
 {
-	public class DependencyLocator : IDependencyLocator
+	public partial class DependencyLocator : IDependencyLocator
 	{
 		private Type _dependencyType;
 		private string _keyName;

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Discovery
 {
-	public class DependencyManager : IDependencyManager, IDependencySource
+	public partial class DependencyManager : IDependencyManager, IDependencySource
 	{
 		private static IDependencyManager _default;
 		private Dictionary<Type, Func<object>> _dependencies;
@@ -32,7 +32,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetValue(Type dependency, object value)
 		{
-			
+			Set(dependency, () => value);
 		}
 
 		/// <param name="dependency">The dependency the fetch allows access to.</param>
@@ -40,7 +40,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Set(Type dependency, Func<object> fetch)
 		{
-			
+			(_dependencies ??= new Dictionary<Type, Func<object>>())[dependency] = fetch;
 		}
 
 		/// <summary>
@@ -51,7 +51,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetValue<TDependency>(object value)
 		{
-			
+			SetValue(typeof(TDependency), value);
 		}
 
 		/// <summary>
@@ -62,7 +62,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Set<TDependency>(Func<object> fetch)
 		{
-			
+			Set(typeof(TDependency), fetch);
 		}
 
 		/// <param name="dependency">The dependency the fetch allows access to.</param>
@@ -70,7 +70,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SetIndexed(Type dependency, TryKeyedDependency fetch)
 		{
-			
+			(_indexedDependencies ??= new Dictionary<Type, TryKeyedDependency>())[dependency] = fetch;
 		}
 
 		/// <typeparam name="TDependency">The dependency the fetch allows access to.</typeparam>
@@ -78,13 +78,13 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetIndexed<TDependency>(TryKeyedDependency fetch)
 		{
-			
+			SetIndexed(typeof(TDependency), fetch);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Clear()
 		{
-			
+			_dependencies?.Clear();
 		}
 
 		/// <summary>
@@ -93,7 +93,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void ClearIndexed()
 		{
-			
+			_indexedDependencies?.Clear();
 		}
 	}
 }

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Discovery
 {
-	public class DependencyType : IDependencyType
+	public partial class DependencyType : IDependencyType
 	{
 		private readonly NewObjectDelegate _init;
 		private readonly Action<object> _setup;
@@ -22,6 +22,8 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DependencyType(Type loading, Action<object> setup = null)
 		{
+			_type = loading; _setup = setup; _injectConstructor = new DependencyConstructor(loading); var members = new DependencyMapCollection(); LoadDependencyMappings(members, loading, new HashSet<string>()); _injectMembers = members;
+			_instancing = loading.GetCustomAttribute<DependencyBehaviorAttribute>()?.Instancing ?? DependencyInstancing.PerCall;
 			
 		}
 
@@ -42,7 +44,7 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void LoadDependencyMappings(DependencyMapCollection list, Type type, HashSet<string> indexed)
 		{
-			
+			for (var t = type; t != null && t != typeof(object); t = t.BaseType) foreach (var member in t.GetMembers(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) ReviewMemberDependencies(list, member, indexed);
 		}
 
 		/// <summary>
@@ -53,7 +55,8 @@ namespace Foundation.Discovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void ReviewMemberDependencies(DependencyMapCollection list, MemberInfo member, HashSet<string> indexed)
 		{
-			
+			var dependency = member.GetCustomAttribute<DataDependencyAttribute>();
+			if (dependency != null && (member is PropertyInfo || member is FieldInfo) && indexed.Add(member.Name)) list.Add(new DependencyMap(member, dependency.DependencyType != typeof(object) ? dependency.DependencyType : (member as PropertyInfo)?.PropertyType ?? ((FieldInfo)member).FieldType, dependency.KeyName));
 		}
 		#endregion
 	}

@@ -10,7 +10,7 @@ namespace Foundation.Discovery
 {
     using static Resources;
 
-    public class DiscoveryLoadContext : IDiscoveryLoadContext
+    public partial class DiscoveryLoadContext : IDiscoveryLoadContext
     {
         public readonly static IDiscoveryLoadContext Default;
         private static AsyncLocal<IDiscoveryLoadContext> _asyncLocal;
@@ -35,6 +35,8 @@ namespace Foundation.Discovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DiscoveryLoadContext(IServiceDiscovery discovery, IPackageLoadContext packages)
         {
+            Discovery = _discovery = discovery; Packages = _packages = packages;
+            _entries = new Dictionary<string, Dictionary<string, DiscoveryLoadContextEntry>>(); _gate = new AutoResetEvent(true);
         }
 
         public IServiceDiscovery Discovery
@@ -87,9 +89,9 @@ namespace Foundation.Discovery
         {
         }
 
-        public IServiceEndpointManager Endpoint { [MethodImpl(MethodImplOptions.NoInlining)] internal set { } }
+        public IServiceEndpointManager Endpoint { get => _endpoint; [MethodImpl(MethodImplOptions.NoInlining)] internal set => _endpoint = value; }
 
-        public IDependencyType Loader { [MethodImpl(MethodImplOptions.NoInlining)] internal set { } }
+        public IDependencyType Loader { get => _loader; [MethodImpl(MethodImplOptions.NoInlining)] internal set => _loader = value; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal virtual void ReviewImplementation(IPackageLoadContext packages)

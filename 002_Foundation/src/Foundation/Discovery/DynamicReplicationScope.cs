@@ -6,7 +6,7 @@ namespace Foundation.Discovery
 {
     using static Resources;
 
-    public class DynamicReplicationScope : ServiceComponentBase, IReplicationScope
+    public partial class DynamicReplicationScope : ServiceComponentBase, IReplicationScope
     {
         private string _id;
         private int? _quorumSize;
@@ -24,14 +24,14 @@ namespace Foundation.Discovery
         {
         }
 
-        public Guid? Id { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Guid? Id { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public string Uri { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string Uri { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public int? QuorumSize { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public int? QuorumSize { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public bool? QueueToRemaining { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool? QueueToRemaining { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public Func<IEnumerable<IServiceEndpoint>> Endpoints { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Func<IEnumerable<IServiceEndpoint>> Endpoints { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
     }
 }

@@ -5,7 +5,7 @@ namespace Foundation.Discovery
 {
     using static Resources;
 
-    public class ReplicationPolicy : ServiceComponentBase, IReplicationPolicy
+    public partial class ReplicationPolicy : ServiceComponentBase, IReplicationPolicy
     {
         private string _id;
         private ReplicationScopeCollection _scopes;
@@ -21,10 +21,10 @@ namespace Foundation.Discovery
         {
         }
 
-        public Guid? Id { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Guid? Id { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public string Uri { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string Uri { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public ReplicationScopeCollection Scopes { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public ReplicationScopeCollection Scopes { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
     }
 }

@@ -7,7 +7,7 @@ namespace Foundation.Discovery
 
     #region ReplicationScope
 
-    public class ReplicationScope : ServiceComponentBase, IReplicationScope
+    public partial class ReplicationScope : ServiceComponentBase, IReplicationScope
     {
         private string _id;
         private int? _quorumSize;
@@ -24,15 +24,15 @@ namespace Foundation.Discovery
         {
         }
 
-        public Guid? Id { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Guid? Id { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public string Uri { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string Uri { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public int? QuorumSize { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public int? QuorumSize { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public bool? QueueToRemaining { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool? QueueToRemaining { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public ServiceEndpointCollection Endpoints { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public ServiceEndpointCollection Endpoints { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
     }
 
     #endregion

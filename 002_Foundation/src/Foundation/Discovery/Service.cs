@@ -6,7 +6,7 @@ namespace Foundation.Discovery
 {
     using static Resources;
 
-    public class Service : ServiceComponentBase, IService
+    public partial class Service : ServiceComponentBase, IService
     {
         private string _id;
         private string _name;
@@ -22,16 +22,17 @@ namespace Foundation.Discovery
         {
         }
 
-        public Guid? Id { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Guid? Id { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public string Uri { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string Uri { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public string Name { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string Name { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         public IServiceConfiguration Configuration
         {
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
     }
 }

@@ -5,7 +5,7 @@ namespace Foundation.Discovery
 {
     using static Resources;
 
-    public abstract class ServiceComponentBase
+    public abstract partial class ServiceComponentBase
     {
         private IServiceDiscovery _discovery;
         private IServiceDiscovery _providedBy;
@@ -18,15 +18,16 @@ namespace Foundation.Discovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected ServiceComponentBase(IServiceDiscovery discovery, IServiceDiscovery providedBy)
         {
+            Discovery = discovery; ProvidedBy = providedBy; Initialized = DateTime.UtcNow;
         }
 
-        public DateTime Initialized { [MethodImpl(MethodImplOptions.NoInlining)] protected set { } }
+        public DateTime Initialized { get; [MethodImpl(MethodImplOptions.NoInlining)] protected set; }
 
-        public IServiceDiscovery Discovery { [MethodImpl(MethodImplOptions.NoInlining)] protected set { } }
+        public IServiceDiscovery Discovery { get; [MethodImpl(MethodImplOptions.NoInlining)] protected set; }
 
-        public IServiceDiscovery ProvidedBy { [MethodImpl(MethodImplOptions.NoInlining)] protected set { } }
+        public IServiceDiscovery ProvidedBy { get; [MethodImpl(MethodImplOptions.NoInlining)] protected set; }
 
-        public TimeSpan ReviewInterval { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public TimeSpan ReviewInterval { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void UpdateNextReview()

@@ -7,7 +7,7 @@ namespace Foundation.Discovery
 {
     using static Resources;
 
-    public class ServiceConfiguration : IServiceConfiguration
+    public partial class ServiceConfiguration : IServiceConfiguration
     {
         private ConcurrentDictionary<Type, object> _configs;
         private bool _disabled;
@@ -21,17 +21,18 @@ namespace Foundation.Discovery
         {
         }
 
-        public bool IsReadOnly { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool IsReadOnly { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public bool IsDisabled { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool IsDisabled { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public IConfigurationSection Settings { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IConfigurationSection Settings { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public IConfigurationSection Connectivity { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IConfigurationSection Connectivity { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateShared<T>(T config)
         {
+            (_configs ??= new ConcurrentDictionary<Type, object>())[typeof(T)] = config;
         }
     }
 }

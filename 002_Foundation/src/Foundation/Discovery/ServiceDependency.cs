@@ -7,7 +7,7 @@ namespace Foundation.Discovery
 {
     using static Resources;
 
-    public class ServiceDependency : IServiceDependency
+    public partial class ServiceDependency : IServiceDependency
     {
         private string _package;
         private string _version;
@@ -18,11 +18,11 @@ namespace Foundation.Discovery
         {
         }
 
-        public string Package { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string Package { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public string Version { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string Version { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public string TypeName { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string TypeName { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<IDependencyType> Load(IPackageLoadContext context, Action<object> setup)

@@ -9,7 +9,7 @@ using System.Xml;
 
 namespace Foundation.Documentation
 {
-	public class AssemblyDocumentation : IDocumentationProvider
+	public partial class AssemblyDocumentation : IDocumentationProvider
 	{
 		private IDictionary<string, DocumentSectionCollection> _mappings;
 		private readonly AutoResetEvent _gate;
@@ -25,7 +25,7 @@ namespace Foundation.Documentation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AssemblyDocumentation(Assembly assembly, string directory)
 		{
-			
+			_assembly = assembly.GetName(); _directory = directory ?? Path.GetDirectoryName(assembly.Location); _gate = new AutoResetEvent(true);
 		}
 
 		/// <summary>
@@ -35,7 +35,7 @@ namespace Foundation.Documentation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AssemblyDocumentation(AssemblyName assembly, string directory)
 		{
-			
+			_assembly = assembly; _directory = directory; _gate = new AutoResetEvent(true);
 		}
 
 
@@ -61,7 +61,10 @@ namespace Foundation.Documentation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void Load()
 		{
-			
+			var mappings = new Dictionary<string, DocumentSectionCollection>();
+			var file = Path.Combine(_directory ?? "", _assembly.Name + ".xml");
+			if (File.Exists(file)) using (var reader = XmlReader.Create(file)) LoadMembers(reader, mappings);
+			_mappings = mappings;
 		}
 
 
@@ -75,7 +78,8 @@ namespace Foundation.Documentation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void LoadMembers(XmlReader reader, Dictionary<string, DocumentSectionCollection> mappings)
 		{
-			
+			while (reader.ReadToFollowing("member"))
+				LoadMember(reader.ReadSubtree(), mappings[reader.GetAttribute("name")] = new DocumentSectionCollection());
 		}
 
 		/// <summary>
@@ -86,7 +90,7 @@ namespace Foundation.Documentation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadMember(XmlReader reader, DocumentSectionCollection member)
 		{
-			
+			foreach (var element in System.Xml.Linq.XElement.Load(reader).Elements()) member.Add(Section(element));
 		}
 
 		#endregion

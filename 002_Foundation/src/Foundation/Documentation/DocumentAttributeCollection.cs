@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 namespace Foundation.Documentation
 {
 	[DataObject]
-	public class DocumentAttributeCollection : Dictionary<string, object>, IDocumentAttributeCollection
+	public partial class DocumentAttributeCollection : Dictionary<string, object>, IDocumentAttributeCollection
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DocumentAttributeCollection()
@@ -23,7 +23,7 @@ namespace Foundation.Documentation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Set(string name, object value)
 		{
-			
+			this[name] = value;
 		}
 	}
 }

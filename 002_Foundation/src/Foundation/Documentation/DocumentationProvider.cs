@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Documentation
 {
-	public class DocumentationProvider : IDocumentationProvider
+	public partial class DocumentationProvider : IDocumentationProvider
 	{
 		private static IDocumentationProvider _default;
 		private readonly Dictionary<Assembly, IDocumentationProvider> _assemblies;
@@ -20,7 +20,7 @@ namespace Foundation.Documentation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DocumentationProvider()
 		{
-			
+			_assemblies = new Dictionary<Assembly, IDocumentationProvider>(); _syncRoot = new object();
 		}
 
 		/// <summary>
@@ -30,7 +30,7 @@ namespace Foundation.Documentation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DocumentationProvider(string directory)
 		{
-			
+			_assemblies = new Dictionary<Assembly, IDocumentationProvider>(); _syncRoot = new object(); _directory = directory;
 		}
 
 		/// <summary>

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Packaging
 {
-    public class AssemblyNameLoader : IPackageAssemblyLoader
+    public partial class AssemblyNameLoader : IPackageAssemblyLoader
 	{
 		private ConcurrentDictionary<IAssemblyLoadContext, Assembly> _loaded;
 		private AssemblyName _name;
@@ -16,6 +16,6 @@ namespace Foundation.Packaging
 			[MethodImpl(MethodImplOptions.AggressiveInlining)]
 			private set => _name = value;
 		}
-		public AssemblyNameLoader(AssemblyName name) { }
+		public AssemblyNameLoader(AssemblyName name) { _name = name; }
 	}
 }

@@ -10,7 +10,7 @@ using static Foundation.Configuration.Configurations;
 namespace Foundation.Packaging
 {
     [DataObject("assembly_name", TypeField = "type")]
-    public class AssemblyNamePackageManager : IServicePackageManager
+    public partial class AssemblyNamePackageManager : IServicePackageManager
 	{
         private ServicePackageSource _packages;
         private AssemblyNamePackageCollection _loader;

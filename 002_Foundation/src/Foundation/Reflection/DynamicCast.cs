@@ -12,7 +12,7 @@ namespace Foundation.Reflection
     /// internal, public, private, fields and properties.
     /// </summary>
 
-    public class DynamicCast : IDynamicCast, INullableDynamicCast
+    public partial class DynamicCast : IDynamicCast, INullableDynamicCast
     {
         private delegate Object ParseDelegate(String value);
         private delegate Object ParseWithFormatDelegate(String value, String format);
@@ -54,7 +54,7 @@ namespace Foundation.Reflection
             /* Only structs can be nullable. At this point there is no other
              * way to determine this. Note that pointers are considered to be
              * structs. */
-            if(baseType.IsValueType)
+            if((baseType = Nullable.GetUnderlyingType(baseType)) != null)
             {
                 NullableValueType = baseType;
                 NullableValueCast = baseType.Caster();

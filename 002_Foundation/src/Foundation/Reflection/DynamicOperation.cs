@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Reflection
 {
-    public class DynamicOperation : IDynamicOperation
+    public partial class DynamicOperation : IDynamicOperation
     {
         private Type _info;
 

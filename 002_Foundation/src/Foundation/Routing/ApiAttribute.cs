@@ -26,6 +26,7 @@ namespace Foundation.Routing
         // Scheme of this entity
         public string Scheme
         {
+            get => _scheme;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _scheme = value;
         }
@@ -33,6 +34,7 @@ namespace Foundation.Routing
         // Verb of this entity
         public string Verb
         {
+            get => _verb;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _verb = value;
         }
@@ -40,6 +42,7 @@ namespace Foundation.Routing
         // Location of this entity
         public string Uri
         {
+            get => _uri;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _uri = value;
         }
@@ -47,6 +50,7 @@ namespace Foundation.Routing
         // Priority of this entity
         public int Priority
         {
+            get => _priority ?? 0;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _priority = value;
         }
@@ -54,6 +58,7 @@ namespace Foundation.Routing
         // Boolean, true if proxying should not prefix scheme or be parsed
         public bool IsProxy
         {
+            get => _proxy ?? false;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _proxy = value;
         }

@@ -7,11 +7,13 @@ namespace Foundation.Routing
     public class ApiCopyAttribute : MultipleSchemeAttribute
     {
         // Should be defined globally
-        private static RouteEntryCollection _copySchemes;
+        private static RouteEntryCollection _copySchemes = new RouteEntryCollection(new RouteEntry("@webapi-copy@"));
+        public ApiCopyAttribute() : base(_copySchemes) { }
 
         // Default scheme role definitions
         public static RouteEntryCollection CopySchemes
         {
+            get => _copySchemes;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _copySchemes = value; }
         }

@@ -7,11 +7,13 @@ namespace Foundation.Routing
     public class ApiExecuteAttribute : MultipleSchemeAttribute
     {
         // Should be defined globally
-        private static RouteEntryCollection _executeSchemes;
+        private static RouteEntryCollection _executeSchemes = new RouteEntryCollection(new RouteEntry("@webapi-execute@"));
+        public ApiExecuteAttribute() : base(_executeSchemes) { }
 
         // Default scheme role definitions
         public static RouteEntryCollection ExecuteSchemes
         {
+            get => _executeSchemes;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _executeSchemes = value; }
         }

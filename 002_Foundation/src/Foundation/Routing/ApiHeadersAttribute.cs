@@ -7,11 +7,13 @@ namespace Foundation.Routing
     public class ApiHeadersAttribute : MultipleSchemeAttribute
     {
         // Should be defined globally
-        private static RouteEntryCollection _headersSchemes;
+        private static RouteEntryCollection _headersSchemes = new RouteEntryCollection(new RouteEntry("@webapi-headers@"));
+        public ApiHeadersAttribute() : base(_headersSchemes) { }
 
         // Default scheme role definitions
         public static RouteEntryCollection HeadersSchemes
         {
+            get => _headersSchemes;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _headersSchemes = value; }
         }

@@ -28,6 +28,7 @@ namespace Foundation.Routing
         // Parameter name
         public string Name
         {
+            get => _name;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _name = value;
         }
@@ -35,6 +36,7 @@ namespace Foundation.Routing
         // If this is required
         public bool Required
         {
+            get => _required;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _required = value;
         }

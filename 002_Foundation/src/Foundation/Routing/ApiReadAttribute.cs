@@ -13,6 +13,7 @@ namespace Foundation.Routing
 
         public static RouteEntryCollection ReadSchemes
         {
+            get => ReadUris;
             set => ReadUris = value;
         }
     }

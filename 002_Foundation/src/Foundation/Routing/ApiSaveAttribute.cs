@@ -13,6 +13,7 @@ namespace Foundation.Routing
 
         public static RouteEntryCollection SaveSchemes
         {
+            get => SaveUris;
             set => SaveUris = value;
         }
     }

@@ -13,6 +13,7 @@ namespace Foundation.Routing
 
         public static RouteEntryCollection SearchSchemes
         {
+            get => SearchUris;
             set => SearchUris = value;
         }
     }

@@ -13,6 +13,7 @@ namespace Foundation.Routing
 
         public static RouteEntryCollection UnlockSchemes
         {
+            get => UnlockUris;
             set => UnlockUris = value;
         }
     }

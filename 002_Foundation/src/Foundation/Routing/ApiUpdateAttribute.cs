@@ -13,6 +13,7 @@ namespace Foundation.Routing
 
         public static RouteEntryCollection UpdateSchemes
         {
+            get => UpdateUris;
             set => UpdateUris = value;
         }
     }

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace Foundation.Routing
 {
     // Attribute based route registration
-    public class AttributeRouteRegistration
+    public partial class AttributeRouteRegistration
     {
         // Default Resolver
         private static AttributeRouteRegistration _default;
@@ -15,6 +15,7 @@ namespace Foundation.Routing
         // Sets the default handler for routing.
         public static AttributeRouteRegistration Default
         {
+            get => _default;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _default = value;
         }
@@ -23,6 +24,7 @@ namespace Foundation.Routing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void RegisterRoutes(IRouteRegistration registration, Type type, RouteControllerScope packageScope = null, RouteControllerScope localScope = null)
         {
+            RegisterAttributeRoutes(registration, type, packageScope, localScope);
         }
     }
 }

@@ -18,26 +18,31 @@ namespace Foundation.Routing
 
         public RouteEntryCollection Schemes
         {
+            get => _schemes;
             set => _schemes = value;
         }
 
         public string Uri
         {
+            get => _uri;
             set => _uri = value;
         }
 
         public int Priority
         {
+            get => _priority ?? 0;
             set => _priority = value;
         }
 
         public bool IsProxy
         {
+            get => _proxy ?? false;
             set => _proxy = value;
         }
 
         public bool IsStaticPriority
         {
+            get => _staticPriority;
             set => _staticPriority = value;
         }
     }

@@ -3,7 +3,7 @@ namespace Foundation.Routing
     using System;
     using System.Threading.Tasks;
 
-    public class RequestContent : RequestProperties, IRequestContent
+    public partial class RequestContent : RequestProperties, IRequestContent
     {
         private bool _continue;
         private IRequestContentSourceCollection _sources;
@@ -26,7 +26,7 @@ namespace Foundation.Routing
         {
             foreach (var source in Sources)
             {
-                await source.Get(writer);
+                await source.WriteToAsync(writer);
             }
 
             HasLoaded = true;

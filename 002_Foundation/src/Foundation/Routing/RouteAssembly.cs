@@ -12,21 +12,25 @@ namespace Foundation.Routing
 
         public Assembly ControllerAssembly
         {
+            get => _controllerAssembly;
             set => _controllerAssembly = value;
         }
 
         public bool? IncludeUndefinedControllers
         {
+            get => _includeUndefinedControllers;
             set => _includeUndefinedControllers = value;
         }
 
         public RouteControllerScope ControllerDefaults
         {
+            get => _controllerDefaults;
             set => _controllerDefaults = value;
         }
 
         public RouteTypeControllerCollection Controllers
         {
+            get => _controllers;
             set => _controllers = value;
         }
 

@@ -13,6 +13,7 @@ namespace Foundation.Routing
 
         public bool IsSecure
         {
+            get => _secure;
             set => _secure = value;
         }
     }

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml;
+using Foundation.Reflection;
+using Foundation.ServiceModel;
 
 namespace Foundation.Serialization
 {
@@ -123,9 +125,9 @@ namespace Foundation.Serialization
                 this._gate.Set();
             }
 
-            if (Foundation.Assembly != null)
+            if (_optionalType != null)
             {
-                var optional = (Type)Foundation.Assembly.GetType(include, _optionalType);
+                var optional = OptionalTypes.GetType(include, _optionalType);
                 if (optional != null)
                     SetupOptionalMapping(include, optional);
             }

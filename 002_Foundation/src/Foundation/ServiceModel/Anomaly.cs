@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 namespace Foundation.ServiceModel
 {
    [DataObject("anomaly")]
-   public class Anomaly : IDictionarySerialization, ICustomDictionarySerialization, IDictionaryDeserialization, IAnomalyContainer, IFault
+   public partial class Anomaly : IDictionarySerialization, ICustomDictionarySerialization, IDictionaryDeserialization, IAnomalyContainer, IFault
    {
       private IAnomalyDetailCollection _anomalyDetails;
       private Dictionary<string, Object> _overflow;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Foundation.Data
 {
-	public class ConnectionManager : IConnectionManager
+	public partial class ConnectionManager : IConnectionManager
 	{
 		private Dictionary<string, IConnectionProvider> _connections = new Dictionary<string, IConnectionProvider>();
 

@@ -4,7 +4,7 @@ using Foundation.Serialization;
 namespace Foundation.Data
 {
 	[DataObject("connection_provider", DefaultType = typeof(ConnectionSettings))]
-	public abstract class ConnectionProvider : IConnectionProvider
+	public abstract partial class ConnectionProvider : IConnectionProvider
 	{
 		public abstract bool UsesSharedConnections { get; }
 		public abstract ConnectionProviderSettings Provider { get; set; }

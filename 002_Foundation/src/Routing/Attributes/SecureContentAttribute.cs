@@ -24,6 +24,6 @@ namespace Foundation.Routing.Attributes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SecureContentAttribute(bool required) => _secure = required;
 		
-		public Boolean IsSecure { set => _secure = value; }
+		public Boolean IsSecure { get => _secure; set => _secure = value; }
 	}
 }

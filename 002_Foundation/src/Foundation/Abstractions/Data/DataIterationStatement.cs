@@ -18,6 +18,10 @@ namespace Foundation.Data
         /// <summary>
         /// Used to break out of a resultset early.
         /// </summary>
-        BreakResultSet = 2
+        BreakResultSet = 2,
+
+        BreakLoop = Break,
+
+        SkipIteration = 3
     }
 }

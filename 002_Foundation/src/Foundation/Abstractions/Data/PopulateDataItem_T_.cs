@@ -11,7 +11,7 @@ namespace Foundation.Data
     /// <param name="item">The item to populate.</param>
     /// <param name="detail">The current data reader with read started.</param>
     /// <returns>The task representing the operation.</returns>
-    public delegate Task PopulateDataItemAsync<T>(T item, IDataReader detail);
+    public delegate Task PopulateDataItemAsync<T>(IDataReader detail, T item);
 
     /// <summary>
     /// Method for populating an item within the read loop.
@@ -19,7 +19,7 @@ namespace Foundation.Data
     /// <typeparam name="T">The type of the item being populated.</typeparam>
     /// <param name="item">The item to populate.</param>
     /// <param name="detail">The current data reader with read started.</param>
-    public delegate void PopulateDataItem<T>(T item, IDataReader detail);
+    public delegate void PopulateDataItem<T>(IDataReader detail, T item);
 
     /// <summary>
     /// Method used to populate dictionary items.

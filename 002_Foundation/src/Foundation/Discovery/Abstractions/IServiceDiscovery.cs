@@ -10,7 +10,7 @@ namespace Foundation.Discovery
     /// <summary>
     /// Interface for providing service discovery.
     /// </summary>
-    [DataObject(TypeField = "type", DefaultType = typeof(UnknownServiceDiscovery))]
+    [Foundation.Serialization.DataObject(TypeField = "type", DefaultType = typeof(UnknownServiceDiscovery))]
     public interface IServiceDiscovery
     {
         /// <summary>

@@ -5,7 +5,7 @@ using Foundation.Serialization;
 namespace Foundation.Configuration
 {
     [ DataObject( "reference" ) ]
-    public class ImportConfigurationSection : IConfigurationSection, IConfigurationProvider
+    public partial class ImportConfigurationSection : IConfigurationSection, IConfigurationProvider
     {
         #region Private 
 
@@ -61,6 +61,7 @@ namespace Foundation.Configuration
         [DataProperty( "base_path" )]
         public string BasePath
         {
+            get { return _basePath; }
             [MethodImpl( MethodImplOptions.NoInlining )]
             set
             {

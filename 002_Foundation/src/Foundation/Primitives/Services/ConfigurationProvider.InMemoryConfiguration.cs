@@ -10,7 +10,7 @@ using Foundation.Serialization;
 namespace Foundation.Configuration
 {
     [ DataObject( "in_memory" ) ]
-    public class InMemoryConfiguration : IConfigurationProvider
+    public partial class InMemoryConfiguration : IConfigurationProvider
     {
         #region Private 
 
@@ -79,6 +79,7 @@ namespace Foundation.Configuration
         /// <value>The manager.</value>
         public IConfigurationManager Manager
         {
+            get { return _manager; }
             [MethodImpl( MethodImplOptions.NoInlining )]
             protected set
             {
@@ -88,6 +89,7 @@ namespace Foundation.Configuration
 
         public ConfigurationProviderCollection ExternalSources
         {
+            get { return _configurationSources; }
             [MethodImpl( MethodImplOptions.NoInlining )]
             protected set
             {
@@ -111,6 +113,7 @@ namespace Foundation.Configuration
         [DataProperty( "base_path" )]
         public string BasePath
         {
+            get { return _basePath; }
             [MethodImpl( MethodImplOptions.NoInlining )]
             set
             {

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Configuration
 {
-    public class KeyPrefixHandlers : IKeyPrefixHandlers, IEnumerable<KeyValuePair<string, ProcessKeyPrefix>>
+    public partial class KeyPrefixHandlers : IKeyPrefixHandlers, IEnumerable<KeyValuePair<string, ProcessKeyPrefix>>
     {
         #region Private 
 

@@ -4,7 +4,7 @@ using Foundation.Serialization;
 namespace Foundation.Configuration
 {
     [ DataObject( "unknown_configuration_source" ) ]
-    internal class UnknownConfigurationSource : IConfigurationProvider
+    internal partial class UnknownConfigurationSource : IConfigurationProvider
     {
         #region Private 
 
@@ -21,6 +21,7 @@ namespace Foundation.Configuration
         /// <value>The base path.</value>
         public string BasePath
         {
+            get { return _basePath; }
             [MethodImpl( MethodImplOptions.NoInlining )]
             set
             {

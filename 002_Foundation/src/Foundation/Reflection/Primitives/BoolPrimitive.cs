@@ -2,7 +2,7 @@ using System;
 
 namespace Foundation.Reflection.Primitives
 {
-	public class BoolPrimitive : PrimitiveCast
+	public partial class BoolPrimitive : PrimitiveCast
 	{
 		private static readonly Type _primitiveType;
 

@@ -6,7 +6,7 @@ namespace Foundation.Reflection.Primitives
     /// <summary>
     /// Responsible for casting byte[] objects (or from string)
     /// </summary>
-    public class ByteArrayPrimitive : PrimitiveCast
+    public partial class ByteArrayPrimitive : PrimitiveCast
     {
         private static readonly Type _primitiveType;
         /// <summary>

@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
     /// <summary>
     /// Responsible for casting Byte, Char objects (or from string)
     /// </summary>
-    public class BytePrimitive : PrimitiveCast
+    public partial class BytePrimitive : PrimitiveCast
     {
         private static readonly Type _primitiveType;
         /// <summary>

@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
     /// <summary>
     /// Responsible for casting DateTimeOffset objects (or from string)
     /// </summary>
-    public class DateTimeOffsetPrimitive : PrimitiveCast
+    public partial class DateTimeOffsetPrimitive : PrimitiveCast
     {
         private static readonly Type _primitiveType;
         /// <summary>

@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting DateTime, Date and Time objects (or from string)
 	/// </summary>
-	public class DateTimePrimitive : PrimitiveCast
+	public partial class DateTimePrimitive : PrimitiveCast
 	{
 		private static Type _offsetType;
 		private static readonly Type _primitiveType;

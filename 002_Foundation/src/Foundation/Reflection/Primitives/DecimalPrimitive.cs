@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting Decimal objects (or from string)
 	/// </summary>
-	public class DecimalPrimitive : PrimitiveCast
+	public partial class DecimalPrimitive : PrimitiveCast
 	{
 		private static CultureInfo _defaultCulture = CultureInfo.InvariantCulture;
 		private static readonly Type _primitiveType;

@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
     /// <summary>
     /// Responsible for casting double objects (or from string)
     /// </summary>
-    public class DoublePrimitive : PrimitiveCast
+    public partial class DoublePrimitive : PrimitiveCast
     {
         private static readonly Type _primitiveType;
         /// <summary>

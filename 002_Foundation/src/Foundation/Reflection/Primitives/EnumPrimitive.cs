@@ -10,7 +10,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting Enumerable of known values or overriding implementations (such as Agents).
 	/// </summary>
-	public class EnumPrimitive : PrimitiveCast
+	public partial class EnumPrimitive : PrimitiveCast
 	{
 		private Type _typeInfo;
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]

@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting Guid objects (or from string)
 	/// </summary>
-	public class GuidPrimitive : PrimitiveCast
+	public partial class GuidPrimitive : PrimitiveCast
 	{
 		private static readonly Type _primitiveType;
 		/// <summary>

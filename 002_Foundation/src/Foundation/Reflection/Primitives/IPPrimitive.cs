@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
     /// <summary>
     /// Responsible for casting IPv4 and IPv6 addresses (IpAddress, IpEndPoint)
     /// </summary>
-    public class IPAddressPrimitive : PrimitiveCast
+    public partial class IPAddressPrimitive : PrimitiveCast
     {
         private static readonly Type _primitiveType;
         /// <summary>

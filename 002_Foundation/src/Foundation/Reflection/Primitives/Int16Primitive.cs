@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
     /// <summary>
     /// Responsible for casting short objects (or from string)
     /// </summary>
-    public class Int16Primitive : PrimitiveCast
+    public partial class Int16Primitive : PrimitiveCast
     {
         private static readonly Type _primitiveType;
         /// <summary>

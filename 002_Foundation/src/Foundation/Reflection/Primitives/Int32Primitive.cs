@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
     /// <summary>
     /// Responsible for casting int objects (or from string)
     /// </summary>
-    public class Int32Primitive : PrimitiveCast
+    public partial class Int32Primitive : PrimitiveCast
     {
         private static readonly Type _primitiveType;
         /// <summary>

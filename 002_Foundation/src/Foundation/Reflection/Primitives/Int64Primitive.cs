@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
     /// <summary>
     /// Responsible for casting long objects (or from string)
     /// </summary>
-    public class Int64Primitive : PrimitiveCast
+    public partial class Int64Primitive : PrimitiveCast
     {
         private static readonly Type _primitiveType;
         /// <summary>

@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting sbyte objects (or from string)
 	/// </summary>
-	public class SBytePrimitive : PrimitiveCast
+	public partial class SBytePrimitive : PrimitiveCast
 	{
 		private static readonly Type _primitiveType;
 		/// <summary>

@@ -9,7 +9,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting SecurityIdentifier objects (or from string)
 	/// </summary>
-	public class SecurityIdentifierPrimitive : PrimitiveCast
+	public partial class SecurityIdentifierPrimitive : PrimitiveCast
 	{
 		private static readonly Type[] _allowed;
 		private static readonly Type _primitiveType;

@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting float objects (or from string)
 	/// </summary>
-	public class SinglePrimitive : PrimitiveCast
+	public partial class SinglePrimitive : PrimitiveCast
 	{
 		private static readonly Type _primitiveType;
 		/// <summary>

@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
     /// <summary>
     /// Responsible for casting string objects (or from string)
     /// </summary>
-    public class StringPrimitive : PrimitiveCast
+    public partial class StringPrimitive : PrimitiveCast
     {
         private static Type[] _allowed;
         private static readonly Type _primitiveType;

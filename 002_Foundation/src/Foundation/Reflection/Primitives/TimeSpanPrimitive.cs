@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting TimeSpan objects (or from string)
 	/// </summary>
-	public class TimeSpanPrimitive : PrimitiveCast
+	public partial class TimeSpanPrimitive : PrimitiveCast
 	{
 		private static Type _offsetType;
 		private static readonly Type _primitiveType;

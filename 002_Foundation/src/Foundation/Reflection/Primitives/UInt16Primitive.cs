@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting ushort objects (or from string)
 	/// </summary>
-	public class UInt16Primitive : PrimitiveCast
+	public partial class UInt16Primitive : PrimitiveCast
 	{
 		private static readonly Type _primitiveType;
 		/// <summary>

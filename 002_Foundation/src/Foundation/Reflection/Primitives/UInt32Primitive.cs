@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting uint objects (or from string)
 	/// </summary>
-	public class UInt32Primitive : PrimitiveCast
+	public partial class UInt32Primitive : PrimitiveCast
 	{
 		private static readonly Type _primitiveType;
 		/// <summary>

@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting ulong objects (or from string)
 	/// </summary>
-	public class UInt64Primitive : PrimitiveCast
+	public partial class UInt64Primitive : PrimitiveCast
 	{
 		private static readonly Type _primitiveType;
 		/// <summary>

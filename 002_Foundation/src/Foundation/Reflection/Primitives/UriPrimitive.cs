@@ -8,7 +8,7 @@ namespace Foundation.Reflection.Primitives
 	/// <summary>
 	/// Responsible for casting Uri objects (or from string)
 	/// </summary>
-	public class UriPrimitive : PrimitiveCast
+	public partial class UriPrimitive : PrimitiveCast
 	{
 		private static readonly Type _primitiveType;
 		/// <summary>

@@ -5,7 +5,7 @@ namespace Foundation.Routing.Constraints
     /// <summary>
     /// Requires an arg to contain only alpha characters.
     /// </summary>
-    public class AlphaConstraint : IRouteParameterConstraint
+    public partial class AlphaConstraint : IRouteParameterConstraint
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AlphaConstraint() { }

@@ -5,7 +5,7 @@ namespace Foundation.Routing.Constraints
 	/// <summary>
 	/// Requires an argument to contain only alphanumeric characters.
 	/// </summary>
-	public class AlphaNumericConstraint : IRouteParameterConstraint
+	public partial class AlphaNumericConstraint : IRouteParameterConstraint
 	{
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AlphaNumericConstraint() { }

@@ -7,14 +7,14 @@ namespace Foundation.Routing.Constraints
 	/// Used to define a range constraint using the length method.
 	/// Always used as a supplement to another constraint.
 	/// </summary>
-	public class LengthConstraint
+	public partial class LengthConstraint
 		: IRouteParameterConstraint, ICommandInitialize
 	{
 		private long? _min;
 		private long? _max;
 
-		public long? Minimum { set => _min = value; }
-		public long? Maximum { set => _max = value; }
+		public long? Minimum { get => _min; set => _min = value; }
+		public long? Maximum { get => _max; set => _max = value; }
 
 		#region Methods
 		#region ICommandInitialize

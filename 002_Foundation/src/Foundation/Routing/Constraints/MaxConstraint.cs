@@ -9,7 +9,7 @@ namespace Foundation.Routing.Constraints
 	public partial class MaxConstraint 
 		: IRouteParameterConstraint, ICommandInitialize
 	{
-		public decimal? Maximum { set => _max = value; }
+		public decimal? Maximum { get => _max; set => _max = value; }
 
 		#region Methods
 		#region ICommandInitialize

@@ -6,12 +6,12 @@ namespace Foundation.Routing.Constraints
 	/// <summary>
 	/// Used to configure a maximum length applied to a constraint.
 	/// </summary>
-	public class MaxLengthConstraint 
+	public partial class MaxLengthConstraint 
 		: IRouteParameterConstraint, ICommandInitialize
 	{
 		private long? _max;
 
-		public long? Maximum { set => _max = value; }
+		public long? Maximum { get => _max; set => _max = value; }
 
 		#region Methods
 		#region ICommandInitialize

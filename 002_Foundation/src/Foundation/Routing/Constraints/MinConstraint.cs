@@ -10,7 +10,7 @@ namespace Foundation.Routing.Constraints
 	public partial class MinConstraint 
 		: IRouteParameterConstraint, ICommandInitialize
 	{
-		public decimal? Minimum { set => _min = value; }
+		public decimal? Minimum { get => _min; set => _min = value; }
 
 		#region Methods
 		#region ICommandInitialize

@@ -6,12 +6,12 @@ namespace Foundation.Routing.Constraints
 	/// <summary>
 	/// Used to configure a minimum length applied to a constraint.
 	/// </summary>
-	public class MinLengthConstraint 
+	public partial class MinLengthConstraint 
 		: IRouteParameterConstraint, ICommandInitialize
 	{
 		private long? _min;
 
-		public long? Minimum { set => _min = value; }
+		public long? Minimum { get => _min; set => _min = value; }
 
 		#region Methods
 		#region ICommandInitialize

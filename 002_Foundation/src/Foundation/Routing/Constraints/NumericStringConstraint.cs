@@ -8,7 +8,7 @@ namespace Foundation.Routing.Constraints
 	/// 
 	/// Useful for phone numbers.
 	/// </summary>
-	public class NumericStringConstraint : IRouteParameterConstraint
+	public partial class NumericStringConstraint : IRouteParameterConstraint
 	{
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NumericStringConstraint() { }

@@ -10,8 +10,8 @@ namespace Foundation.Routing.Constraints
 	public partial class RangeConstraint 
 		: IRouteParameterConstraint, ICommandInitialize
 	{
-		public decimal? Minimum { set => _min = value; }
-		public decimal? Maximum { set => _max = value; }
+		public decimal? Minimum { get => _min; set => _min = value; }
+		public decimal? Maximum { get => _max; set => _max = value; }
 
 		#region Methods
 		#region ICommandInitialize

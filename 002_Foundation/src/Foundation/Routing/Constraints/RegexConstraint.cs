@@ -12,12 +12,12 @@ namespace Foundation.Routing.Constraints
 	/// 
 	/// [Regex("^pattern$")]
 	/// </summary>
-	public class RegexConstraint 
+	public partial class RegexConstraint 
 		: IRouteParameterConstraint, ICommandInitialize
 	{
 		private Regex _expression;
 
-		public Regex Expression { set => _expression = value; }
+		public Regex Expression { get => _expression; set => _expression = value; }
 
 		#region Methods
 		#region ICommandInitialize

@@ -12,7 +12,7 @@ namespace Foundation.Routing.Constraints
 	/// 
 	/// [Type(typeof(System.Guid))]
 	/// </summary>
-	public class TypeConstraint 
+	public partial class TypeConstraint 
 		: IRouteParameterConstraint
 	{
 		private Type _argType;
@@ -23,6 +23,6 @@ namespace Foundation.Routing.Constraints
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TypeConstraint(Type argType) => _argType = argType;
 
-		public System.Type ArgumentType { set => _argType = value; }
+		public System.Type ArgumentType { get => _argType; set => _argType = value; }
 	}
 }

@@ -7,7 +7,7 @@ using Foundation.Serialization.Json;
 
 namespace Foundation.Security.Tokens
 {
-    public class JsonWebToken
+    public partial class JsonWebToken
     {
         // Field Constants
         private static readonly string _headerAlgorithm = "alg";
@@ -44,6 +44,7 @@ namespace Foundation.Security.Tokens
         [MethodImpl(MethodImplOptions.NoInlining)]
         public JsonWebToken(Dictionary<string, object> headers, Dictionary<string, object> content)
         {
+            Headers = headers;
             Payload = content;
         }
 
@@ -68,6 +69,7 @@ namespace Foundation.Security.Tokens
         // Payload Headers
         public Dictionary<string, object> Headers
         {
+            get => _headers;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _headers = value;
         }
@@ -75,11 +77,12 @@ namespace Foundation.Security.Tokens
         // Payload Data
         public Dictionary<string, object> Payload
         {
+            get => _payload;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 _payload = value;
-                _encodedPayload = Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonSerializer.Serialize(value))).TrimEnd('=').Replace("+", "-").Replace("/", "_");
+                _encodedPayload = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(JsonSerializer.Serialize(value))).TrimEnd('=').Replace("+", "-").Replace("/", "_");
             }
         }
 

@@ -7,13 +7,14 @@ using Foundation.Reflection;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Xml;
+using Foundation.ServiceModel;
 
 namespace Foundation.Serialization.Json
 {
     /// <summary>
     /// Provides a format definition for JSON deserialization.
     /// </summary>
-    public class JsonDeserializationOptions : MapDeserializationOptions
+    public partial class JsonDeserializationOptions : MapDeserializationOptions
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="JsonDeserializationOptions">.
@@ -41,7 +42,7 @@ namespace Foundation.Serialization.Json
                         var dAtt = (item ?? self) as IDeserialization;
                         if (dAtt != null)
                             dAtt.OnDeserializing((item ?? self));
-                        addWith(item);
+                        addWith(items, item);
                         self.Added();
                         dAtt = (item ?? self) as IDeserialization;
                         if (dAtt != null)
@@ -61,7 +62,7 @@ namespace Foundation.Serialization.Json
                         var dAtt = item as IDeserialization;
                         if (dAtt != null)
                             dAtt.OnDeserializing(item);
-                        addWith(item);
+                        addWith(items, item);
                         dAtt = item as IDeserialization;
                         if (dAtt != null)
                             dAtt.OnDeserialized(item);
@@ -200,7 +201,7 @@ namespace Foundation.Serialization.Json
                     dep = a.Add;
                 }
 
-            var indexed = pairValues();
+            var indexed = pairValues(input, options);
             while (indexed.MoveNext())
             {
                 var v = indexed.Current;
@@ -302,6 +303,8 @@ namespace Foundation.Serialization.Json
                             case DataPrimitiveType.Single: prop.PropertyAccess.SetHandler()(destination, Convert.ToSingle(Convert.ToString(entry.Value), JsonParser.NumericCulture)); break;
                             case DataPrimitiveType.Double: prop.PropertyAccess.SetHandler()(destination, Convert.ToDouble(Convert.ToString(entry.Value), JsonParser.NumericCulture)); break;
                             case DataPrimitiveType.Decimal: prop.PropertyAccess.SetHandler()(destination, Convert.ToDecimal(Convert.ToString(entry.Value), JsonParser.NumericCulture)); break;
+                            case DataPrimitiveType.Bool: case DataPrimitiveType.DateTime: case DataPrimitiveType.TimeSpan: case DataPrimitiveType.Enum: quickSet(prop); break;
+                            case DataPrimitiveType.None: prop.PropertyAccess.SetHandler()(destination, FromValue(prop.Map, entry.Value, depth + 1, options)); break;
                             case DataPrimitiveType.String:
                                 {
                                     if (prop.PropertyAccess.Type == typeof(Uri))

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Serialization.Json
 {
-    internal static class JsonPrimitiveSerializer
+    internal static partial class JsonPrimitiveSerializer
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SerializeString(TextWriter output, string value) 

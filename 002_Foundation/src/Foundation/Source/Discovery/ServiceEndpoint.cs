@@ -6,7 +6,7 @@ namespace Foundation.Discovery
 {
     #region Service Endpoint
 
-    public class ServiceEndpoint : ServiceComponentBase, IServiceEndpoint
+    public partial class ServiceEndpoint : ServiceComponentBase, IServiceEndpoint
     {
         #region Private Fields
 
@@ -42,22 +42,27 @@ namespace Foundation.Discovery
 
         public IServiceHost Host
         {
+            get => _host;
             set => _host = value;
         }
         public IServiceVersion Version
         {
+            get => _version;
             set => _version = value;
         }
         public uint? Division
         {
+            get => _division;
             set => _division = value;
         }
         public IReplicationPolicy ReplicationPolicy
         {
+            get => _replicationPolicy;
             set => _replicationPolicy = value;
         }
         public IServiceConfiguration Configuration
         {
+            get => _configuration;
             set => _configuration = value;
         }
 

@@ -1,6 +1,6 @@
 namespace Foundation.Discovery
 {
-    public class ServiceEndpointManager : IServiceEndpointManager
+    public partial class ServiceEndpointManager : IServiceEndpointManager
     {
         #region Private Fields
 

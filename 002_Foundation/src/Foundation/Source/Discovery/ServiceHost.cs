@@ -5,7 +5,7 @@ using Foundation.Serialization;
 
 namespace Foundation.Discovery
 {
-    public class ServiceHost : ServiceComponentBase, IServiceHost
+    public partial class ServiceHost : ServiceComponentBase, IServiceHost
     {
         private string _uri;
         private bool _local;
@@ -20,14 +20,17 @@ namespace Foundation.Discovery
         }
         public string Uri
         {
+            get => _uri;
             set => _uri = value;
         }
         public bool IsLocal
         {
+            get => _local;
             set => _local = value;
         }
         public IServiceConfiguration Configuration
         {
+            get => _configuration;
             set => _configuration = value;
         }
     }

@@ -23,56 +23,70 @@ namespace Foundation.Routing.Documentation
         [DataProperty("id")]
         public string Id
         {
+            get { return _id; }
             set
             {
+                _id = value;
             }
         }
 
         [DataProperty("title")]
         public string Title
         {
+            get { return _title; }
             set
             {
+                _title = value;
             }
         }
 
         [DataProperty("description")]
         public string Description
         {
+            get { return _description; }
             set
             {
+                _description = value;
             }
         }
 
         [DataProperty("paths")]
         public IApiPathCollection Paths
         {
+            get { return _paths; }
             set
             {
+                _paths = value;
             }
         }
 
         [DataProperty("proxy")]
         public bool? IsProxy
         {
+            get { return _isProxy; }
             set
             {
+                _isProxy = value;
             }
         }
 
         [DataProperty("operations")]
         public IOperationDocumentationCollection Operations
         {
+            get { return _operations; }
             set
             {
+                _operations = value;
             }
         }
 
         [DataProperty("documentation")]
         public IDocumentSectionCollection Documentation
         {
+            get { return _documentation; }
             set
             {
+                _documentation = value;
             }
         }
     }

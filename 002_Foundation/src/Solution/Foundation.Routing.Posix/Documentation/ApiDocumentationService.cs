@@ -5,7 +5,7 @@ using System;
 namespace Foundation.Routing.Documentation
 {
     [Api("api/documentation")]
-    public class ApiDocumentationService : MessageDocumentationService, IApiDocumentationService, IMessageDocumentationService
+    public partial class ApiDocumentationService : MessageDocumentationService, IApiDocumentationService, IMessageDocumentationService
     {
         private IRouteEnvironment _environment;
 
@@ -23,6 +23,7 @@ namespace Foundation.Routing.Documentation
 
         private void AppendOperations(ServiceDocumentation service, IRouteController controller)
         {
+            AppendOperationsTo(service, controller);
         }
     }
 }

@@ -13,63 +13,74 @@ namespace Foundation.Routing.Events
 
         public IRouteEnvironment Environment
         {
-            get;
+            get => _context.Environment;
         }
 
         public IRouteRequest Request
         {
-            get;
+            get => _context.Request;
         }
 
         public IRouteResponse Response
         {
-            get;
+            get => _context.Response;
         }
 
         public Foundation.Discovery.IDependencyManager Dependencies
         {
-            get;
+            get => _context.Dependencies;
         }
 
         public bool IsFaulted
         {
+            get => _context.IsFaulted;
             set
             {
+                _context.IsFaulted = value;
             }
         }
 
         public Exception ExceptionRaised
         {
+            get => _context.ExceptionRaised;
             set
             {
+                _context.ExceptionRaised = value;
             }
         }
 
         public IRouteBehavior Behavior
         {
+            get => _context.Behavior;
             set
             {
+                _context.Behavior = value;
             }
         }
 
         public IRequestProperties AdditionalContent
         {
+            get => _context.AdditionalContent;
             set
             {
+                _context.AdditionalContent = value;
             }
         }
 
         public object ControllerInstance
         {
+            get => _context.ControllerInstance;
             set
             {
+                _context.ControllerInstance = value;
             }
         }
 
-        public bool WasHalted { get; }
+        public bool WasHalted { get => _context.WasHalted; }
 
         public void Halt()
         {
+            _context.Halt();
         }
     }
 }

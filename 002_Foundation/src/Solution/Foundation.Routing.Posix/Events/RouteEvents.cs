@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Foundation.Routing.Events
 {
-    public class RouteEvents : IRouteEvents, IOnRouteStarting, IOnRouteDiscovered, IOnActionExecuting, IOnActionExecuted, IOnRenderExecuting, IOnRenderExecuted, IOnRouteException
+    public partial class RouteEvents : IRouteEvents, IOnRouteStarting, IOnRouteDiscovered, IOnActionExecuting, IOnActionExecuted, IOnRenderExecuting, IOnRenderExecuted, IOnRouteException
     {
         private static RouteEvents _default;
 

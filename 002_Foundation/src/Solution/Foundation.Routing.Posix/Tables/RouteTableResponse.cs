@@ -8,15 +8,19 @@ namespace Foundation.Routing.Tables
 
 		public IRouteBehavior Behavior
 		{
+			get { return _behavior; }
 			set
 			{
+				_behavior = value;
 			}
 		}
 
 		public IRequestProperties AdditionalContent
 		{
+			get { return _additionalContent; }
 			set
 			{
+				_additionalContent = value;
 			}
 		}
 	}

@@ -3,13 +3,13 @@ using System.Reflection;
 
 namespace Foundation.Packaging
 {
-    public class FileBasePackageLoader : IPackageAssemblyLoader
+    public partial class FileBasePackageLoader : IPackageAssemblyLoader
     {
         private ConcurrentDictionary<IAssemblyLoadContext, Assembly> _loaded;
 
         public FileBasePackageLoader(string path, AssemblyName name = null)
         {
-            Name = name;
+            Name = name ?? (System.IO.File.Exists(path) ? AssemblyName.GetAssemblyName(path) : null);
             Path = path;
         }
 

@@ -25,7 +25,7 @@ namespace Foundation.Packaging
 
         public FileBasedPackageCollection(ServicePackageSource manager)
         {
-
+            ForPackageManager(manager);
         }
 
         internal void ForPackageManager(ServicePackageSource manager)

@@ -8,13 +8,13 @@ using System.Threading.Tasks;
 namespace Foundation.Packaging
 {
     [DataObject("file", TypeField = "type")]
-    public class FileBasedPackageManager : IServicePackageManager
+    public partial class FileBasedPackageManager : IServicePackageManager
     {
         private ServicePackageSource _packages;
         private FileBasedPackageCollection _loader;
 
         public bool IsLocked { get; }
-        public IConfigurationManager Configuration { set { } }
+        public IConfigurationManager Configuration { get { return null; } set { } }
         [DataProperty("base_path")]
         public string BasePath { set => _loader.BasePath = value; }
         [DataProperty("load")]

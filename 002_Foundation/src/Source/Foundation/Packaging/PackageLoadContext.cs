@@ -2,7 +2,7 @@ using System.Threading;
 
 namespace Foundation.Packaging
 {
-    public class PackageLoadContext : IPackageLoadContext
+    public partial class PackageLoadContext : IPackageLoadContext
     {
         public static readonly IPackageLoadContext Default = new PackageLoadContext();
 

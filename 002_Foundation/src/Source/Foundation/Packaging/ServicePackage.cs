@@ -3,7 +3,7 @@ using System.Reflection;
 
 namespace Foundation.Packaging
 {
-    public class ServicePackage : IServicePackage
+    public partial class ServicePackage : IServicePackage
     {
         private string _name;
         private string _version;

@@ -9,7 +9,7 @@ using Foundation.Serialization;
 namespace Foundation.Packaging
 {
     [DataObject("package_source", TypeField="type")]
-    public class ServicePackageSource : IServicePackageManager
+    public partial class ServicePackageSource : IServicePackageManager
     {
         private Dictionary<string, ServicePackageVersionManager> _packages;
         private IConfigurationManager _configuration;
@@ -19,7 +19,7 @@ namespace Foundation.Packaging
         private IServicePackageManager _parent;
 
         public bool IsLocked { get; }
-        public IConfigurationManager Configuration { set => _configuration = value; }
+        public IConfigurationManager Configuration { get => _configuration; set => _configuration = value; }
         public IAssemblyLoadContext AssemblyContext { get => _loadContext; protected set => _loadContext = value; }
 
 

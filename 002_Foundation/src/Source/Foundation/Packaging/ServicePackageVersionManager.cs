@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Foundation.Packaging
 {
-	internal class ServicePackageVersionManager
+	internal partial class ServicePackageVersionManager
 	{
 		private Dictionary<string, IPackageAssemblyLoader> _versions;
 		private IPackageAssemblyLoader _default;

@@ -2,17 +2,17 @@ using System.Runtime.Loader;
 
 namespace Foundation.Packaging
 {
-    public class StandardAssemblyLoadContext : IAssemblyLoadContext
+    public partial class StandardAssemblyLoadContext : IAssemblyLoadContext
     {
-        private AssemblyLoadContext _context;
+        private System.Runtime.Loader.AssemblyLoadContext _context;
 
         public StandardAssemblyLoadContext()
-            : this(AssemblyLoadContext.Default)
+            : this(System.Runtime.Loader.AssemblyLoadContext.Default)
         {
             
         }
 
-        public StandardAssemblyLoadContext(AssemblyLoadContext context)
+        public StandardAssemblyLoadContext(System.Runtime.Loader.AssemblyLoadContext context)
         {
             _context = context;
         }

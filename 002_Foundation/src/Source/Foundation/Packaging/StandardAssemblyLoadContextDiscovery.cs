@@ -2,7 +2,7 @@ using System.Collections.Concurrent;
 
 namespace Foundation.Packaging
 {
-    public class StandardAssemblyLoadContextDiscovery : IAssemblyLoadContextDiscovery
+    public partial class StandardAssemblyLoadContextDiscovery : IAssemblyLoadContextDiscovery
     {
         public StandardAssemblyLoadContextDiscovery()
         {

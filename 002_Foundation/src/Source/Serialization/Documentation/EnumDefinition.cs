@@ -14,18 +14,18 @@ namespace Foundation.Serialization.Documentation
         private IDocumentSectionCollection _docs;
         
         [DataProperty("name")]
-        public String Name { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Name { get => _name; [MethodImpl(MethodImplOptions.NoInlining)] set { _name = value; } }
         
         [DataProperty("value")]
-        public Object Value { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Object Value { get => _value; [MethodImpl(MethodImplOptions.NoInlining)] set { _value = value; } }
         
         [DataProperty("title")]
-        public String Title { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Title { get => _title; [MethodImpl(MethodImplOptions.NoInlining)] set { _title = value; } }
         
         [DataProperty("description")]
-        public String Description { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Description { get => _description; [MethodImpl(MethodImplOptions.NoInlining)] set { _description = value; } }
         
         [DataProperty("documentation")]
-        public IDocumentSectionCollection Documentation { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IDocumentSectionCollection Documentation { get => _docs; [MethodImpl(MethodImplOptions.NoInlining)] set { _docs = value; } }
     }
 }

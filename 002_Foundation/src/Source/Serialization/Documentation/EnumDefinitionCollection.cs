@@ -15,13 +15,13 @@ namespace Foundation.Serialization.Documentation
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public EnumDefinitionCollection(Int32 capacity)
+        public EnumDefinitionCollection(Int32 capacity) : base(capacity)
         {
             
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public EnumDefinitionCollection(IEnumerable<IEnumDefinition> collection)
+        public EnumDefinitionCollection(IEnumerable<IEnumDefinition> collection) : base(collection)
         {
             
         }

@@ -19,33 +19,33 @@ namespace Foundation.Serialization.Documentation
         private IMessageDefinitionReference _collection;
         
         [DataProperty("namespace")]
-        public String Namespace { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Namespace { get => _namespace; [MethodImpl(MethodImplOptions.NoInlining)] set { _namespace = value; } }
         
         [DataProperty("name")]
-        public String Name { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Name { get => _name; [MethodImpl(MethodImplOptions.NoInlining)] set { _name = value; } }
         
         [DataProperty("version")]
-        public String Version { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Version { get => _version; [MethodImpl(MethodImplOptions.NoInlining)] set { _version = value; } }
         
         [DataProperty("title")]
-        public String Title { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Title { get => _title; [MethodImpl(MethodImplOptions.NoInlining)] set { _title = value; } }
         
         [DataProperty("description")]
-        public String Description { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Description { get => _description; [MethodImpl(MethodImplOptions.NoInlining)] set { _description = value; } }
         
         [DataProperty("documentation")]
-        public IDocumentSectionCollection Documentation { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IDocumentSectionCollection Documentation { get => _docs; [MethodImpl(MethodImplOptions.NoInlining)] set { _docs = value; } }
         
         [DataProperty("properties")]
-        public IPropertyDefinitionCollection Properties { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IPropertyDefinitionCollection Properties { get => _properties; [MethodImpl(MethodImplOptions.NoInlining)] set { _properties = value; } }
         
         [DataProperty("enum_values")]
-        public IEnumDefinitionCollection EnumValues { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IEnumDefinitionCollection EnumValues { get => _enums; [MethodImpl(MethodImplOptions.NoInlining)] set { _enums = value; } }
         
         [DataProperty("collection_format")]
-        public CollectionFormat? CollectionFormat { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public CollectionFormat? CollectionFormat { get => _format; [MethodImpl(MethodImplOptions.NoInlining)] set { _format = value; } }
         
         [DataProperty("collection_definition")]
-        public IMessageDefinitionReference CollectionDefinition { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMessageDefinitionReference CollectionDefinition { get => _collection; [MethodImpl(MethodImplOptions.NoInlining)] set { _collection = value; } }
     }
 }

@@ -15,13 +15,13 @@ namespace Foundation.Serialization.Documentation
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MessageDefinitionCollection(Int32 capacity)
+        public MessageDefinitionCollection(Int32 capacity) : base(capacity)
         {
             
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MessageDefinitionCollection(IEnumerable<IMessageDefinition> collection)
+        public MessageDefinitionCollection(IEnumerable<IMessageDefinition> collection) : base(collection)
         {
             
         }

@@ -14,21 +14,21 @@ namespace Foundation.Serialization.Documentation
         private IMessageDefinitionReference _collection;
         
         [DataProperty("namespace")]
-        public String Namespace { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Namespace { get => _namespace; [MethodImpl(MethodImplOptions.NoInlining)] set { _namespace = value; } }
         
         [DataProperty("name")]
-        public String Name { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Name { get => _name; [MethodImpl(MethodImplOptions.NoInlining)] set { _name = value; } }
         
         [DataProperty("nullable")]
-        public Boolean? Nullable { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Boolean? Nullable { get => _null; [MethodImpl(MethodImplOptions.NoInlining)] set { _null = value; } }
         
         [DataProperty("enum")]
-        public Boolean? IsEnum { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Boolean? IsEnum { get => _enum; [MethodImpl(MethodImplOptions.NoInlining)] set { _enum = value; } }
         
         [DataProperty("collection_format")]
-        public CollectionFormat? CollectionFormat { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public CollectionFormat? CollectionFormat { get => _format; [MethodImpl(MethodImplOptions.NoInlining)] set { _format = value; } }
         
         [DataProperty("collection_definition")]
-        public IMessageDefinitionReference CollectionDefinition { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMessageDefinitionReference CollectionDefinition { get => _collection; [MethodImpl(MethodImplOptions.NoInlining)] set { _collection = value; } }
     }
 }

@@ -15,13 +15,13 @@ namespace Foundation.Serialization.Documentation
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MessageDefinitionReferenceCollection(Int32 capacity)
+        public MessageDefinitionReferenceCollection(Int32 capacity) : base(capacity)
         {
             
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MessageDefinitionReferenceCollection(IEnumerable<IMessageDefinitionReference> collection)
+        public MessageDefinitionReferenceCollection(IEnumerable<IMessageDefinitionReference> collection) : base(collection)
         {
             
         }

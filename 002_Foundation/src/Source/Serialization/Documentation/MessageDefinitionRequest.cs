@@ -11,12 +11,12 @@ namespace Foundation.Serialization.Documentation
         private String _version;
         
         [DataProperty("namespace")]
-        public String Namespace { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Namespace { get => _namespace; [MethodImpl(MethodImplOptions.NoInlining)] set { _namespace = value; } }
         
         [DataProperty("name")]
-        public String Name { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Name { get => _name; [MethodImpl(MethodImplOptions.NoInlining)] set { _name = value; } }
         
         [DataProperty("version")]
-        public String Version { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Version { get => _version; [MethodImpl(MethodImplOptions.NoInlining)] set { _version = value; } }
     }
 }

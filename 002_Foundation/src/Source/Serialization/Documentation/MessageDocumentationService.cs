@@ -10,7 +10,7 @@ namespace Foundation.Serialization.Documentation
     using Foundation.Documentation;
     
     [Api("api/documentation")]
-    public class MessageDocumentationService : IMessageDocumentationService
+    public partial class MessageDocumentationService : IMessageDocumentationService
     {
         private IPackageLoadContext _packages;
         private ISerializationTypeResolver _serialization;
@@ -19,7 +19,7 @@ namespace Foundation.Serialization.Documentation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MessageDocumentationService(IPackageLoadContext packages, ISerializationTypeResolver serialization, IDocumentationProvider docs)
         {
-            
+            Packages = packages; Serialization = serialization; Documentation = docs;
         }
         
         public IPackageLoadContext Packages { [MethodImpl(MethodImplOptions.NoInlining)] protected set; [MethodImpl(MethodImplOptions.NoInlining)] get; }

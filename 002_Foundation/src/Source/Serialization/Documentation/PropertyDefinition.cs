@@ -16,24 +16,24 @@ namespace Foundation.Serialization.Documentation
         private IDocumentSectionCollection _sections;
         
         [DataProperty("name")]
-        public String Name { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Name { get => _name; [MethodImpl(MethodImplOptions.NoInlining)] set { _name = value; } }
         
         [DataProperty("definition")]
-        public IMessageDefinitionReference Definition { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMessageDefinitionReference Definition { get => _definition; [MethodImpl(MethodImplOptions.NoInlining)] set { _definition = value; } }
         
         [DataProperty("patchable")]
-        public Boolean Patchable { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Boolean Patchable { get => _docs; [MethodImpl(MethodImplOptions.NoInlining)] set { _docs = value; } }
         
         [DataProperty("title")]
-        public String Title { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Title { get => _title; [MethodImpl(MethodImplOptions.NoInlining)] set { _title = value; } }
         
         [DataProperty("description")]
-        public String Description { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public String Description { get => _description; [MethodImpl(MethodImplOptions.NoInlining)] set { _description = value; } }
         
         [DataProperty("example_value")]
-        public Object ExampleValue { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Object ExampleValue { get => _value; [MethodImpl(MethodImplOptions.NoInlining)] set { _value = value; } }
         
         [DataProperty("documentation")]
-        public IDocumentSectionCollection Documentation { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IDocumentSectionCollection Documentation { get => _sections; [MethodImpl(MethodImplOptions.NoInlining)] set { _sections = value; } }
     }
 }

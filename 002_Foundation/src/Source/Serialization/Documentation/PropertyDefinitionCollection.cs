@@ -15,13 +15,13 @@ namespace Foundation.Serialization.Documentation
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public PropertyDefinitionCollection(Int32 capacity)
+        public PropertyDefinitionCollection(Int32 capacity) : base(capacity)
         {
             
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public PropertyDefinitionCollection(IEnumerable<IPropertyDefinition> collection)
+        public PropertyDefinitionCollection(IEnumerable<IPropertyDefinition> collection) : base(collection)
         {
             
         }

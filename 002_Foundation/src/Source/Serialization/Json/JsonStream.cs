@@ -5,7 +5,7 @@ namespace Foundation.Serialization.Json
     using System.Text;
     using System.Runtime.CompilerServices;
     
-    public class JsonStream : IJsonInput
+    public partial class JsonStream : IJsonInput
     {
         private TextReader _message;
         private Char[] _buffer;
@@ -18,13 +18,13 @@ namespace Foundation.Serialization.Json
         [MethodImpl(MethodImplOptions.NoInlining)]
         public JsonStream(Stream message)
         {
-            
+            _message = new StreamReader(message); _buffer = _message.ReadToEnd().ToCharArray(); _total = _buffer.Length;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public JsonStream(TextReader message)
         {
-            
+            _message = message; _buffer = _message.ReadToEnd().ToCharArray(); _total = _buffer.Length;
         }
         
         public Int32 Position { [MethodImpl(MethodImplOptions.NoInlining)] get; }

@@ -3,7 +3,7 @@ namespace Foundation.Serialization.Json
     using System;
     using System.Runtime.CompilerServices;
     
-    public class JsonString : IJsonInput
+    public partial class JsonString : IJsonInput
     {
         private String _message;
         private Int32 _position;
@@ -12,7 +12,7 @@ namespace Foundation.Serialization.Json
         [MethodImpl(MethodImplOptions.NoInlining)]
         public JsonString(String message)
         {
-            
+            _message = message;
         }
         
         public Int32 Position { [MethodImpl(MethodImplOptions.NoInlining)] get; }

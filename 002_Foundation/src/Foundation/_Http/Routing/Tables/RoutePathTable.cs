@@ -1,6 +1,7 @@
 namespace Foundation.Routing.Tables
 {
     using System.Collections.Generic;
+    using System.Linq;
 
     internal class RoutePathTable
     {
@@ -59,7 +60,7 @@ namespace Foundation.Routing.Tables
 
         internal IEnumerable<PendingRoute> EnumeratePendingRoutes(IRouteReviewContext context)
         {
-            foreach (IRouteBehavior currentBehavior in this.Unspecified)
+            foreach (IRouteBehavior currentBehavior in this.Unspecified.Concat(this.Verbs.Values.SelectMany(x => x)))
             {
                 PendingRoute route = new PendingRoute();
                 if (context != null)

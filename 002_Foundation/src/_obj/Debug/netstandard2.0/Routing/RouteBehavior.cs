@@ -11,14 +11,14 @@ using System.Threading.Tasks;
 
 namespace Foundation.Routing
 {
-    public class RouteBehavior : IRouteBehavior, Foundation.Diagnostics.IHaveHealthMonitor
+    public partial class RouteBehavior : IRouteBehavior, Foundation.Diagnostics.IHaveHealthMonitor
     {
         #region Fields
         private string _id;
         private string _name;
         private IRouteBehaviorUriCollection _hosts;
         private Nullable<bool> _isProxy;
-        private readonly HealthMonitor _monitor;
+        private readonly HealthMonitor _monitor = new HealthMonitor();
         private IRouteController _controller;
         private MethodInfo _method;
         private ITypeMap _returnTypeMap;
@@ -37,7 +37,7 @@ namespace Foundation.Routing
         public String Name { get; protected internal set; }
         public IRouteBehaviorUriCollection Hosts { get; protected internal set; }
         public Nullable<bool> IsProxy { get; protected internal set; }
-        public IRouteController Controller { get; protected internal set; }
+        public IRouteController Controller { get; set; }
         public MethodInfo Method { get; protected internal set; }
         public ITypeMap ReturnTypeMap { get; protected internal set; }
         public IRouteEntryConditionCollection EntryCondtions { get; protected internal set; }

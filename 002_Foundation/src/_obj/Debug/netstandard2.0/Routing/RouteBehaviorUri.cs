@@ -5,7 +5,7 @@ using ReflectionEx=System.Reflection;
 namespace Foundation.Routing
 {
     [DataObject("route_behavior_uri")]
-    public class RouteBehaviorUri : RouteUriReadOnly, IRouteBehaviorUri, IRouteUri
+    public partial class RouteBehaviorUri : RouteUriReadOnly, IRouteBehaviorUri, IRouteUri
     {
         private string _verb;
         #region Constructors

@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 
 namespace Foundation.Routing
 {
-    public class RouteController : IRouteController, Foundation.Diagnostics.IHaveHealthMonitor
+    public partial class RouteController : IRouteController, Foundation.Diagnostics.IHaveHealthMonitor
     {
         #region Fields
         private List<IRouteBehavior> _behaviors;
@@ -29,7 +29,7 @@ namespace Foundation.Routing
         private IRouteEvents _events;
         private IRouteBehaviorCollection _behaviorCollection;
         private DependencyType _constructor;
-        private readonly HealthMonitor _monitor;
+        private readonly HealthMonitor _monitor = new HealthMonitor();
         #endregion
         #region Constructors
         internal RouteController()

@@ -7,7 +7,7 @@ using System;
 namespace Foundation.Routing
 {
     [DataObject("route_controller_scope")]
-    public class RouteControllerScope
+    public partial class RouteControllerScope
     {
         #region Fields
         private RouteUriCollection _hosts;

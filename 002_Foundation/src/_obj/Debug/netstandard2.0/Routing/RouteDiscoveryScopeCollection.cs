@@ -30,7 +30,7 @@ namespace Foundation.Routing
                     var uri = registration.CreateSubRegistration();
                     if (route_scope.Assemblies != null)
                     {
-                        await route_scope.Assemblies.RegisterTo(uri);
+                        route_scope.Assemblies.RegisterTo(uri);
                     }
                 });
 

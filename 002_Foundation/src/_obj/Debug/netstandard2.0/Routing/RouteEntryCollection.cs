@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Foundation.Routing
 {
-    public class RouteEntryCollection : List<IRouteEntryDefinition>
+    public partial class RouteEntryCollection : List<IRouteEntryDefinition>
     {
         #region Constructors
         public RouteEntryCollection()

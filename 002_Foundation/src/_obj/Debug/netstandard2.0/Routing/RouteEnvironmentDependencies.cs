@@ -3,7 +3,7 @@ using Foundation.Discovery;
 
 namespace Foundation.Routing
 {
-    public class RouteEnvironmentDependencies : IDependencySource
+    public partial class RouteEnvironmentDependencies : IDependencySource
     {
         #region Fields
         private readonly IRouteEnvironment _environment;

@@ -1,0 +1,23 @@
+using System;
+using Foundation.Diagnostics;
+using Xunit;
+
+namespace FoundationTests
+{
+    public class DiagnosticsTests
+    {
+        [Fact]
+        public void HealthSampleCountsOutcomesAndDurations()
+        {
+            var sample = new HealthProfileSample();
+            sample.Reset();
+            for (var i = 0; i < 4; i++) sample.LogRequest();
+            sample.LogOutcome(true, TimeSpan.FromMilliseconds(100));
+            sample.LogOutcome(false, TimeSpan.FromMilliseconds(300));
+            sample.LogOutcome(true, null);
+
+            Assert.Equal((4, 2, 1, 25m), (sample.Requests, sample.Successful, sample.Failed, sample.FailureRate));
+            Assert.Equal((100, 300, 200), ((int)sample.ShortestDuration.TotalMilliseconds, (int)sample.LongestDuration.TotalMilliseconds, (int)sample.AverageDuration.TotalMilliseconds));
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using Foundation.Serialization;
+using Foundation.Serialization.Json;
+using Xunit;
+
+namespace FoundationTests
+{
+    public class JsonTests
+    {
+        [DataObject("address")]
+        public class Address
+        {
+            [DataProperty("city")] public string City { get; set; }
+            [DataProperty("zip")] public int Zip { get; set; }
+        }
+
+        [DataObject("customer")]
+        public class Customer
+        {
+            [DataProperty("name")] public string Name { get; set; }
+            [DataProperty("active")] public bool Active { get; set; }
+            [DataProperty("balance")] public decimal Balance { get; set; }
+            [DataProperty("home")] public Address Home { get; set; }
+            [DataProperty("tags")] public List<string> Tags { get; set; }
+        }
+
+        [Fact]
+        public void ObjectGraphRoundTrips()
+        {
+            var customer = new Customer { Name = "Ana \"A\"", Active = true, Balance = -12.5m, Home = new Address { City = "Quito", Zip = 170150 }, Tags = new List<string> { "vip", "new" } };
+
+            var json = JsonSerializer.Serialize(customer);
+            Assert.Contains("\"name\":\"Ana \\\"A\\\"\"", json);
+
+            var back = JsonDeserializer.Deserialize<Customer>(json);
+            Assert.Equal(customer.Name, back.Name);
+            Assert.True(back.Active);
+            Assert.Equal(-12.5m, back.Balance);
+            Assert.Equal("Quito", back.Home.City);
+            Assert.Equal(170150, back.Home.Zip);
+            Assert.Equal(new[] { "vip", "new" }, back.Tags);
+        }
+
+        [Theory]
+        [InlineData("{\"name\":\"x\"")]
+        [InlineData("{\"name\" \"x\"}")]
+        [InlineData("{\"name\":tru}")]
+        [InlineData("{\"name\":\"x\"} 1")]
+        public void MalformedJsonIsRefused(string json)
+        {
+            Assert.Throws<JsonParserException>(() => JsonDeserializer.Deserialize<Customer>(json));
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using Foundation.Security.Tokens;
+using Xunit;
+
+namespace FoundationTests
+{
+    public class TokenTests
+    {
+        static readonly byte[] Key = System.Text.Encoding.ASCII.GetBytes("a-shared-secret-of-32-bytes-long");
+
+        [Fact]
+        public void IssuedTokenIsVerifiedAndReadBack()
+        {
+            var token = new JsonWebToken(new Dictionary<string, object> { ["kid"] = "k1" }, new Dictionary<string, object> { ["sub"] = "ana", ["admin"] = true });
+            var text = token.Encode(Key);
+
+            Assert.Equal(3, text.Split('.').Length);
+            var read = JsonWebToken.Decode(text, Key);
+            Assert.Equal("ana", read.Payload["sub"]);
+            Assert.Equal(true, read.Payload["admin"]);
+            Assert.Equal("HS256", read.Headers["alg"]);
+            Assert.Equal("k1", read.Headers["kid"]);
+        }
+
+        [Fact]
+        public void TamperedOrForeignTokenFails()
+        {
+            var text = new JsonWebToken(new Dictionary<string, object> { ["sub"] = "ana" }).Encode(Key);
+            var parts = text.Split('.');
+            var forged = parts[0] + "." + new JsonWebToken(new Dictionary<string, object> { ["sub"] = "eve" }).Encode(Key).Split('.')[1] + "." + parts[2];
+
+            Assert.Throws<CryptographicException>(() => JsonWebToken.Decode(forged, Key));
+            Assert.Throws<CryptographicException>(() => JsonWebToken.Decode(text, System.Text.Encoding.ASCII.GetBytes("another-secret")));
+        }
+    }
+}
