@@ -396,8 +396,6 @@ namespace Foundation.Configuration
         public static void AddRef(this IConfigurationManager manager) { }
 
         public static bool TryGetValue(this IKeyPrefixHandlers handlers, string prefix, out ProcessKeyPrefix action) => handlers.TryGet(prefix, out action);
-
-        public static bool Wait(this LockRemovalManager manager, int milliseconds) => true;
     }
 
     public partial class ConfigurationProviderCollection

@@ -31,13 +31,22 @@ namespace Foundation
 
         public static void WaitForUnlock(this ILockRemovalToken token, object owner) { }
 
-        public static void Unlock(this ILockRemovalToken token, object owner) => token.Release();
+        public static void Unlock(this ILockRemovalToken token, object owner = null) => token.Release();
     }
 }
 
 namespace Foundation.Discovery
 {
     public enum ServiceComponentPropertyID { }
+
+    internal static class DependencyValues
+    {
+        public static bool Typed<T>(bool found, object raw, out T value)
+        {
+            value = found ? (T)raw : default;
+            return found;
+        }
+    }
 
     public interface ISharedDependencyLoadContext : IDependencyLoadContext
     {
@@ -84,19 +93,9 @@ namespace Foundation.Discovery
 
         public bool IsAvailable(Type dependency, string index, bool failover) => TryGet(dependency, index, failover, out _);
 
-        public bool TryGet<T>(out T value)
-        {
-            var found = TryGet(typeof(T), out var raw);
-            value = found ? (T)raw : default;
-            return found;
-        }
+        public bool TryGet<T>(out T value) => DependencyValues.Typed(TryGet(typeof(T), out var raw), raw, out value);
 
-        public bool TryGet<T>(string index, bool failover, out T value)
-        {
-            var found = TryGet(typeof(T), index, failover, out var raw);
-            value = found ? (T)raw : default;
-            return found;
-        }
+        public bool TryGet<T>(string index, bool failover, out T value) => DependencyValues.Typed(TryGet(typeof(T), index, failover, out var raw), raw, out value);
 
         public bool TryGet(Type dependency, out object value)
         {
@@ -118,12 +117,7 @@ namespace Foundation.Discovery
 
     public partial class DependencyLoadContext
     {
-        public bool TryGet<T>(out T value, bool allowContextSharing = true)
-        {
-            var found = TryGetValue(typeof(T), out var raw, allowContextSharing);
-            value = found ? (T)raw : default;
-            return found;
-        }
+        public bool TryGet<T>(out T value, bool allowContextSharing = true) => DependencyValues.Typed(TryGetValue(typeof(T), out var raw, allowContextSharing), raw, out value);
 
         public bool TryGetValue(Type dependency, out object value, bool allowContextSharing = true)
         {
@@ -356,6 +350,36 @@ namespace Foundation.Discovery
         extension(IServiceDiscovery discovery)
         {
             public ServiceDiscoveryClient Client => new ServiceDiscoveryClient(discovery);
+        }
+    }
+}
+
+namespace Foundation.Discovery
+{
+    // The sources are asked in order; the first that has the dependency gives it.
+    public partial class DependencySourceCollection
+    {
+        public bool IsAvailable<T>() => IsAvailable(typeof(T));
+        public bool IsAvailable<T>(string index, bool failover) => IsAvailable(typeof(T), index, failover);
+        public bool IsAvailable(Type dependency) => this.Any(s => s.IsAvailable(dependency));
+        public bool IsAvailable(Type dependency, string index, bool failover) => this.Any(s => s.IsAvailable(dependency, index, failover));
+
+        public bool TryGet<T>(out T value) => DependencyValues.Typed(TryGet(typeof(T), out var raw), raw, out value);
+
+        public bool TryGet<T>(string index, bool failover, out T value) => DependencyValues.Typed(TryGet(typeof(T), index, failover, out var raw), raw, out value);
+
+        public bool TryGet(Type dependency, out object value)
+        {
+            foreach (var source in this) if (source.TryGet(dependency, out value)) return true;
+            value = null;
+            return false;
+        }
+
+        public bool TryGet(Type dependency, string index, bool failover, out object value)
+        {
+            foreach (var source in this) if (source.TryGet(dependency, index, failover, out value)) return true;
+            value = null;
+            return false;
         }
     }
 }

@@ -260,3 +260,40 @@ namespace Foundation.Packaging
             Task.FromResult(new PackageVersionsOf(version => packages.LoadPackage(context, name, version)));
     }
 }
+
+namespace Foundation.Packaging
+{
+    // A group of package managers: a package is loaded from the first one that has it.
+    public partial class ServicePackageManager
+    {
+        List<IServicePackageManager> storage => new List<IServicePackageManager>(this);
+
+        object locker => this;
+
+        public ILockRemovalToken Lock()
+        {
+            LockEntries();
+            return new LockRemovalManager().CreateToken();
+        }
+
+        public bool TryLoadPackage(IAssemblyLoadContext context, string name, string version, out IServicePackage package)
+        {
+            foreach (var manager in storage) if (manager.TryLoadPackage(context ?? _loadContext, name, version, out package)) return true;
+            package = null;
+            return false;
+        }
+
+        public bool TryLoadPackage(IAssemblyLoadContext context, string name, out IServicePackage package) => TryLoadPackage(context, name, null, out package);
+
+        public IServicePackage LoadPackage(IAssemblyLoadContext context, string name, string version = null) =>
+            TryLoadPackage(context, name, version, out var package) ? package : throw new InvalidOperationException($"The package '{name}' {version} is unknown.");
+
+        public Task<IServicePackage> LoadPackageAsync(IAssemblyLoadContext context, string name, string version = null) => Task.FromResult(LoadPackage(context, name, version));
+
+        public Task<Try<IServicePackage>> TryLoadPackageAsync(IAssemblyLoadContext context, string name, string version = null) =>
+            Task.FromResult(TryLoadPackage(context, name, version, out var package) ? new Try<IServicePackage>(package) : Try<IServicePackage>.Failed);
+
+        public IEnumerable<Type> GetTypes(IAssemblyLoadContext context, string typeName, string package = null, string version = null) =>
+            storage.SelectMany(m => m.GetTypes(context ?? _loadContext, typeName, package, version));
+    }
+}

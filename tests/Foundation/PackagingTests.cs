@@ -16,7 +16,7 @@ namespace FoundationTests
             File.Copy(Path.Combine(AppContext.BaseDirectory, "Enterprise.dll"), copy);
             var files = new FileBasedPackageCollection();
             files.Load(copy);
-            var manager = new FileBasedPackageManager { Files = files };
+            var manager = new ServicePackageManager { new FileBasedPackageManager(), new FileBasedPackageManager { Files = files } };
             var context = new StandardAssemblyLoadContext(new System.Runtime.Loader.AssemblyLoadContext("packages", true));
 
             var package = manager.LoadPackage(context, "Enterprise");

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 namespace Foundation.Discovery
 {
-	public class DependencySourceCollection : LockableCollection<IDependencySource>, IDependencySource
+	public partial class DependencySourceCollection : LockableCollection<IDependencySource>, IDependencySource
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DependencySourceCollection()

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace Foundation.Packaging
 {
-    public class ServicePackageManager : LockableCollection<IServicePackageManager>, IServicePackageManager
+    public partial class ServicePackageManager : LockableCollection<IServicePackageManager>, IServicePackageManager
     {
         private static IServicePackageManager __default;
         private IConfigurationManager _configuration;
@@ -18,7 +18,7 @@ namespace Foundation.Packaging
         private List<ILockRemovalToken> _locks;
 
         public static IServicePackageManager Default { set => __default = value; }
-        public IConfigurationManager Configuration { set => _configuration = value; }
+        public IConfigurationManager Configuration { get => _configuration; set => _configuration = value; }
 
         public void ManagedBy(IServicePackageManager parent)
         {
