@@ -32,6 +32,12 @@ namespace RalreLia
         {
             containerRegistry.RegisterForNavigation<LoginPage, LoginPageViewModel>(nameof(LoginPage));
             containerRegistry.RegisterForNavigation<MainMenuPage, MainMenuPageViewModel>(nameof(MainMenuPage));
+            containerRegistry.RegisterForNavigation<RalreLia.Pages.AccountOverviewPage, RalreLia.Pages.AccountOverviewPageViewModel>(RalreLia.Pages.AccountsOverviewTabbedPage.PageName);
+            containerRegistry.RegisterForNavigation<RalreLia.Transactions.AccountActivityPage, RalreLia.Transactions.AccountActivityViewModel>(RalreLia.Pages.AccountsOverviewTabbedPage.ActivityPageName);
+            // issue 11: contact information
+            containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.ContactInfoLandingPage, Authentication.ContactInformation.ViewModels.ContactInfoLandingPageViewModel>("ContactInfoLandingPage");
+            containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.AddEditEmailPage, Authentication.ContactInformation.ViewModels.AddEditEmailPageViewModel>("AddEmail");
+            containerRegistry.RegisterForNavigation<RalreLia.Transfers.Views.ScheduleTransferPage, RalreLia.Transfers.ScheduleTransferPageViewModel>("ScheduleTransferPage");
         }
 
         protected override void OnInitialized()
@@ -64,6 +70,7 @@ namespace RalreLia
         {
             var primary = Color.FromHex("#FF5800");
             Resources["PrimaryColor"] = primary;
+            Resources["appGrayColor"] = Color.FromHex("#6D6E71");
             Resources["PrimaryButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, primary), (Button.TextColorProperty, Color.White), (Button.CornerRadiusProperty, 6));
             Resources["PrimaryButtonBackground"] = Styled<StackLayout>((VisualElement.BackgroundColorProperty, Color.White));
             Resources["PrimaryButtonBackgroundShaddow"] = new Thickness(0, 4, 0, 0);

@@ -61,8 +61,8 @@ namespace RalreLia
             SelectCommand = new AsyncCommand<MainMenuItem>(Select);
             Items = new List<MainMenuItem>
             {
-                new MainMenuItem("Account Overview", Constants.SVGHome, AutomationLabelResources.MainMenu_AccountOverview),
-                new MainMenuItem("Transfer", Constants.SVGTransfers, AutomationLabelResources.MainMenu_Transfer),
+                new MainMenuItem("Account Overview", Constants.SVGHome, AutomationLabelResources.MainMenu_AccountOverview, RalreLia.Pages.AccountsOverviewTabbedPage.PageName),
+                new MainMenuItem("Transfer", Constants.SVGTransfers, AutomationLabelResources.MainMenu_Transfer, "ScheduleTransferPage"),
                 new MainMenuItem("Bill Pay", Constants.SVGBillPay, AutomationLabelResources.MainMenu_Bill_Pay),
                 new MainMenuItem("Send Money", Constants.SVGP2P, AutomationLabelResources.MainMenu_SendMoney),
                 new MainMenuItem("Western Union", Constants.SVGCash, AutomationLabelResources.MainMenu_WesternUnion),
@@ -74,6 +74,7 @@ namespace RalreLia
                 new MainMenuItem("Locations", Constants.SVGLocations, AutomationLabelResources.MainMenu_Locations),
                 new MainMenuItem("Contact Us", Constants.SVGContactUs, AutomationLabelResources.MainMenu_ContactUs),
                 new MainMenuItem("FAQ", Constants.SVGQuestionSquare, AutomationLabelResources.MainMenu_FAQ),
+                new MainMenuItem("Contact Information", Constants.SVGContactUs, "MainMenu_ContactInformation", "ContactInfoLandingPage"),
                 new MainMenuItem("Security", Constants.SVGSecurity, AutomationLabelResources.MainMenu_Security),
                 new MainMenuItem("Loan Application", Constants.SVGLoanApplication, AutomationLabelResources.MainMenu_LoanApplication),
                 new MainMenuItem("My Rewards", Constants.SVGMyRewards, AutomationLabelResources.MainMenu_MyRewards),

@@ -121,7 +121,7 @@ namespace RalreLia.Authentication
 
 namespace RalreLia
 {
-    public static class Constant
+    public static partial class Constant
     {
         public static class Storage
         {

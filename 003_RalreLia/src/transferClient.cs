@@ -5,10 +5,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Enterprise;
 using Bank.Online.FundsTransfer;
-using RalreLia.Core.Services.Interfaces;
 using Bank.Online.Transfer;
-using RalreLia.Enterprise.Xam.Dialogs;
-using RalreLia.Enterprise.Xam.Markers;
 using RalreLia.Services;
 
 #endregion
@@ -37,6 +34,7 @@ namespace RalreLia.Transfers
 		internal async Task GetTransferSetupOptions(bool accounts, ApiCallback<TransferSetupOptions> success,
 			bool showLoading = true)
 		{
+			await CallAsync<TransferSetupOptions>(TransferService.Actions.GetTransferSetupOptions, null, showLoading, (m, r) => Cache.Instance.Set(TransferService.Cache.SetupOptions, r), success, ("accounts", accounts));
 		}
 
 		[SoapActionMarker(TransferService.Actions.GetTransferSchedule)]
@@ -54,6 +52,7 @@ namespace RalreLia.Transfers
 			CoreService.Faults.RecordLockedFault)]
 		internal async Task GetTransferSchedule(TransferScheduleRequest request, TransferPaging paging, bool showLoading, ApiCallback<TransferScheduleResponse> success)
 		{
+			await CallAsync<TransferScheduleResponse>(TransferService.Actions.GetTransferSchedule, request, showLoading, null, success, ("paging", paging));
 		}
 
 		[SoapActionMarker(TransferService.Actions.GetAccountTransferSchedule)]
@@ -71,6 +70,7 @@ namespace RalreLia.Transfers
 			CoreService.Faults.RecordLockedFault)]
 		internal async Task GetAccountTransferSchedule(TransferScheduleRequest request, TransferPaging paging, bool showLoading, ApiCallback<TransferScheduleResponse> success)
 		{
+			await CallAsync<TransferScheduleResponse>(TransferService.Actions.GetAccountTransferSchedule, request, showLoading, null, success, ("paging", paging));
 		}
 
 		[SoapActionMarker(TransferService.Actions.SearchTransfer)]
@@ -89,11 +89,13 @@ namespace RalreLia.Transfers
 		internal async Task SearchTransfer(TransferSearchRequest criteria, TransferPaging paging, bool showLoading,
 			ApiCallback<TransferSearchResponse> success)
 		{
+			await CallAsync<TransferSearchResponse>(TransferService.Actions.SearchTransfer, criteria, showLoading, null, success, ("paging", paging));
 		}
 
 		internal async Task SearchTransferPagination(TransferSearchRequest criteria, TransferPaging paging, bool showLoading,
 			ApiCallback<TransferSearchResponse> success)
 		{
+			await SearchTransfer(criteria, paging, showLoading, success);
 		}
 
 		[SoapActionMarker(TransferService.Actions.SetupTransfer)]
@@ -135,6 +137,7 @@ namespace RalreLia.Transfers
 			CoreService.Faults.RecordLockedFault)]
 		internal async Task UpdateTransferSchedule(TransferUpdateRequest request, ApiCallback<TransferUpdateResponse> success)
 		{
+			await CallAsync<TransferUpdateResponse>(TransferService.Actions.UpdateTransferSchedule, request, true, null, success);
 		}
 
 		[SoapActionMarker(TransferService.Actions.CancelTransferSchedule)]
@@ -152,6 +155,7 @@ namespace RalreLia.Transfers
 			CoreService.Faults.RecordLockedFault)]
 		internal async Task CancelTransferSchedule(TransferCancelRequest request, bool showLoading, ApiCallback<TransferCancelResponse> success)
 		{
+			await CallAsync<TransferCancelResponse>(TransferService.Actions.CancelTransferSchedule, request, showLoading, null, success);
 		}
 	}
 
@@ -253,8 +257,8 @@ namespace RalreLia.Transfers
 		public string RemainingFrequency { set => remainingFrequency = value; }
 		public string ErrorStatus { set => errorStatus = value; }
 		public bool Reoccurance { set => reoccurance = value; }
-		public bool IsHistory { set => isHistory = value; }
-		public bool IsEmpty { set => isEmpty = value; }
+		public bool IsHistory { get => isHistory; set => isHistory = value; }
+		public bool IsEmpty { get => isEmpty; set => isEmpty = value; }
 		public bool IsSuccessful { set => isSuccessful = value; }
 		public bool IsScheduled => reoccurance;
 

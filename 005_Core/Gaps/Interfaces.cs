@@ -10,6 +10,7 @@ namespace Core.Consumer.Accounts
 
 namespace Bank.Online.Accounts
 {
+    [DataRoot("feature", DefaultType = typeof(Features.LineOfCredit))]
     public interface IAccountFeature { }
 }
 

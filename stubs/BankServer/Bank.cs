@@ -13,6 +13,7 @@ namespace BankServer
     {
         public List<Customer> Customers { get; set; } = new List<Customer>();
         public List<Branch> Locations { get; set; } = new List<Branch>();
+        public List<DateTime> Holidays { get; set; } = new List<DateTime>();
         readonly ConcurrentDictionary<string, Customer> sessions = new ConcurrentDictionary<string, Customer>();
 
         public static Bank Load()
@@ -53,6 +54,8 @@ namespace BankServer
         public List<Payment> Payments { get; set; } = new List<Payment>();
         public List<DebitCard> DebitCards { get; set; } = new List<DebitCard>();
         public List<Statement> Statements { get; set; } = new List<Statement>();
+        public List<Core.Contacts.vNext.EmailAddress> Emails { get; set; } = new List<Core.Contacts.vNext.EmailAddress>();
+        public List<Core.Contacts.vNext.PhoneNumber> Phones { get; set; } = new List<Core.Contacts.vNext.PhoneNumber>();
     }
 
     public class Account
@@ -64,6 +67,9 @@ namespace BankServer
         public decimal Balance { get; set; }
         public decimal Available { get; set; }
         public decimal Rate { get; set; }
+        public decimal Limit { get; set; }
+        public decimal PaymentDue { get; set; }
+        public DateTime? DueDate { get; set; }
         public List<Transaction> Transactions { get; set; } = new List<Transaction>();
     }
 
@@ -93,6 +99,10 @@ namespace BankServer
         public DateTime Date { get; set; }
         public string Frequency { get; set; }
         public string Memo { get; set; }
+        public DateTime? Thru { get; set; }
+        public int? Occurrences { get; set; }
+        public int Processed { get; set; }
+        public string Status { get; set; } = "Scheduled";
     }
 
     public class Payment

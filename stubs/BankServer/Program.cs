@@ -38,6 +38,9 @@ namespace BankServer
             var app = builder.Build();
             app.Urls.Add(url);
             AuthEndpoints.Map(app, bank);
+            AccountEndpoints.Map(app, bank);
+            ContactEndpoints.Map(app, bank);
+            TransferEndpoints.Map(app, bank);
             return app;
         }
 

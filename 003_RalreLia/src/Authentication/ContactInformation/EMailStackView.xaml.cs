@@ -37,6 +37,7 @@ namespace RalreLia.Authentication.ContactInformation
 
         public AsyncCommand EditCommand
         {
+            get { return (AsyncCommand)GetValue(EditCommandProperty); }
             set { SetValue(EditCommandProperty, value); }
         }
 

@@ -48,6 +48,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
 
         public string EMailAddressText
         {
+            get => eMailAddressText;
             set
             {
                 SetProperty(ref eMailAddressText, value);
@@ -57,6 +58,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         private string eMailNickNameText;
         public string EMailNickNameText
         {
+            get => eMailNickNameText;
             set
             {
                 SetProperty(ref eMailNickNameText, value);
@@ -66,6 +68,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         private bool isEmailInValid;
         public bool IsEmailInValid
         {
+            get => isEmailInValid;
             set
             {
                 SetProperty(ref isEmailInValid, value);
@@ -75,6 +78,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         private string emailErrorText;
         public string EmailErrorText
         {
+            get => emailErrorText;
             set
             {
                 SetProperty(ref emailErrorText, value);
@@ -105,6 +109,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
 
         public bool IsCannotDeleteEmailMessageVisible
         {
+            get => isCannotDeleteEmailMessageVisible;
             set
             {
                 SetProperty(ref isCannotDeleteEmailMessageVisible, value);

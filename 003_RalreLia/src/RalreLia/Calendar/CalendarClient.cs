@@ -1,6 +1,6 @@
 using Core.Consumer.Calendar;
 using Core.Consumer.Exceptions;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using RalreLia.Controls;
 using RalreLia.Services;
 using Xamarin.Forms;

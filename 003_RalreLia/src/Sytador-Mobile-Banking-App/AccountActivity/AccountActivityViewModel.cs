@@ -110,7 +110,7 @@ namespace RalreLia.Transactions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Initialize(INavigationParameters parameters)
         {
-            
+            Account = parameters.GetValue<BankAccount>("Account");
         }
 
 

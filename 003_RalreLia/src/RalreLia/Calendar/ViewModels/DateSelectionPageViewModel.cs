@@ -12,6 +12,7 @@ namespace RalreLia.Calendar.ViewModels
 
         public DateTime SelectedDate
         {
+            get => _selectedDate;
             set => SetProperty(ref _selectedDate, value);
         }
 

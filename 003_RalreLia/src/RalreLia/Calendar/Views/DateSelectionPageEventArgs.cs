@@ -11,5 +11,7 @@ namespace RalreLia.Calendar.Views
             SelectedDate = selectedDate;
         }
         public DateTime? SelectedDate { set => _selectedDate = value; }
+        public DateSelectionPageEventArgs() { }
+        public DateTime? Date { get => _selectedDate; set => _selectedDate = value; }
     }
 }

@@ -43,7 +43,7 @@ namespace RalreLia.SelectionRows
         /// </summary>
         /// <param name="labelText">label text located on the left of the row</param>
         /// <param name="selector">who is responsible for controlling the selection of the account. generally this is a view model</param>
-        public AccountSelectionCell(string labelText, IAccountSelector selector, TransferDirection transferDirection = TransferDirection.ToFrom, 
+        public AccountSelectionCell(string labelText, IAccountSelector selector, TransferDirection transferDirection = TransferDirection.Both, 
                                     bool billPay = false, bool deposits = false, string automationId = null, string accountAutoFillautomationId = null)
         {
             _selector = selector;

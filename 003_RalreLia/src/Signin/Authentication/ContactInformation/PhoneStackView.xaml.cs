@@ -20,13 +20,13 @@ namespace RalreLia.Authentication.ContactInformation
         public bool IsPrimary { set => SetValue(IsPrimaryProperty, value); }
 
         private static BindableProperty PhoneNumberProperty = BindableProperty.Create(propertyName: nameof(PhoneNumber), returnType: typeof(string), declaringType: typeof(PhoneStackView), defaultValue: "");
-        public string PhoneNumber { set => SetValue(PhoneNumberProperty, value); }
+        public string PhoneNumber { get => (string)GetValue(PhoneNumberProperty); set => SetValue(PhoneNumberProperty, value); }
 
         private static BindableProperty PhoneNicknameProperty = BindableProperty.Create(propertyName: nameof(PhoneNickname), returnType: typeof(string), declaringType: typeof(PhoneStackView), defaultValue: "");
-        public string PhoneNickname { set => SetValue(PhoneNicknameProperty, value); }
+        public string PhoneNickname { get => (string)GetValue(PhoneNicknameProperty); set => SetValue(PhoneNicknameProperty, value); }
 
         private static BindableProperty PhoneTypeProperty = BindableProperty.Create(propertyName: nameof(PhoneType), returnType: typeof(string), declaringType: typeof(PhoneStackView), defaultValue: "");
-        public string PhoneType { set => SetValue(PhoneTypeProperty, value); }
+        public string PhoneType { get => (string)GetValue(PhoneTypeProperty); set => SetValue(PhoneTypeProperty, value); }
 
         private static BindableProperty EditCommandProperty = BindableProperty.Create(propertyName: nameof(EditCommand), returnType: typeof(AsyncCommand), declaringType: typeof(PhoneStackView));
         public AsyncCommand EditCommand { set => SetValue(EditCommandProperty, value); }

@@ -3,7 +3,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.Authentication
 {
-    class ContactInfoClient : ApiClientBase
+    partial class ContactInfoClient : ApiClientBase
     {
         public ContactInfoClient(Page caller = null)
         {

@@ -14,7 +14,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.Authentication.ContactInformation.ViewModels
 {
-    public class ContactInfoLandingViewModel : ViewModelBase
+    public partial class ContactInfoLandingViewModel : ViewModelBase
     {
         readonly AsyncCommand addEmailCommand;
         readonly AsyncCommand addPhoneCommand;
@@ -41,12 +41,15 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Init(StackLayout _ListofEmail, StackLayout _ListofPhones)
         {
+            ListofEmail = _ListofEmail;
+            ListofPhones = _ListofPhones;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async override void OnNavigatedTo(INavigationParameters parameters)
         {
             base.OnNavigatedTo(parameters);
+            await LoadAsync();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -54,8 +57,8 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         {
             await NavigationService.NavigateAsync("AddEmail", new NavigationParameters()
             {
-                { "UpdateEmail", null },
-                { "EmailCount", numEmails },
+                { "response", null },
+                { "count", EmailCount.NewEmail },
             }
 );
         }
