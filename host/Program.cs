@@ -119,6 +119,7 @@ namespace Host
                 if (e is ListView list)
                     for (int i = 0; i < list.ItemCells.Count; i++)
                         if (CellText(list.ItemCells[i]) == text) { list.NotifyRowTapped(i); return true; }
+                if (e is TableView table && table.Root.SelectMany(s => s).OfType<TextCell>().FirstOrDefault(c => c.Text == text) is TextCell cell) { cell.Command?.Execute(cell.CommandParameter); return true; }
                 if (e is View v && (Text(v) == text || Named(v, text)))
                 {
                     var tap = v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
@@ -150,6 +151,9 @@ namespace Host
                     case ListView list:
                         for (int i = 0; i < list.ItemCells.Count; i++)
                             Console.WriteLine(indent + (i + 1) + ". " + CellText(list.ItemCells[i]) + (list.ItemCells[i] is TextCell tc && !string.IsNullOrEmpty(tc.Detail) ? "  " + tc.Detail : ""));
+                        break;
+                    case TableView table:
+                        foreach (var cell in table.Root.SelectMany(s => s)) Console.WriteLine(indent + "- " + CellText(cell));
                         break;
                 }
             }

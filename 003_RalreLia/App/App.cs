@@ -38,6 +38,9 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.ContactInfoLandingPage, Authentication.ContactInformation.ViewModels.ContactInfoLandingPageViewModel>("ContactInfoLandingPage");
             containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.AddEditEmailPage, Authentication.ContactInformation.ViewModels.AddEditEmailPageViewModel>("AddEmail");
             containerRegistry.RegisterForNavigation<RalreLia.Transfers.Views.ScheduleTransferPage, RalreLia.Transfers.ScheduleTransferPageViewModel>("ScheduleTransferPage");
+            containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordPage>("ForgotPasswordPage");
+            containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordChangePasswordPage>("ForgotPasswordChangePasswordPage");
+            containerRegistry.RegisterForNavigation<RalreLia.SecurityPage.MFARequiredPage, RalreLia.SecurityPage.MFARequiredPageViewModel>("MFARequiredPage");
         }
 
         protected override void OnInitialized()

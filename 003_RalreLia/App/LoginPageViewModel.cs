@@ -33,6 +33,7 @@ namespace RalreLia.Authentication
 
         public ConnectionFailureViewModel ConnectionFailureViewModel { get; } = new ConnectionFailureViewModel();
         public AsyncCommand PressLogInCommand { get; }
+        public AsyncCommand ForgotPasswordCommand => new AsyncCommand(() => NavigationService.NavigateAsync("ForgotPasswordPage"));
         public Api<AuthenticationResponse>.CallContext ApiMessage { get; set; }
         public bool IsExpressLogin => ApiMessage == Api<AuthenticationResponse>.CallContext.ExpressLogin;
         public bool IsResolveVisible { get; set; }
@@ -92,6 +93,7 @@ namespace RalreLia.Authentication
         public Task<bool> AuthenticationResultSaveLogContent(AuthenticationResponse response)
         {
             UserLogonResult = (int)response.UserResult;
+            if (LoginPage.ShowChallenge(response)) { Device.BeginInvokeOnMainThread(() => IsAuthenticating = false); return Task.FromResult(false); }
             bool valid = response.UserResult == AuthenticationResult.Authenticated;
             App.Account = valid ? response : null;
             Device.BeginInvokeOnMainThread(() =>
@@ -118,7 +120,7 @@ namespace RalreLia.Authentication
         public Task BeginNavigationTransitionToProduction()
         {
             if (App.Account == null) return Task.CompletedTask;
-            return Device.InvokeOnMainThreadAsync(() => NavigationService.NavigateAsync("/NavigationPage/" + nameof(MainMenuPage)));
+            return Device.InvokeOnMainThreadAsync(() => App.Instance.ShowSignedIn(App.Account));
         }
 
         public void OpenBankLocator() => ShowError("Locations are not available in this version.");

@@ -38,6 +38,9 @@ namespace RalreLia
 
     public class NavigationMenu : ListView
     {
+        // The title of the menu's header row (the MFA pop-up reads it).
+        public new string Header { get; set; }
+
         public NavigationMenu()
         {
             AutomationId = "MainMenu";
@@ -75,7 +78,7 @@ namespace RalreLia
                 new MainMenuItem("Contact Us", Constants.SVGContactUs, AutomationLabelResources.MainMenu_ContactUs),
                 new MainMenuItem("FAQ", Constants.SVGQuestionSquare, AutomationLabelResources.MainMenu_FAQ),
                 new MainMenuItem("Contact Information", Constants.SVGContactUs, "MainMenu_ContactInformation", "ContactInfoLandingPage"),
-                new MainMenuItem("Security", Constants.SVGSecurity, AutomationLabelResources.MainMenu_Security),
+                new MainMenuItem("Security", Constants.SVGSecurity, AutomationLabelResources.MainMenu_Security, "ForgotPasswordChangePasswordPage"),
                 new MainMenuItem("Loan Application", Constants.SVGLoanApplication, AutomationLabelResources.MainMenu_LoanApplication),
                 new MainMenuItem("My Rewards", Constants.SVGMyRewards, AutomationLabelResources.MainMenu_MyRewards),
                 new MainMenuItem("About", Constants.SVGQuestionSquare, AutomationLabelResources.MainMenu_AboutThisApp),

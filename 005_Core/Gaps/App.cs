@@ -60,11 +60,15 @@ namespace Enterprise.Security.Authentication
     [DataRoot("agreement")]
     public class UserAgreement
     {
+        public UserAgreement() { }
         public UserAgreement(int challenge, bool accept) { Challenge = challenge; Decision = accept ? UserAgreementDecision.Accept : UserAgreementDecision.Decline; }
 
         [DataAttribute("challenge")] public int Challenge { get; set; }
         [DataProperty("decision")] public Enum<UserAgreementDecision> Decision { get; set; }
         [DataProperty("properties")] public Dictionary<string, string> Properties { get; } = new Dictionary<string, string>();
+        // Read by the client's sign-in answer handler; not sent.
+        public string Principal { get; set; }
+        public string Password { get; set; }
     }
 
     [DataRoot("response")]
@@ -84,5 +88,8 @@ namespace Enterprise.Security.Authentication.Challenges
         [DataAttribute("visit")] public int Visit { get; set; }
         [DataAttribute("value")] public string Value { get; set; }
         [DataProperty("properties")] public Dictionary<string, string> Properties { get; } = new Dictionary<string, string>();
+        // Read by the client's sign-in answer handler; not sent.
+        public string Principal { get; set; }
+        public string Password { get; set; }
     }
 }

@@ -40,7 +40,7 @@ namespace BankServer
                     return Failure(AuthenticationResult.InvalidCredentials, "The user name or password you entered is incorrect.");
                 if (customer.Locked)
                     return Failure(AuthenticationResult.AccountLockedOut, "Your account is locked.");
-                if (customer.Password != password)
+                if (customer.Password != password && !ChallengeEndpoints.IsTemporary(customer, password))
                 {
                     customer.Locked = ++customer.FailedAttempts >= MaxFailedAttempts;
                     return customer.Locked
@@ -49,8 +49,10 @@ namespace BankServer
                 }
                 customer.FailedAttempts = 0;
             }
+            var challenged = ChallengeEndpoints.Issue(customer, out token);
+            if (challenged != null) return challenged;
             token = bank.Open(customer);
-            return new AuthenticationResponse { Success = true, Result = AuthenticationResult.Authenticated, Message = "Welcome, " + customer.FirstName + "." };
+            return new AuthenticationResponse { Success = true, Result = AuthenticationResult.Authenticated, Message = "Welcome, " + customer.FirstName + ".", Messages = ChallengeEndpoints.Notices(customer) };
         }
 
         static AuthenticationResponse Failure(AuthenticationResult result, string message)

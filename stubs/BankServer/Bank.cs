@@ -39,7 +39,7 @@ namespace BankServer
         public void Close(string token) => sessions.TryRemove(token, out _);
     }
 
-    public class Customer
+    public partial class Customer
     {
         public string UserName { get; set; }
         public string Password { get; set; }

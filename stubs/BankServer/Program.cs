@@ -41,6 +41,7 @@ namespace BankServer
             AccountEndpoints.Map(app, bank);
             ContactEndpoints.Map(app, bank);
             TransferEndpoints.Map(app, bank);
+            ChallengeEndpoints.Map(app, bank);
             return app;
         }
 

@@ -1,6 +1,6 @@
 namespace RalreLia.ViewModels
 {
-    public class StrongMFAStatus
+    public partial class StrongMFAStatus
     {
         string message;
         string effectiveDateTime;

@@ -34,23 +34,28 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         public AsyncCommand TextChangedEventCommand => _TextChangedEventCommand;
         public string SavedUserName
         {
+            get { return _tempPassword; }
             set { SetProperty(ref _tempPassword, value); }
         }
         public string NotValidMessageError
         {
+            get { return _NotValidMessageError; }
             set { SetProperty(ref _NotValidMessageError, value); }
         }
         public string ConfirmPasswordNotValidMessageError
         {
+            get { return _ConfirmPasswordNotValidMessageError; }
             set { SetProperty(ref _ConfirmPasswordNotValidMessageError, value); }
         }
         public string NewPasswordText
         {
+            get { return _enteredNewPassword; }
             set { SetProperty(ref _enteredNewPassword, value); }
         }
 
         public string ConfirmPasswordText
         {
+            get { return _enteredConfirmNewPassword; }
             set { SetProperty(ref _enteredConfirmNewPassword, value); }
         }
         public bool IsNewPasswordInValid

@@ -15,7 +15,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.Authentication.ForgotPasswordPrism
 {
-    public class ForgotPasswordPageViewModel : ViewModelBase
+    public partial class ForgotPasswordPageViewModel : ViewModelBase
     {
         #region Class Members
         readonly AsyncCommand _RequestTempPasswordEnterUserNameTextChangedCommand;
@@ -56,6 +56,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         public AsyncCommand AlreadyHaveTempPasswordCommand => _AlreadyHaveTempPasswordCommand;
         public string SavedUserName
         {
+            get { return _tempPassword; }
             set { SetProperty(ref _tempPassword, value); }
         }
         public bool IsUsernameInValid
@@ -78,6 +79,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         }
         public string NotValidMessageError
         {
+            get { return _NotValidMessageError; }
             set { SetProperty(ref _NotValidMessageError, value); }
         }
         public bool IsTempPasswordInValid
@@ -86,10 +88,12 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         }
         public string TempPasswordText
         {
+            get { return _TempPasswordText; }
             set { SetProperty(ref _TempPasswordText, value); }
         }
         public string TopMessageText
         {
+            get { return _TopMessageText; }
             set { SetProperty(ref _TopMessageText, value); }
         }
         public bool IsUsernameVisible

@@ -7,11 +7,6 @@ using System.Threading.Tasks;
 using System.Timers;
 using Core.Consumer.Security;
 using RalreLia.Elnefen;
-using RalreLia.Core;
-using RalreLia.Enterprise.Portable;
-using RalreLia.Enterprise.Portable.MDP;
-using RalreLia.Enterprise.Portable.MDP.API;
-using RalreLia.Enterprise.Portable.MDP.API.Consumer.ContactInfo.Email;
 using RalreLia.Events;
 using RalreLia.Helpers;
 using RalreLia.Services;
@@ -58,11 +53,11 @@ namespace RalreLia.SecurityPage
         public AsyncCommand VerifyEmailCommand => verifyEmailCommand ?? (verifyEmailCommand = new AsyncCommand(VerifyEmail));
         public AsyncCommand<string> GoOnlineAuthenticatorCommand => goOnlineAuthenticatorCommand ?? (goOnlineAuthenticatorCommand = new AsyncCommand<string>(MFADelegate));
 
-        public string PageTitle { set { pageTitle = value; OnPropertyChanged(); } }
-        public string WatingTitle { set { watingTitle = value; OnPropertyChanged(); } }
-        public string BottomLineText { set { bottomLineText = value; OnPropertyChanged(); } }
-        public string SMSLine2 { set { smsLine2 = value; OnPropertyChanged(); } }
-        public string SMSButton { set { smsButton = value; OnPropertyChanged(); } }
+        public string PageTitle { get => pageTitle; set { pageTitle = value; OnPropertyChanged(); } }
+        public string WatingTitle { get => watingTitle; set { watingTitle = value; OnPropertyChanged(); } }
+        public string BottomLineText { get => bottomLineText; set { bottomLineText = value; OnPropertyChanged(); } }
+        public string SMSLine2 { get => smsLine2; set { smsLine2 = value; OnPropertyChanged(); } }
+        public string SMSButton { get => smsButton; set { smsButton = value; OnPropertyChanged(); } }
 
         public string AutomationIdValue { set { automationIdValue = value; OnPropertyChanged(); } }
 

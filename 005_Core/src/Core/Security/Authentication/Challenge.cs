@@ -4,6 +4,7 @@ using Enterprise.Serialization;
 
 namespace Enterprise.Security.Authentication
 {
+	[DataRoot( "challenge", DefaultType = typeof( Challenges.CredentialsChallenge ) )]
 	[KnownType( "GetKnownTypes" )]
 	[DataContract( Name = "Challenge", Namespace = "urn:enterprise:security:authentication" )]
 	public abstract class Challenge

@@ -23,6 +23,8 @@ namespace RalreLia.Authentication
         public bool IsWesternUnion { set; private get; }
         public WildCardChallengePage(AuthenticationResponse _response)
         {
+            InitializeComponent();
+            response = _response;
         }
 
         protected override void OnAppearing()

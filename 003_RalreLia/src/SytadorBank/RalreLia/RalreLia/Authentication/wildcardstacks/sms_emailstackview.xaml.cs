@@ -16,6 +16,7 @@ namespace RalreLia.Authentication.WildCardStacks
 
 		public void LoadTableView(TableRoot tRoot)
 		{	
+			OptionsTable.Root = tRoot;
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace Enterprise.Security.Authentication.Challenges
 
         [DataMember]
         [DataProperty("type", DataSetType.Read, DataSetType.Ignore)]
-        public string Type { private get; set; }
+        public string Type { get; set; }
 
         [DataMember]
         [DataProperty("setup", DataSetType.Read, DataSetType.Ignore)]
@@ -47,11 +47,11 @@ namespace Enterprise.Security.Authentication.Challenges
 
         [DataMember]
         [DataAttribute("subject", DataSetType.Read)]
-        public string Subject { private get; set; }
+        public string Subject { get; set; }
 
         [DataMember]
         [DataProperty("explanation", DataSetType.Read, DataSetType.Ignore)]
-        public string Explanation { private get; set; }
+        public string Explanation { get; set; }
 
         [DataMember]
         [DataAttribute("issued", DataSetType.Read)]
@@ -59,11 +59,11 @@ namespace Enterprise.Security.Authentication.Challenges
 
         [DataMember]
         [DataProperty("sent", DataSetType.Read, DataSetType.Ignore)]
-        public bool Sent { private get; set; }
+        public bool Sent { get; set; }
 
         [DataMember]
         [DataProperty("message", DataSetType.Read, DataSetType.Ignore)]
-        public string Message { private get; set; }
+        public string Message { get; set; }
 
         [DataMember]
         [DataProperty("expires_in", DataSetType.Read, DataSetType.Ignore)]
@@ -71,7 +71,7 @@ namespace Enterprise.Security.Authentication.Challenges
 
         [DataMember]
         [DataProperty("options", DataSetType.Read, DataSetType.Ignore)]
-        public ChallengeOptionCollection Options { private get; set; }
+        public ChallengeOptionCollection Options { get; set; }
 
         [DataMember]
         [DataProperty("min_options", DataSetType.Read, DataSetType.Ignore)]
