@@ -41,6 +41,9 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordPage>("ForgotPasswordPage");
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordChangePasswordPage>("ForgotPasswordChangePasswordPage");
             containerRegistry.RegisterForNavigation<RalreLia.SecurityPage.MFARequiredPage, RalreLia.SecurityPage.MFARequiredPageViewModel>("MFARequiredPage");
+            // issue 22: FAQ, contact us, about
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Info.ContactUsPage, RalreLia.ViewModels.ContactUsPageViewModel>("ContactUsPage");
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Info.AboutUsPage, RalreLia.ViewModels.AboutUsPageViewModel>("AboutUsPage");
         }
 
         protected override void OnInitialized()

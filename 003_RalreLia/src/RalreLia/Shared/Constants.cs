@@ -4,7 +4,7 @@ using Xamarin.Forms;
 
 namespace RalreLia
 {
-    public static class Constants
+    public static partial class Constants
     {
         /// <summary>
         /// The image filename for the login logo

@@ -10,9 +10,8 @@ namespace RalreLia.ViewModels
     using Xamarin.Forms;
 
     using RalreLia.Helpers;
-    using RalreLia.Services.Interfaces;
+    using RalreLia.Interfaces;
     using RalreLia.Services;
-    using RalreLia.Core;
 
 
     public class AboutUsPageViewModel : ViewModelBase
@@ -41,12 +40,14 @@ namespace RalreLia.ViewModels
 
         public string VersionStringText
         {
-            set { this.myVersion = value; }
+            get { return this.myVersion; }
+            set { SetProperty(ref this.myVersion, value); }
         }
 
         public string BuildVersionStringText
         {
-            set { this.myBuildVersion = value; }
+            get { return this.myBuildVersion; }
+            set { SetProperty(ref this.myBuildVersion, value); }
         }
 
         public string BuildDateStringText
@@ -56,12 +57,14 @@ namespace RalreLia.ViewModels
 
         public string CopyrightLabel
         {
-            set { this.copyRight = value; }
+            get { return this.copyRight; }
+            set { SetProperty(ref this.copyRight, value); }
         }
 
         public string CopyrightLabel2
         {
-            set { this.copyRight2 = value; }
+            get { return this.copyRight2; }
+            set { SetProperty(ref this.copyRight2, value); }
         }
 
         public string FireBaseTokenText

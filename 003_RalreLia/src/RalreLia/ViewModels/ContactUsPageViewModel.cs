@@ -9,9 +9,8 @@ namespace RalreLia.ViewModels
     using Xamarin.Forms;
 
     using RalreLia.Services;
-    using RalreLia.Core;
     using RalreLia.Models.Contact;
-    using RalreLia.Services.Interfaces;
+    using RalreLia.Interfaces;
     using RalreLia.Helpers;
 
 
