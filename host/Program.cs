@@ -57,7 +57,7 @@ namespace Host
         {
             var idle = Stopwatch.StartNew();
             var total = Stopwatch.StartNew();
-            while (idle.ElapsedMilliseconds < 500 && total.ElapsedMilliseconds < 15000)
+            while (idle.ElapsedMilliseconds < 1000 && total.ElapsedMilliseconds < 15000)
             {
                 if (Device.PumpMainThread() > 0 || Volatile.Read(ref httpInFlight) > 0) idle.Restart();
                 else Thread.Sleep(10);
