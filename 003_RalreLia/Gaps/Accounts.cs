@@ -139,12 +139,6 @@ namespace RalreLia.Transactions
     using Bank.Online.Accounts;
     using RalreLia.Services;
 
-    public class Grouping<TKey, T> : ObservableCollection<T>
-    {
-        public Grouping(TKey key, IEnumerable<T> items) : base(items) { Key = key; }
-        public TKey Key { get; }
-    }
-
     // What the activity list shows: kinds of rows, the search (text or amount, date range) and how many pages.
     public class TransactionFilter
     {
@@ -260,5 +254,18 @@ namespace RalreLia.Pages
     public static class LogHelpers
     {
         public static void LogException(string title, string detail, System.Exception ex) => System.Diagnostics.Trace.WriteLine(title + ": " + detail + ": " + ex);
+    }
+}
+
+namespace RalreLia
+{
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+
+    // A keyed group of rows, as the app's grouped lists (transactions, Western Union pickers, statements) build them.
+    public class Grouping<TKey, T> : ObservableCollection<T>
+    {
+        public Grouping(TKey key, IEnumerable<T> items) : base(items) { Key = key; }
+        public TKey Key { get; }
     }
 }
