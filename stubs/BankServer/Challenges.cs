@@ -4,8 +4,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
-using System.Text;
-using System.Text.Json;
 using Enterprise.Security.Authentication;
 using Enterprise.Security.Authentication.Challenges;
 using Enterprise.Serialization;
@@ -73,18 +71,16 @@ namespace BankServer
         {
             app.MapPost("/rest/authentication/advance", async (HttpContext context) =>
             {
-                string body = await new System.IO.StreamReader(context.Request.Body, Encoding.UTF8).ReadToEndAsync();
+                var argument = await Server.ReadArgument(context.Request);
                 if (!context.Request.Cookies.TryGetValue(Server.SessionCookie, out var token) || !pending.TryGetValue(token, out var p))
                     return Results.Unauthorized();
-                using var doc = JsonDocument.Parse(string.IsNullOrWhiteSpace(body) ? "{}" : body);
-                var argument = doc.RootElement.EnumerateObject().FirstOrDefault();
                 AuthenticationResponse response;
                 lock (p)
                 {
                     if (argument.Name == "agreement")
-                        response = Agree(p, JsonTypeDeserializer.Deserialize<UserAgreement>(argument.Value.GetRawText()));
+                        response = Agree(p, JsonTypeDeserializer.Deserialize<UserAgreement>(argument.Json));
                     else
-                        response = Answer(p, argument.Value.ValueKind == JsonValueKind.Object ? JsonTypeDeserializer.Deserialize<Response>(argument.Value.GetRawText()).Value : null);
+                        response = Answer(p, argument.Json?.TrimStart().StartsWith("{") == true ? JsonTypeDeserializer.Deserialize<Response>(argument.Json).Value : null);
                 }
                 if (p.Steps.Count == 0)
                 {

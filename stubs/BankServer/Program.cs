@@ -48,12 +48,19 @@ namespace BankServer
         // The app posts a JSON object of named arguments: {"authentication": {...}}; the first one is the request.
         public static async Task<T> Read<T>(HttpRequest request)
         {
+            var (_, json) = await ReadArgument(request);
+            return json == null ? default : JsonTypeDeserializer.Deserialize<T>(json);
+        }
+
+        // The first named argument's name and JSON text, or (null, null) for an empty body.
+        public static async Task<(string Name, string Json)> ReadArgument(HttpRequest request)
+        {
             string body = await new StreamReader(request.Body, Encoding.UTF8).ReadToEndAsync();
-            if (string.IsNullOrWhiteSpace(body)) return default;
+            if (string.IsNullOrWhiteSpace(body)) return (null, null);
             using var doc = JsonDocument.Parse(body);
             foreach (var argument in doc.RootElement.EnumerateObject())
-                return JsonTypeDeserializer.Deserialize<T>(argument.Value.GetRawText());
-            return default;
+                return (argument.Name, argument.Value.GetRawText());
+            return (null, null);
         }
 
         public static IResult Write(object response)
