@@ -37,7 +37,7 @@ namespace RalreLia
             // issue 11: contact information
             containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.ContactInfoLandingPage, Authentication.ContactInformation.ViewModels.ContactInfoLandingPageViewModel>("ContactInfoLandingPage");
             containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.AddEditEmailPage, Authentication.ContactInformation.ViewModels.AddEditEmailPageViewModel>("AddEmail");
-            containerRegistry.RegisterForNavigation<RalreLia.Transfers.Views.ScheduleTransferPage, RalreLia.Transfers.ScheduleTransferPageViewModel>("ScheduleTransferPage");
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Transfers.TransfersPage, RalreLia.Transfers.ScheduleTransferPageViewModel>("ScheduleTransferPage");
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordPage>("ForgotPasswordPage");
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordChangePasswordPage>("ForgotPasswordChangePasswordPage");
             containerRegistry.RegisterForNavigation<RalreLia.SecurityPage.MFARequiredPage, RalreLia.SecurityPage.MFARequiredPageViewModel>("MFARequiredPage");
@@ -85,6 +85,7 @@ namespace RalreLia
             Resources["BlueTextLarge"] = Styled<Button>((Button.TextColorProperty, Color.FromHex("#0B3D5C")), (Button.FontSizeProperty, 18.0), (VisualElement.BackgroundColorProperty, Color.Transparent));
             Resources["BlueTextStyle"] = Styled<Button>((Button.TextColorProperty, Color.FromHex("#0B3D5C")), (VisualElement.BackgroundColorProperty, Color.Transparent));
             Resources["TileTitleLabelStyle"] = Styled<Label>((Label.FontSizeProperty, 18.0), (Label.FontAttributesProperty, FontAttributes.Bold), (Label.TextColorProperty, Color.FromHex("#333333")));
+            Resources["BrandingContentLabelColor"] = Color.FromHex("#6D6E71");   // issue 13: the memo row's placeholder
         }
 
         static Style Styled<T>(params (BindableProperty Property, object Value)[] setters)

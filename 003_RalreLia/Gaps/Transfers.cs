@@ -246,3 +246,38 @@ namespace RalreLia.SharedUIComponents.Controls
         void SetError(string icon, string error);
     }
 }
+
+namespace RalreLia.Transfers
+{
+    public static class TransferSearchResultExtensions
+    {
+        // A found transfer as a row of the transfers list (the schedule's From is its next date, or the day it was made).
+        public static UpcomingTransferModel ToUpcomingTransfer(this TransferSearchResult t, bool history) => new UpcomingTransferModel
+        {
+            Id = t.Schedule.Id, OccurranceId = t.Occurrence?.Id, Amount = t.Schedule.Amount, Memo = t.Schedule.Memo, IsHistory = history,
+            TransferDate = t.Schedule.From ?? DateTime.Today, Thru = t.Schedule.Thru, Frequency = t.Schedule.Frequency, ProcessedOccurrences = t.Schedule.ProcessedOccurrences,
+            FromAccountLabel = t.Schedule.FromAccount?.Nickname, ToAccountLabel = t.Schedule.ToAccount?.Nickname,
+            Reoccurance = (Bank.Online.Scheduling.DateFrequency)t.Schedule.Frequency != Bank.Online.Scheduling.DateFrequency.Once,
+        };
+    }
+}
+
+namespace RalreLia.SelectionRows
+{
+    public partial class AccountSelectionCell
+    {
+        // The transfer options give account references: the row shows the same name and available balance.
+        public void SetBankAccount(Bank.Online.Accounts.BankAccountReference account)
+        {
+            lblAccountName.Text = account.Nickname + " ..." + account.Mask;
+            lblBalance.Text = RalreLia.SharedUIComponents.Controls.NumberFormatter.FormatCurrency(account.Balance?.Limit ?? account.Balance?.Current ?? 0m);
+            ClearError();
+        }
+    }
+
+    public partial class FrequencySelectionCell
+    {
+        // The chosen frequency, in place of the placeholder.
+        public string Text { get => _payDate.Text; set => _payDate.Text = value; }
+    }
+}

@@ -191,8 +191,8 @@ namespace RalreLia.Transfers
 	{
 		Bank.Online.Transfer.TransferSearchCollection scheduled;
 		Bank.Online.Transfer.TransferSearchCollection history;
-		public Bank.Online.Transfer.TransferSearchCollection History { set => history = value; }
-		public Bank.Online.Transfer.TransferSearchCollection Schedule { set => scheduled = value; }
+		public Bank.Online.Transfer.TransferSearchCollection History { get => history; set => history = value; }
+		public Bank.Online.Transfer.TransferSearchCollection Schedule { get => scheduled; set => scheduled = value; }
 	}
 	public class TransfersHistoryViewCell : ViewCell
 	{
@@ -247,14 +247,14 @@ namespace RalreLia.Transfers
 		public string FontAwesomText { get; }
 		public string OccurranceId { set => occuranceId = value; }
 
-		public DateTime TransferDate { set => transferDate = value; }
-		public decimal Amount { set => amount = value; }
-		public string FromAccountLabel { set => fromAccountLabel = value; }
-		public string ToAccountLabel { set => toAccountLabel = value; }
+		public DateTime TransferDate { get => transferDate; set => transferDate = value; }
+		public decimal Amount { get => amount; set => amount = value; }
+		public string FromAccountLabel { get => fromAccountLabel; set => fromAccountLabel = value; }
+		public string ToAccountLabel { get => toAccountLabel; set => toAccountLabel = value; }
 		public string FromLongAccountLabel { set => fromLongAccountLabel = value; }
 		public string ToLongAccountLabel { set => toLongAccountLabel = value; }
-		public string Memo { set => memo = value; }
-		public string RemainingFrequency { set => remainingFrequency = value; }
+		public string Memo { get => memo; set => memo = value; }
+		public string RemainingFrequency { get => remainingFrequency; set => remainingFrequency = value; }
 		public string ErrorStatus { set => errorStatus = value; }
 		public bool Reoccurance { set => reoccurance = value; }
 		public bool IsHistory { get => isHistory; set => isHistory = value; }
@@ -262,7 +262,7 @@ namespace RalreLia.Transfers
 		public bool IsSuccessful { set => isSuccessful = value; }
 		public bool IsScheduled => reoccurance;
 
-		public string Id { set => id = value; }
+		public string Id { get => id; set => id = value; }
 
 		public DateTime? Thru { set => thru = value; }
 		public Enum<Bank.Online.Scheduling.DateFrequency> Frequency { set => frequency = value; }
@@ -281,7 +281,7 @@ namespace RalreLia.Transfers
 
 		public Color GroupHeaderBackColor { set { } }
 		public Color GroupHeaderTextColor { set { } }
-		public string GroupHeaderLabel { set => groupHeaderLabel = value; }
+		public string GroupHeaderLabel { get => groupHeaderLabel; set => groupHeaderLabel = value; }
 		public Style GroupHeaderStyle { set => groupHeaderStyle = value; }
 		public bool IsGroupScheduled { set => isScheduled = value; }
 
@@ -304,7 +304,7 @@ namespace RalreLia.Transfers
 		public int NumberOfTransactions;
 		public UpcomingTransferModel FirstItem;
 
-		public System.Collections.ObjectModel.ObservableCollection<GroupedTransferModel> GroupedTransfer { set => groupedTransactions = value; }
+		public System.Collections.ObjectModel.ObservableCollection<GroupedTransferModel> GroupedTransfer { get => groupedTransactions; set => groupedTransactions = value; }
 
 		void Init()
 		{
@@ -317,8 +317,15 @@ namespace RalreLia.Transfers
 
 		public void LoadViewModel(TransferSearchResponseData transferSearch)
 		{
-
-
+			schdeuled = new GroupedTransferModel { GroupHeaderLabel = "Scheduled Transfers", IsGroupScheduled = true };
+			activity = new GroupedTransferModel { GroupHeaderLabel = "Transfer History" };
+			foreach (var t in transferSearch.Schedule ?? new Bank.Online.Transfer.TransferSearchCollection()) schdeuled.Add(t.ToUpcomingTransfer(false));
+			foreach (var t in transferSearch.History ?? new Bank.Online.Transfer.TransferSearchCollection()) activity.Add(t.ToUpcomingTransfer(true));
+			NumberOfTransactions = schdeuled.Count + activity.Count;
+			FirstItem = schdeuled.Count > 0 ? schdeuled[0] : null;
+			if (schdeuled.Count == 0) schdeuled.Add(new UpcomingTransferModel { IsEmpty = true });
+			if (activity.Count == 0) activity.Add(new UpcomingTransferModel { IsEmpty = true, IsHistory = true });
+			GroupedTransfer = new System.Collections.ObjectModel.ObservableCollection<GroupedTransferModel> { schdeuled, activity };
 		}
 	}
 }

@@ -6,6 +6,7 @@ using RalreLia.Calendar;
 using RalreLia.Calendar.Views;
 using RalreLia.SelectionRows;
 using RalreLia.Transfers;
+using RalreLia.Views.Transfers;
 using Xamarin.Forms;
 using Xunit;
 using static Tests.App.AppHarness;
@@ -15,16 +16,68 @@ namespace Tests.App
 	[Collection(AppHarness.Collection)]
 	public class TransferTests
 	{
-		// Signs in, opens Transfer from the main menu and returns the app with its transfer client.
-		static (RalreLia.App App, TransferClient Client) OpenTransfers(string url)
+		// Signs in and opens Transfer from the main menu: the transfers list.
+		static RalreLia.App OpenTransfers(string url)
 		{
 			var app = StartApp(url);
 			SignIn(app.VisiblePage, "jdoe", "Sytador#2024");
 			Assert.True(Pump(() => app.VisiblePage is RalreLia.MainMenuPage));
 			var menu = app.VisiblePage.VisibleDescendants().OfType<ListView>().Single();
 			menu.NotifyRowTapped(menu.ItemCells.OfType<TextCell>().ToList().FindIndex(c => c.Text == "Transfer"));
-			Assert.True(Pump(() => app.VisiblePage is RalreLia.Transfers.Views.ScheduleTransferPage));
-			return (app, new TransferClient(app.VisiblePage));
+			Visible<TransfersPage>(app);
+			Assert.True(Pump(() => Rows(app.VisiblePage).Any()));
+			return app;
+		}
+
+		static T Visible<T>(RalreLia.App app) where T : Page
+		{
+			Assert.True(Pump(() => app.VisiblePage is T), "expected " + typeof(T).Name + ", on " + app.VisiblePage?.GetType().Name);
+			return (T)app.VisiblePage;
+		}
+
+		static TextCell[] Rows(Page page) => page.VisibleDescendants().OfType<ListView>().First().ItemCells.OfType<TextCell>().ToArray();
+
+		static void TapRow(Page page, string id) => page.VisibleDescendants().OfType<View>().First(v => v.AutomationId == id).GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(null);
+
+		static Entry Entry(Page page, string id) => page.VisibleDescendants().OfType<Entry>().First(e => e.AutomationId == id);
+
+		// Opens the row's choices and picks the one whose text starts so.
+		static void Choose(RalreLia.App app, string row, string text)
+		{
+			var form = app.VisiblePage;
+			TapRow(form, row);
+			var choices = Visible<SelectionListPage>(app);
+			choices.VisibleDescendants().OfType<ListView>().First().NotifyRowTapped(Rows(choices).ToList().FindIndex(c => c.Text.StartsWith(text)));
+			Assert.True(Pump(() => app.VisiblePage == form));
+		}
+
+		// New Transfer, with its accounts, amount and memo filled in.
+		static TransferFormPage NewTransfer(RalreLia.App app, string from, string to, string amount, string memo = null)
+		{
+			Button(app.VisiblePage, "New Transfer").SendClicked();
+			var form = Visible<TransferFormPage>(app);
+			Assert.True(Pump(() => form.FindByName<Label>("CutOffLabel").Text != null));
+			if (from != null) Choose(app, "FromAccount", from);
+			if (to != null) Choose(app, "ToAccount", to);
+			Entry(form, "sendMoneyAmountEntry").Text = amount;
+			if (memo != null) Entry(form, "sendMoneyMemoInputField").Text = memo;
+			return form;
+		}
+
+		// Verifies and submits the form; the verify page then says how it went.
+		static TransferVerifyPage VerifyAndSubmit(RalreLia.App app)
+		{
+			Button(app.VisiblePage, "Verify").SendClicked();
+			var verify = Visible<TransferVerifyPage>(app);
+			Button(verify, "Submit").SendClicked();
+			Pump(() => verify.FindByName<Button>("DoneButton").IsVisible || Page.PendingAlerts.Any());
+			return verify;
+		}
+
+		static void Answer(string message, string button)
+		{
+			Assert.True(Pump(() => Page.PendingAlerts.Any(a => a.Message == message)), "no alert: " + message + "; alerts: " + string.Join(" | ", Page.PendingAlerts.Select(a => a.Message)));
+			Page.PendingAlerts.First(a => a.Message == message).Answer(button);
 		}
 
 		static T Call<T>(Action<RalreLia.Services.ApiCallback<T>> call) where T : global::Enterprise.ServiceModel.IAck, new()
@@ -53,7 +106,8 @@ namespace Tests.App
 		public void SetupOptionsAndTheCalendarComeFromTheServer()
 		{
 			using var bank = StartBank(out string url);
-			var (app, client) = OpenTransfers(url);
+			var app = OpenTransfers(url);
+			var client = new TransferClient(app.VisiblePage);
 			var options = Call<TransferSetupOptions>(cb => client.GetTransferSetupOptions(true, cb));
 			Assert.NotEmpty(options.Nonce);
 			Assert.Equal(new[] { "Everyday Checking", "High Yield Savings" }, options.Sources.Select(a => a.Nickname));
@@ -73,68 +127,121 @@ namespace Tests.App
 		public void AOneTimeTransferMovesTheMoneyAndShowsInTheHistory()
 		{
 			using var bank = StartBank(out string url);
-			var (app, client) = OpenTransfers(url);
-			var done = Call<TransferSetupResponse>(cb => client.SetTransfer(Request("1001", "1002", 125.50m, memo: "Rent share"), true, cb));
-			Assert.True(done.Success);
-			var options = Call<TransferSetupOptions>(cb => client.GetTransferSetupOptions(true, cb));
-			Assert.Equal(2430.55m - 125.50m, options.Sources.Single(a => a.Nickname == "Everyday Checking").Balance.Limit);
-			Assert.Equal(10250m + 125.50m, options.Destinations.Single(a => a.Nickname == "High Yield Savings").Balance.Current);
-			var history = Search(client, TaskOccurrenceState.Processed);
-			Assert.Contains(history, t => t.Schedule.Amount == 125.50m && t.Schedule.Memo == "Rent share" && t.Schedule.FromAccount.Nickname == "Everyday Checking");
+			var app = OpenTransfers(url);
+			NewTransfer(app, "Everyday Checking", "High Yield Savings", "125.50", "Rent share");
+			var verify = VerifyAndSubmit(app);
+			Assert.Equal("Your transfer is complete.", verify.FindByName<Label>("Heading").Text);
+			Button(verify, "Done").SendClicked();
+			var list = Visible<TransfersPage>(app);
+			Assert.True(Pump(() => Rows(list).Any(r => r.Text == "$125.50  Everyday Checking to High Yield Savings" && r.Detail == "Sent " + DateTime.Today.ToString("MM/dd/yyyy") + "  Rent share")));
+
+			NewTransfer(app, null, null, null);
+			TapRow(app.VisiblePage, "FromAccount");
+			Assert.Equal(new[] { "$2,305.05 available", "$10,375.50 available" }, Rows(Visible<SelectionListPage>(app)).Select(r => r.Detail));
+		}
+
+		[Fact]
+		public void TheFormAsksForTheAccountsAndAnAmountBeforeVerifying()
+		{
+			using var bank = StartBank(out string url);
+			var app = OpenTransfers(url);
+			var form = NewTransfer(app, null, "High Yield Savings", "");
+			Button(form, "Verify").SendClicked();
+			Assert.Same(form, app.VisiblePage);
+			var errors = form.VisibleDescendants().OfType<Label>().Select(l => l.Text).ToList();
+			Assert.Contains("Select an account to transfer from.", errors);
+			Assert.Contains("Enter an amount greater than zero.", errors);
+			Assert.DoesNotContain("Select an account to transfer to.", errors);
+		}
+
+		[Theory]
+		[InlineData("Everyday Checking", "10", "The from and to accounts must be different.")]
+		[InlineData("High Yield Savings", "5000", "The amount is more than the available balance.")]
+		public void TheServerRefusesTheSameAccountOrMoreThanTheAvailableBalance(string to, string amount, string message)
+		{
+			using var bank = StartBank(out string url);
+			var app = OpenTransfers(url);
+			NewTransfer(app, "Everyday Checking", to, amount);
+			var verify = VerifyAndSubmit(app);
+			Answer(message, "OK");
+			Assert.False(verify.FindByName<Button>("DoneButton").IsVisible);
+			Button(verify, "Edit").SendClicked();
+			Visible<TransferFormPage>(app);
+			Assert.Equal(2430.55m, Call<TransferSetupOptions>(cb => new TransferClient(app.VisiblePage).GetTransferSetupOptions(true, cb)).Sources.First().Balance.Limit);
 		}
 
 		[Theory]
 		[InlineData("1001", "1002", null, "Enter an amount greater than zero.")]
-		[InlineData("1001", "1001", "10", "The from and to accounts must be different.")]
-		[InlineData("1001", "1002", "5000", "The amount is more than the available balance.")]
 		[InlineData("1003", "1001", "10", "Select an account to transfer from.")]
-		public void ARefusedTransferSaysWhyAndMovesNothing(string from, string to, string amount, string message)
+		public void TheServerRefusesNoAmountOrALoanToTransferFrom(string from, string to, string amount, string message)
 		{
 			using var bank = StartBank(out string url);
-			var (app, client) = OpenTransfers(url);
+			var client = new TransferClient(OpenTransfers(url).VisiblePage);
 			var answer = Call<TransferSetupResponse>(cb => client.SetTransfer(Request(from, to, amount == null ? null : decimal.Parse(amount)), true, cb));
 			Assert.Null(answer);
 			Assert.Contains(Page.PendingAlerts, a => a.Message == message);
 			foreach (var alert in Page.PendingAlerts) alert.Dismiss();
-			Assert.Equal(2430.55m, Call<TransferSetupOptions>(cb => client.GetTransferSetupOptions(true, cb)).Sources.First().Balance.Limit);
 		}
 
 		[Theory]
-		[InlineData(3, null)]
-		[InlineData(null, 70)]
-		public void ARepeatingTransferIsScheduledWithItsFrequencyAndEnd(int? times, int? endInDays)
+		[InlineData("3", null, "After 3 transfers (0 made)")]
+		[InlineData(null, 70, null)]
+		public void ARepeatingTransferIsScheduledWithItsFrequencyAndEnd(string times, int? endInDays, string ends)
 		{
 			using var bank = StartBank(out string url);
-			var (app, client) = OpenTransfers(url);
+			var app = OpenTransfers(url);
 			var first = NextOpenDay();
-			var schedule = new TaskScheduleRequest { From = first, Frequency = DateFrequency.Monthly, MaxOccurrences = times, Thru = endInDays == null ? null : first.AddDays(endInDays.Value) };
-			var setup = Call<TransferSetupResponse>(cb => client.SetTransfer(Request("1002", "1003", 200m, schedule, "Car"), true, cb));
-			Assert.True(setup.Success);
-			Assert.Null(setup.Occurrence);
-			var listed = Search(client, TaskOccurrenceState.Scheduled).Single(t => t.Schedule.Memo == "Car");
-			var detail = Call<TransferScheduleResponse>(cb => client.GetTransferSchedule(new TransferScheduleRequest { Id = listed.Schedule.Id }, null, true, cb));
-			Assert.Equal(200m, detail.Schedule.Amount);
-			Assert.Equal(new[] { first, first.AddMonths(1), first.AddMonths(2) }, detail.Future.Select(f => f.ScheduledFor.Value));
+			var form = NewTransfer(app, "High Yield Savings", "Auto Loan", "200", "Car");
+			Choose(app, "Frequency", "Monthly");
+			TapRow(form, "TransferDate");
+			var calendar = Visible<DateSelectionPage>(app);
+			var days = calendar.FindByName<Syncfusion.SfCalendar.XForms.SfCalendar>("calendar");
+			Assert.False(days.Select(new DateTime(2026, 12, 25)));
+			Assert.True(days.Select(first));
+			Button(calendar, "Accept").SendClicked();
+			Visible<TransferFormPage>(app);
+			Assert.Equal(first.ToString("MM/dd/yyyy"), Entry(form, "TransferDateEntry").Text);
+			form.FindByName<Entry>("OccurrencesEntry").Text = times;
+			form.FindByName<Entry>("EndDateEntry").Text = endInDays == null ? null : first.AddDays(endInDays.Value).ToString("MM/dd/yyyy");
+			Assert.Equal("Your transfer is scheduled.", VerifyAndSubmit(app).FindByName<Label>("Heading").Text);
+
+			Button(app.VisiblePage, "Done").SendClicked();
+			var list = Visible<TransfersPage>(app);
+			Assert.True(Pump(() => Rows(list).Any(r => r.Text == "$200.00  High Yield Savings to Auto Loan")));
+			list.VisibleDescendants().OfType<ListView>().First().NotifyRowTapped(Rows(list).ToList().FindIndex(r => r.Text == "$200.00  High Yield Savings to Auto Loan"));
+			var details = Visible<TransferDetailsPage>(app);
+			Assert.True(Pump(() => Rows(details).Length == 3));
+			Assert.Equal(new[] { first, first.AddMonths(1), first.AddMonths(2) }.Select(d => d.ToString("MM/dd/yyyy") + "  $200.00"), Rows(details).Select(r => r.Text));
+			var lines = details.FindByName<StackLayout>("Details").Children.OfType<Label>().Select(l => l.Text).ToList();
+			Assert.Contains("Frequency: Monthly", lines);
+			Assert.Contains("Ends: " + (ends ?? "On " + first.AddDays(70).ToString("MM/dd/yyyy")), lines);
 		}
 
 		[Fact]
 		public void AScheduledTransferCanBeUpdatedAndCancelled()
 		{
 			using var bank = StartBank(out string url);
-			var (app, client) = OpenTransfers(url);
-			var seeded = Search(client, TaskOccurrenceState.Scheduled).Single();
-			var updated = Call<TransferUpdateResponse>(cb => client.UpdateTransferSchedule(new TransferUpdateRequest { Id = seeded.Schedule.Id, Amount = 300m, Memo = "More savings" }, cb));
-			Assert.Equal(300m, updated.Schedule.Amount);
-			Assert.Equal("More savings", Search(client, TaskOccurrenceState.Scheduled).Single().Schedule.Memo);
+			var app = OpenTransfers(url);
+			var list = app.VisiblePage;
+			list.VisibleDescendants().OfType<ListView>().First().NotifyRowTapped(0);
+			var details = Visible<TransferDetailsPage>(app);
+			Assert.True(Pump(() => Rows(details).Any()));
+			details.FindByName<Entry>("AmountEntry").Text = "0";
+			Button(details, "Update").SendClicked();
+			Answer("Enter an amount greater than zero.", "OK");
 
-			Assert.Null(Call<TransferUpdateResponse>(cb => client.UpdateTransferSchedule(new TransferUpdateRequest { Id = seeded.Schedule.Id, Amount = 0m }, cb)));
-			Assert.Contains(Page.PendingAlerts, a => a.Message == "Enter an amount greater than zero.");
-			foreach (var alert in Page.PendingAlerts) alert.Dismiss();
+			details.FindByName<Entry>("AmountEntry").Text = "300";
+			details.FindByName<Entry>("MemoEntry").Text = "More savings";
+			Button(details, "Update").SendClicked();
+			Answer("Your scheduled transfer is updated.", "OK");
+			Assert.True(Pump(() => details.FindByName<StackLayout>("Details").Children.OfType<Label>().Any(l => l.Text == "Amount: $300.00")));
 
-			var cancelled = Call<TransferCancelResponse>(cb => client.CancelTransferSchedule(new TransferCancelRequest { Id = seeded.Schedule.Id }, true, cb));
-			Assert.True(cancelled.Success);
-			Assert.Empty(Search(client, TaskOccurrenceState.Scheduled));
+			Button(details, "Cancel Transfer").SendClicked();
+			Answer("Do you want to cancel this scheduled transfer?", "Yes");
+			Answer("Your recurring scheduled transfer is cancelled.", "OK");
+			Assert.True(Pump(() => app.VisiblePage == list && Rows(list).FirstOrDefault()?.Text == "No scheduled transfers"));
 		}
+
 		sealed class Selector : IAmountSelector, IDateSelector
 		{
 			public void OnCompleted() { }
