@@ -23,6 +23,8 @@ namespace Host
                         else if (e.Key == "System.Net.Http.HttpRequestOut.Stop") Interlocked.Decrement(ref httpInFlight);
                     }));
             }));
+            // RALRELIA_FINGERPRINT=Succeeded (or Failed, Canceled, ...) gives the device a fingerprint sensor that answers so.
+            if (Enum.TryParse(Environment.GetEnvironmentVariable("RALRELIA_FINGERPRINT"), out Plugin.Fingerprint.Abstractions.FingerprintAuthenticationResult sensor)) Plugin.Fingerprint.CrossFingerprint.Sensor = sensor;
             Device.SetMainThread();
             SynchronizationContext.SetSynchronizationContext(Device.MainThreadSynchronizationContext);
             var app = new RalreLia.App();

@@ -37,6 +37,9 @@ namespace RalreLia
             // issue 11: contact information
             containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.ContactInfoLandingPage, Authentication.ContactInformation.ViewModels.ContactInfoLandingPageViewModel>("ContactInfoLandingPage");
             containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.AddEditEmailPage, Authentication.ContactInformation.ViewModels.AddEditEmailPageViewModel>("AddEmail");
+            containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.AddEditPhonePage, Authentication.ContactInformation.ViewModels.AddEditPhonePageViewModel>("AddPhone");
+            containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.VerifySMSPage, Authentication.ContactInformation.ViewModels.VerifySMSPageViewModel>("VerifySMSPage");
+            containerRegistry.RegisterForNavigation<RalreLia.BioMetrics.BiometricSecurityPage>("BiometricSecurityPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.Transfers.TransfersPage, RalreLia.Transfers.ScheduleTransferPageViewModel>("ScheduleTransferPage");
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordPage>("ForgotPasswordPage");
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordChangePasswordPage>("ForgotPasswordChangePasswordPage");
@@ -84,6 +87,8 @@ namespace RalreLia
             Resources["CircleDarkView2xLine"] = Styled<BoxView>((BoxView.ColorProperty, Color.FromHex("#333333")), (VisualElement.HeightRequestProperty, 2.0));
             Resources["BlueTextLarge"] = Styled<Button>((Button.TextColorProperty, Color.FromHex("#0B3D5C")), (Button.FontSizeProperty, 18.0), (VisualElement.BackgroundColorProperty, Color.Transparent));
             Resources["BlueTextStyle"] = Styled<Button>((Button.TextColorProperty, Color.FromHex("#0B3D5C")), (VisualElement.BackgroundColorProperty, Color.Transparent));
+            Resources["blackButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.Black), (Button.TextColorProperty, Color.White));
+            Resources["whiteButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.White), (Button.TextColorProperty, Color.Black));
             Resources["TileTitleLabelStyle"] = Styled<Label>((Label.FontSizeProperty, 18.0), (Label.FontAttributesProperty, FontAttributes.Bold), (Label.TextColorProperty, Color.FromHex("#333333")));
             Resources["BrandingContentLabelColor"] = Color.FromHex("#6D6E71");   // issue 13: the memo row's placeholder
         }

@@ -67,8 +67,14 @@ namespace RalreLia.Authentication
         {
             if (IsExpressLogin)
             {
+                // Fingerprint sign-in: the device's enrolled token stands for the password.
                 Username = LoginModel.GetValue(Constant.Storage.ThumbPrintUsername, Storage.Encrypted);
-                Password = LoginModel.GetValue(Constant.Storage.ThumbPrintPassword, Storage.Encrypted);
+                var finger = await new BioMetrics.BioMetricService().AuthenticateCurrentUserAsync();
+                ApiMessage = Api<AuthenticationResponse>.CallContext.Login;
+                if (!finger.Success) { ShowError(finger.ErrorMessage); return; }
+                IsAuthenticating = true;
+                await new AuthenticationClient().initiateBiometricLogin(Username, LoginModel.GetValue(Constant.BiometricStorage.Token, Storage.Encrypted));
+                return;
             }
             IsAuthenticating = true;
             await new AuthenticationClient().authenticate(Username, Password, IsCrossFingerprintSupport, await GetUseFingerPrintToLogin());

@@ -115,6 +115,7 @@ namespace RalreLia.Authentication
                 view.CantUseCommand = new AsyncCommand(() => App.Instance.LogoutAndRedirectToLogin());
                 StackHost.Content = view.Refresh();
             }
+            else if (challenge.Type == "emailoffer") Offers.AddEmailOfferPage.Offer(this, challenge, response);
             else StackHost.Content = null;
         }
 

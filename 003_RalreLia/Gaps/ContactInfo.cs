@@ -33,6 +33,11 @@ namespace RalreLia.Authentication
         {
             internal const string CONTACTS = "rest/contacts";
             internal const string EMAIL = "rest/contacts/email";
+            internal const string COUNTRIES = "rest/contacts/countries";
+            internal const string PHONE = "rest/contacts/phone";
+            internal const string PHONEDELETE = "rest/contacts/phone/delete";
+            internal const string SMS = "rest/contacts/sms";
+            internal const string SMSVERIFY = "rest/contacts/sms/verify";
         }
 
         internal async Task<ContactInfoResponse> GetContactInformation() => (await Post<ContactInfoResponse>(endPoint.CONTACTS, null, null)).Response;
@@ -101,6 +106,10 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
                 {
                     PhoneNumber = "+" + phone.Country?.Digits + " " + phone.Number, PhoneNickname = phone.Tag, PhoneType = phone.LineType?.ToString(),
                     IsPrimary = phone.IsPrimary == true, IsSMSEnabled = phone.AllowChallenges == true, IsVerified = phone.VerifiedOn != null,
+                    EditCommand = new AsyncCommand(() => NavigationService.NavigateAsync("AddPhone", new NavigationParameters { { "CustomerPhone", new Core.Models.CustomerPhoneNumber(phone) },
+                        { "Country", new Core.Models.eCountryDialingCode { Digits = phone.Country?.Digits, Code = phone.Country?.Code, Name = phone.Country?.Name } }, { "PhoneCount", numPhones },
+                        { "MessageInfo", new SMSResponse { IsDependencyValid = phone.AllowChallenges != true } } })),
+                    SMSEnableCommand = new AsyncCommand(() => NavigationService.NavigateAsync("VerifySMSPage", new NavigationParameters { { NavigationParameterKeys.PhoneNumberKey, phone.Number }, { NavigationParameterKeys.IsReverifyKey, false } })),
                 });
         }
     }
@@ -195,7 +204,7 @@ namespace RalreLia.Styles
     }
 }
 
-namespace RalreLia.Globalization { }
+
 namespace RalreLia.Authentication.ContactInformation.ScreenPopups.Views { }
 namespace Core.Notification { }
 

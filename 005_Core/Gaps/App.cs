@@ -54,7 +54,11 @@ namespace Enterprise.Security.Authentication
     [DataRoot("biometric")]
     public class BiometricLoginRequest : AuthenticationRequest
     {
-        public BiometricLoginRequest(string principal, string jwt) : base(principal, null) { Properties["jwt"] = jwt; }
+        public BiometricLoginRequest() { }
+        public BiometricLoginRequest(string principal, string jwt) : base(principal, null) { Properties["jwt"] = jwt; Jwt = jwt; }
+
+        // The device's token: the request's parameters dictionary does not go on the wire.
+        [DataProperty("jwt")] public string Jwt { get; set; }
     }
 
     [DataRoot("agreement")]
@@ -65,7 +69,7 @@ namespace Enterprise.Security.Authentication
 
         [DataAttribute("challenge")] public int Challenge { get; set; }
         [DataProperty("decision")] public Enum<UserAgreementDecision> Decision { get; set; }
-        [DataProperty("properties")] public Dictionary<string, string> Properties { get; } = new Dictionary<string, string>();
+        [DataProperty("properties")] public Dictionary<string, string> Properties { get; set; } = new Dictionary<string, string>();
         // Read by the client's sign-in answer handler; not sent.
         public string Principal { get; set; }
         public string Password { get; set; }
@@ -87,7 +91,7 @@ namespace Enterprise.Security.Authentication.Challenges
     {
         [DataAttribute("visit")] public int Visit { get; set; }
         [DataAttribute("value")] public string Value { get; set; }
-        [DataProperty("properties")] public Dictionary<string, string> Properties { get; } = new Dictionary<string, string>();
+        [DataProperty("properties")] public Dictionary<string, string> Properties { get; set; } = new Dictionary<string, string>();
         // Read by the client's sign-in answer handler; not sent.
         public string Principal { get; set; }
         public string Password { get; set; }

@@ -9,7 +9,7 @@ using System.Text.Json;
 
 namespace BankServer
 {
-    public class Bank
+    public partial class Bank
     {
         public List<Customer> Customers { get; set; } = new List<Customer>();
         public List<Branch> Locations { get; set; } = new List<Branch>();

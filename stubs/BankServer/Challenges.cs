@@ -53,7 +53,7 @@ namespace BankServer
         public static AuthenticationResponse Issue(Customer customer, out string token)
         {
             token = null;
-            var steps = new Queue<string>(customer.Challenges.Concat(customer.AgreementAccepted ? new string[0] : new[] { "agreement" }));
+            var steps = new Queue<string>(customer.Challenges.Concat(customer.AgreementAccepted ? new string[0] : new[] { "agreement" }).Concat(ContactEndpoints.Offers(customer)));
             if (steps.Count == 0) return null;
             token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
             var p = new Pending { Customer = customer, Steps = steps };
@@ -145,6 +145,13 @@ namespace BankServer
 
         static AuthenticationResponse Agree(Pending p, UserAgreement agreement)
         {
+            if (p.Steps.Peek() == "emailoffer")
+            {
+                string refused = ContactEndpoints.TakeOfferedEmail(p.Customer, agreement);
+                if (refused != null) return Next(p, false, refused);
+                p.Steps.Dequeue();
+                return Next(p, true, null);
+            }
             if (p.Steps.Peek() != "agreement" || agreement?.Decision?.Value != UserAgreementDecision.Accept)
                 return Next(p, false, "Please acknowledge the user agreement.");
             p.Customer.AgreementAccepted = true;
@@ -162,6 +169,7 @@ namespace BankServer
             var challenge = new CredentialsChallenge { Id = ++p.Issued, IsRequired = true, Type = step, Sent = p.Code != null, Message = message };
             if (step == "question") challenge.Subject = c.SecurityQuestion;
             if (step == "agreement") { challenge.Subject = "User Agreement"; challenge.Explanation = Agreement; }
+            if (step == "emailoffer") challenge.Subject = "Add an E-mail Address";
             if (step == "otp")
             {
                 challenge.Subject = "Verify your identity";

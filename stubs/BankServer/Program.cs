@@ -40,6 +40,7 @@ namespace BankServer
             AuthEndpoints.Map(app, bank);
             AccountEndpoints.Map(app, bank);
             ContactEndpoints.Map(app, bank);
+            BiometricEndpoints.Map(app, bank);
             TransferEndpoints.Map(app, bank);
             ChallengeEndpoints.Map(app, bank);
             return app;

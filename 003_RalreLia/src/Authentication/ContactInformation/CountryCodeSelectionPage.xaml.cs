@@ -25,10 +25,16 @@ namespace RalreLia.Authentication.ContactInformation
 
         protected override void OnAppearing()
         {
+            if (Content == null) BuildPage();
         }
 
         void BuildPage()
         {
+            Title = "Country Code";
+            var model = new CountryDialingCodeSelectionViewModel(countryCodes);
+            var list = new ListView { IsGroupingEnabled = true, ItemsSource = model.CountryDialingCodeList, ItemTemplate = new DataTemplate(() => { var cell = new TextCell(); cell.SetBinding(TextCell.TextProperty, "LongName"); return cell; }) };
+            list.ItemTapped += async (s, e) => { OnCountryCodeSelected(new CountryCodeSelectedEventArg((DialingCountry)e.Item)); await Navigation.PopAsync(); };
+            Content = list;
         }
 
         void ListView_ItemAppearing(object sender, ItemVisibilityEventArgs e)

@@ -2,7 +2,7 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace RalreLia.BioMetrics
 {	
-	public class BiometricsResult
+	public partial class BiometricsResult
 	{
 		private bool success;
 		private BiometricsAvailability? availability;

@@ -22,6 +22,7 @@ namespace RalreLia.Authentication.ContactInformation
 
         public DialingCountry SelectedCountryCode
         {
+            get { return _selectedCountryCode; }
             set { _selectedCountryCode = value; }
         }
     }
@@ -53,6 +54,7 @@ namespace RalreLia.Authentication.ContactInformation
         ObservableCollection<Grouping<string, DialingCountry>> _CountryDialingCodeList;
         public ObservableCollection<Grouping<string, DialingCountry>> CountryDialingCodeList
         {
+            get { return _CountryDialingCodeList; }
             set { SetProperty(ref _CountryDialingCodeList, value); }
         }
 

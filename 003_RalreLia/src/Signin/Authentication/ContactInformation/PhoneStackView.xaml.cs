@@ -29,10 +29,10 @@ namespace RalreLia.Authentication.ContactInformation
         public string PhoneType { get => (string)GetValue(PhoneTypeProperty); set => SetValue(PhoneTypeProperty, value); }
 
         private static BindableProperty EditCommandProperty = BindableProperty.Create(propertyName: nameof(EditCommand), returnType: typeof(AsyncCommand), declaringType: typeof(PhoneStackView));
-        public AsyncCommand EditCommand { set => SetValue(EditCommandProperty, value); }
+        public AsyncCommand EditCommand { get => (AsyncCommand)GetValue(EditCommandProperty); set => SetValue(EditCommandProperty, value); }
 
         private static BindableProperty SMSEnableCommandProperty = BindableProperty.Create(propertyName: nameof(SMSEnableCommand), returnType: typeof(AsyncCommand), declaringType: typeof(PhoneStackView));
-        public AsyncCommand SMSEnableCommand { set => SetValue(SMSEnableCommandProperty, value); }
+        public AsyncCommand SMSEnableCommand { get => (AsyncCommand)GetValue(SMSEnableCommandProperty); set => SetValue(SMSEnableCommandProperty, value); }
 
 
         public PhoneStackView()

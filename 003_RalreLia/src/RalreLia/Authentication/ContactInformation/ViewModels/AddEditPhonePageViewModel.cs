@@ -19,6 +19,8 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
     using RalreLia.ViewModels;
     using Xamarin.CommunityToolkit.ObjectModel;
     using Xamarin.Forms;
+    using PhoneNumberUsageType = Core.Contacts.vNext.ContactUsageType;
+    using PhoneNumberType = Core.Contacts.vNext.PhoneLineType;
     
     #endregion  
     public partial class AddEditPhonePageViewModel : ViewModelBase

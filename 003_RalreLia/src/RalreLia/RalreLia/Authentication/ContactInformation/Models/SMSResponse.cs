@@ -6,7 +6,7 @@ namespace RalreLia.Authentication.ContactInformation.Models
     /// <summary>
     /// Class is responsible for storing SMS verification result
     /// </summary>
-    public class SMSResponse : SYMEREXResponse
+    public partial class SMSResponse : SYMEREXResponse
     {
         private bool sbSMSVerification;
         private IPhoneNumber eNumber;

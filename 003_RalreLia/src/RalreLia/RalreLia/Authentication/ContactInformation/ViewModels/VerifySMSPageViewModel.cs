@@ -60,17 +60,23 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         public string SMSPhoneNumber
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return enumberText; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetData(ref enumberText, value); }
         }
 
         public bool IsSMSInValid
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return eIsSMSInValid; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetData(ref eIsSMSInValid, value); }
         }
 
         public string SMSErrorText
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return eSMSErrorText; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { SetData(ref eSMSErrorText, value); }
         }

@@ -6,7 +6,7 @@ using Bank.Online.Geography;
 namespace Core.Contacts.vNext
 {
     [DataRoot("country_code")]
-    public class CountryDialingCode : CountryCallingCode, ICountryDialingCode
+    public partial class CountryDialingCode : CountryCallingCode, ICountryDialingCode
     {
         private string _displayFormat;
         private Nullable<int> _maxDigits;
