@@ -47,6 +47,9 @@ namespace RalreLia
             // issue 22: FAQ, contact us, about
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.ContactUsPage, RalreLia.ViewModels.ContactUsPageViewModel>("ContactUsPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.AboutUsPage, RalreLia.ViewModels.AboutUsPageViewModel>("AboutUsPage");
+            // issue 16: debit card management
+            containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardMainManagePage, RalreLia.DebitCards.ViewModels.DebitCardMainManageViewModel>(RouteNames.DebitCards.DEBIT_CARD_HOME_PAGE);
+            containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardDetailsPage, RalreLia.DebitCards.ViewModels.DebitCardDetailsPageViewModel>(RouteNames.DebitCards.DEBIT_CARD_PROFILE_PAGE);
         }
 
         protected override void OnInitialized()
@@ -89,6 +92,10 @@ namespace RalreLia
             Resources["BlueTextStyle"] = Styled<Button>((Button.TextColorProperty, Color.FromHex("#0B3D5C")), (VisualElement.BackgroundColorProperty, Color.Transparent));
             Resources["blackButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.Black), (Button.TextColorProperty, Color.White));
             Resources["whiteButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.White), (Button.TextColorProperty, Color.Black));
+            // issue 16: debit card management
+            Resources["DebitCardAlertPopupPositiveButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.FromHex("#EDEEF9")), (Button.TextColorProperty, primary));
+            Resources[Constants.StylesKeys.GREY_LITERAL_COLOR] = "#9B9B9B";
+            Resources[Constants.StylesKeys.PRIMARY_DARK_STANDARD_COLOR] = "#0B3D5C";
             Resources["TileTitleLabelStyle"] = Styled<Label>((Label.FontSizeProperty, 18.0), (Label.FontAttributesProperty, FontAttributes.Bold), (Label.TextColorProperty, Color.FromHex("#333333")));
             Resources["BrandingContentLabelColor"] = Color.FromHex("#6D6E71");   // issue 13: the memo row's placeholder
         }

@@ -70,7 +70,7 @@ namespace RalreLia
                 new MainMenuItem("Send Money", Constants.SVGP2P, AutomationLabelResources.MainMenu_SendMoney),
                 new MainMenuItem("Western Union", Constants.SVGCash, AutomationLabelResources.MainMenu_WesternUnion),
                 new MainMenuItem("Deposit", Constants.SVGDeposit, AutomationLabelResources.MainMenu_Deposit),
-                new MainMenuItem("Debit Cards", Constants.SVGDebitCard, "MainMenu_DebitCards"),
+                new MainMenuItem("Debit Cards", Constants.SVGDebitCard, "MainMenu_DebitCards", RouteNames.DebitCards.DEBIT_CARD_HOME_PAGE),
                 new MainMenuItem("Statements", Constants.SVGStatements, "MainMenu_Statements"),
                 new MainMenuItem("Tax Documents", Constants.SVGTaxDocuments, AutomationLabelResources.MainMenu_TaxDocuments),
                 new MainMenuItem("Account Alerts", Constants.SVGClock, AutomationLabelResources.MainMenu_AccountAlerts),

@@ -28,7 +28,7 @@ namespace RalreLia.Authentication
 
         void ProcessResponse_NewPassword(Api<MessageResponse> message, MessageResponse response)
         {
-            if (response.Success) SecurityProvider.UpdateCredentials(username: SecurityProvider.Username, password: message.Request?.Password);
+            if (response.Success) SecurityProvider.UpdateCredentials(username: SecurityProvider.Username, password: message.RequestSent?.Password);
         }
     }
 

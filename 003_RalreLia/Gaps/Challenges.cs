@@ -235,7 +235,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         // The recovery answer goes to the page's recovery handler; the temporary password's sign-in opens the new-password page.
         internal void OnFinalize(Api<AuthenticationResponse> message, AuthenticationResponse response)
         {
-            if (message.Request is PasswordRecoveryRequest) client.OnPasswordRecovery(response);
+            if (message.RequestSent is PasswordRecoveryRequest) client.OnPasswordRecovery(response);
             else if (response.UserResult == AuthenticationResult.Authenticated)
                 _ = App.Instance.Navigate(nameof(ForgotPasswordChangePasswordPage), new NavigationParameters { { NavigationConsts.EncryptedKey, client.RecoveryPrincipal } });
             else { NotValidMessageError = response.Message; IsTempPasswordInValid = true; }

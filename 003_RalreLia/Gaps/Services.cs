@@ -80,7 +80,7 @@ namespace RalreLia.Services
         public enum CallResult { Success, ChallengeRequired, AccountLocked, NotDeterminedError }
 
         // The request sent (an argument of the body), kept for the callbacks.
-        public dynamic Request;
+        public dynamic RequestSent;
         public CallContext Context { get; set; }
         public CallResult Result { get; set; } = CallResult.NotDeterminedError;
         public bool BackOff { get; set; }
@@ -185,7 +185,7 @@ namespace RalreLia.Services
         Api<T> Create<T>(HttpMethod method, string location, object request) where T : IAck, new()
         {
             var message = Api<T>.Create(Caller ?? Application.Current?.VisiblePage, method, location);
-            message.Request = request;
+            message.RequestSent = request;
             if (request != null) message.Add(request.GetType().GetCustomAttribute<DataRootAttribute>()?.Name ?? "request", request);
             return message;
         }

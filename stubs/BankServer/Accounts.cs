@@ -86,7 +86,7 @@ namespace BankServer
                 ("Status", new Enum<TransactionStatus>(t.Pending ? TransactionStatus.Pending : TransactionStatus.Posted)), ("HasImage", (bool?)t.Pending));
 
         // The contracts' setters are internal to 005: the server fills them by name.
-        static T Init<T>(T target, params (string Name, object Value)[] values)
+        internal static T Init<T>(T target, params (string Name, object Value)[] values)
         {
             foreach (var (name, value) in values)
                 typeof(T).GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);

@@ -115,7 +115,7 @@ namespace BankServer
         public string Status { get; set; }
     }
 
-    public class DebitCard
+    public partial class DebitCard
     {
         public int Id { get; set; }
         public string Number { get; set; }

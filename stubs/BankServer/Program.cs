@@ -43,6 +43,7 @@ namespace BankServer
             BiometricEndpoints.Map(app, bank);
             TransferEndpoints.Map(app, bank);
             ChallengeEndpoints.Map(app, bank);
+            DebitCardEndpoints.Map(app, bank);
             return app;
         }
 

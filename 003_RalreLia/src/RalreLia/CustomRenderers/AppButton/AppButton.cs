@@ -2,7 +2,7 @@ using System;
 using Xamarin.Forms;
 using RalreLia.Helpers;
 
-using RalreLia.Constants;
+using static RalreLia.Constants;
 
 using Point = RalreLia.Helpers.Point;
 using RalreLia.Controls;
@@ -10,7 +10,7 @@ using FFImageLoading.Forms;
 
 namespace RalreLia.CustomRenderers
 {
-    public class AppButton : Button
+    public partial class AppButton : Button
     {
         public AppButton()
         {

@@ -5,7 +5,7 @@ using RalreLia.Utilities;
 
 namespace RalreLia.DebitCards.Models
 {
-    public class UserDebitCards
+    public partial class UserDebitCards
     {
         string _CardHolderName;
         string _CardNumber;
@@ -30,6 +30,7 @@ namespace RalreLia.DebitCards.Models
 
         public string CardNumber
         {
+            get { return _CardNumber; }
             set { _CardNumber = value; }
         }
 

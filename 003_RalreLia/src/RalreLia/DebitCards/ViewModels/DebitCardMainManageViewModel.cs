@@ -18,7 +18,7 @@ using RalreLia.Enums;
 
 namespace RalreLia.DebitCards.ViewModels
 {
-    public class DebitCardMainManageViewModel : ViewModelBase
+    public partial class DebitCardMainManageViewModel : ViewModelBase
     {
         List<UserDebitCards> _OriginalCardlist;
         readonly List<UserDebitCards> cardlist;

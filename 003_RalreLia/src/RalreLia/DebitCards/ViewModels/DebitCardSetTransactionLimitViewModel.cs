@@ -13,7 +13,7 @@ using RalreLia.DebitCards.ViewModels;
 
 namespace RalreLia.DebitCards.ViewModels
 {
-    public class DebitCardSetTransactionLimitViewModel : BaseDebitCardViewModel
+    public partial class DebitCardSetTransactionLimitViewModel : BaseDebitCardViewModel
     {
         string _DollarLimit;
         string _DollarLimitErrorText;

@@ -4,13 +4,13 @@ using RalreLia.Helpers;
 using RalreLia.Services;
 using Bank.Online;
 using RalreLia.Controls;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using RalreLia.Exceptions;
 using Newtonsoft.Json;
 
 namespace RalreLia.DebitCards.Views
 {
-    public class DebitCardEnrollNewUserPage : ContentPage
+    public partial class DebitCardEnrollNewUserPage : ContentPage
     {
 		public event DebitCardEnrollNewUserDelegate Exited;
 		protected virtual void OnExited(DebitCardEnrollNewUserEventArgs e)

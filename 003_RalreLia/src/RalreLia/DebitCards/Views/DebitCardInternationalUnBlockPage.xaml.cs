@@ -4,7 +4,7 @@ using RalreLia.Controls;
 using Bank.Online.DebitCard;
 using Syncfusion.SfCalendar.XForms;
 using RalreLia.CustomRenderers;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using Bank.Core.SDCDPBanking;
 using FFImageLoading.Forms;
 

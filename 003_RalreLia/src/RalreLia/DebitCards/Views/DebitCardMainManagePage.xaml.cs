@@ -12,7 +12,7 @@ using Bank.Online.Authentication;
 using Bank.Online.DebitCard;
 using Bank.Online.Enrollment;
 
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using RalreLia.Controls;
 using RalreLia.CustomRenderers.Labels;
 using RalreLia.Helpers;
@@ -29,6 +29,7 @@ namespace RalreLia.DebitCards.Views
     {
         public DebitCardMainManagePage ()
         {
+            InitializeComponent();
             Title = "Manage Cards";
         }
 

@@ -8,22 +8,22 @@ using RalreLia.Services;
 using Bank.Online;
 using RalreLia.Helpers;
 using RalreLia.Controls;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using RalreLia.Exceptions;
 using SytadorDialog = RalreLia.Controls.SytadorDialog;
 using Bank.Online.Enrollment;
 
 namespace RalreLia.DebitCards.Views
 {
-    public class DebitCardManagementTermPage : ContentPage
+    public partial class DebitCardManagementTermPage : ContentPage
     {
         public string Nonce
         {
-            set {  }
+            get { return nonce; } set { nonce = value; }
         }
         private string ServerURL
         {
-            set {  }
+            get { return serverURL; } set { serverURL = value; }
         }
         public DebitCardManagementTermPage(string serverURL)
         {

@@ -5,7 +5,7 @@ using RalreLia.Controls;
 using Bank.Online.DebitCard;
 using Syncfusion.SfCalendar.XForms;
 using RalreLia.CustomRenderers;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using Bank.Core.SDCDPBanking;
 using RalreLia.CustomRenderers.Labels;
 using FFImageLoading.Forms;
@@ -13,7 +13,7 @@ using RalreLia.Helpers;
 
 namespace RalreLia.DebitCards.Views
 {
-    public class DebitCardPerTransactionLimitInfoPage : SytadorDialogPage
+    public partial class DebitCardPerTransactionLimitInfoPage : SytadorDialogPage
     {
         public DebitCardPerTransactionLimitInfoPage()
         {

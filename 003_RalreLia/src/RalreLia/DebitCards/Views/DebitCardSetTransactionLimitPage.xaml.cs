@@ -8,7 +8,7 @@ using Syncfusion.SfCalendar.XForms;
 using RalreLia.Controls;
 using RalreLia.CustomRenderers;
 using FFImageLoading.Forms;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using Bank.Core.SDCDPBanking;
 using RalreLia.Helpers;
 using RalreLia.ViewModels;
@@ -19,6 +19,7 @@ namespace RalreLia.DebitCards.Views
     {
         public DebitCardSetTransactionLimitPage(string _dollarLimit)
 		{
+            InitializeComponent();
             Grid grid = new Grid();
             Label FullBalanceLabel = new Label { Text = "Full amount of Available Balance", TextColor = Color.FromRgb(76, 76, 76), FontFamily = "OpenSans", WidthRequest = 200, FontSize = ScaleHelper.ScaleFont(16) };
             AppButton FullBalanceButton = new AppButton { Text = String.Format("{0:c}", CommonAccountsFlow.DebitCardLimit.AvailableBalance), BackgroundColor = Color.White, TextColor = Color.FromRgb(76, 76, 76), BorderRadius = 25, FontFamily = "OpenSans", FontSize = ScaleHelper.ScaleFont(16), HeightRequest = ScaleHelper.ScaleHeight(40.0d), WidthRequest = ScaleHelper.ScaleWidth(80.0d) };

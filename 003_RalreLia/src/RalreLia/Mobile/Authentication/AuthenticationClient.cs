@@ -42,14 +42,14 @@ namespace RalreLia.Authentication
             if (response.UserResult == AuthenticationResult.Authenticated)
             {
                 SecurityProvider.UpdateCredentials(
-                    username: message.Request.Principal,
-                    password: message.Request.Password);
+                    username: message.RequestSent.Principal,
+                    password: message.RequestSent.Password);
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                 {
                     RequestProvider.advanceAuthentication(
                         bAccept: true,
                         bUserAgreement: false,
-                        authenticationRequest: ref message.Request);
+                        authenticationRequest: ref message.RequestSent);
                 });
             }
         }

@@ -20,7 +20,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.DebitCards
 {
-    internal class DebitCardClient : ApiClientBase
+    internal partial class DebitCardClient : ApiClientBase
     { 
         public DebitCardClient(Page caller) : base(caller) { }
 
@@ -44,7 +44,7 @@ namespace RalreLia.DebitCards
             {
                 await parseResponse(response, (r) =>
                 {
-                    if (success != null) success(r);
+                    if (success != null) success(response.Message, r);
                 });
             }
         }

@@ -43,6 +43,7 @@ namespace RalreLia.Pages
 
         public ICommand DoneCommand
         {
+            get { return doneCommand; }
             set
             {
                 doneCommand = value;

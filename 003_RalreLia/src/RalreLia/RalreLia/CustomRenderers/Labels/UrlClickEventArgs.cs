@@ -2,7 +2,7 @@ using System;
 
 namespace RalreLia.CustomRenderers.Labels
 {
-    public class UrlClickEventArgs : EventArgs
+    public partial class UrlClickEventArgs : EventArgs
     {
         UrlRange _ClickedUrl;
 

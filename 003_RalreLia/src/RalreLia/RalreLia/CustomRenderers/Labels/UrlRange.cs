@@ -8,6 +8,7 @@ namespace RalreLia.CustomRenderers.Labels
 
         public string Link
         {
+            get { return _Link; }
             set { _Link = value; }
         }
 

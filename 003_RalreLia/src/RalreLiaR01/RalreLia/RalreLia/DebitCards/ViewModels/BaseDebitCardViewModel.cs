@@ -4,7 +4,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.DebitCards.ViewModels
 {
-    public class BaseDebitCardViewModel : INotifyPropertyChanged
+    public partial class BaseDebitCardViewModel : INotifyPropertyChanged
     {
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {

@@ -645,10 +645,10 @@ namespace RalreLia.DebitCards.ViewModels
         {
             var dataContext = new DebitCardsMessage
             {
-                OnLineState = new DebitCardStatus(message.Request.OnLineState),
-                ATMState = new DebitCardStatus(message.Request.ATMState),
-                InStoreState = new DebitCardStatus(message.Request.InStoreState),
-                CardId = message.Request.CardId
+                OnLineState = new DebitCardStatus(message.RequestSent.OnLineState),
+                ATMState = new DebitCardStatus(message.RequestSent.ATMState),
+                InStoreState = new DebitCardStatus(message.RequestSent.InStoreState),
+                CardId = message.RequestSent.CardId
             };
             DebitCards.Services.DebitCardAPIService.UpdateCardState(response, dataContext);
             MessagingCenter.Send<DebitCardsMessage>(dataContext, nameof(DebitCardsMessage));
