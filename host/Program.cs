@@ -68,7 +68,7 @@ namespace Host
 
         static string Run(Application app, string line)
         {
-            var page = app.VisiblePage;
+            var page = (Page)Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() ?? app.VisiblePage;   // an open pop-up is what the user sees
             var parts = line.Split(' ', 2);
             string arg = parts.Length > 1 ? parts[1].Trim() : "";
             switch (parts[0])
@@ -137,7 +137,7 @@ namespace Host
 
         static void Print(Application app)
         {
-            var page = app.VisiblePage;
+            var page = (Page)Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() ?? app.VisiblePage;   // an open pop-up is what the user sees
             Console.WriteLine("==== " + (page?.Title ?? page?.GetType().Name) + " ====");
             if (page == null) return;
             foreach (var t in page.ToolbarItems) Console.WriteLine("  [" + t.Text + "]");

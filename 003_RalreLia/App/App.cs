@@ -50,6 +50,12 @@ namespace RalreLia
             // issue 16: debit card management
             containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardMainManagePage, RalreLia.DebitCards.ViewModels.DebitCardMainManageViewModel>(RouteNames.DebitCards.DEBIT_CARD_HOME_PAGE);
             containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardDetailsPage, RalreLia.DebitCards.ViewModels.DebitCardDetailsPageViewModel>(RouteNames.DebitCards.DEBIT_CARD_PROFILE_PAGE);
+            // issue 18: Western Union
+            containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WesternUnionPage>("WesternUnionPage");
+            containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WUSendMoneyPage>("WUSendMoneyPage");
+            containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WUReceiveMoneyPage>("WUReceiveMoneyPage");
+            containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WUMembershipPage>("WUMembershipPage");
+            containerRegistry.RegisterForNavigation<RalreLia.WesternUnion.Views.WesternUnionFraudProtectionPage, RalreLia.WesternUnion.ViewModels.WesternUnionFraudProtectionPageViewModel>("WesternUnionFraudProtectionPage");
         }
 
         protected override void OnInitialized()

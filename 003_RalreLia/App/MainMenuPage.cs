@@ -68,7 +68,7 @@ namespace RalreLia
                 new MainMenuItem("Transfer", Constants.SVGTransfers, AutomationLabelResources.MainMenu_Transfer, "ScheduleTransferPage"),
                 new MainMenuItem("Bill Pay", Constants.SVGBillPay, AutomationLabelResources.MainMenu_Bill_Pay),
                 new MainMenuItem("Send Money", Constants.SVGP2P, AutomationLabelResources.MainMenu_SendMoney),
-                new MainMenuItem("Western Union", Constants.SVGCash, AutomationLabelResources.MainMenu_WesternUnion),
+                new MainMenuItem("Western Union", Constants.SVGCash, AutomationLabelResources.MainMenu_WesternUnion, "WesternUnionPage"),
                 new MainMenuItem("Deposit", Constants.SVGDeposit, AutomationLabelResources.MainMenu_Deposit),
                 new MainMenuItem("Debit Cards", Constants.SVGDebitCard, "MainMenu_DebitCards", RouteNames.DebitCards.DEBIT_CARD_HOME_PAGE),
                 new MainMenuItem("Statements", Constants.SVGStatements, "MainMenu_Statements"),

@@ -44,6 +44,7 @@ namespace BankServer
             TransferEndpoints.Map(app, bank);
             ChallengeEndpoints.Map(app, bank);
             DebitCardEndpoints.Map(app, bank);
+            WesternUnionEndpoints.Map(app, bank);
             return app;
         }
 

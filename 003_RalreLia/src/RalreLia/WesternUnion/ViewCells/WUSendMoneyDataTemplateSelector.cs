@@ -13,5 +13,6 @@ namespace RalreLia.WesternUnion.ViewCells
             this.receiverHistoryDataTemplate = new DataTemplate(typeof(WUSendReceiveHistoryViewCell));
             this.noReceiverHistoryDataTemplate = new DataTemplate(typeof(WUServiceTypeSelectionListViewCell));
         }
+            protected override DataTemplate OnSelectTemplate(object item, BindableObject container) => item == null ? noReceiverHistoryDataTemplate : receiverHistoryDataTemplate;
     }
 }

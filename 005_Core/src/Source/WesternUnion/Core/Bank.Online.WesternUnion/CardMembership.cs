@@ -7,24 +7,24 @@ namespace Bank.Online.WesternUnion
 	public class CardMembership
 	{
 		[DataAttribute("nonce", DataSetType.All)]
-		public string Nonce { set; private get; }
+		public string Nonce { set; get; }
 
 		[DataAttribute("oid", DataSetType.All)]
-		public string Oid { set; private get; }
+		public string Oid { set; get; }
 
 		[DataAttribute("number", DataSetType.All)]
-		public string Number { set; private get; }
+		public string Number { set; get; }
 
 		[DataAttribute("given_name", DataSetType.All)]
-		public string GivenName { set; private get; }
+		public string GivenName { set; get; }
 
 		[DataAttribute("middle_name", DataSetType.All)]
-		public string MiddleName { set; private get; }
+		public string MiddleName { set; get; }
 
 		[DataAttribute("surname", DataSetType.All)]
-		public string Surname { set; private get; }
+		public string Surname { set; get; }
 
 		[DataAttribute("points_earned", DataSetType.All)]
-		public decimal? PointsEarned { set; private get; }
+		public decimal? PointsEarned { set; get; }
 	}
 }

@@ -20,7 +20,7 @@ namespace Bank.Online.WesternUnion
 	public class MoneyTransferRequest
 	{
 		[DataAttribute("nonce", DataSetType.Input)]
-		public string Nonce { set; private get; }
+		public string Nonce { set; get; }
 		[DataAttribute("id", DataSetType.Input)]
 		public string Id { set; private get; }
 		[DataMember, DataProperty("device", DataSetType.Input, DataSetType.Custom)]
