@@ -2,11 +2,11 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 
 namespace RalreLia.Controls.Toast
 {
-    public class SYMEREXToastViewModel : INotifyPropertyChanged
+    public partial class SYMEREXToastViewModel : INotifyPropertyChanged
     {
         #region Fields
 

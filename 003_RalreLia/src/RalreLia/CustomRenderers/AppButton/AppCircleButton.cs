@@ -1,7 +1,7 @@
 using Xamarin.Forms;
 using RalreLia.Helpers;
 
-using RalreLia.Constants;
+using static RalreLia.Constants;
 
 using Point = RalreLia.Helpers.Point;
 

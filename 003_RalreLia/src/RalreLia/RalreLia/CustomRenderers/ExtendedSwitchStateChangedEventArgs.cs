@@ -8,16 +8,19 @@ namespace RalreLia.CustomRenderers
 
         public bool? NewValue
         {
+            get { return _NewValue; }
             set { _NewValue = value; }
         }
 
         public bool? OldValue
         {
+            get { return _OldValue; }
             set { _OldValue = value; }
         }
 
         public string ExtendedState
         {
+            get { return _ExtendedState; }
             set { _ExtendedState = value; }
         }
     }

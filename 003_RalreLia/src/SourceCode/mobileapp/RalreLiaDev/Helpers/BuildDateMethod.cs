@@ -7,7 +7,7 @@ namespace RalreLia.Helpers
     {
         public static string BuildDate {
             get {
-                return Settings.BuildDate;
+                return Resources.Settings.BuildDate;
             }
         }
 
