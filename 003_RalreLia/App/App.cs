@@ -56,6 +56,11 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WUReceiveMoneyPage>("WUReceiveMoneyPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WUMembershipPage>("WUMembershipPage");
             containerRegistry.RegisterForNavigation<RalreLia.WesternUnion.Views.WesternUnionFraudProtectionPage, RalreLia.WesternUnion.ViewModels.WesternUnionFraudProtectionPageViewModel>("WesternUnionFraudProtectionPage");
+            // issue 14: bill pay
+            containerRegistry.RegisterForNavigation<RalreLia.BillPay.BillPayPage, RalreLia.BillPay.BillPayPageViewModel>("BillPayPage");
+            // issue 20: eStatements and tax documents
+            containerRegistry.RegisterForNavigation<RalreLia.Statements.Views.StatementsPage, RalreLia.Statements.ViewModel.StatementsPageViewModel>("StatementsPage");
+            containerRegistry.RegisterForNavigation<RalreLia.TaxDocuments.Views.TaxDocumentsListPage, RalreLia.Statements.ViewModel.StatementsPageViewModel>("TaxDocumentsPage");
         }
 
         protected override void OnInitialized()
@@ -90,7 +95,7 @@ namespace RalreLia
             Resources["PrimaryColor"] = primary;
             Resources["appGrayColor"] = Color.FromHex("#6D6E71");
             Resources["PrimaryButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, primary), (Button.TextColorProperty, Color.White), (Button.CornerRadiusProperty, 6));
-            Resources["PrimaryButtonBackground"] = Styled<StackLayout>((VisualElement.BackgroundColorProperty, Color.White));
+            Resources["PrimaryButtonBackground"] = Styled<BoxView>((VisualElement.BackgroundColorProperty, Color.White));
             Resources["PrimaryButtonBackgroundShaddow"] = new Thickness(0, 4, 0, 0);
             Resources["BoxViewShadow"] = Styled<BoxView>((BoxView.ColorProperty, Color.FromHex("#33000000")), (VisualElement.HeightRequestProperty, 1.0));
             Resources["CircleDarkView2xLine"] = Styled<BoxView>((BoxView.ColorProperty, Color.FromHex("#333333")), (VisualElement.HeightRequestProperty, 2.0));

@@ -153,6 +153,8 @@ namespace RalreLia.Services
         {
             [typeof(Bank.Online.OnlineSummaryResponse)] = "rest/accounts/summary/",
             [typeof(Bank.Online.Accounts.AccountSummaryResponse)] = "rest/accounts/",
+            [typeof(Bank.Online.Accounts.Statements.EStatementSummaryResponse)] = "rest/accounts/eStatements/summary",
+            [typeof(Bank.Online.Accounts.Statements.EStatementSearchResponse)] = "rest/accounts/eStatements/search",
         };
 
         protected async Task<Api<T>> SendAsync<T>(object request, string controller, Action<Api<T>> setup, ApiCallback<T> process, ApiCallback<T> display,

@@ -113,6 +113,7 @@ namespace BankServer
         public decimal Amount { get; set; }
         public DateTime Date { get; set; }
         public string Status { get; set; }
+        public string Memo { get; set; }
     }
 
     public partial class DebitCard

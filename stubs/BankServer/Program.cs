@@ -45,6 +45,8 @@ namespace BankServer
             ChallengeEndpoints.Map(app, bank);
             DebitCardEndpoints.Map(app, bank);
             WesternUnionEndpoints.Map(app, bank);
+            BillPayEndpoints.Map(app, bank);
+            StatementEndpoints.Map(app, bank);
             return app;
         }
 

@@ -9,7 +9,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.TaxDocuments
 {
-    internal class TaxDocumentsClient : ApiClientBase
+    internal partial class TaxDocumentsClient : ApiClientBase
     {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public TaxDocumentsClient(Xamarin.Forms.Page caller = null) : base(caller)
         {

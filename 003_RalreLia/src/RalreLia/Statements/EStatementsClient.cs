@@ -9,7 +9,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.Statements
 {
-    class EStatementsClient : ApiClientBase
+    partial class EStatementsClient : ApiClientBase
     {
 
         internal EStatementsClient(Page caller) : base()
@@ -57,7 +57,7 @@ namespace RalreLia.Statements
 
         public async Task SimpleEnrollment (EStatementUpdateRequest request, ApiCallback<EStatementUpdateResponse> success, bool showLoading = false)
         {
-            await Post("rest/accounts/eStatements/paperless/enroll", success, request,showLoading);
+            await Post("rest/accounts/eStatements/paperless/enroll", request, success,showLoading);
         }
     }
 }

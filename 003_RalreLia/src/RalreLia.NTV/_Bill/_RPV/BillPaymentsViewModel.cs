@@ -27,7 +27,7 @@ namespace RalreLia.BillPay
 
         public ObservableCollection<GroupedBillPaymentsModel> GroupedPayment
         {
-            set => groupedPayment = value;
+            get => groupedPayment; set => groupedPayment = value;
         }
 
         public BillPaymentsViewModel(PaymentSearchCollection payments)

@@ -40,7 +40,7 @@ namespace RalreLia.BillPay
 
             serviceWorker.Cancel(new PaymentCancelRequest()
             {
-                PaymentID = OnItemSelected.PaymentId,
+                Id = OnItemSelected.PaymentId,
             });
 
             serviceWorker.Message += (message, response) =>

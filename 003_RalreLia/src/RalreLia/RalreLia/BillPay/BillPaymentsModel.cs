@@ -6,7 +6,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.BillPay
 {
-	public class BillPaymentsModel
+	public partial class BillPaymentsModel
 	{
 		DateTime paymentDate;
 		DateTime deliverByDate;
@@ -26,7 +26,7 @@ namespace RalreLia.BillPay
 		PaymentOutcomeType paymentStatusType;
 
 
-		public DateTime PaymentDate { set => paymentDate = value; }
+		public DateTime PaymentDate { get => paymentDate; set => paymentDate = value; }
 		public DateTime DeliverByDate { set => deliverByDate = value; }
 		public decimal Amount { set => amount = value; }
 		public string FromAccountLabel { set => fromAccountLabel = value; }
@@ -67,7 +67,7 @@ namespace RalreLia.BillPay
 
 	}
 
-	public class GroupedBillPaymentsModel : ObservableCollection<BillPaymentsModel>
+	public partial class GroupedBillPaymentsModel : ObservableCollection<BillPaymentsModel>
 	{
 		Style groupHeaderStyle;
 		Color groupHeaderBackColor;

@@ -8,7 +8,7 @@ using Lib.Formatting;
 
 namespace RalreLia.BillPay
 {
-    class BillPayClient : ApiClientBase
+    partial class BillPayClient : ApiClientBase
     {
         internal BillPayClient(Page caller) : base(caller)
         {
