@@ -44,9 +44,18 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordPage>("ForgotPasswordPage");
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordChangePasswordPage>("ForgotPasswordChangePasswordPage");
             containerRegistry.RegisterForNavigation<RalreLia.SecurityPage.MFARequiredPage, RalreLia.SecurityPage.MFARequiredPageViewModel>("MFARequiredPage");
+            // issue 17: credit score
+            containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.MainScoreTrackerPage>(RalreLia.CreditScore.PageNames.CreditScorePage);
+            containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.ScoreFactorsPage>("ScoreFactorsView");
+            containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.ScoreTrackerErrorCodeFourPage>("ScoreTrackerErrorFourView");
+            containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.ScoreTrackerExceptionPage>("ScoreTrackerExceptionView");
+            containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.UnEnrollPage>("ScoreTrackerUnEnrolledView");
             // issue 22: FAQ, contact us, about
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.ContactUsPage, RalreLia.ViewModels.ContactUsPageViewModel>("ContactUsPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.AboutUsPage, RalreLia.ViewModels.AboutUsPageViewModel>("AboutUsPage");
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Info.TermsPage, RalreLia.ViewModels.TermsPageViewModel>("TermsPage");
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Info.PdfViewerPage, RalreLia.ViewModels.PdfViewerPageViewModel>(Constants.NavigationPdfViewerPage);
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Info.WebDocumentPage, RalreLia.ViewModels.SytadorPrismWebPageViewModel>(RalreLia.ViewModels.SytadorPrismWebPageViewModel.CONTACT_INFO_UPDATE_PAGE);
             // issue 16: debit card management
             containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardMainManagePage, RalreLia.DebitCards.ViewModels.DebitCardMainManageViewModel>(RouteNames.DebitCards.DEBIT_CARD_HOME_PAGE);
             containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardDetailsPage, RalreLia.DebitCards.ViewModels.DebitCardDetailsPageViewModel>(RouteNames.DebitCards.DEBIT_CARD_PROFILE_PAGE);

@@ -82,9 +82,10 @@ namespace RalreLia
                 new MainMenuItem("Fingerprint Sign On", Constants.SVGSecurity, "MainMenu_FingerprintSignOn", "BiometricSecurityPage"),
                 new MainMenuItem("Loan Application", Constants.SVGLoanApplication, AutomationLabelResources.MainMenu_LoanApplication),
                 new MainMenuItem("My Rewards", Constants.SVGMyRewards, AutomationLabelResources.MainMenu_MyRewards),
+                new MainMenuItem("Credit Score", Constants.SVGStatements, "MainMenu_CreditScore", RalreLia.CreditScore.PageNames.CreditScorePage),
                 new MainMenuItem("About", Constants.SVGQuestionSquare, AutomationLabelResources.MainMenu_AboutThisApp, "AboutUsPage"),
-                new MainMenuItem("Terms", Constants.SVGCopyPaste, AutomationLabelResources.MainMenu_TermsAndConditions),
-                new MainMenuItem("Privacy Policy", Constants.SVGSecurity, AutomationLabelResources.MainMenu_PrivacyPolicy),
+                new MainMenuItem("Terms", Constants.SVGCopyPaste, AutomationLabelResources.MainMenu_TermsAndConditions, "TermsPage"),
+                new MainMenuItem("Privacy Policy", Constants.SVGSecurity, AutomationLabelResources.MainMenu_PrivacyPolicy, "SytadorPrismWebPage?URL=" + System.Uri.EscapeDataString(Constants.PrivacyPolicy) + "&bDoneButton=true"),
                 new MainMenuItem(RalreLia.AppResources.Logout, Constants.SVGLogOut, AutomationLabelResources.MainMenu_Logout),
             };
         }

@@ -83,7 +83,7 @@ namespace RalreLia.Helpers
 namespace RalreLia.Controls
 {
     // The dialog frame a card pop-up is shown in: its Canceled event closes the pop-up.
-    public partial class SytadorDialog : ContentView
+    public partial class SytadorDialog
     {
         public SytadorDialog() { BindingContext = new SytadorDialogViewModel(); }
         public event SytadorDialogDelegate Canceled;

@@ -69,3 +69,27 @@ namespace RalreLia.Helpers
         public static void TrackEvent(string name, Dictionary<string, string> data) { }
     }
 }
+
+namespace RalreLia
+{
+    public static partial class Constants
+    {
+        public const string NavigationPdfViewerPage = "PdfViewerPage", NavigationPdfDocTitle = "PdfDocTitle", NavigationPdfDocName = "PdfDocName";
+    }
+}
+
+namespace RalreLia.ViewModels
+{
+    // The document viewer the terms list opens: the web page with the document's title and URL.
+    public class PdfViewerPageViewModel : SytadorPrismWebPageViewModel
+    {
+        public PdfViewerPageViewModel(Prism.Navigation.INavigationService navigationService) : base(navigationService) { }
+
+        public override void Initialize(Prism.Navigation.INavigationParameters parameters)
+        {
+            base.Initialize(parameters);
+            Title = parameters.GetValue<string>(Constants.NavigationPdfDocTitle);
+            Url = parameters.GetValue<string>(Constants.NavigationPdfDocName);
+        }
+    }
+}

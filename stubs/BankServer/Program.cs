@@ -47,6 +47,7 @@ namespace BankServer
             WesternUnionEndpoints.Map(app, bank);
             BillPayEndpoints.Map(app, bank);
             StatementEndpoints.Map(app, bank);
+            CreditScoreEndpoints.Map(app, bank);
             return app;
         }
 

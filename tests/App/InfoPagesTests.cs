@@ -45,5 +45,28 @@ namespace Tests.App
 			Assert.True(Pump(() => app.VisiblePage is AboutUsPage));
 			Assert.True(Pump(() => app.VisiblePage.FindByName<Label>("VersionLabel").Text == "Version: " + AppInfo.VersionString));
 		}
+
+		[Fact]
+		public void TermsListsTheDocumentsAndATapOpensItsPage()
+		{
+			using var bank = StartBank(out string url);
+			var app = Open(url, "Terms");
+			Assert.True(Pump(() => app.VisiblePage is TermsPage));
+			var list = app.VisiblePage.FindByName<ListView>("TermsListView");
+			Assert.Equal(8, list.ItemCells.Count);
+			Pump(() => { list.NotifyRowTapped(0); return true; });
+			Assert.True(Pump(() => app.VisiblePage is PdfViewerPage p && p.Title == "Online Banking"));
+			Assert.Equal(Constants.OnlineBankingTerms, ((UrlWebViewSource)app.VisiblePage.FindByName<WebView>("Web").Source).Url);
+		}
+
+		[Fact]
+		public void PrivacyPolicyOpensItsWebPage()
+		{
+			using var bank = StartBank(out string url);
+			var app = Open(url, "Privacy Policy");
+			Assert.True(Pump(() => app.VisiblePage is WebDocumentPage p && p.FindByName<WebView>("Web").Source is UrlWebViewSource s && s.Url == Constants.PrivacyPolicy));
+			Button(app.VisiblePage, "Done").SendClicked();
+			Assert.True(Pump(() => app.VisiblePage is MainMenuPage));
+		}
 	}
 }

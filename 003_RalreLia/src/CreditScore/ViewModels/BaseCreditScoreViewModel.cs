@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class BaseCreditScoreViewModel : INotifyPropertyChanged
+    public partial class BaseCreditScoreViewModel : INotifyPropertyChanged
     {
         INavigation _navigation;
         protected INavigation _nav { set { _navigation = value; } }

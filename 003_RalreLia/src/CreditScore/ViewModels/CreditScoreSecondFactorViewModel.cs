@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class CreditScoreSecondFactorViewModel : BaseCreditScoreViewModel
+    public partial class CreditScoreSecondFactorViewModel : BaseCreditScoreViewModel
     {
         public CreditScoreSecondFactorViewModel()
         {

@@ -4,7 +4,7 @@ using RalreLia.ViewModels;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class CreditScoreSecondFactorWaitingViewModel : BaseCreditScoreViewModel
+    public partial class CreditScoreSecondFactorWaitingViewModel : BaseCreditScoreViewModel
     {
         public CreditScoreSecondFactorWaitingViewModel()
         {

@@ -6,7 +6,7 @@ namespace RalreLia.ViewModels
     using Xamarin.CommunityToolkit.ObjectModel;
     using Xamarin.Forms;
 
-    using RalreLia.Core;
+    using global::Core;
     using RalreLia.Helpers;
 
 
@@ -20,6 +20,7 @@ namespace RalreLia.ViewModels
 
         public List<TermsItem> TermsList
         {
+            get { return termsList; }
             set
             {
                 termsList = value;

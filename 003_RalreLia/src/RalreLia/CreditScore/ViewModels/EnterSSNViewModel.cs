@@ -12,7 +12,7 @@ using Prism.Navigation;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class SerialNumber : INotifyPropertyChanged
+    public partial class SerialNumber : INotifyPropertyChanged
     {
         public Field SSN
         {
@@ -35,7 +35,7 @@ namespace RalreLia.CreditScore.ViewModels
         }
     }
 
-    public class Field : INotifyPropertyChanged
+    public partial class Field : INotifyPropertyChanged
     {
         public string Number
         {
@@ -82,7 +82,7 @@ namespace RalreLia.CreditScore.ViewModels
         }
     }
 
-    public class EnterSSNViewModel : BaseCreditScoreViewModel
+    public partial class EnterSSNViewModel : BaseCreditScoreViewModel
     {
         SerialNumber _Social;
         public SerialNumber Social

@@ -2,7 +2,7 @@ using RalreLia.ViewModels;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class FeatureLockedViewModel : BaseCreditScoreViewModel
+    public partial class FeatureLockedViewModel : BaseCreditScoreViewModel
     {
         public FeatureLockedViewModel()
         {

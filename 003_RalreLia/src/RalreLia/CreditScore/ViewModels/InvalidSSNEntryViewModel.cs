@@ -13,7 +13,7 @@ using Prism.Navigation;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class InvalidSSNEntryViewModel : BaseCreditScoreViewModel
+    public partial class InvalidSSNEntryViewModel : BaseCreditScoreViewModel
     {
         SerialNumber _Social;
         public SerialNumber Social

@@ -13,78 +13,78 @@ using Prism.Services;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class MainScoreTrackerViewModel : BaseCreditScoreViewModel
+    public partial class MainScoreTrackerViewModel : BaseCreditScoreViewModel
     {
         ImageSource creditScoreImage;
         public ImageSource CreditScoreImage
         {
-            set { SetProperty(ref creditScoreImage, value); }
+            get { return creditScoreImage; } set { SetProperty(ref creditScoreImage, value); }
         }
 
         ImageSource creditScoreHistoryImage;
         public ImageSource CreditScoreHistoryImage
         {
-            set { SetProperty(ref creditScoreHistoryImage, value); }
+            get { return creditScoreHistoryImage; } set { SetProperty(ref creditScoreHistoryImage, value); }
         }
 
         string creditScoreValue;
         public string CreditScoreValue
         {
-            set { SetProperty(ref creditScoreValue, value); }
+            get { return creditScoreValue; } set { SetProperty(ref creditScoreValue, value); }
         }
 
         string creditScoreUpdated;
         public string CreditScoreUpdated
         {
-            set { SetProperty(ref creditScoreUpdated, value); }
+            get { return creditScoreUpdated; } set { SetProperty(ref creditScoreUpdated, value); }
         }
 
         string positiveFactor1;
         public string PositiveFactor1
         {
-            set { SetProperty(ref positiveFactor1, value); }
+            get { return positiveFactor1; } set { SetProperty(ref positiveFactor1, value); }
         }
 
         string positiveFactor2;
         public string PositiveFactor2
         {
-            set { SetProperty(ref positiveFactor2, value); }
+            get { return positiveFactor2; } set { SetProperty(ref positiveFactor2, value); }
         }
 
         string positiveFactor3;
         public string PositiveFactor3
         {
-            set { SetProperty(ref positiveFactor3, value); }
+            get { return positiveFactor3; } set { SetProperty(ref positiveFactor3, value); }
         }
 
         string positiveFactor4;
         public string PositiveFactor4
         {
-            set { SetProperty(ref positiveFactor4, value); }
+            get { return positiveFactor4; } set { SetProperty(ref positiveFactor4, value); }
         }
 
         string negativeFactor1;
         public string NegativeFactor1
         {
-            set { SetProperty(ref negativeFactor1, value); }
+            get { return negativeFactor1; } set { SetProperty(ref negativeFactor1, value); }
         }
 
         string negativeFactor2;
         public string NegativeFactor2
         {
-            set { SetProperty(ref negativeFactor2, value); }
+            get { return negativeFactor2; } set { SetProperty(ref negativeFactor2, value); }
         }
 
         string negativeFactor3;
         public string NegativeFactor3
         {
-            set { SetProperty(ref negativeFactor3, value); }
+            get { return negativeFactor3; } set { SetProperty(ref negativeFactor3, value); }
         }
 
         string negativeFactor4;
         public string NegativeFactor4
         {
-            set { SetProperty(ref negativeFactor4, value); }
+            get { return negativeFactor4; } set { SetProperty(ref negativeFactor4, value); }
 
         }
 
@@ -151,49 +151,49 @@ namespace RalreLia.CreditScore.ViewModels
         AsyncCommand positiveFactorTapCommand;
         public AsyncCommand PositiveFactorTapCommand
         {
-            set { SetProperty(ref positiveFactorTapCommand, value); }
+            get { return positiveFactorTapCommand; } set { SetProperty(ref positiveFactorTapCommand, value); }
         }
 
         AsyncCommand negativeFactorTapCommand;
         public AsyncCommand NegativeFactorTapCommand
         {
-            set { SetProperty(ref negativeFactorTapCommand, value); }
+            get { return negativeFactorTapCommand; } set { SetProperty(ref negativeFactorTapCommand, value); }
         }
 
         AsyncCommand learnAboutTapCommand;
         public AsyncCommand LearnAboutTapCommand
         {
-            set { SetProperty(ref learnAboutTapCommand, value); }
+            get { return learnAboutTapCommand; } set { SetProperty(ref learnAboutTapCommand, value); }
         }
 
         AsyncCommand unEnrollTapCommand;
         public AsyncCommand UnEnrollTapCommand
         {
-            set { SetProperty(ref unEnrollTapCommand, value); }
+            get { return unEnrollTapCommand; } set { SetProperty(ref unEnrollTapCommand, value); }
         }
 
         AsyncCommand faQTapCommand;
         public AsyncCommand FAQTapCommand
         {
-            set { SetProperty(ref faQTapCommand, value); }
+            get { return faQTapCommand; } set { SetProperty(ref faQTapCommand, value); }
         }
 
         AsyncCommand termsTapCommand;
         public AsyncCommand TermsTapCommand
         {
-            set { SetProperty(ref termsTapCommand, value); }
+            get { return termsTapCommand; } set { SetProperty(ref termsTapCommand, value); }
         }
 
         bool isHistoryVisible;
         public bool IsHistoryVisible
         {
-            set { SetProperty(ref isHistoryVisible, value); }
+            get { return isHistoryVisible; } set { SetProperty(ref isHistoryVisible, value); }
         }
 
         List<Models.ScoreValue> dataSource;
         public List<Models.ScoreValue> ScoreHistoryData
         {
-            set { SetProperty(ref dataSource, value); }
+            get { return dataSource; } set { SetProperty(ref dataSource, value); }
         }
 
         public Xamarin.Forms.Page ParentPage

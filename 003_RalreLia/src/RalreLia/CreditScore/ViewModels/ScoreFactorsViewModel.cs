@@ -4,12 +4,12 @@ using Xamarin.Forms;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class ScoreFactorsViewModel : BaseCreditScoreViewModel
+    public partial class ScoreFactorsViewModel : BaseCreditScoreViewModel
     {
         string scoreFactorTitle;
         public string ScoreFactorTitle
         {
-            set { SetProperty(ref scoreFactorTitle, value); }
+            get { return scoreFactorTitle; } set { SetProperty(ref scoreFactorTitle, value); }
         }
 
         public string ScoreFactor1
@@ -39,25 +39,25 @@ namespace RalreLia.CreditScore.ViewModels
         string scoreFactorDetails1;
         public string ScoreFactorDetails1
         {
-            set { SetProperty(ref scoreFactorDetails1, value); }
+            get { return scoreFactorDetails1; } set { SetProperty(ref scoreFactorDetails1, value); }
         }
 
         string scoreFactorDetails2;
         public string ScoreFactorDetails2
         {
-            set { SetProperty(ref scoreFactorDetails2, value); }
+            get { return scoreFactorDetails2; } set { SetProperty(ref scoreFactorDetails2, value); }
         }
 
         string scoreFactorDetails3;
         public string ScoreFactorDetails3
         {
-            set { SetProperty(ref scoreFactorDetails3, value); }
+            get { return scoreFactorDetails3; } set { SetProperty(ref scoreFactorDetails3, value); }
         }
 
         string scoreFactorDetails4;
         public string ScoreFactorDetails4
         {
-            set { SetProperty(ref scoreFactorDetails4, value); }
+            get { return scoreFactorDetails4; } set { SetProperty(ref scoreFactorDetails4, value); }
         }
 
         public ScoreFactorsViewModel(): base()

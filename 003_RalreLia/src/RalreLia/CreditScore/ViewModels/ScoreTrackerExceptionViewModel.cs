@@ -9,36 +9,36 @@ using Plugin.FirebasePushNotification;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class ScoreTrackerExceptionViewModel : BaseCreditScoreViewModel
+    public partial class ScoreTrackerExceptionViewModel : BaseCreditScoreViewModel
     {
         string exceptionMessage;
         public string ExceptionMessage
         {
-            set { SetProperty(ref exceptionMessage, value); }
+            get { return exceptionMessage; } set { SetProperty(ref exceptionMessage, value); }
         }
 
         AsyncCommand learnAboutTapCommand;
         public AsyncCommand LearnAboutTapCommand
         {
-            set { SetProperty(ref learnAboutTapCommand, value); }
+            get { return learnAboutTapCommand; } set { SetProperty(ref learnAboutTapCommand, value); }
         }
 
         AsyncCommand unEnrollTapCommand;
         public AsyncCommand UnEnrollTapCommand
         {
-            set { SetProperty(ref unEnrollTapCommand, value); }
+            get { return unEnrollTapCommand; } set { SetProperty(ref unEnrollTapCommand, value); }
         }
 
         AsyncCommand faQTapCommand;
         public AsyncCommand FAQTapCommand
         {
-            set { SetProperty(ref faQTapCommand, value); }
+            get { return faQTapCommand; } set { SetProperty(ref faQTapCommand, value); }
         }
 
         AsyncCommand termsTapCommand;
         public AsyncCommand TermsTapCommand
         {
-            set { SetProperty(ref termsTapCommand, value); }
+            get { return termsTapCommand; } set { SetProperty(ref termsTapCommand, value); }
         }
 
         public ScoreTrackerExceptionViewModel(): base()

@@ -6,7 +6,7 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using Prism.Services;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using RalreLia.Validations;
 using RalreLia.Controls;
 using RalreLia.CreditScore.Models;
@@ -18,7 +18,7 @@ using RalreLia.Enums;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class ScoreTrackerExperianErrorViewModel : BaseCreditScoreViewModel
+    public partial class ScoreTrackerExperianErrorViewModel : BaseCreditScoreViewModel
     {        
         public AsyncCommand LearnAboutTapCommand { get; set; }
         public AsyncCommand UnEnrollTapCommand { get; set; }
@@ -70,19 +70,19 @@ namespace RalreLia.CreditScore.ViewModels
             UnEnrollTapCommand = new AsyncCommand(async () =>
             {                
                 var page = new UnEnrollPage();
-                await App.NavigationService.PushModalAsync(page);
+                await Services.NavigationService.PushModalAsync(page);
             });
 
             FAQTapCommand = new AsyncCommand(async () =>
             {                
                 var page = new FAQPage();
-                await App.NavigationService.PushModalAsync(page);
+                await Services.NavigationService.PushModalAsync(page);
             });
 
             TermsTapCommand = new AsyncCommand(() =>
             {
                 var page = new TermsOfServicePage();
-                App.NavigationService.PushModalAsync(page);
+                Services.NavigationService.PushModalAsync(page);
                 return Task.FromResult(true);
             });      
 

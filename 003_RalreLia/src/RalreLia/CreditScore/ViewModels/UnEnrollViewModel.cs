@@ -1,7 +1,7 @@
 using Bank.Vendors.CSID.Enrollment;
 using Prism.Commands;
 using System;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using RalreLia.Controls;
 using RalreLia.CreditScore.Constants;
 using RalreLia.CreditScore.Models;
@@ -15,7 +15,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.CreditScore.ViewModels
 {
-    public class UnEnrollViewModel :BaseCreditScoreViewModel
+    public partial class UnEnrollViewModel :BaseCreditScoreViewModel
     {
         private bool didUserUnEnroll;        
 
@@ -64,9 +64,9 @@ namespace RalreLia.CreditScore.ViewModels
             if (message.Error is null)
             {
                 didUserUnEnroll = true;
-                App.NavigationService.GoBackModalAsync();
+                Services.NavigationService.GoBackModalAsync();
                 var errorPage = new ScoreTrackerExperianErrorPage();
-                App.NavigationService.PushModalAsync(errorPage);
+                Services.NavigationService.PushModalAsync(errorPage);
             }
             else
             {

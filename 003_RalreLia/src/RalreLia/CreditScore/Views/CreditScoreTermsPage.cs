@@ -22,11 +22,12 @@ namespace RalreLia.CreditScore.Views
     {
         public CreditScoreTermsPage(string serverURL)
         {
+            BuildPage(RalreLia.Constants.NewCreditScoreTermsMessage, serverURL, new Thickness(0), 120, "Accept", AppStrings.Close);
         }
 
         public override async void Toolbar_BlockingClickedAsync(object sender, EventArgs e)
         {
-            var route = "/" + Pages.CreditScorePage;
+            var route = "/" + PageNames.CreditScorePage;
             await NavigationService.NavigateAsync(route);
         }
 
@@ -54,7 +55,7 @@ namespace RalreLia.CreditScore.Views
 
                     dialog.SetDialogIcon(RalreLia.Controls.IconTypes.Error);
 
-                    NavigationService.NavigateAsync(Pages.SytadorDialogPageNestedNavRoute, new NavigationParameters { { PageParameters.Dialog, dialog } });
+                    NavigationService.NavigateAsync(PageNames.SytadorDialogPageNestedNavRoute, new NavigationParameters { { PageParameters.Dialog, dialog } });
                 }
                 else
 				{

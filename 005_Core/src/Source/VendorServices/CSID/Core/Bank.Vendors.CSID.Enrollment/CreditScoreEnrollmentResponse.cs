@@ -11,18 +11,18 @@ namespace Bank.Vendors.CSID.Enrollment
 	public class CreditScoreEnrollmentResponse : ProtectedSystemResponse
 	{
 		[DataMember, DataAttribute("nonce", DataSetType.All)]	
-		public string Nonce { private get; set; }
+		public string Nonce { get; set; }
 
 		[DataAttribute("invalid_ssn", DataSetType.All)]
-		public bool? InvalidLast4Ssn { private get; set; }
+		public bool? InvalidLast4Ssn { get; set; }
 		
 		[DataAttribute("is_locked", DataSetType.All)]
-		public bool IsLocked { private get; set; }
+		public bool IsLocked { get; set; }
 
 		[DataProperty("enrollment", DataSetType.All, DataSetType.Response)]
-		public CreditScoreEnrollment Enrollment { private get; set; }
+		public CreditScoreEnrollment Enrollment { get; set; }
 
 		[DataAttribute("code", DataSetType.All)]
-		public string Code { private get; set; }
+		public string Code { get; set; }
 	}
 }

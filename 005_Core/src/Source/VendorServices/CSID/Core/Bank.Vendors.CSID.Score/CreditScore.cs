@@ -11,18 +11,18 @@ namespace Bank.Vendors.CSID.Score
 	public class CreditScore
 	{
 		[DataAttribute("date", DataSetType.All)]
-		public DateTime Date { set; private get; }
+		public DateTime Date { set; get; }
 
 		[DataAttribute("score", DataSetType.All)]
-		public int Score { set; private get; }
+		public int Score { set; get; }
 
 		[DataAttribute("bureau", DataSetType.All)]
-		public string Bureau { set; private get; }
+		public string Bureau { set; get; }
 
 		[DataList("positive_factors", DataSetType.All, DataSetType.Response)]
-		public List<ScoreFactor> PositiveFactors { set; private get; }
+		public List<ScoreFactor> PositiveFactors { set; get; }
 
 		[DataList("negative_factors", DataSetType.All, DataSetType.Response)]
-		public List<ScoreFactor> NegativeFactors { set; private get; }
+		public List<ScoreFactor> NegativeFactors { set; get; }
 	}
 }

@@ -11,12 +11,12 @@ namespace Bank.Vendors.CSID.Score
 	public class CreditScoreResponse : ProtectedSystemResponse
 	{        
 		[DataList("history", DataSetType.All, DataSetType.Response)]
-		public List<CreditScore> ScoreHistory { set; private get; }
+		public List<CreditScore> ScoreHistory { set; get; }
 
 		[DataAttribute("error_data", DataSetType.All)]
-		public bool ErrorGettingData { set; private get; }
+		public bool ErrorGettingData { set; get; }
 
 		[DataAttribute("code", DataSetType.All)]
-		public string Code { set; private get; }
+		public string Code { set; get; }
 	}
 }

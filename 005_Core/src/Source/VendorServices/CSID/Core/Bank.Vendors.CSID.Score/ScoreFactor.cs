@@ -8,15 +8,15 @@ namespace Bank.Vendors.CSID.Score
 	public class ScoreFactor
 	{
 		[DataAttribute("code", DataSetType.All)]
-		public int Code { set; private get; }
+		public int Code { set; get; }
 
 		[DataAttribute("description", DataSetType.All)]
-		public string ShortDescription { set; private get; }
+		public string ShortDescription { set; get; }
 
 		[DataAttribute("details", DataSetType.All)]
-		public string DetailedDescription { set; private get; }
+		public string DetailedDescription { set; get; }
 
 		[DataAttribute("tip", DataSetType.All)]
-		public string ScoreTip { set; private get; }
+		public string ScoreTip { set; get; }
 	}
 }

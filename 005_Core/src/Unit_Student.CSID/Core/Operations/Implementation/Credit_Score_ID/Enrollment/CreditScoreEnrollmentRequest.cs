@@ -20,13 +20,13 @@ namespace Bank.Vendors.CSID.Enrollment
         #region Properties
 
         [DataAttribute("ssn", DataSetType.Write)]
-        public string SSN { set; private get; } = default;
+        public string SSN { set; get; } = default;
 
         [DataAttribute("nonce", DataSetType.Write)]
-        public string Nonce { set; private get; } = default;
+        public string Nonce { set; get; } = default;
 
         [DataAttribute("decision", DataSetType.Write)]
-        public Enum<OptInDecision> Decision { set; private get; } = default;
+        public Enum<OptInDecision> Decision { set; get; } = default;
 
         #endregion
     }
