@@ -70,6 +70,16 @@ namespace RalreLia
             // issue 20: eStatements and tax documents
             containerRegistry.RegisterForNavigation<RalreLia.Statements.Views.StatementsPage, RalreLia.Statements.ViewModel.StatementsPageViewModel>("StatementsPage");
             containerRegistry.RegisterForNavigation<RalreLia.TaxDocuments.Views.TaxDocumentsListPage, RalreLia.Statements.ViewModel.StatementsPageViewModel>("TaxDocumentsPage");
+            // issue 19: send money (person to person)
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyAcceptTermsPopupPage, RalreLia.SendMoney.ViewModels.SendMoneyAcceptTermsPopupPageViewModel>("SendMoneyAcceptTermsPopupPage");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyOverviewPage, RalreLia.SendMoney.ViewModels.SendMoneyOverviewViewModel>("SendMoneyOverviewPage");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyOverviewPage, RalreLia.SendMoney.ViewModels.SendMoneyOverviewViewModel>("SendMoneyOverview");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneySchedulePaymentPage, RalreLia.SendMoney.ViewModels.SendMoneySchedulePaymentViewModel>("SendMoney");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyReviewPage, RalreLia.SendMoney.ViewModels.SendMoneyReviewViewModel>("SendMoneyReviewPage");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneySecurityChallengePage, RalreLia.SendMoney.ViewModels.SendMoneyChallengeViewModel>("SendMoneySecurityChallengePage");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyPaymentDonePage, RalreLia.SendMoney.ViewModels.SendMoneyPaymentDonePageViewModel>("SendMoneySuccessPage");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyPaymentHistoryPage, RalreLia.SendMoney.ViewModels.SendMoneyPaymentHistoryViewModel>("SendMoneyHistory");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyViewPaymentDetailsPage, RalreLia.SendMoney.ViewModels.SendMoneyViewPaymentDetailsViewModel>("SendMoneyDetail");
         }
 
         protected override void OnInitialized()
@@ -118,6 +128,7 @@ namespace RalreLia
             Resources[Constants.StylesKeys.PRIMARY_DARK_STANDARD_COLOR] = "#0B3D5C";
             Resources["TileTitleLabelStyle"] = Styled<Label>((Label.FontSizeProperty, 18.0), (Label.FontAttributesProperty, FontAttributes.Bold), (Label.TextColorProperty, Color.FromHex("#333333")));
             Resources["BrandingContentLabelColor"] = Color.FromHex("#6D6E71");   // issue 13: the memo row's placeholder
+            LoadSendMoneyResources();   // issue 19
         }
 
         static Style Styled<T>(params (BindableProperty Property, object Value)[] setters)

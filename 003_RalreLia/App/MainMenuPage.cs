@@ -67,7 +67,7 @@ namespace RalreLia
                 new MainMenuItem("Account Overview", Constants.SVGHome, AutomationLabelResources.MainMenu_AccountOverview, RalreLia.Pages.AccountsOverviewTabbedPage.PageName),
                 new MainMenuItem("Transfer", Constants.SVGTransfers, AutomationLabelResources.MainMenu_Transfer, "ScheduleTransferPage"),
                 new MainMenuItem("Bill Pay", Constants.SVGBillPay, AutomationLabelResources.MainMenu_Bill_Pay, "BillPayPage"),
-                new MainMenuItem("Send Money", Constants.SVGP2P, AutomationLabelResources.MainMenu_SendMoney),
+                new MainMenuItem("Send Money", Constants.SVGP2P, AutomationLabelResources.MainMenu_SendMoney, "SendMoneyAcceptTermsPopupPage"),
                 new MainMenuItem("Western Union", Constants.SVGCash, AutomationLabelResources.MainMenu_WesternUnion, "WesternUnionPage"),
                 new MainMenuItem("Deposit", Constants.SVGDeposit, AutomationLabelResources.MainMenu_Deposit),
                 new MainMenuItem("Debit Cards", Constants.SVGDebitCard, "MainMenu_DebitCards", RouteNames.DebitCards.DEBIT_CARD_HOME_PAGE),

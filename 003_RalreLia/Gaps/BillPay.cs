@@ -129,17 +129,20 @@ namespace RalreLia.Services
         public string ErrorMessage => Response?.Message;
     }
 
+    public static class JsonUtility
+    {
+        public static string Serialize(object value) => value == null ? "null" : System.Text.Json.JsonSerializer.Serialize(value.ToString());
+    }
+}
+
+namespace RalreLia.BillPay
+{
     // The app's usage events (recorded in memory).
     public class Analytics
     {
         public static Analytics Instance { get; } = new Analytics();
         public List<string> Events { get; } = new List<string>();
         public void Track(string name, Dictionary<string, string> properties = null) => Events.Add(name);
-    }
-
-    public static class JsonUtility
-    {
-        public static string Serialize(object value) => value == null ? "null" : System.Text.Json.JsonSerializer.Serialize(value.ToString());
     }
 }
 

@@ -80,7 +80,7 @@ namespace RalreLia.ViewModels
 
 namespace RalreLia.Helpers
 {
-    public class PhoneValidationHelper
+    public partial class PhoneValidationHelper
     {
         // The number's digits must fit the country's length.
         public static string Validate(string digits, ICountryDialingCode code)

@@ -486,7 +486,7 @@ namespace RalreLia
 {
     public static partial class Constants
     {
-        public static class Navigation { public const string DIALOG = "Dialog"; }
+        public static partial class Navigation { public const string DIALOG = "Dialog"; }
         public static class CardsHelpers { public const string CardNAVIGATION_PARAM = "CardOption"; }
         public static class NavigationParameters { public const string CARD_PARAMETER = "Card"; }
         public static class StylesKeys { public const string GREY_LITERAL_COLOR = "GreyLiteralColor", PRIMARY_DARK_STANDARD_COLOR = "PrimaryDarkStandardColor"; }
@@ -549,7 +549,7 @@ namespace RalreLia.Helpers
         // Shows a card pop-up (the one handed in under its name, or a state view) and waits until it closes.
         public static async Task<bool> NavigateModalAsync(this INavigationService navigation, string name, INavigationParameters parameters)
         {
-            var option = parameters.GetValue<DebitCardOption>(Constants.CardsHelpers.CardNAVIGATION_PARAM);
+            var option = parameters.GetValue<DebitCardOption>(RalreLia.Constants.CardsHelpers.CardNAVIGATION_PARAM);
             var popup = parameters.GetValue<PopupPage>(name) ?? new DebitCardStateView(option);
             if (popup is DebitCardInternationalUnBlockView view) view.Blocked = option?.State == DebitCardState.Off;
             return await ShowAsync(popup);

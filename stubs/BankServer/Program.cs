@@ -48,6 +48,7 @@ namespace BankServer
             BillPayEndpoints.Map(app, bank);
             StatementEndpoints.Map(app, bank);
             CreditScoreEndpoints.Map(app, bank);
+            SendMoneyEndpoints.Map(app, bank);
             return app;
         }
 

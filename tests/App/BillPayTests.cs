@@ -36,7 +36,7 @@ namespace Tests.App
 
 		static BillPayPage Loaded(RalreLia.App app, Func<BillPayPage, bool> also = null)
 		{
-			Assert.True(Pump(() => app.VisiblePage is BillPayPage page && page.FindByName<ListView>("BillsPayList").ItemCells.Count > 0 && page.FindByName<ListView>("PayeeList").ItemCells.Count > 0 && (also == null || also(page))), app.VisiblePage + " " + string.Join(",", PopupNavigation.Instance.PopupStack) + " " + string.Join(",", (app.VisiblePage as BillPayPage)?.FindByName<ListView>("BillsPayList").ItemCells.OfType<TextCell>().Select(c => c.Text) ?? new string[0]) + string.Join("|", Page.PendingAlerts.Select(a => a.Message)) + string.Join(";", RalreLia.Services.Analytics.Instance.Events));
+			Assert.True(Pump(() => app.VisiblePage is BillPayPage page && page.FindByName<ListView>("BillsPayList").ItemCells.Count > 0 && page.FindByName<ListView>("PayeeList").ItemCells.Count > 0 && (also == null || also(page))), app.VisiblePage + " " + string.Join(",", PopupNavigation.Instance.PopupStack) + " " + string.Join(",", (app.VisiblePage as BillPayPage)?.FindByName<ListView>("BillsPayList").ItemCells.OfType<TextCell>().Select(c => c.Text) ?? new string[0]) + string.Join("|", Page.PendingAlerts.Select(a => a.Message)) + string.Join(";", RalreLia.BillPay.Analytics.Instance.Events));
 			return (BillPayPage)app.VisiblePage;
 		}
 

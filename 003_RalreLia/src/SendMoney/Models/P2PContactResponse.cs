@@ -2,7 +2,7 @@ using Core.Consumer.P2P.Recipients;
 
 namespace RalreLia.SendMoney.Models
 {
-	public class P2PContactResponse : SYMEREXResponse
+	public partial class P2PContactResponse : SYMEREXResponse
 	{
 		private bool _exitToOverview;
 		public bool ExitToOverview

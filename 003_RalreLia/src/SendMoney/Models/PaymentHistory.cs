@@ -2,7 +2,7 @@ using Core.Consumer.P2P.Payments;
 
 namespace RalreLia.SendMoney.Models
 {
-	public class PaymentHistory
+	public partial class PaymentHistory
 	{
 		private string _contactName;
 		public string ContactName

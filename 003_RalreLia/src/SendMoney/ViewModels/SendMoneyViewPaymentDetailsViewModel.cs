@@ -21,7 +21,7 @@ using RalreLia.ResourceLibrary;
 
 namespace RalreLia.SendMoney.ViewModels
 {
-	public class SendMoneyViewPaymentDetailsViewModel : ViewModelBase
+	public partial class SendMoneyViewPaymentDetailsViewModel : ViewModelBase
 	{
 		readonly AsyncCommand _closeCommand;
 		public AsyncCommand CloseCommand => _closeCommand;

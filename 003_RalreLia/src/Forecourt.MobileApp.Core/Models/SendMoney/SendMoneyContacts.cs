@@ -9,7 +9,7 @@ using Core.Consumer.P2P.Recipients;
 
 namespace RalreLia.SendMoney.Models
 {
-    public class SendMoneyContacts
+    public partial class SendMoneyContacts
     {
         string contactName;
         string contactPhone;
@@ -26,18 +26,21 @@ namespace RalreLia.SendMoney.Models
 
         public string ContactName
         {
+            get => this.contactName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this.contactName = value;
         }
 
         public string ContactPhone
         {
+            get => this.contactPhone;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this.contactPhone = value;
         }
 
         public string ContactEmail
         {
+            get => this.contactEmail;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this.contactEmail = value;
         }

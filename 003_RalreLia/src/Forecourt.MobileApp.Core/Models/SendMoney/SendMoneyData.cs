@@ -3,7 +3,7 @@ using Core.Consumer.P2P.Payments;
 
 namespace RalreLia.SendMoney.Models
 {
-    public class SendMoneyData
+    public partial class SendMoneyData
     {
         P2PPaymentCreation paymentData;
         P2PPaymentUpdate paymentUpdateData;

@@ -4,7 +4,7 @@ using Core.Consumer.P2P.Recipients;
 
 namespace RalreLia.SendMoney.Models
 {
-    public class SendMoneyScheduledPaymentData
+    public partial class SendMoneyScheduledPaymentData
     {
         IP2PPayment payment;
         IRecipient contact;

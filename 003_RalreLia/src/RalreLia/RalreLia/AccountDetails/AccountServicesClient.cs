@@ -5,7 +5,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.AccountServices
 {
-    internal class AccountServicesClient : ApiClientBase
+    internal partial class AccountServicesClient : ApiClientBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AccountServicesClient(Page caller = null)
@@ -17,7 +17,7 @@ namespace RalreLia.AccountServices
     /// <summary>
     /// Client object that has been prepared to handle calls into the API Portfolio, specifically working with user profile services.
     /// </summary>
-    internal class UserProfileClient : ApiClientBase
+    internal partial class UserProfileClient : ApiClientBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UserProfileClient(Page caller = null)

@@ -18,7 +18,7 @@ using RalreLia.SendMoney.Models;
 
 namespace RalreLia.SendMoney.ViewModels
 {
-    public class SendMoneySchedulePaymentViewModel : ViewModelBase
+    public partial class SendMoneySchedulePaymentViewModel : ViewModelBase
     {
         #region Private Fields
 
@@ -64,7 +64,7 @@ namespace RalreLia.SendMoney.ViewModels
 
         public string AmountToSend
         {
-            set => SetProperty(ref _amountToSend, value);
+            get => _amountToSend; set => SetProperty(ref _amountToSend, value);
         }
 
         public string SendOnDate { set; private get; }
@@ -77,22 +77,22 @@ namespace RalreLia.SendMoney.ViewModels
 
         public string AccountErrorText
         {
-            set => SetProperty(ref _accountErrorText, value);
+            get => _accountErrorText; set => SetProperty(ref _accountErrorText, value);
         }
 
         public string AmountLimitErrorText
         {
-            set => SetProperty(ref _amountLimitErrorText, value);
+            get => _amountLimitErrorText; set => SetProperty(ref _amountLimitErrorText, value);
         }
 
         public string AmountErrorText
         {
-            set => SetProperty(ref _amountErrorText, value);
+            get => _amountErrorText; set => SetProperty(ref _amountErrorText, value);
         }
 
         public string PageTitle
         {
-            set => SetProperty(ref _pageTitle, value);
+            get => _pageTitle; set => SetProperty(ref _pageTitle, value);
         }
 
         public Color CustomAmountBorderColor
@@ -107,16 +107,16 @@ namespace RalreLia.SendMoney.ViewModels
 
         public DateTime MaxDate
         {
-            set => SetProperty(ref _maxDate, value);
+            get => _maxDate; set => SetProperty(ref _maxDate, value);
         }
 
         public DateTime MinDate
         {
-            set => SetProperty(ref _minDate, value);
+            get => _minDate; set => SetProperty(ref _minDate, value);
         }
         public DateTime DateValue
         {
-            set => SetProperty(ref _dateValue, value);
+            get => _dateValue; set => SetProperty(ref _dateValue, value);
         }
 
         public AsyncCommand SelectAccountCommand => _selectAccountCommand;

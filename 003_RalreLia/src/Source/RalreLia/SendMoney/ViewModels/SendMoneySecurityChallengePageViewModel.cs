@@ -14,7 +14,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.SendMoney.ViewModels
 {
-    public class SendMoneySecurityChallengePageViewModel : ViewModelBase
+    public partial class SendMoneySecurityChallengePageViewModel : ViewModelBase
     {
         private readonly AsyncCommand notificationCommandSender;
         private readonly AsyncCommand notificationCommand;

@@ -4,7 +4,7 @@ using Prism.Navigation;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using RalreLia.Constants;
+using static RalreLia.Constants;
 using RalreLia.SendMoney.Models;
 using RalreLia.SideMenu.Views;
 using RalreLia.ViewModels;

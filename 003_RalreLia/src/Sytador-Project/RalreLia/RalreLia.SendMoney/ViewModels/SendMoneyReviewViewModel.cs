@@ -17,7 +17,7 @@ using RalreLia.AccountServices;
 
 namespace RalreLia.SendMoney.ViewModels
 {
-    public class SendMoneyReviewViewModel : RalreLia.ViewModels.ViewModelBase
+    public partial class SendMoneyReviewViewModel : RalreLia.ViewModels.ViewModelBase
     {
         string _contactName;
         string _contactPhone;

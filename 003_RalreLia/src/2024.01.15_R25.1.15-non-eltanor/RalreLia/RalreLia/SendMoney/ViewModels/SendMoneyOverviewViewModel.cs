@@ -24,7 +24,7 @@ namespace RalreLia.SendMoney.ViewModels
     /// <summary>
     /// View Model attached to the <see cref="RalreLia.SendMoney.Views.SendMoneyOverview"/>.
     /// </summary>
-    public class SendMoneyOverviewViewModel : ViewModelBase
+    public partial class SendMoneyOverviewViewModel : ViewModelBase
     {
         #region Commands
 
@@ -90,7 +90,7 @@ namespace RalreLia.SendMoney.ViewModels
         /// <summary>
         /// Payment History List View items.
         /// </summary>
-        public List<PaymentHistory> PaymentHistories { set => SetProperty(ref _paymentHistories, value); }
+        public List<PaymentHistory> PaymentHistories { get => _paymentHistories; set => SetProperty(ref _paymentHistories, value); }
 
         /// <summary>
         /// Selected item.
@@ -100,7 +100,7 @@ namespace RalreLia.SendMoney.ViewModels
         /// <summary>
         /// Flag to determine if we show No Payment Stack.
         /// </summary>
-        public bool NoPaymentsStackIsVisible { set => SetProperty(ref _noPaymentsStackIsVisible, value); }
+        public bool NoPaymentsStackIsVisible { get => _noPaymentsStackIsVisible; set => SetProperty(ref _noPaymentsStackIsVisible, value); }
 
         /// <summary>
         /// Flag to determine if we show List View.
@@ -120,7 +120,7 @@ namespace RalreLia.SendMoney.ViewModels
         /// <summary>
         /// Contacts
         /// </summary>
-        public List<SendMoneyContacts> ContactsList { set => SetProperty(ref _contactsList, value); }
+        public List<SendMoneyContacts> ContactsList { get => _contactsList; set => SetProperty(ref _contactsList, value); }
 
         /// <summary>
         /// Selected item.
@@ -130,7 +130,7 @@ namespace RalreLia.SendMoney.ViewModels
         /// <summary>
         /// Flag to determine if we show No Contacts Stack.
         /// </summary>
-        public bool NoContactsStackIsVisible { set => SetProperty(ref _noContactsStackIsVisible, value); }
+        public bool NoContactsStackIsVisible { get => _noContactsStackIsVisible; set => SetProperty(ref _noContactsStackIsVisible, value); }
 
         /// <summary>
         /// Flag to determine if we show List View.
@@ -145,17 +145,17 @@ namespace RalreLia.SendMoney.ViewModels
         /// <summary>
         /// Flag to determine if we show Something went wrong.
         /// </summary>
-        public bool IsRetryVisible { set => SetProperty(ref _isRetryVisible, value); }
+        public bool IsRetryVisible { get => _isRetryVisible; set => SetProperty(ref _isRetryVisible, value); }
 
         /// <summary>
         /// Flag to determine if we show body content.
         /// </summary>
-        public bool IsBodyVisible { set => SetProperty(ref _isBodyVisible, value); }
+        public bool IsBodyVisible { get => _isBodyVisible; set => SetProperty(ref _isBodyVisible, value); }
 
         /// <summary>
         /// Message for the error stack.
         /// </summary>
-        public new string ErrorMessage { set => SetProperty(ref _errorMessage, value); }
+        public new string ErrorMessage { get => _errorMessage; set => SetProperty(ref _errorMessage, value); }
 
         /// <summary>
         /// Flag to determine if need to show SMS Verification content.
@@ -180,12 +180,12 @@ namespace RalreLia.SendMoney.ViewModels
         /// <summary>
         /// Flag to determine when to show the address missing content.
         /// </summary>
-        public bool IsAddressMissingVisible { set => SetProperty(ref _isAddressMissingVisible, value); }
+        public bool IsAddressMissingVisible { get => _isAddressMissingVisible; set => SetProperty(ref _isAddressMissingVisible, value); }
 
         /// <summary>
         /// P2P overview footer text.
         /// </summary>
-        public string P2POverviewFooterText { set => SetProperty(ref _p2POverviewFooterText, value); }
+        public string P2POverviewFooterText { get => _p2POverviewFooterText; set => SetProperty(ref _p2POverviewFooterText, value); }
 
         #endregion
 

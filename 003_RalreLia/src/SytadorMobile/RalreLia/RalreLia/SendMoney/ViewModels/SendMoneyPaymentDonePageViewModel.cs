@@ -28,7 +28,7 @@ using Syncfusion.DataSource.Extensions;
 
 namespace RalreLia.SendMoney.ViewModels
 {
-    public class SendMoneyPaymentDonePageViewModel : ViewModelBase
+    public partial class SendMoneyPaymentDonePageViewModel : ViewModelBase
     {
         string contactName;
         string contactPhone;
@@ -46,17 +46,17 @@ namespace RalreLia.SendMoney.ViewModels
         string sendStatusText;
         string statusDesc;
 
-        public string ContactName { set => SetProperty(ref contactName, value); }
-        public string ContactPhone { set => SetProperty(ref contactPhone, value); }
-        public string ContactEmail { set => SetProperty(ref contactEmail, value); }
+        public string ContactName { get => contactName; set => SetProperty(ref contactName, value); }
+        public string ContactPhone { get => contactPhone; set => SetProperty(ref contactPhone, value); }
+        public string ContactEmail { get => contactEmail; set => SetProperty(ref contactEmail, value); }
         public bool IsMethodPhone { set => SetProperty(ref methodPhone, value); }
-        public string AccountNumber { set => SetProperty(ref accountNumber, value); }
-        public string AmountToSend { set => SetProperty(ref amountToSend, value); }
+        public string AccountNumber { get => accountNumber; set => SetProperty(ref accountNumber, value); }
+        public string AmountToSend { get => amountToSend; set => SetProperty(ref amountToSend, value); }
         public string SendOnDate { set => SetProperty(ref sendOnDate, value); }
         public string DeliverOnDate { set => SetProperty(ref deliverOnDate, value); }
-        public string NoteToRecipient { set => SetProperty(ref noteToRecipient, value); }
-        public bool IsPhoneVisible { set => SetProperty(ref isPhoneVisible, value); }
-        public bool IsEmailVisible { set => SetProperty(ref isEmailVisible, value); }
+        public string NoteToRecipient { get => noteToRecipient; set => SetProperty(ref noteToRecipient, value); }
+        public bool IsPhoneVisible { get => isPhoneVisible; set => SetProperty(ref isPhoneVisible, value); }
+        public bool IsEmailVisible { get => isEmailVisible; set => SetProperty(ref isEmailVisible, value); }
         public bool IsNewPayment { set => SetProperty(ref newPayment, value); }
         public string SendButtonText { set => SetProperty(ref sendButtonText, value); }
         public string SendStatusText { set => SetProperty(ref sendStatusText, value); }

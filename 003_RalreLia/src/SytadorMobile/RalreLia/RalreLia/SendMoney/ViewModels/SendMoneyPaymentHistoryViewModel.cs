@@ -21,7 +21,7 @@ using RalreLia.SendMoney.Views;
 
 namespace RalreLia.SendMoney.ViewModels
 {
-    public class SendMoneyPaymentHistoryViewModel : ViewModelBase
+    public partial class SendMoneyPaymentHistoryViewModel : ViewModelBase
     {
         private ObservableCollection<PaymentHistory> paymentHistories;        
         private object selectedItem;        
@@ -36,9 +36,9 @@ namespace RalreLia.SendMoney.ViewModels
         bool passRefeshToCallerOnClose;
         readonly AsyncCommand<object> loadMoreItemsCommand;
 
-        public ObservableCollection<PaymentHistory> PaymentHistories { set => SetProperty(ref paymentHistories, value); }        
+        public ObservableCollection<PaymentHistory> PaymentHistories { get => paymentHistories; set => SetProperty(ref paymentHistories, value); }        
         public object SelectedItem { set => SetProperty(ref selectedItem, value); }
-        public bool NoPaymentsStackIsVisible { set => SetProperty(ref noPaymentsStackIsVisible, value); }
+        public bool NoPaymentsStackIsVisible { get => noPaymentsStackIsVisible; set => SetProperty(ref noPaymentsStackIsVisible, value); }
         public bool ListViewIsVisible { get => noPaymentsStackIsVisible == false; }
 
         public AsyncCommand<ItemSelectionChangedEventArgs> ItemTapCommand => this.itemTapCommand;
