@@ -30,7 +30,7 @@ namespace Host
             var app = new RalreLia.App();
             Pump();
             Print(app);
-            Console.WriteLine("Commands: tap TEXT | type NAME TEXT | select N | back | quit");
+            Console.WriteLine("Commands: tap TEXT | type NAME TEXT | select N | photo FILE | back | quit");
             string line;
             while ((line = Console.ReadLine()) != null)
             {
@@ -93,6 +93,9 @@ namespace Host
                     if (list == null || !int.TryParse(arg, out int n) || n < 1 || n > list.ItemCells.Count) return "No row " + arg;
                     list.NotifyRowTapped(n - 1);
                     return null;
+                case "photo":
+                    Plugin.Media.CrossMedia.ImagePath = arg.Length == 0 ? null : System.IO.Path.GetFullPath(arg);
+                    return arg.Length == 0 ? "The camera has no picture." : "The camera's next picture: " + arg;
                 case "back":
                     return app.MainPage.SendBackButtonPressed() ? null : "Nothing to go back to.";
                 default:

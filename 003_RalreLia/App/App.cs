@@ -80,6 +80,10 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyPaymentDonePage, RalreLia.SendMoney.ViewModels.SendMoneyPaymentDonePageViewModel>("SendMoneySuccessPage");
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyPaymentHistoryPage, RalreLia.SendMoney.ViewModels.SendMoneyPaymentHistoryViewModel>("SendMoneyHistory");
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyViewPaymentDetailsPage, RalreLia.SendMoney.ViewModels.SendMoneyViewPaymentDetailsViewModel>("SendMoneyDetail");
+            // issue 15: mobile check deposit
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Deposits.DepositsPage, RalreLia.Deposits.DepositsPageViewModel>("DepositsPage");
+            // issue 21: branch and ATM locations
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Locations.LocationsPage, RalreLia.Locations.LocationsViewModel>("LocationsPage");
         }
 
         protected override void OnInitialized()

@@ -1,4 +1,4 @@
-// Gap: the client calls by ApiMethod (Api<T>.Request(...).CallApi(method)) that several clients use; the same as issue 15's copy in Gaps/Deposits.cs.
+// Gap: the client calls by ApiMethod (Api<T>.Request(...).CallApi(method)) that several clients use (DepositsClient's through Api<T>.Prepare).
 using System.Net.Http;
 using System.Threading.Tasks;
 using Enterprise.ServiceModel;
@@ -30,11 +30,20 @@ namespace RalreLia.Services
     public sealed class ApiRequest<T> where T : IAck, new()
     {
         readonly ApiClientBase client;
-        readonly bool showLoading;
-        internal ApiRequest(ApiClientBase client, bool showLoading) { this.client = client; this.showLoading = showLoading; }
+        readonly bool showLoading, showRefusals;
+        internal ApiRequest(ApiClientBase client, bool showLoading, bool showRefusals = false) { this.client = client; this.showLoading = showLoading; this.showRefusals = showRefusals; }
 
+        // Sends the call; a body argument goes in a POST, paging in the query of a GET.
         public async Task<ApiResult<T>> CallApi(ApiMethod method, object argument = null)
-            => new ApiResult<T> { Message = await client.Call<T>(method.Verb, method.Location, argument, showLoading) };
+        {
+            string location = method.Location;
+            if (argument is ResponsePaging p)
+            {
+                location += (location.Contains('?') ? "&" : "?") + "offset=" + (p.Offset ?? 0) + (p.Max == null ? "" : "&max=" + p.Max);
+                argument = null;
+            }
+            return new ApiResult<T> { Message = await client.Call<T>(method.Verb, location, argument, showLoading, showRefusals) };
+        }
     }
 
     abstract partial class ApiClientBase
@@ -45,8 +54,11 @@ namespace RalreLia.Services
 
         protected string debugHandler(string operation, ApiMethod method) => operation + " " + method.Verb + " " + method.Location;
 
-        internal Task<Api<T>> Call<T>(HttpMethod verb, string location, object argument, bool showLoading) where T : IAck, new()
-            => verb == HttpMethod.Get ? Get<T>(location, null, showLoading) : Post<T>(location, argument, null, showLoading);
+        internal Task<Api<T>> Call<T>(HttpMethod verb, string location, object argument, bool showLoading, bool showRefusals = false) where T : IAck, new()
+        {
+            ApiCallback<T> refused = showRefusals ? (m, r) => { if (r is Ack { Success: false }) ShowMessages(m, r); } : null;
+            return verb == HttpMethod.Get ? Get<T>(location, refused, showLoading) : Post<T>(location, argument, refused, showLoading);
+        }
 
         protected Task parseResponse<T>(ApiResult<T> result, ApiCallback<T> success) where T : IAck, new()
         {

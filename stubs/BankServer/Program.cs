@@ -49,6 +49,8 @@ namespace BankServer
             StatementEndpoints.Map(app, bank);
             CreditScoreEndpoints.Map(app, bank);
             SendMoneyEndpoints.Map(app, bank);
+            DepositEndpoints.Map(app, bank);
+            LocationEndpoints.Map(app, bank);
             return app;
         }
 

@@ -11,7 +11,6 @@ using RalreLia.Services.Animation;
 using RalreLia.Services.Animation.Enums;
 using Syncfusion.ListView.XForms;
 using Rg.Plugins.Popup.Extensions;
-using RalreLia.Enterprise;
 
 namespace RalreLia.Deposits
 {

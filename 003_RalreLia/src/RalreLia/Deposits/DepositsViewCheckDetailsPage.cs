@@ -4,7 +4,6 @@ using Syncfusion.ListView.XForms;
 using System;
 using System.IO;
 using RalreLia.CustomRenderers.Zoom;
-using RalreLia.Enterprise;
 using RalreLia.Resources.StringResources;
 using RalreLia.Services;
 using RalreLia.Services.Enums;
@@ -38,7 +37,7 @@ namespace RalreLia.Deposits
             BackViewCheckImageView.Source = ImageSource.FromResource("RalreLia.Assets.Images.check_space.png");
             DepositRequest depositRequest = new DepositRequest
             {
-                MessageType = Messages.DepositDetails,
+                MessageType = RalreLia.Services.Enums.Messages.DepositDetails,
                 DepositID = long.Parse(depositId)
             };
             await API.GetAsync<DepositResponse>(depositRequest, URIBuilder.GetDepositsUri(), DisplayDepositImages);

@@ -21,7 +21,7 @@ namespace RalreLia.Deposits
         {
             var method = ApiMethods.DepositMostRecent(settings.UserIdentityValue);
             var h = debugHandler(nameof(GetDepositDates), method);
-            var response = await Api<DepositSearchResponse>.Request(this, h, true, showLoading).CallApi(method, paging);
+            var response = await Api<DepositSearchResponse>.Prepare(this, h, true, showLoading).CallApi(method, paging);
             if (response.IsSuccess)
             {
                 this.parseResponse(response, success);
@@ -32,7 +32,7 @@ namespace RalreLia.Deposits
         {
             var method = ApiMethods.DepositHistory(settings.UserIdentityValue, criteria.Filters);
             var h = debugHandler(nameof(GetAll), method);
-            var response = await Api<DepositSearchResponse>.Request(this, h, true, showLoading).CallApi(method, paging);
+            var response = await Api<DepositSearchResponse>.Prepare(this, h, true, showLoading).CallApi(method, paging);
             if (response.IsSuccess)
             {
                 this.parseResponse(response, success);
@@ -43,7 +43,7 @@ namespace RalreLia.Deposits
         {
             var method = ApiMethods.DepositHistoryWithId(this.settings.UserIdentityValue, id);
             var h = debugHandler(nameof(GetUserDeposit), method);
-            var response = await Api<DepositResponse>.Request(this, h, true, showLoading).CallApi(method);
+            var response = await Api<DepositResponse>.Prepare(this, h, true, showLoading).CallApi(method);
             if (response.IsSuccess)
             {
                 await parseResponse(response, success);
@@ -54,7 +54,7 @@ namespace RalreLia.Deposits
         {
             var method = ApiMethods.DepositHistoryWithIdDates(this.settings.UserIdentityValue, id);
             var h = debugHandler(nameof(GetDepositDates), method);
-            var response = await Api<DepositResponse>.Request(this, h, true, showLoading).CallApi(method);
+            var response = await Api<DepositResponse>.Prepare(this, h, true, showLoading).CallApi(method);
             if (response.IsSuccess)
             {
                 this.parseResponse(response, success);
@@ -65,7 +65,7 @@ namespace RalreLia.Deposits
         {
             var method = ApiMethods.DepositTerms(this.settings.UserIdentityValue);
             var h = debugHandler(nameof(GetTerms), method);
-            var response = await Api<DepositResponse>.Request(this, h, true, showLoading).CallApi(method, request);
+            var response = await Api<DepositResponse>.Prepare(this, h, true, showLoading).CallApi(method, request);
             if (response.IsSuccess)
             {
                 await parseResponse(response, success);
@@ -77,7 +77,7 @@ namespace RalreLia.Deposits
         {
             var method = ApiMethods.GetMyProfile(this.settings.UserIdentityValue);
             var h = debugHandler(nameof(this.GetProfile), method);
-            var response = await Api<DepositProfileResponse>.Request(this, h, true, showLoading).CallApi(method);
+            var response = await Api<DepositProfileResponse>.Prepare(this, h, true, showLoading).CallApi(method);
             if (response.IsSuccess)
             {
                 await parseResponse(response, success);

@@ -13,7 +13,7 @@ using RalreLia.Helpers.Camera;
 
 namespace RalreLia.Helpers
 {
-    public class CameraHelper
+    public partial class CameraHelper
     {
 
         public event EventHandler<CameraResult> ImageCaptured;
