@@ -84,6 +84,10 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.Views.Deposits.DepositsPage, RalreLia.Deposits.DepositsPageViewModel>("DepositsPage");
             // issue 21: branch and ATM locations
             containerRegistry.RegisterForNavigation<RalreLia.Views.Locations.LocationsPage, RalreLia.Locations.LocationsViewModel>("LocationsPage");
+            // issue 21: low-balance alerts
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Alerts.LowBalanceOverviewPage, RalreLia.Alerts.LowBalance.ViewModels.LowBalanceOverviewPageViewModel>(RalreLia.Alerts.LowBalance.ViewModels.LowBalanceOverviewPageViewModel.PageName);
+            containerRegistry.RegisterForNavigation<RalreLia.Alerts.LowBalance.Views.LowBalanceSetupPage, RalreLia.Alerts.LowBalance.ViewModels.LowBalanceSetupPageViewModel>(RalreLia.Alerts.LowBalance.ViewModels.LowBalanceSetupPageViewModel.PageName);
+            containerRegistry.RegisterForNavigation<RalreLia.Alerts.LowBalance.Views.NoVerifiedEmailPage, RalreLia.Alerts.LowBalance.ViewModels.NoVerifiedEmailPageViewModel>("NoVerifiedEmailPage");
         }
 
         protected override void OnInitialized()
@@ -133,6 +137,7 @@ namespace RalreLia
             Resources["TileTitleLabelStyle"] = Styled<Label>((Label.FontSizeProperty, 18.0), (Label.FontAttributesProperty, FontAttributes.Bold), (Label.TextColorProperty, Color.FromHex("#333333")));
             Resources["BrandingContentLabelColor"] = Color.FromHex("#6D6E71");   // issue 13: the memo row's placeholder
             LoadSendMoneyResources();   // issue 19
+            foreach (var (key, hex) in new[] { ("Success3Color", "#2E7D32"), ("Gray5Color", "#9B9B9B"), ("Gray7Color", "#D8D8D8"), ("White", "#FFFFFF"), ("Black", "#000000") }) Resources[key] = Color.FromHex(hex);   // issue 21: the alert rows' on/off colours
         }
 
         static Style Styled<T>(params (BindableProperty Property, object Value)[] setters)

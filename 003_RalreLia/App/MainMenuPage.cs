@@ -73,7 +73,7 @@ namespace RalreLia
                 new MainMenuItem("Debit Cards", Constants.SVGDebitCard, "MainMenu_DebitCards", RouteNames.DebitCards.DEBIT_CARD_HOME_PAGE),
                 new MainMenuItem("Statements", Constants.SVGStatements, "MainMenu_Statements", "StatementsPage"),
                 new MainMenuItem("Tax Documents", Constants.SVGTaxDocuments, AutomationLabelResources.MainMenu_TaxDocuments, "TaxDocumentsPage"),
-                new MainMenuItem("Account Alerts", Constants.SVGClock, AutomationLabelResources.MainMenu_AccountAlerts),
+                new MainMenuItem("Account Alerts", Constants.SVGClock, AutomationLabelResources.MainMenu_AccountAlerts, RalreLia.Alerts.LowBalance.ViewModels.LowBalanceOverviewPageViewModel.PageName),
                 new MainMenuItem("Locations", Constants.SVGLocations, AutomationLabelResources.MainMenu_Locations, "LocationsPage"),
                 new MainMenuItem("Contact Us", Constants.SVGContactUs, AutomationLabelResources.MainMenu_ContactUs, "ContactUsPage"),
                 new MainMenuItem("FAQ", Constants.SVGQuestionSquare, AutomationLabelResources.MainMenu_FAQ),

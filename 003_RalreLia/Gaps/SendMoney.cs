@@ -153,8 +153,8 @@ namespace RalreLia.Navigation
 
 namespace Core.Consumer.P2P.Payments
 {
-    [Enterprise.Serialization.DataRoot("anomaly")] public class P2PTermsNotAcceptedAnomaly : Core.Anomalies.Anomaly { }
-    [Enterprise.Serialization.DataRoot("anomaly")] public class P2PTermsAcceptedExceptionAnomaly : Core.Anomalies.Anomaly { }
+    [global::Enterprise.Serialization.DataRoot("anomaly")] public class P2PTermsNotAcceptedAnomaly : Core.Anomalies.Anomaly { }
+    [global::Enterprise.Serialization.DataRoot("anomaly")] public class P2PTermsAcceptedExceptionAnomaly : Core.Anomalies.Anomaly { }
 }
 
 namespace RalreLia.SendMoney

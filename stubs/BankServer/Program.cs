@@ -51,6 +51,7 @@ namespace BankServer
             SendMoneyEndpoints.Map(app, bank);
             DepositEndpoints.Map(app, bank);
             LocationEndpoints.Map(app, bank);
+            AlertEndpoints.Map(app, bank);
             return app;
         }
 

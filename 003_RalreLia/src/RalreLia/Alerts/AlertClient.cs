@@ -14,7 +14,7 @@ namespace RalreLia.Alerts
 {
     #region Nested Types
 
-    internal class AlertClient : ApiClientBase
+    internal partial class AlertClient : ApiClientBase
     {
         #region Constructors
 

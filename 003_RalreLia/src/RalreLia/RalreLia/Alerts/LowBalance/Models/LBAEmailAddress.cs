@@ -10,7 +10,7 @@ namespace RalreLia.Alerts.LowBalance.Models
     /// <summary>
     /// LBA email address.
     /// </summary>
-    public class LBAEmailAddress : INotifyPropertyChanged
+    public partial class LBAEmailAddress : INotifyPropertyChanged
     {
         PropertyChangedEventHandler _propertyChanged;
         string _address;

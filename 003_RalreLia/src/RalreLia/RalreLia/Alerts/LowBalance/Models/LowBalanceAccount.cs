@@ -13,7 +13,7 @@ namespace RalreLia.Alerts.LowBalance.Models
     /// <summary>
     /// Low balance account.
     /// </summary>
-    public class LowBalanceAccount : INotifyPropertyChanged
+    public partial class LowBalanceAccount : INotifyPropertyChanged
     {
         PropertyChangedEventHandler _propertyChanged;
 
@@ -74,6 +74,7 @@ namespace RalreLia.Alerts.LowBalance.Models
         /// </summary>
         public string AccountNickName
         {
+            get { return _accountNickName; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _accountNickName = value; OnPropertyChanged(); }
         }
@@ -141,6 +142,7 @@ namespace RalreLia.Alerts.LowBalance.Models
 
         public string AccountStatusText
         {
+            get { return _AccountStatusText; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _AccountStatusText = value; OnPropertyChanged(); }
         }
@@ -161,6 +163,7 @@ namespace RalreLia.Alerts.LowBalance.Models
         /// <value>The alert text.</value>
         public string AlertText
         {
+            get { return _alertText; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _alertText = value; OnPropertyChanged(); }
         }
@@ -210,6 +213,7 @@ namespace RalreLia.Alerts.LowBalance.Models
         /// <value>The account selection command.</value>
         public AsyncCommand<string> AccountSelectionCommand
         {
+            get { return _accountSelectionCommand; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _accountSelectionCommand = value; OnPropertyChanged(); }
         }
@@ -220,6 +224,7 @@ namespace RalreLia.Alerts.LowBalance.Models
         /// <value>The switch changed command.</value>
         public AsyncCommand<ExtendedSwitchStateChangedEventArgs> SwitchChnagedCommand
         {
+            get { return _switchChangedCommand; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _switchChangedCommand = value; OnPropertyChanged(); }
         }

@@ -40,6 +40,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         ObservableCollection<LowBalanceAccount> lbaAccounts;
         public ObservableCollection<LowBalanceAccount> LBAAccounts
         {
+            get { return this.lbaAccounts; }
             set
             {
                 this.lbaAccounts = value;
