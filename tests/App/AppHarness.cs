@@ -30,6 +30,7 @@ namespace Tests.App
 			Xamarin.Essentials.Preferences.Clear();
 			Environment.SetEnvironmentVariable("RALRELIA_BASEURL", bankUrl);
 			Device.SetMainThread();
+			SynchronizationContext.SetSynchronizationContext(Device.MainThreadSynchronizationContext);   // as on the host's thread: what a tap starts continues on the main queue
 			var app = new RalreLia.App();
 			Pump(() => app.VisiblePage != null);
 			return app;
