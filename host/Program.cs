@@ -121,6 +121,7 @@ namespace Host
             foreach (var e in page.VisibleDescendants())
             {
                 if (e is Button b && (b.Text == text || Named(b, text))) { b.SendClicked(); return true; }
+                if (e is ImageButton ib && Named(ib, text)) { ib.SendClicked(); return true; }
                 if (e is ListView list)
                     for (int i = 0; i < list.ItemCells.Count; i++)
                         if (CellText(list.ItemCells[i]) == text) { list.NotifyRowTapped(i); return true; }
@@ -151,6 +152,7 @@ namespace Host
                 {
                     case Label l when !string.IsNullOrEmpty(l.DisplayText): Console.WriteLine(indent + l.DisplayText); break;
                     case Button b: Console.WriteLine(indent + "[" + b.Text + "]"); break;
+                    case ImageButton ib when ib.AutomationId != null || ib.Source is FileImageSource { File: not null }: Console.WriteLine(indent + "<" + (ib.AutomationId ?? System.IO.Path.GetFileName(((FileImageSource)ib.Source).File)) + ">"); break;
                     case Entry en: Console.WriteLine(indent + (NameOf(en) ?? en.AutomationId) + ": " + (string.IsNullOrEmpty(en.Text) ? "(" + en.Placeholder + ")" : en.IsPassword ? new string('*', en.Text.Length) : en.Text)); break;
                     case InputView iv: Console.WriteLine(indent + (NameOf(iv) ?? iv.AutomationId) + ": " + (string.IsNullOrEmpty(iv.Text) ? "(" + iv.Placeholder + ")" : iv.Text)); break;
                     case ListView list:

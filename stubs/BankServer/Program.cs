@@ -52,6 +52,7 @@ namespace BankServer
             DepositEndpoints.Map(app, bank);
             LocationEndpoints.Map(app, bank);
             AlertEndpoints.Map(app, bank);
+            AdEndpoints.Map(app, bank);
             return app;
         }
 

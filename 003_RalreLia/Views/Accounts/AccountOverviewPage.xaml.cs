@@ -25,6 +25,12 @@ namespace RalreLia.Pages
             });
         }
 
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            _ = RalreLia.Advertisements.AccountsAllViewModel.Load(Announcements, AdTiles);
+        }
+
         void AccountList_ItemTapped(object sender, ItemTappedEventArgs e)
         {
             if (e.Item is BankAccount account) (BindingContext as AccountOverviewPageViewModel)?.SelectCommand.ExecuteAsync(account);

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Prism.Navigation;
-using RalreLia.DialogService;
 using RalreLia.Helpers;
 using Xamarin.Essentials;
 using Xamarin.Forms;

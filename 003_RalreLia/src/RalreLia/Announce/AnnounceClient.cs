@@ -14,7 +14,7 @@ namespace RalreLia.Announce
 {
     #region Nested Types
 
-    internal class AnnounceClient : ApiClientBase
+    internal partial class AnnounceClient : ApiClientBase
     {
         #region Constructors
 
