@@ -125,6 +125,9 @@ namespace Host
                 if (e is ListView list)
                     for (int i = 0; i < list.ItemCells.Count; i++)
                         if (CellText(list.ItemCells[i]) == text) { list.NotifyRowTapped(i); return true; }
+                if (e is Syncfusion.ListView.XForms.SfListView sf)   // a row of an SfListView, by one of its labels
+                    for (int i = 0; i < sf.ItemViews.Count; i++)
+                        if (sf.ItemViews[i].VisibleDescendants().OfType<Label>().Any(l => l.DisplayText == text)) { sf.NotifyItemTapped(i); return true; }
                 if (e is TableView table && table.Root.SelectMany(s => s).OfType<TextCell>().FirstOrDefault(c => c.Text == text) is TextCell cell) { cell.Command?.Execute(cell.CommandParameter); return true; }
                 if (e is View v && (Text(v) == text || Named(v, text)))
                 {

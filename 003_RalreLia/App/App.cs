@@ -80,6 +80,7 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyPaymentDonePage, RalreLia.SendMoney.ViewModels.SendMoneyPaymentDonePageViewModel>("SendMoneySuccessPage");
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyPaymentHistoryPage, RalreLia.SendMoney.ViewModels.SendMoneyPaymentHistoryViewModel>("SendMoneyHistory");
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyViewPaymentDetailsPage, RalreLia.SendMoney.ViewModels.SendMoneyViewPaymentDetailsViewModel>("SendMoneyDetail");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyContactProfilePage, RalreLia.SendMoney.ViewModels.SendMoneyContactViewModel>("AddContact");
             // issue 15: mobile check deposit
             containerRegistry.RegisterForNavigation<RalreLia.Views.Deposits.DepositsPage, RalreLia.Deposits.DepositsPageViewModel>("DepositsPage");
             // issue 21: branch and ATM locations

@@ -1575,3 +1575,17 @@ namespace RalreLia.SendMoney
         }
     }
 }
+
+namespace RalreLia.SendMoney
+{
+    using System.Threading.Tasks;
+    using Core.Consumer.P2P.Recipients;
+    using Enterprise.ServiceModel;
+
+    partial class SendMoneyClient
+    {
+        // Adds a contact, or saves the one with the contact's id; the bank checks the name, e-mail and mobile number.
+        public Task<Ack<Recipient>> SaveRecipientAsync(Recipient recipient)
+            => Call<Ack<Recipient>>(string.IsNullOrEmpty(recipient.Id) ? "recipients/add" : "recipients/update", recipient);
+    }
+}

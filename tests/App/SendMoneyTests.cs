@@ -129,6 +129,54 @@ namespace Tests.App
 			Assert.Equal(60m, latest.Amount);
 		}
 
+		// Fills the contact page's entries (the ones given) and saves.
+		static void SaveContact(Page page, string first = null, string last = null, string email = null, string phone = null)
+		{
+			foreach (var (name, text) in new[] { ("FirstName", first), ("LastName", last), ("Email", email), ("Phone", phone) })
+				if (text != null) page.FindByName<Entry>(name).Text = text;
+			Button(page, "Save").SendClicked();
+		}
+
+		[Fact]
+		public void AContactIsViewedFromTheOverviewEditedAndAnotherAdded()
+		{
+			using var bank = StartBank(out string url);
+			var app = OpenOverview(url);
+			app.VisiblePage.FindByName<SfListView>("ContactList").NotifyItemTapped(1);
+			Assert.True(Pump(() => app.VisiblePage is SendMoneyContactProfilePage && Labels(app.VisiblePage).Contains("Tom Baker")));
+			Assert.Equal(new[] { "Tom Baker", " PHONE :", "2175550163" }, Labels(app.VisiblePage));
+			Button(app.VisiblePage, "Edit").SendClicked();
+			SaveContact(app.VisiblePage, email: "tom.baker@mail.example");
+			Assert.True(Pump(() => Labels(app.VisiblePage).Contains("Contact saved.")));
+			Assert.Equal(new[] { "Tom Baker", " PHONE :", "2175550163", "tom.baker@mail.example", "Contact saved." }, Labels(app.VisiblePage));
+			app.MainPage.SendBackButtonPressed();
+			Assert.True(Pump(() => app.VisiblePage is SendMoneyOverviewPage));
+			Button(app.VisiblePage, "Add contact").SendClicked();
+			Assert.True(Pump(() => app.VisiblePage is SendMoneyContactProfilePage));
+			SaveContact(app.VisiblePage, "Ann", "Lee", phone: "(217) 555-0199");
+			Assert.True(Pump(() => Labels(app.VisiblePage).Contains("Contact added.")));
+			Assert.Equal(new[] { "Ann Lee", " PHONE :", "2175550199", "Contact added." }, Labels(app.VisiblePage));
+			var contacts = new RalreLia.SendMoney.SendMoneyClient().GetNewP2PContactsAsync();
+			Assert.True(Pump(() => contacts.IsCompleted));
+			Assert.Equal(new[] { "Maria Garcia maria.garcia@mail.example", "Tom Baker tom.baker@mail.example 2175550163", "Ann Lee 2175550199" },
+				contacts.Result.Contacts.Select(c => string.Join(" ", new[] { c.GivenName, c.Surname, c.EmailAddress, c.Phone?.Number }.Where(x => x != null))));
+		}
+
+		[Theory]
+		[InlineData("ann.lee@mail", null, "The e-mail address is not valid.")]
+		[InlineData(null, "555-0199", "The mobile number must have 10 digits.")]
+		public void AMalformedContactIsRefused(string email, string phone, string error)
+		{
+			using var bank = StartBank(out string url);
+			var app = OpenOverview(url);
+			Button(app.VisiblePage, "Add contact").SendClicked();
+			Assert.True(Pump(() => app.VisiblePage is SendMoneyContactProfilePage));
+			SaveContact(app.VisiblePage, "Ann", "Lee", email, phone);
+			Assert.True(Pump(() => Labels(app.VisiblePage).Contains(error)));
+			Assert.Contains(app.VisiblePage.VisibleDescendants().OfType<Button>(), b => b.Text == "Save");
+			Answer("OK");
+		}
+
 		[Fact]
 		public void TheOverviewShowsContactsAndRecentPaymentsOnceTheTermsAreAccepted()
 		{

@@ -9,18 +9,21 @@ namespace RalreLia.SendMoney.Views
         public static readonly BindableProperty ContactNameProperty = BindableProperty.Create("ContactName", typeof(string), typeof(SendMoneyContactView), null);
         public string ContactName
         {
+            get { return (string)GetValue(ContactNameProperty); }
             set { SetValue(ContactNameProperty, value); }
         }
 
         public static readonly BindableProperty ContactPhoneProperty = BindableProperty.Create("ContactPhone", typeof(string), typeof(SendMoneyContactView), null);
         public string ContactPhone
         {
+            get { return (string)GetValue(ContactPhoneProperty); }
             set { SetValue(ContactPhoneProperty, value); }
         }
 
         public static readonly BindableProperty ContactEmailProperty = BindableProperty.Create("ContactEmail", typeof(string), typeof(SendMoneyContactView), null);
         public string ContactEmail
         {
+            get { return (string)GetValue(ContactEmailProperty); }
             set { SetValue(ContactEmailProperty, value); }
         }
 
@@ -39,6 +42,7 @@ namespace RalreLia.SendMoney.Views
         public static readonly BindableProperty ViewEditCommandProperty = BindableProperty.Create("ViewEditCommand", typeof(AsyncCommand), typeof(SendMoneyContactView), null);
         public AsyncCommand ViewEditCommand
         {
+            get { return (AsyncCommand)GetValue(ViewEditCommandProperty); }
             set { SetValue(ViewEditCommandProperty, value); }
         }
 
