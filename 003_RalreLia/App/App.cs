@@ -56,6 +56,10 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.TermsPage, RalreLia.ViewModels.TermsPageViewModel>("TermsPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.PdfViewerPage, RalreLia.ViewModels.PdfViewerPageViewModel>(Constants.NavigationPdfViewerPage);
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.WebDocumentPage, RalreLia.ViewModels.SytadorPrismWebPageViewModel>(RalreLia.ViewModels.SytadorPrismWebPageViewModel.CONTACT_INFO_UPDATE_PAGE);
+            // issue 22: loan application
+            containerRegistry.RegisterForNavigation<RalreLia.Loans.Views.LoanMenuPage, RalreLia.Loans.Services.LoansPageViewModel>(nameof(RalreLia.Loans.Views.LoanMenuPage));
+            containerRegistry.RegisterForNavigation<RalreLia.Loans.Views.HomeImprovementLoanSelectionPage>(nameof(RalreLia.Loans.Views.HomeImprovementLoanSelectionPage));
+            containerRegistry.RegisterForNavigation<RalreLia.Loans.Views.LoanApplicationPage>(nameof(RalreLia.Loans.Views.LoanApplicationPage));
             // issue 16: debit card management
             containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardMainManagePage, RalreLia.DebitCards.ViewModels.DebitCardMainManageViewModel>(RouteNames.DebitCards.DEBIT_CARD_HOME_PAGE);
             containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardDetailsPage, RalreLia.DebitCards.ViewModels.DebitCardDetailsPageViewModel>(RouteNames.DebitCards.DEBIT_CARD_PROFILE_PAGE);

@@ -26,7 +26,7 @@ namespace Tests.App
 
 		public static RalreLia.App StartApp(string bankUrl)
 		{
-			for (int quiet = 0; quiet < 10; Thread.Sleep(5)) quiet = Device.PumpMainThread() == 0 ? quiet + 1 : 0;   // what the last test left on the queue ends first
+			for (int quiet = 0; quiet < 60; Thread.Sleep(5)) quiet = Device.PumpMainThread() == 0 ? quiet + 1 : 0;   // what the last test left on the queue ends first
 			foreach (var alert in Page.PendingAlerts) alert.Dismiss();
 			Xamarin.Essentials.Preferences.Clear();
 			Environment.SetEnvironmentVariable("RALRELIA_BASEURL", bankUrl);
