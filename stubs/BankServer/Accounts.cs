@@ -22,8 +22,8 @@ namespace BankServer
 
         public static void Map(WebApplication app, Bank bank)
         {
-            app.MapGet("/rest/accounts/summary/", (HttpContext c) => WithCustomer(bank, c, cu => Server.Write(Init(new OnlineSummaryResponse { Success = true }, ("Accounts", Accounts(cu))))));
-            app.MapGet("/rest/accounts/", (HttpContext c) => WithCustomer(bank, c, cu => Server.Write(Init(new AccountSummaryResponse { Success = true }, ("Accounts", Accounts(cu))))));
+            app.MapGet("/rest/accounts/summary/", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(Init(new OnlineSummaryResponse { Success = true }, ("Accounts", Accounts(cu))))));
+            app.MapGet("/rest/accounts/", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(Init(new AccountSummaryResponse { Success = true }, ("Accounts", Accounts(cu))))));
             app.MapGet("/rest/accounts/{id:int}/", (HttpContext c, int id) => WithAccount(bank, c, id, (cu, a) => Server.Write(Init(new AccountResponse { Success = true }, ("Account", ToContract(a))))));
             app.MapPost("/rest/accounts/{id:int}/transactions/search/", async (HttpContext c, int id) =>
             {
@@ -32,14 +32,9 @@ namespace BankServer
             });
         }
 
-        static IResult WithCustomer(Bank bank, HttpContext c, Func<Customer, IResult> then)
-        {
-            var customer = Server.Customer(bank, c.Request);
-            return customer == null ? Results.Unauthorized() : then(customer);
-        }
 
         static IResult WithAccount(Bank bank, HttpContext c, int id, Func<Customer, Account, IResult> then)
-            => WithCustomer(bank, c, cu => cu.Accounts.FirstOrDefault(a => a.Id == id) is Account a ? then(cu, a) : Results.NotFound());
+            => Server.WithCustomer(bank, c, cu => cu.Accounts.FirstOrDefault(a => a.Id == id) is Account a ? then(cu, a) : Results.NotFound());
 
         // The search: pending and/or posted rows, date range, text in the description or the amount, newest first, a page of Max rows after a row id.
         public static TransactionSearchResponse Search(Account account, TransactionSearchCriteria criteria)

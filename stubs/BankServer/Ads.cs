@@ -40,19 +40,14 @@ namespace BankServer
     {
         public static void Map(WebApplication app, Bank bank)
         {
-            app.MapPost("/rest/announce/ads", (HttpContext c) => Signed(bank, c, cu => Server.Write(Current(bank, cu, DateTime.Now))));
+            app.MapPost("/rest/announce/ads", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(Current(bank, cu, DateTime.Now))));
             app.MapPost("/rest/announce/dismiss", async (HttpContext c) =>
             {
                 var request = await Server.Read<PlatformNoticeDismissRequest>(c.Request);
-                return Signed(bank, c, cu => Server.Write(Dismiss(bank, cu, request?.Id, DateTime.Now)));
+                return Server.WithCustomer(bank, c, cu => Server.Write(Dismiss(bank, cu, request?.Id, DateTime.Now)));
             });
         }
 
-        static IResult Signed(Bank bank, HttpContext c, Func<Customer, IResult> then)
-        {
-            var customer = Server.Customer(bank, c.Request);
-            return customer == null ? Results.Unauthorized() : then(customer);
-        }
 
         // The ads running now that the customer has not dismissed, tiles and announcements apart.
         public static AdvertisementsResponse Current(Bank bank, Customer cu, DateTime now)

@@ -92,9 +92,9 @@ namespace BankServer
 
         public static void Map(WebApplication app, Bank bank)
         {
-            app.MapGet("/rest/creditscore/profile/", (HttpContext c) => With(bank, c, cu => Server.Write(Set(new OnlineSummaryResponse { Success = true }, "CreditScoreProfile", Profile(cu)))));
-            app.MapGet("/rest/creditscore/", (HttpContext c) => With(bank, c, cu => Server.Write(Score(cu))));
-            app.MapPost("/rest/creditscore/terms/", (HttpContext c) => With(bank, c, cu =>
+            app.MapGet("/rest/creditscore/profile/", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(Set(new OnlineSummaryResponse { Success = true }, "CreditScoreProfile", Profile(cu)))));
+            app.MapGet("/rest/creditscore/", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(Score(cu))));
+            app.MapPost("/rest/creditscore/terms/", (HttpContext c) => Server.WithCustomer(bank, c, cu =>
             {
                 if (CreditBureau.Fault == "maintenance") return Server.Write(new CreditScoreEnrollmentResponse { Success = true, Code = "SecondaryBackup" });
                 cu.Credit.TermsAccepted = true;
@@ -103,12 +103,12 @@ namespace BankServer
             app.MapPost("/rest/creditscore/enroll/", async (HttpContext c) =>
             {
                 var request = await Server.Read<CreditScoreEnrollmentRequest>(c.Request) ?? new CreditScoreEnrollmentRequest();
-                return With(bank, c, cu => Server.Write(Enroll(cu, request.SSN)));
+                return Server.WithCustomer(bank, c, cu => Server.Write(Enroll(cu, request.SSN)));
             });
             app.MapPost("/rest/creditscore/enroll/code/", async (HttpContext c) =>
             {
                 var request = await Server.Read<CreditScoreEnrollmentRequest>(c.Request) ?? new CreditScoreEnrollmentRequest();
-                return With(bank, c, cu =>
+                return Server.WithCustomer(bank, c, cu =>
                 {
                     if (cu.Credit.Nonce == null || request.Nonce != cu.Credit.Nonce) return Server.Write(Failed("The enrolment has expired. Start again."));
                     cu.Credit.Code = RandomNumberGenerator.GetInt32(100000, 1000000).ToString();
@@ -119,9 +119,9 @@ namespace BankServer
             app.MapPost("/rest/creditscore/enroll/verify/{code}/", async (HttpContext c, string code) =>
             {
                 var request = await Server.Read<CreditScoreEnrollmentRequest>(c.Request) ?? new CreditScoreEnrollmentRequest();
-                return With(bank, c, cu => Server.Write(Verify(cu, request.Nonce, code)));
+                return Server.WithCustomer(bank, c, cu => Server.Write(Verify(cu, request.Nonce, code)));
             });
-            app.MapPost("/rest/creditscore/unenroll/", (HttpContext c) => With(bank, c, cu =>
+            app.MapPost("/rest/creditscore/unenroll/", (HttpContext c) => Server.WithCustomer(bank, c, cu =>
             {
                 if (cu.Credit.EnrolledOn == null) return Server.Write(Failed("You are not enrolled in Score Tracker."));
                 cu.Credit.EnrolledOn = null;
@@ -130,11 +130,6 @@ namespace BankServer
             }));
         }
 
-        static IResult With(Bank bank, HttpContext c, Func<Customer, IResult> then)
-        {
-            var customer = Server.Customer(bank, c.Request);
-            return customer == null ? Results.Unauthorized() : then(customer);
-        }
 
         static CreditScoreEnrollmentResponse Failed(string message) => new CreditScoreEnrollmentResponse { Success = false, Message = message };
 

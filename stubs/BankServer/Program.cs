@@ -86,5 +86,12 @@ namespace BankServer
         {
             return request.Cookies.TryGetValue(SessionCookie, out var token) ? bank.Session(token) : null;
         }
+
+        // Answers for the request's signed-in customer; without a session, 401.
+        public static IResult WithCustomer(Bank bank, HttpContext c, Func<Customer, IResult> then)
+        {
+            var customer = Server.Customer(bank, c.Request);
+            return customer == null ? Results.Unauthorized() : then(customer);
+        }
     }
 }

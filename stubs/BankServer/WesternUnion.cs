@@ -67,12 +67,12 @@ namespace BankServer
             var sends = new ConcurrentDictionary<string, PendingSend>();
             var receives = new ConcurrentDictionary<string, PendingReceive>();
 
-            app.MapGet("/rest/westernunion/profile", (HttpContext c) => With(bank, c, cu => Server.Write(Profile(cu, seed))));
+            app.MapGet("/rest/westernunion/profile", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(Profile(cu, seed))));
 
             app.MapPost("/rest/westernunion/send/validate", async (HttpContext c) =>
             {
                 var request = await Server.Read<SendMoneyTransferRequest>(c.Request);
-                return With(bank, c, cu =>
+                return Server.WithCustomer(bank, c, cu =>
                 {
                     var fail = Validate(cu, seed, request, out var t);
                     if (fail != null) return Server.Write(new SendMoneyTransferResponse { Success = false, Message = fail });
@@ -88,7 +88,7 @@ namespace BankServer
             app.MapPost("/rest/westernunion/send/complete", async (HttpContext c) =>
             {
                 var request = await Server.Read<SendMoneyTransferRequest>(c.Request);
-                return With(bank, c, cu =>
+                return Server.WithCustomer(bank, c, cu =>
                 {
                     string nonce = Get<string>(request, "Nonce");
                     if (nonce == null || !sends.TryGetValue(nonce, out var p) || p.Customer != cu)
@@ -115,7 +115,7 @@ namespace BankServer
             app.MapPost("/rest/westernunion/receive/search", async (HttpContext c) =>
             {
                 var request = await Server.Read<ReceiveMoneySearchRequest>(c.Request) ?? new ReceiveMoneySearchRequest();
-                return With(bank, c, cu =>
+                return Server.WithCustomer(bank, c, cu =>
                 {
                     WuTransfer t;
                     lock (seed) t = seed.Transfers.FirstOrDefault(x => x.Mtcn == request.MTCN?.Replace("-", "").Trim());
@@ -132,7 +132,7 @@ namespace BankServer
             app.MapPost("/rest/westernunion/receive/complete", async (HttpContext c) =>
             {
                 var request = await Server.Read<ReceiveMoneyTransferRequest>(c.Request);
-                return With(bank, c, cu =>
+                return Server.WithCustomer(bank, c, cu =>
                 {
                     if (request?.Nonce == null || !receives.TryRemove(request.Nonce, out var p) || p.Customer != cu)
                         return Server.Write(new CompleteReceiveMoneyTransferResponse { Success = false, Message = "This transfer has expired. Please search again." });
@@ -155,7 +155,7 @@ namespace BankServer
             app.MapPost("/rest/westernunion/membership/add", async (HttpContext c) =>
             {
                 var request = await Server.Read<AddMembershipRequest>(c.Request);
-                return With(bank, c, cu =>
+                return Server.WithCustomer(bank, c, cu =>
                 {
                     string number = Get<string>(request, "Number")?.Replace(" ", "");
                     if (number == null || number.Length != 9 || !number.All(char.IsDigit))
@@ -170,7 +170,7 @@ namespace BankServer
             app.MapPost("/rest/westernunion/membership/verify", async (HttpContext c) =>
             {
                 var request = await Server.Read<VerifyMembershipRequest>(c.Request);
-                return With(bank, c, cu =>
+                return Server.WithCustomer(bank, c, cu =>
                 {
                     if (cu.WesternUnionCard == null || request?.Number != cu.WesternUnionCard || !Same(request.GivenName, cu.FirstName) || !Same(request.Surname, cu.LastName))
                         return Server.Write(new VerifyMembershipResponse { Success = false, Message = "The card holder's name does not match this card." });
@@ -179,7 +179,7 @@ namespace BankServer
                 });
             });
 
-            app.MapPost("/rest/westernunion/membership/remove", (HttpContext c) => With(bank, c, cu =>
+            app.MapPost("/rest/westernunion/membership/remove", (HttpContext c) => Server.WithCustomer(bank, c, cu =>
             {
                 if (cu.WesternUnionCard == null) return Server.Write(new RemoveMembershipResponse { Success = false, Message = "No card is on file." });
                 cu.WesternUnionCard = null;
@@ -253,11 +253,6 @@ namespace BankServer
         static bool Same(string a, string b) => string.Equals(a?.Trim(), b?.Trim(), StringComparison.OrdinalIgnoreCase) && !string.IsNullOrWhiteSpace(a);
         static string Token() => Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
 
-        static IResult With(Bank bank, HttpContext c, Func<Customer, IResult> then)
-        {
-            var customer = Server.Customer(bank, c.Request);
-            return customer == null ? Results.Unauthorized() : then(customer);
-        }
 
         static WuSeed Load()
         {
