@@ -18,8 +18,6 @@ namespace Tests.App
 		static RalreLia.App Open(string url, bool acceptTerms = true)
 		{
 			var app = StartApp(url);
-			// The app's awaits come back to the main thread the test pumps.
-			System.Threading.SynchronizationContext.SetSynchronizationContext(Device.MainThreadSynchronizationContext);
 			SignIn(app.VisiblePage, "jdoe", "Sytador#2024");
 			Assert.True(Pump(() => app.VisiblePage is RalreLia.MainMenuPage));
 			var menu = app.VisiblePage.VisibleDescendants().OfType<ListView>().Single();

@@ -13,7 +13,6 @@ namespace Tests.App
 		static RalreLia.App Open(string url)
 		{
 			var app = StartApp(url);
-			System.Threading.SynchronizationContext.SetSynchronizationContext(Device.MainThreadSynchronizationContext);
 			SignIn(app.VisiblePage, "jdoe", "Sytador#2024");
 			Assert.True(Pump(() => app.VisiblePage is RalreLia.MainMenuPage));
 			var menu = app.VisiblePage.VisibleDescendants().OfType<ListView>().Single();
