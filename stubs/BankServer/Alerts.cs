@@ -35,9 +35,7 @@ namespace BankServer
 
         static IResult With(Bank bank, HttpContext c, Func<Customer, IResult> then)
         {
-            var customer = Server.Customer(bank, c.Request);
-            if (customer == null) return Results.Unauthorized();
-            lock (customer) return then(customer);
+            return Server.WithCustomer(bank, c, customer => { lock (customer) return then(customer); });
         }
 
         static bool Eligible(Account a) => a.Type == "Checking" || a.Type == "Savings";

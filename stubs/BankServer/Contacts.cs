@@ -50,8 +50,8 @@ namespace BankServer
                 return Signed(bank, context, c => SaveEmail(c, email));
             });
 
-            app.MapPost("/rest/contacts/countries", (HttpContext context) => Server.Customer(bank, context.Request) == null ? Results.Unauthorized()
-                : Server.Write(new CountryCodesResponse { Success = true, StatusCode = 200, Codes = new CountryDialingCodeCollection(bank.CountryCodes) }));
+            app.MapPost("/rest/contacts/countries", (HttpContext context) => Server.WithCustomer(bank, context, _ =>
+                Server.Write(new CountryCodesResponse { Success = true, StatusCode = 200, Codes = new CountryDialingCodeCollection(bank.CountryCodes) })));
 
             app.MapPost("/rest/contacts/phone", async (HttpContext context) =>
             {
@@ -80,9 +80,7 @@ namespace BankServer
 
         static IResult Signed(Bank bank, HttpContext context, Func<Customer, ContactsResponse> work)
         {
-            var customer = Server.Customer(bank, context.Request);
-            if (customer == null) return Results.Unauthorized();
-            lock (customer) return Server.Write(work(customer));
+            return Server.WithCustomer(bank, context, customer => { lock (customer) return Server.Write(work(customer)); });
         }
 
         static ContactsResponse Contacts(Customer c, bool success, string message, int status = 200)

@@ -54,11 +54,7 @@ namespace BankServer
 
         static IResult Signed(Bank bank, HttpContext c, Func<Customer, Ack> work)
         {
-            var customer = Server.Customer(bank, c.Request);
-            if (customer == null) return Results.Unauthorized();
-            Ack response;
-            lock (customer) response = work(customer);
-            return Server.Write(response);
+            return Server.WithCustomer(bank, c, customer => { lock (customer) return Server.Write(work(customer)); });
         }
 
         // A refusal: answered like the other endpoints, success false with the status and the reason in the body.

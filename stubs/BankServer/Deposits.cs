@@ -62,9 +62,7 @@ namespace BankServer
 
         static IResult Signed(Bank bank, HttpContext c, Func<Customer, object> work)
         {
-            var customer = Server.Customer(bank, c.Request);
-            if (customer == null) return Results.Unauthorized();
-            lock (customer) return Server.Write(work(customer));
+            return Server.WithCustomer(bank, c, customer => { lock (customer) return Server.Write(work(customer)); });
         }
 
         static Ack Refuse(string message) => new Ack { Success = false, Message = message };
