@@ -93,6 +93,8 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.Views.Alerts.LowBalanceOverviewPage, RalreLia.Alerts.LowBalance.ViewModels.LowBalanceOverviewPageViewModel>(RalreLia.Alerts.LowBalance.ViewModels.LowBalanceOverviewPageViewModel.PageName);
             containerRegistry.RegisterForNavigation<RalreLia.Alerts.LowBalance.Views.LowBalanceSetupPage, RalreLia.Alerts.LowBalance.ViewModels.LowBalanceSetupPageViewModel>(RalreLia.Alerts.LowBalance.ViewModels.LowBalanceSetupPageViewModel.PageName);
             containerRegistry.RegisterForNavigation<RalreLia.Alerts.LowBalance.Views.NoVerifiedEmailPage, RalreLia.Alerts.LowBalance.ViewModels.NoVerifiedEmailPageViewModel>("NoVerifiedEmailPage");
+            // issue 23: the send-on date picker the send-money schedule view model presents (ViewNames.DeliveryDatePickerView)
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneySendOnDateSelectionPage, RalreLia.SendMoney.ViewModels.SendMoneySendOnDateSelectionPageViewModel>("SendMoneySendOnDateSelectionPage");
         }
 
         protected override void OnInitialized()

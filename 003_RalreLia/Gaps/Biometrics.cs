@@ -152,3 +152,9 @@ namespace RalreLia.BioMetrics
 {
     public partial class BiometricItem : ObservableObject { }
 }
+
+namespace RalreLia.Authentication.Offers
+{
+    // What the biometric activation delegate carries (its raisers pass it empty).
+    public class ActivateBioMetricsEventArgs : EventArgs { }
+}

@@ -46,11 +46,6 @@ namespace RalreLia.Authentication
     }
 }
 
-namespace RalreLia.Authentication.ContactInformation.Models
-{
-    public enum EmailCount { NewEmail, OneEmail, SeveralEmails }
-}
-
 namespace RalreLia.Authentication.ContactInformation
 {
     public static class ContactInfoExtensions
@@ -91,7 +86,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
             if (response == null || !response.Success || ListofEmail == null) return;
             _emails = response.Emails;
             _phones = response.Phones;
-            numEmails = _emails.Count > 1 ? EmailCount.SeveralEmails : EmailCount.OneEmail;
+            numEmails = _emails.Count > 1 ? EmailCount.Multiple_Email : EmailCount.One_Email;
             numPhones = _phones.Count > 1 ? PhoneCount.Multiple_Phone : _phones.Count == 1 ? PhoneCount.One_Phone : PhoneCount.No_Phone;
             ListofEmail.Children.Clear();
             foreach (var email in _emails)

@@ -1589,3 +1589,18 @@ namespace RalreLia.SendMoney
             => Call<Ack<Recipient>>(string.IsNullOrEmpty(recipient.Id) ? "recipients/add" : "recipients/update", recipient);
     }
 }
+
+namespace RalreLia.SendMoney.ViewModels
+{
+    public static class SendMoneySendOnDateSelection
+    {
+        extension(SendMoneySendOnDateSelectionPageViewModel viewModel)
+        {
+            // A day the bank's calendar restricts cannot be a send-on date (as in the transfers' DateSelectionPage).
+            public void MonthCellLoaded(Syncfusion.SfCalendar.XForms.MonthCellLoadedEventArgs e)
+            {
+                if (RalreLia.Calendar.Views.BankingManager.RestrictedDateList?.Contains(e.Date.Date) == true) e.IsDisabled = true;
+            }
+        }
+    }
+}

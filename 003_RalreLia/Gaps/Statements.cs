@@ -7,6 +7,9 @@ using RalreLia.Services;
 
 namespace Bank.Online.Foundation { }
 namespace RalreLia.BlockingPopupWindows { }
+namespace RalreLia.Extensions { }
+namespace RalreLia.SecurePin.SecurityPin { }
+namespace RalreLia.ViewModels.Popups { }
 
 namespace RalreLia.Statements
 {

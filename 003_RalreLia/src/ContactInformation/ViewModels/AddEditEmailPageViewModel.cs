@@ -253,7 +253,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         /// <param name="_CustomerEmailAddress">The customer email address.</param>
         public void SetEmailEditState(Models.EmailCount _numEmail, IEmailAddress _CustomerEmailAddress)
         {
-            if (_numEmail == EmailCount.OneEmail)
+            if (_numEmail == EmailCount.One_Email)
             {
                 DeleteEmailButtonStyle = (Style)Application.Current.Resources[StyleKeys.ButtonRedTransparentBackgroundStyle];
 
@@ -268,13 +268,13 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
                     IsCannotDeleteEmailMessageVisible = false;
                 }
             }
-            else if (_numEmail == EmailCount.SeveralEmails)
+            else if (_numEmail == EmailCount.Multiple_Email)
             {
                 DeleteEmailButtonStyle = (Style)Application.Current.Resources[StyleKeys.ButtonRedTransparentBackgroundStyle];
                 IsEmailEditable = true;
                 IsCannotDeleteEmailMessageVisible = false;
             }
-            else if (_numEmail == EmailCount.NewEmail)
+            else if (_numEmail == EmailCount.No_Email)
             {
                 DeleteEmailButtonStyle = (Style)Application.Current.Resources[StyleKeys.CancelEmailButtonStyle];
                 IsEmailEditable = true;

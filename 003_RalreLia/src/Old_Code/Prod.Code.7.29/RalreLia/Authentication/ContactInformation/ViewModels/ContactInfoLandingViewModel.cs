@@ -58,7 +58,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
             await NavigationService.NavigateAsync("AddEmail", new NavigationParameters()
             {
                 { "response", null },
-                { "count", EmailCount.NewEmail },
+                { "count", EmailCount.No_Email },
             }
 );
         }
