@@ -28,6 +28,7 @@ namespace RalreLia.WesternUnion
 
         public string PhoneNumber
         {
+            get { return phoneNumber; }
             set
             {
                 phoneNumber = value;

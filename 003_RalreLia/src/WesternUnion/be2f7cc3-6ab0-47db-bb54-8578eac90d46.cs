@@ -2,7 +2,7 @@ using System;
 
 namespace RalreLia.WesternUnion
 {
-    public class Accounts
+    public partial class Accounts
     {
         string accountName = string.Empty;
         int reference = 0;

@@ -2,7 +2,7 @@ using Bank.Online.Contacts;
 
 namespace RalreLia.WesternUnion
 {
-    public class Addresses
+    public partial class Addresses
     {
         string address_id = string.Empty;
         string addressName = string.Empty;
@@ -48,6 +48,7 @@ namespace RalreLia.WesternUnion
 
         public string City
         {
+            get { return city; }
             set
             {
                 city = value;
@@ -56,6 +57,7 @@ namespace RalreLia.WesternUnion
 
         public string State
         {
+            get { return state; }
             set
             {
                 state = value;
@@ -80,6 +82,7 @@ namespace RalreLia.WesternUnion
 
         public string PostalCode
         {
+            get { return postalCode; }
             set
             {
                 postalCode = value;
@@ -88,6 +91,7 @@ namespace RalreLia.WesternUnion
 
         public string Country
         {
+            get { return country; }
             set
             {
                 country = value;

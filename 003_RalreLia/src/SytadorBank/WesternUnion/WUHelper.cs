@@ -89,7 +89,7 @@ namespace RalreLia.WesternUnion
         }
     }
 
-    public class States
+    public partial class States
     {
         private string _key;
         private DestinationRegion _destinationRegion;
@@ -104,7 +104,7 @@ namespace RalreLia.WesternUnion
         }
     }
 
-    public class Country
+    public partial class Country
     {
         private string _key;
         private DestinationRegion _destinationRegion;
@@ -120,7 +120,7 @@ namespace RalreLia.WesternUnion
         }
     }
 
-    public class City
+    public partial class City
     {
         private string _key;
         private bool _isEmpty;

@@ -4,7 +4,7 @@ using Bank.Online.Geography;
 
 namespace Bank.Online.WesternUnion {
 [DataRootAttribute("place")]
-public class DestinationPlace : PlaceDetail {
+public partial class DestinationPlace : PlaceDetail {
   
   [DataProperty("constraints", DataSetType.Key, default(DataSetType))]
   public MoneyTransferConstraints Constraints {

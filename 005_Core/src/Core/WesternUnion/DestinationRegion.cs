@@ -5,7 +5,7 @@ using Bank.Online.Geography;
 
 namespace Bank.Online.WesternUnion {
 [DataRootAttribute("region")]
-public class DestinationRegion : RegionDetail {
+public partial class DestinationRegion : RegionDetail {
   
   public string DisplayName {
     get;

@@ -4,7 +4,7 @@ using Enterprise.Serialization;
 
 namespace Bank.Online.WesternUnion {
 [DataRootAttribute("response")]
-public class DestinationRegionResponse : Ack {
+public partial class DestinationRegionResponse : Ack {
   
   [DataProperty("region", DataSetType.Key, default(DataSetType))]
   public DestinationRegion Region {

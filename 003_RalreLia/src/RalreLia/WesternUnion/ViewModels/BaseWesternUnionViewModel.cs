@@ -6,7 +6,7 @@ using Xamarin.Forms;
 
 namespace RalreLia.WesternUnion.ViewModels
 {
-    public abstract class BaseWesternUnionViewModel : System.ComponentModel.INotifyPropertyChanged
+    public abstract partial class BaseWesternUnionViewModel : System.ComponentModel.INotifyPropertyChanged
     {
         private INavigation navigation;
 
@@ -26,6 +26,8 @@ namespace RalreLia.WesternUnion.ViewModels
             if (PropertyChanged != null)
                 PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
+
+        protected BaseWesternUnionViewModel() { }
 
         protected BaseWesternUnionViewModel(INavigation nav)
         {
