@@ -56,6 +56,8 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.TermsPage, RalreLia.ViewModels.TermsPageViewModel>("TermsPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.PdfViewerPage, RalreLia.ViewModels.PdfViewerPageViewModel>(Constants.NavigationPdfViewerPage);
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.WebDocumentPage, RalreLia.ViewModels.SytadorPrismWebPageViewModel>(RalreLia.ViewModels.SytadorPrismWebPageViewModel.CONTACT_INFO_UPDATE_PAGE);
+            // issue 22: my rewards
+            containerRegistry.RegisterForNavigation<RalreLia.MyRewards.Views.MyRewardsSummaryPage, RalreLia.MyRewards.ViewModels.MyRewardsSummaryPageViewModel>("MyRewardsSummaryPage");
             // issue 22: loan application
             containerRegistry.RegisterForNavigation<RalreLia.Loans.Views.LoanMenuPage, RalreLia.Loans.Services.LoansPageViewModel>(nameof(RalreLia.Loans.Views.LoanMenuPage));
             containerRegistry.RegisterForNavigation<RalreLia.Loans.Views.HomeImprovementLoanSelectionPage>(nameof(RalreLia.Loans.Views.HomeImprovementLoanSelectionPage));
@@ -137,6 +139,8 @@ namespace RalreLia
             Resources["BlueTextStyle"] = Styled<Button>((Button.TextColorProperty, Color.FromHex("#0B3D5C")), (VisualElement.BackgroundColorProperty, Color.Transparent));
             Resources["blackButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.Black), (Button.TextColorProperty, Color.White));
             Resources["whiteButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.White), (Button.TextColorProperty, Color.Black));
+            // issue 22: my rewards
+            Resources["TELRETORBlue"] = Color.FromHex("#0B3D5C");
             // issue 16: debit card management
             Resources["DebitCardAlertPopupPositiveButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.FromHex("#EDEEF9")), (Button.TextColorProperty, primary));
             Resources[Constants.StylesKeys.GREY_LITERAL_COLOR] = "#9B9B9B";

@@ -81,7 +81,7 @@ namespace RalreLia
                 new MainMenuItem("Security", Constants.SVGSecurity, AutomationLabelResources.MainMenu_Security, "ForgotPasswordChangePasswordPage"),
                 new MainMenuItem("Fingerprint Sign On", Constants.SVGSecurity, "MainMenu_FingerprintSignOn", "BiometricSecurityPage"),
                 new MainMenuItem("Loan Application", Constants.SVGLoanApplication, AutomationLabelResources.MainMenu_LoanApplication, "LoanMenuPage"),
-                new MainMenuItem("My Rewards", Constants.SVGMyRewards, AutomationLabelResources.MainMenu_MyRewards),
+                new MainMenuItem("My Rewards", Constants.SVGMyRewards, AutomationLabelResources.MainMenu_MyRewards, "MyRewardsSummaryPage"),
                 new MainMenuItem("Credit Score", Constants.SVGStatements, "MainMenu_CreditScore", RalreLia.CreditScore.PageNames.CreditScorePage),
                 new MainMenuItem("About", Constants.SVGQuestionSquare, AutomationLabelResources.MainMenu_AboutThisApp, "AboutUsPage"),
                 new MainMenuItem("Terms", Constants.SVGCopyPaste, AutomationLabelResources.MainMenu_TermsAndConditions, "TermsPage"),

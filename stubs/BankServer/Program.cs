@@ -53,6 +53,7 @@ namespace BankServer
             LocationEndpoints.Map(app, bank);
             AlertEndpoints.Map(app, bank);
             AdEndpoints.Map(app, bank);
+            RewardsEndpoints.Map(app, bank);
             return app;
         }
 

@@ -15,5 +15,7 @@ namespace RalreLia.MyRewards.Models
             get => _name;
             set => _name = value;
         }
+
+        public override string ToString() => Id;
     }
 }

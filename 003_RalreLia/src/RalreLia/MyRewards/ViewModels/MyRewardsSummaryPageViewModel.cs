@@ -295,7 +295,7 @@ namespace RalreLia.MyRewards.ViewModels
             {
                 Title = "Summary";
                 IsLoaded = false;
-                client = new AccountRewardsClient(CommonAppSettings.Instance.ServiceClientFactory);
+                client = new AccountRewardsClient();
                 InitializeCommands();
                 IsBusy = true;
                 HideFooterMenu = true;

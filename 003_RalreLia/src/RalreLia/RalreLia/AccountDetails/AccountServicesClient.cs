@@ -29,7 +29,7 @@ namespace RalreLia.AccountServices
     /// <summary>
     /// Client object that has been prepared to handle calls into the API Portfolio, specifically working with Account Rewards services.
     /// </summary>
-    internal class AccountRewardsClient : ApiClientBase
+    internal partial class AccountRewardsClient : ApiClientBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AccountRewardsClient(Page caller = null)

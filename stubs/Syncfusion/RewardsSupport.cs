@@ -1,0 +1,7 @@
+// Stand-in for Syncfusion's TabItemCollection (issue 22, My Rewards): the tab items a view model builds.
+using System.Collections.ObjectModel;
+
+namespace Syncfusion.XForms.TabView
+{
+    public class TabItemCollection : ObservableCollection<SfTabItem> { }
+}
