@@ -152,6 +152,9 @@ namespace RalreLia
     {
         // The memo styles of a payment row (with a memo, without one).
         public Style OptimaDataBlackSmallText { get; } = new Style(typeof(Label)) { Setters = { new Setter { Property = Label.TextColorProperty, Value = Color.Black }, new Setter { Property = Label.FontSizeProperty, Value = 12.0 } } };
+        // The empty-list cells' text style and padding.
+        public Style OptimaHeaderMediumDataText { get; } = new Style(typeof(Label)) { Setters = { new Setter { Property = Label.TextColorProperty, Value = Color.Black }, new Setter { Property = Label.FontSizeProperty, Value = 16.0 } } };
+        public static Thickness ButtonPadding { get; } = new Thickness(16, 8);
         public Style OptimaDataDeactivatedSmallText { get; } = new Style(typeof(Label)) { Setters = { new Setter { Property = Label.TextColorProperty, Value = Color.Gray }, new Setter { Property = Label.FontSizeProperty, Value = 12.0 } } };
     }
 }

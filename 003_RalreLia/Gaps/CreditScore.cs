@@ -433,6 +433,9 @@ namespace RalreLia.CreditScore.ViewModels
         // The range the gauge shows.
         public string ScoreRange => !int.TryParse(creditScoreValue, out int s) ? null : s <= 580 ? "Poor (300-580)" : s < 670 ? "Fair (581-669)" : "Good (670-850)";
 
+        // The tablet page's load on appearing: the same reading.
+        public void LoadData() => Refresh();
+
         // Reads the tracker's data again (after the bureau answered).
         public void Refresh()
         {

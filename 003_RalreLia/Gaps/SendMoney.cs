@@ -1213,6 +1213,8 @@ namespace RalreLia
         public static partial class Navigation { public const string Response = "Response", ErrorStatusPopup = "ErrorStatusPopup"; }
         public static class Error { public const string ErrorMessage = "ErrorMessage", TwoButtonLeftButtonText = "LeftButton", TwoButtonRightButtonText = "RightButton", TwoButtonSelected = "Selected"; }
         public static class SendMoney { public const string RoutePaymentAmount = "SendMoney"; }
+        // The modals the send-to page opens (another app's recipient pages; nothing in this app registers them).
+        public static class PageAccountTransfersScreen { public const string SendMoney_SearchRecipientsPage = "SendMoney_SearchRecipientsPage", SendMoney_AddContacts = "SendMoney_AddContacts", SendMoney_SelectedContacts = "SendMoney_SelectedContacts"; }
     }
 
     public partial class App

@@ -1,5 +1,3 @@
-using RalreLia.Enterprise.Xam.Dialogs;
-using RalreLia.Core.Services.Interfaces;
 using RalreLia.ViewModels;
 using RalreLia.Transfers;
 using Xamarin.CommunityToolkit.ObjectModel;

@@ -21,6 +21,7 @@ using RalreLia.ResourceLibrary;
 
 namespace RalreLia.SendMoney.ViewModels
 {
+	using PaymentStatus = Core.Consumer.P2P.Payments.PaymentStatus;
 	public partial class SendMoneyViewPaymentDetailsViewModel : ViewModelBase
 	{
 		readonly AsyncCommand _closeCommand;

@@ -11,5 +11,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         private readonly AsyncCommand _CancelCommand;
 
         public AsyncCommand CancelCommand { get { return this._CancelCommand; } }
+
+        public ContactInfoLandingMFAViewModel(INavigationService navigationService) : base(navigationService) { }
     }
 }

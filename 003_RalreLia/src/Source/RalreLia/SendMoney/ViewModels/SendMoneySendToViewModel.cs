@@ -10,6 +10,7 @@ using RalreLia.SideMenu.Views;
 using RalreLia.ViewModels;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
+using NavigationParameters = Prism.Navigation.NavigationParameters;
 
 namespace RalreLia.SendMoney.ViewModels
 {
