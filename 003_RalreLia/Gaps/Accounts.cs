@@ -1,26 +1,5 @@
 // Gap: what the account overview and account activity files use that nobody declares.
 [assembly: Xamarin.Forms.Dependency(typeof(RalreLia.Pages.SytadorRootPageviewModel))]
-namespace Enterprise.Constants.Api { }
-namespace Enterprise.Messages.Api.Communication { }
-namespace Enterprise.Portable.Extensions { }
-namespace Enterprise.Portable.Extensions.Encryption { }
-namespace Enterprise.Portable.Logging { }
-namespace Enterprise.Core.XForms.Services.Errors { }
-namespace Bank.Accounts { }
-namespace Enterprise.Client.Banking { }
-namespace Enterprise.Client.Payment { }
-namespace Enterprise.Client.Messenger { }
-namespace Essential.LogOutManager { }
-namespace Bank.Online.Common { }
-namespace Bank.Online.Common.Messages { }
-namespace Bank.Online.Utility.Mobile { }
-namespace Bank.Online.Task { }
-namespace RalreLia.MobileDeposit { }
-namespace RalreLia.Transactions.Headers { }
-namespace RalreLia.Common { }
-namespace RalreLia.Messages { }
-namespace RalreLia.Card { }
-namespace RalreLia.Popups { }
 
 namespace RalreLia
 {

@@ -13,11 +13,6 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
-namespace RalreLia.Platforms { }
-namespace Enterprise.Messages.Api.Mime { }
-
-namespace RalreLia.Models.Advertisements { }
-
 namespace RalreLia.Announce
 {
     partial class AnnounceClient

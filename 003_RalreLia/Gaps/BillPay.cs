@@ -9,12 +9,6 @@ using Enterprise.Serialization;
 using RalreLia.Services;
 using Xamarin.Forms;
 
-namespace RalreLia.Resources.Controls { }
-namespace RalreLia.Utilities { }
-namespace Enterprise.Operations.Common { }
-namespace Enterprise.Location.Common { }
-namespace Lib.Formatting { }
-
 namespace RalreLia.BillPay
 {
     partial class BillPayClient

@@ -15,8 +15,6 @@ using Xamarin.Forms;
 
 [assembly: Dependency(typeof(BiometricsService))]
 
-namespace Enterprise.Applications { }
-
 namespace RalreLia
 {
     public static partial class Constant

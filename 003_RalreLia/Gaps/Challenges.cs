@@ -13,16 +13,6 @@ using Prism.Events;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 
-namespace RalreLia.Helper { }
-namespace RalreLia.Model { }
-namespace RalreLia.Models { }
-namespace RalreLia.Common { }
-namespace RalreLia.Views.OOBE.OOBEStacks { }
-namespace RalreLia.Services.ApiServices { }
-namespace Enterprise.CCI.Servers.Bank.Model.Entity { }
-namespace Enterprise.CCI.Servers.Bank.Model.Service { }
-namespace Common.Extensions { }
-
 namespace RalreLia
 {
     public partial class App
@@ -290,10 +280,6 @@ namespace RalreLia.ViewModels
         protected void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null) => RaisePropertyChanged(propertyName);
     }
 }
-
-namespace RalreLia.Elnefen { }
-namespace RalreLia.Events { }
-namespace RalreLia.Services.Implements { }
 
 namespace RalreLia.SecurityPage
 {

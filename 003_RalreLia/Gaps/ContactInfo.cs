@@ -199,10 +199,6 @@ namespace RalreLia.Styles
     }
 }
 
-
-namespace RalreLia.Authentication.ContactInformation.ScreenPopups.Views { }
-namespace Core.Notification { }
-
 namespace RalreLia.Controls
 {
     // The dialog's panel (filled by subclasses), shown under the title with the buttons.

@@ -20,9 +20,6 @@ using Syncfusion.XForms.Buttons;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 
-namespace Core.ProxyClients.Client { }
-namespace Syncfusion.XForms.Expander { }
-
 namespace Core.Models
 {
     // The phone the edit page receives: a copy of the one on file.
@@ -171,9 +168,6 @@ namespace RalreLia.Authentication.ContactInformation
         }
     }
 }
-
-namespace RalreLia.Authentication.MultifactorAuthenticationPrism { }
-namespace RalreLia.Authentication.Offers { }
 
 namespace RalreLia.Authentication.ContactInformation.Models
 {

@@ -23,20 +23,6 @@ using Xamarin.Forms;
 namespace RalreLia.Common { public static class Enums { } }
 namespace RalreLia.Views { public class MainSplitView : Xamarin.Forms.FlyoutPage { } }
 namespace RalreLia.Managers.Helpers { public static class AnalyticsManager { public static void TrackScreen(string name) { } } }
-namespace RalreLia.Common.Popups { }
-namespace RalreLia.Marketing { }
-namespace RalreLia.MasterData { }
-namespace RalreLia.Validations { }
-namespace RalreLia.Enums { }
-namespace RalreLia.Models.DBIpromise { }
-namespace RalreLia.CreditScore.Views.Interfaces { }
-namespace RalreLia.CreditScore.ViewModels.Interfaces { }
-namespace Bank.Models { }
-namespace Bank.Services { }
-namespace Bank.Telemetry { }
-namespace Bank.Network { }
-namespace Bank.ViewModels { }
-namespace Bank.Views { }
 
 namespace RalreLia.CreditScore
 {

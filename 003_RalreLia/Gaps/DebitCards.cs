@@ -30,31 +30,6 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using DebitCardState = RalreLia.DebitCards.ViewModels.BaseDebitCardViewModel.DebitCardState;
 
-namespace RalreLia.Utilities { }
-namespace RalreLia.DebitCards.Services.Interface { }
-namespace RalreLia.DebitCards.Messages { }
-namespace RalreLia.Enums { }
-namespace RalreLia.Exceptions { }
-namespace RalreLia.CustomRenderers.Labels { }
-namespace RalreLia.Validations { }
-namespace RalreLia.ApplyingFunds.StopPayments.Views { }
-namespace RalreLia.Services.Logging { }
-namespace RalreLia.CallUs { }
-namespace RalreLia.Settings { }
-namespace Core.Chat { }
-namespace Enterprise.Client.Services.Chat { }
-namespace Essential.LogOutManager { }
-namespace Bank.Core { }
-namespace Bank.Core.NCCBanking.Product.Response { }
-namespace Bank.Core.SDCDPBanking { }
-namespace Bank.Core.SDCDPBanking.Authentication { }
-namespace Bank.Online.Authentication.Request { }
-namespace Bank.Online.DebitCard { }
-namespace Bank.Online.Enums { }
-namespace Bank.Services { }
-namespace Enterprise.Portable.DebitCard { }
-namespace Enterprise.ServiceModel.Client { }
-
 namespace RalreLia.DebitCards.Views
 {
     public delegate void DebitCardEnrollNewUserDelegate(object sender, DebitCardEnrollNewUserEventArgs e);

@@ -12,26 +12,6 @@ using RalreLia.Services;
 using ResponsePaging = Enterprise.ServiceModel.ResponsePaging;
 using Xamarin.Forms;
 
-namespace Bank.Mobile.Online.Deposits { }
-namespace Bank.Online.Enums { }
-namespace Bank.Online.Services { }
-namespace Bank.Online.Teams.Streamer { }
-namespace Bank.Online.Teams.Streamer.Note { }
-namespace Enterprise.ServiceModel.Client { }
-namespace RalreLia.Services.Logging { }
-namespace RalreLia.Services.Animation { }
-namespace RalreLia.Services.Animation.Enums { }
-namespace RalreLia.Teams.Streamer { }
-namespace RalreLia.Views.Shared { }
-namespace RalreLia.Enums { }
-namespace RalreLia.Accounts.Overview { }
-namespace RalreLia.Accounts.History { }
-namespace RalreLia.Resources.Styles { }
-namespace RalreLia.CustomRenderers.Labels { }
-namespace RalreLia.CustomRenderers.Zoom { }
-namespace RalreLia.Accounts.AccountTransactions { }
-namespace SkiaSharp { }
-
 namespace RalreLia.Services.Enums
 {
     // The deposit service's message types.

@@ -26,9 +26,6 @@ namespace RalreLia.Interfaces
     public interface IVersionCode { string VersionName { get; } string BuildVersion { get; } string CompileDate { get; } }
 }
 
-namespace RalreLia.Models.Contact { }
-namespace RalreLia.Model { }
-
 namespace RalreLia.Services
 {
     public static class Resources

@@ -1,15 +1,4 @@
 // Gap: the low-balance alerts feature's missing types and the overview view model's other half (issue 21).
-namespace Core.Common.Stores { }
-namespace Core.Common.Stores.FireHydrant { }
-namespace Core.Enterprise.Repository.Attributes { }
-namespace Essential.Diagnostics { }
-namespace RalreLia.Alerts.LowBalance.Popups { }
-namespace RalreLia.AccountServices.Views { }
-namespace RalreLia.Popups.AlertsPopups { }
-namespace RalreLia.Services.Interface { }
-namespace RalreLia.Services.Security { }
-namespace RalreLia.Services.Utility { }
-
 namespace RalreLia.Alerts
 {
     using System.Threading.Tasks;

@@ -10,7 +10,6 @@ using RalreLia.MyRewards.Models;
 using Syncfusion.XForms.TabView;
 using Xamarin.Forms;
 
-namespace RalreLia.MyRewards.View { }
 namespace RalreLia.Views.Components
 {
     public class ChartSerie

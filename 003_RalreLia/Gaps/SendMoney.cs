@@ -9,13 +9,6 @@ namespace Core.Banking.Accounts
         public decimal Balance { get; } public string Type { get; } public object Authorization { get; }
     }
 }
-namespace Core.Common.Contracts { }
-namespace Core.Consumer.Anomalies { }
-namespace Core.Consumer.Messages { }
-namespace Core.Consumer.NotificationCenter { }
-namespace Core.Enumerations.Consumer { }
-namespace Enterprise.Portable.Account.Models.P2P { }
-namespace Enterprise.Portable.Exceptions { }
 namespace Enterprise.Security.Activities
 {
     // An activity issued to the client (a challenge) and answered in the next request.
@@ -25,44 +18,6 @@ namespace Enterprise.Security.Activities
         public static implicit operator ExchangeActivity(Enterprise.Security.Authentication.Challenges.CredentialsChallenge c) => new ExchangeActivity { Id = c.Id };
     }
 }
-namespace Essential.Interfaces.Validators { }
-namespace RalreLia.Analytics { }
-namespace RalreLia.BillPay.Services { }
-namespace RalreLia.Common.Utils { }
-namespace RalreLia.Consumer { }
-namespace RalreLia.Dependencies { }
-namespace RalreLia.Enums { }
-namespace RalreLia.GlobalProperties { }
-namespace RalreLia.Helpers.Constants { }
-namespace RalreLia.Helpers.CustomControls { }
-namespace RalreLia.Helpers.Events { }
-namespace RalreLia.Messages.Responses { }
-namespace RalreLia.Models.Components { }
-namespace RalreLia.Navigation { }
-namespace RalreLia.ResourceLibrary { }
-namespace RalreLia.Resources.Common { }
-namespace RalreLia.Security.Identification { }
-namespace RalreLia.Security.SecureStorage { }
-namespace RalreLia.SendMoney.Common { }
-namespace RalreLia.SendMoney.Events { }
-namespace RalreLia.SendMoney.Messages { }
-namespace RalreLia.SendMoney.Services { }
-namespace RalreLia.Services.Components { }
-namespace RalreLia.Services.Exceptions { }
-namespace RalreLia.Services.Navigations { }
-namespace RalreLia.Settings.Forms.Models { }
-namespace RalreLia.SideMenu.Views { }
-namespace RalreLia.Util.Extensions { }
-namespace RalreLia.Utilities { }
-namespace RalreLia.Views.Accounts.Shared { }
-namespace Core.Consumer.P2P.Exchange { }
-namespace Core.Consumer.P2P.Financials { }
-namespace Core.Consumer.P2P.Request { }
-namespace Core.Consumer.P2P.Wallets { }
-namespace Core.Consumer.P2P.Notifications { }
-namespace Core.Consumer.P2P.Models { }
-namespace Core.Consumer.P2P.Calendar { }
-namespace Core.Consumer.P2P.ActionWizards { }
 
 namespace Core.Consumer.P2P { public interface IP2PActionAnomaly { } }
 namespace Core.Consumer.P2P.Recipients { public interface IP2PContact { } }
@@ -265,7 +220,6 @@ namespace RalreLia.SendMoney
             public AnomalyText AnomalyMessage => new AnomalyText(anomaly.Message);
         }
     }
-
 
     partial class SendMoneyClient
     {
@@ -1566,7 +1520,6 @@ namespace RalreLia.SendMoney
             public EmailInfo Email => (recipient as P2PRecipientDetails)?.Payment.DeliveryAddressEmail is string e ? new EmailInfo { Address = e } : null;
         }
     }
-
 
     public static class SYMEREXResponseResult
     {

@@ -6,21 +6,6 @@ using Xamarin.Forms;
 using RalreLia.CustomRenderers;
 using Syncfusion.XForms.Buttons;
 
-namespace Enterprise.Portable.Models { }
-namespace Enterprise.Portable.Contracts.DataContracts { }
-namespace Core.Common.Enumerations { }
-namespace RalreLia.TaxDocuments { }
-namespace RalreLia.Mobile.Models.Menu { }
-namespace Essential.Interfaces { }
-namespace RalreLia.Managers { }
-namespace RalreLia.Services.Logging { }
-namespace RalreLia.Services.Enums { }
-namespace RalreLia.Services.Idle { }
-namespace RalreLia.Utilities { }
-namespace RalreLia.GFM { }
-namespace RalreLia.Permissions.CommonPermissions { }
-namespace Enterprise.Security.Authentication.Challenges.Factors { }
-
 namespace RalreLia.Converters
 {
     // Event-args converters: hand a command the value an event carries (one way).

@@ -5,12 +5,6 @@ using Bank.Online.Accounts.Statements;
 using Enterprise.ServiceModel;
 using RalreLia.Services;
 
-namespace Bank.Online.Foundation { }
-namespace RalreLia.BlockingPopupWindows { }
-namespace RalreLia.Extensions { }
-namespace RalreLia.SecurePin.SecurityPin { }
-namespace RalreLia.ViewModels.Popups { }
-
 namespace RalreLia.Statements
 {
     // The statement a call names (account, statement id, download or view); its members go into the URI.

@@ -62,12 +62,6 @@ namespace RalreLia.Transfers
     }
 }
 
-namespace Enterprise.Portable.Core.Entities.Accounts.BankAccount { }
-namespace Enterprise.Portable.Core.Entities.Shared { }
-namespace Enterprise.Portable.Core.Entities.Transfers { }
-namespace Core.Consumer.Exceptions { }
-namespace Bank.Online.FundsTransfer { }
-
 namespace RalreLia.Services
 {
     // The session's cache of answers (cleared when the session ends).

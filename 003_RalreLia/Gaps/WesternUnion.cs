@@ -1,8 +1,6 @@
-// Stand-in gaps of the Western Union feature (issue 18): namespaces and types its files name that nobody declares.
+// Stand-in gaps of the Western Union feature (issue 18): types its files name that nobody declares.
 using System.Net.Http;
 using Xamarin.Forms;
-namespace RalreLia.WesternUnion.Views.Custom { }
-namespace RalreLia.Pages.EPaySmartUI.Native { }
 
 namespace RalreLia.CustomRenderers
 {

@@ -1,11 +1,4 @@
-// Stand-in gaps of the Western Union files of other versions (issue 23): namespaces they import that nobody declares.
-namespace RalreLia.Methods { }
-namespace RalreLia.RefDataService { }
-namespace RalreLia.Auth.Authentication { }
-namespace RalreLia.NavigationHelper { }
-namespace RalreLia.WesternUnion.Models { }
-namespace Bank.Online.CUSession { }
-
+// Stand-in gaps of the Western Union files of other versions (issue 23): members and types they use that nobody declares.
 namespace RalreLia.WesternUnion
 {
     // The first line of the street and the primary flag that WUUserProfile.Init reads.
