@@ -18,24 +18,19 @@ namespace BankServer
     {
         public static void Map(WebApplication app, Bank bank)
         {
-            app.MapPost("/rest/alerts/lowbalance", (HttpContext c) => With(bank, c, cu => Server.Write(List(cu, false))));
-            app.MapPost("/rest/alerts/contacts", (HttpContext c) => With(bank, c, cu => Server.Write(List(cu, false))));
-            app.MapPost("/rest/alerts/devices", (HttpContext c) => With(bank, c, cu => Server.Write(List(cu, true))));
+            app.MapPost("/rest/alerts/lowbalance", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(List(cu, false))));
+            app.MapPost("/rest/alerts/contacts", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(List(cu, false))));
+            app.MapPost("/rest/alerts/devices", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(List(cu, true))));
             app.MapPost("/rest/alerts/lowbalance/save", async (HttpContext c) =>
             {
                 var alert = await Server.Read<LowBalanceAlert>(c.Request);
-                return With(bank, c, cu => Save(cu, alert));
+                return Server.WithCustomer(bank, c, cu => Save(cu, alert));
             });
             app.MapPost("/rest/alerts/lowbalance/status", async (HttpContext c) =>
             {
                 var alert = await Server.Read<LowBalanceAlert>(c.Request);
-                return With(bank, c, cu => Status(cu, alert));
+                return Server.WithCustomer(bank, c, cu => Status(cu, alert));
             });
-        }
-
-        static IResult With(Bank bank, HttpContext c, Func<Customer, IResult> then)
-        {
-            return Server.WithCustomer(bank, c, customer => { lock (customer) return then(customer); });
         }
 
         static bool Eligible(Account a) => a.Type == "Checking" || a.Type == "Savings";

@@ -20,14 +20,12 @@ namespace BankServer
                 return Server.Write(response);
             });
 
-            app.MapPost("/rest/authentication/signout", (HttpContext context) =>
+            app.MapPost("/rest/authentication/signout", (HttpContext context) => Server.WithCustomer(bank, context, _ =>
             {
-                if (Server.Customer(bank, context.Request) == null)
-                    return Results.Unauthorized();
                 bank.Close(context.Request.Cookies[Server.SessionCookie]);
                 context.Response.Cookies.Delete(Server.SessionCookie);
                 return Server.Write(new AuthenticationResponse { Success = true, Result = AuthenticationResult.MustAuthenticate, Message = "You have signed out." });
-            });
+            }));
         }
 
         static AuthenticationResponse SignIn(Bank bank, string userName, string password, out string token)

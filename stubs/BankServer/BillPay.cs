@@ -40,14 +40,12 @@ namespace BankServer
         {
             app.MapMethods(path, new[] { "GET", "POST" }, async (HttpContext context) =>
             {
-                var customer = Server.Customer(bank, context.Request);
-                if (customer == null) return Results.Unauthorized();
                 var request = await Server.Read<T>(context.Request);
-                lock (customer)
+                return Server.WithCustomer(bank, context, customer =>
                 {
                     foreach (var due in customer.Payments.Where(p => p.Status == "Scheduled" && p.Date <= DateTime.Today).ToList()) Process(customer, due);
                     return handle(customer, request);
-                }
+                });
             });
         }
 

@@ -23,31 +23,26 @@ namespace BankServer
             app.MapPost("/rest/authentication/biometric/enroll", async (HttpContext context) =>
             {
                 var request = await Server.Read<UserCredentialCreation>(context.Request);
-                var customer = Server.Customer(bank, context.Request);
-                if (customer == null) return Results.Unauthorized();
-                var device = new UserCredential { Id = "D" + RandomNumberGenerator.GetInt32(100000, 999999), Type = request?.Type ?? "fingerprint", Subject = customer.UserName, Tag = request?.Subject, PublicKey = Convert.ToHexString(RandomNumberGenerator.GetBytes(24)), Established = DateTime.UtcNow };
-                lock (customer) customer.Devices.Add(device);
-                return Server.Write(new UserCredentialResponse { Success = true, StatusCode = 200, Message = "Fingerprint sign-in is enabled.", Credentials = device });
+                return Server.WithCustomer(bank, context, customer =>
+                {
+                    var device = new UserCredential { Id = "D" + RandomNumberGenerator.GetInt32(100000, 999999), Type = request?.Type ?? "fingerprint", Subject = customer.UserName, Tag = request?.Subject, PublicKey = Convert.ToHexString(RandomNumberGenerator.GetBytes(24)), Established = DateTime.UtcNow };
+                    customer.Devices.Add(device);
+                    return Server.Write(new UserCredentialResponse { Success = true, StatusCode = 200, Message = "Fingerprint sign-in is enabled.", Credentials = device });
+                });
             });
 
             app.MapPost("/rest/authentication/biometric/unenroll", async (HttpContext context) =>
             {
                 var request = await Server.Read<UserCredentialCreation>(context.Request);
-                var customer = Server.Customer(bank, context.Request);
-                if (customer == null) return Results.Unauthorized();
-                int removed;
-                lock (customer) removed = customer.Devices.RemoveAll(d => d.Id == request?.Key);
-                return Server.Write(new UserCredentialResponse { Success = removed > 0, StatusCode = removed > 0 ? 200 : 404, Message = removed > 0 ? "Fingerprint sign-in is disabled." : "This device is not enrolled." });
+                return Server.WithCustomer(bank, context, customer =>
+                {
+                    int removed = customer.Devices.RemoveAll(d => d.Id == request?.Key);
+                    return Server.Write(new UserCredentialResponse { Success = removed > 0, StatusCode = removed > 0 ? 200 : 404, Message = removed > 0 ? "Fingerprint sign-in is disabled." : "This device is not enrolled." });
+                });
             });
 
-            app.MapPost("/rest/authentication/biometric/search", (HttpContext context) =>
-            {
-                var customer = Server.Customer(bank, context.Request);
-                if (customer == null) return Results.Unauthorized();
-                var devices = new UserCredentialCollection();
-                lock (customer) devices.AddRange(customer.Devices);
-                return Server.Write(new UserCredentialSearchResponse { Success = true, StatusCode = 200, Credentials = devices });
-            });
+            app.MapPost("/rest/authentication/biometric/search", (HttpContext context) => Server.WithCustomer(bank, context, customer =>
+                Server.Write(new UserCredentialSearchResponse { Success = true, StatusCode = 200, Credentials = new UserCredentialCollection(customer.Devices) })));
 
             // Signs in with an enrolled device's token instead of the password.
             app.MapPost("/rest/authentication/biometric", async (HttpContext context) =>

@@ -103,16 +103,17 @@ namespace BankServer
 
             app.MapPost("/rest/authentication/password/change", async (HttpContext context) =>
             {
-                var customer = Server.Customer(bank, context.Request);
-                if (customer == null) return Results.Unauthorized();
                 var request = await Server.Read<ChangePasswordRequest>(context.Request);
-                string error = PasswordRules.Check(request?.Password, customer.UserName);
-                if (error == null)
+                return Server.WithCustomer(bank, context, customer =>
                 {
-                    customer.Password = request.Password;
-                    customer.TemporaryPassword = null;
-                }
-                return Server.Write(new MessageResponse { Success = error == null, Message = error });
+                    string error = PasswordRules.Check(request?.Password, customer.UserName);
+                    if (error == null)
+                    {
+                        customer.Password = request.Password;
+                        customer.TemporaryPassword = null;
+                    }
+                    return Server.Write(new MessageResponse { Success = error == null, Message = error });
+                });
             });
         }
 

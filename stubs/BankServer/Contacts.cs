@@ -80,7 +80,7 @@ namespace BankServer
 
         static IResult Signed(Bank bank, HttpContext context, Func<Customer, ContactsResponse> work)
         {
-            return Server.WithCustomer(bank, context, customer => { lock (customer) return Server.Write(work(customer)); });
+            return Server.WithCustomer(bank, context, customer => Server.Write(work(customer)));
         }
 
         static ContactsResponse Contacts(Customer c, bool success, string message, int status = 200)

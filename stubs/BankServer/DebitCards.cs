@@ -54,7 +54,7 @@ namespace BankServer
 
         static IResult Signed(Bank bank, HttpContext c, Func<Customer, Ack> work)
         {
-            return Server.WithCustomer(bank, c, customer => { lock (customer) return Server.Write(work(customer)); });
+            return Server.WithCustomer(bank, c, customer => Server.Write(work(customer)));
         }
 
         // A refusal: answered like the other endpoints, success false with the status and the reason in the body.

@@ -62,7 +62,7 @@ namespace BankServer
 
         static IResult Signed(Bank bank, HttpContext c, Func<Customer, object> work)
         {
-            return Server.WithCustomer(bank, c, customer => { lock (customer) return Server.Write(work(customer)); });
+            return Server.WithCustomer(bank, c, customer => Server.Write(work(customer)));
         }
 
         static Ack Refuse(string message) => new Ack { Success = false, Message = message };

@@ -88,11 +88,12 @@ namespace BankServer
             return request.Cookies.TryGetValue(SessionCookie, out var token) ? bank.Session(token) : null;
         }
 
-        // Answers for the request's signed-in customer; without a session, 401.
+        // Answers for the request's signed-in customer, one request of that customer at a time; without a session, 401.
         public static IResult WithCustomer(Bank bank, HttpContext c, Func<Customer, IResult> then)
         {
             var customer = Server.Customer(bank, c.Request);
-            return customer == null ? Results.Unauthorized() : then(customer);
+            if (customer == null) return Results.Unauthorized();
+            lock (customer) return then(customer);
         }
     }
 }

@@ -56,13 +56,14 @@ namespace BankServer
         {
             app.MapPost("/rest/p2p/terms", async (HttpContext context) =>
             {
-                var c = Server.Customer(bank, context.Request);
-                if (c == null) return Results.Unauthorized();
                 var agreement = Argument<UserAgreement>(await Body(context.Request), "agreement");
-                if (agreement?.Decision?.Value == UserAgreementDecision.Accept) c.P2PTermsAccepted ??= DateTime.Now;
-                return Server.Write(c.P2PTermsAccepted != null
-                    ? new AuthenticationResponse { Success = true, Result = AuthenticationResult.Authenticated, Message = "Send Money terms accepted." }
-                    : new AuthenticationResponse { Success = false, Result = AuthenticationResult.AccessDelegationDenied, Message = "You need to accept the Send Money terms to use Send Money." });
+                return Server.WithCustomer(bank, context, c =>
+                {
+                    if (agreement?.Decision?.Value == UserAgreementDecision.Accept) c.P2PTermsAccepted ??= DateTime.Now;
+                    return Server.Write(c.P2PTermsAccepted != null
+                        ? new AuthenticationResponse { Success = true, Result = AuthenticationResult.Authenticated, Message = "Send Money terms accepted." }
+                        : new AuthenticationResponse { Success = false, Result = AuthenticationResult.AccessDelegationDenied, Message = "You need to accept the Send Money terms to use Send Money." });
+                });
             });
             Post<object>(app, bank, "profile", (c, _) => Server.Write(new Ack<string>(true, c.Phone ?? c.Phones.FirstOrDefault()?.Number)));
             Post<object>(app, bank, "accounts", (c, _) => Server.Write(new Ack<List<FinancialAccountReference>>(true, c.Accounts.Where(a => a.Type == "Checking")
@@ -88,15 +89,13 @@ namespace BankServer
         {
             app.MapPost("/rest/p2p/" + path, async (HttpContext context) =>
             {
-                var c = Server.Customer(bank, context.Request);
-                if (c == null) return Results.Unauthorized();
                 var request = read != null ? await read(context.Request) : await Server.Read<T>(context.Request);
-                lock (c)
+                return Server.WithCustomer(bank, context, c =>
                 {
                     if (c.P2PTermsAccepted == null) return Refuse("You need to accept the Send Money terms to use Send Money.");
                     foreach (var due in c.P2PPayments.Where(p => p.Status == "Pending" && p.SendOn <= DateTime.Today).ToList()) Send(c, due);
                     return handle(c, request);
-                }
+                });
             });
         }
 

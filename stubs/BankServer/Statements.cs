@@ -34,7 +34,7 @@ namespace BankServer
         static void Handle(WebApplication app, Bank bank, string path, Func<Customer, HttpRequest, IResult> handle)
         {
             app.MapMethods(path, new[] { "GET", "POST" }, (HttpContext context) =>
-                Server.WithCustomer(bank, context, customer => { lock (customer) return handle(customer, context.Request); }));
+                Server.WithCustomer(bank, context, customer => handle(customer, context.Request)));
         }
 
         static IResult Summary(Customer c)

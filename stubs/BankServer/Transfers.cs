@@ -31,14 +31,12 @@ namespace BankServer
         {
             app.MapPost(path, async (HttpContext context) =>
             {
-                var customer = Server.Customer(bank, context.Request);
-                if (customer == null) return Results.Unauthorized();
                 var request = await Server.Read<T>(context.Request);
-                lock (customer)
+                return Server.WithCustomer(bank, context, customer =>
                 {
                     for (Transfer due; (due = customer.Transfers.FirstOrDefault(t => t.Status == "Scheduled" && t.Date <= DateTime.Today)) != null; ) Process(customer, due);
                     return handle(customer, request);
-                }
+                });
             });
         }
 
