@@ -109,9 +109,10 @@ namespace Tests.App
 			var form = PaymentForm(app);
 			Assert.Equal("Water", form.PayeeId == "2" ? "Water" : form.PayeeId);
 			TapRow(form.FindByName<ListView>("AccountList"), "High Yield Savings");
-			string date = form.FindByName<Entry>("paymentDateButton").Text;
+			// A day after today: a payment dated today is made at once (before the cut-off time the form offers today).
+			string date = BankServer.TransferEndpoints.FirstOpenDay(BankServer.Bank.Load(), DateTime.Today.AddDays(1)).ToString("MM/dd/yyyy");
 			form.FindByName<Entry>("MemoEntry").Text = "December";
-			Assert.Null(Schedule(form, "42.10", null));
+			Assert.Null(Schedule(form, "42.10", date));
 			Assert.True(Pump(() => Page.PendingAlerts.Any()));
 			Assert.Contains("$42.10 " + date, Page.PendingAlerts.Single().Message);
 			Page.PendingAlerts.Single().Answer("OK");
