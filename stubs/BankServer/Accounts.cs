@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using Bank.Online;
 using Bank.Online.Accounts;
 using Bank.Online.Accounts.Features;
@@ -80,11 +79,10 @@ namespace BankServer
                 ("LedgerType", t.Amount < 0 ? TransactionLedgerType.DR : TransactionLedgerType.CR),
                 ("Status", new Enum<TransactionStatus>(t.Pending ? TransactionStatus.Pending : TransactionStatus.Posted)), ("HasImage", (bool?)t.Pending));
 
-        // The contracts' setters are internal to 005: the server fills them by name.
+        // The contracts' members in (name, value) pairs (see Server.Set).
         internal static T Init<T>(T target, params (string Name, object Value)[] values)
         {
-            foreach (var (name, value) in values)
-                typeof(T).GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+            foreach (var (name, value) in values) Server.Set(target, name, value);
             return target;
         }
     }

@@ -1,7 +1,6 @@
 // Stand-in for the bank's online-banking server: bill pay (rest/payments/*): enrolment, payees, scheduled and past payments.
 using System;
 using System.Linq;
-using System.Reflection;
 using Bank.Online.Accounts;
 using Bank.Online.Payments;
 using Bank.Online.Scheduling;
@@ -28,11 +27,11 @@ namespace BankServer
             Handle<object>(app, bank, "/rest/payments/enroll", (c, _) => { c.BillPayEnrolledOn ??= DateTime.Now; return Profile(c); });
             Handle<object>(app, bank, "/rest/payments/payees", (c, _) => Payees(c, c.Payees));
             Handle<Contract.Payee>(app, bank, "/rest/payments/payees/add", (c, r) => AddPayee(c, r));
-            Handle<object>(app, bank, "/rest/payments/options", (c, _) => Server.Write(Set(new PaymentSetupOptionsResponse { Success = true }, "Nonce", Guid.NewGuid().ToString("N"), "FundingAccounts", Funding(c))));
+            Handle<object>(app, bank, "/rest/payments/options", (c, _) => Server.Write(Server.Set(new PaymentSetupOptionsResponse { Success = true }, "Nonce", Guid.NewGuid().ToString("N"), "FundingAccounts", Funding(c))));
             Handle<PaymentSearchRequest>(app, bank, "/rest/payments/search", (c, r) => Search(c, r));
             Handle<PaymentSetupRequest>(app, bank, "/rest/payments/setup", (c, r) => Setup(bank, c, r));
-            Handle<PaymentRequest>(app, bank, "/rest/payments/detail", (c, r) => Detail(c, Get<string>(r, "Id")));
-            Handle<PaymentCancelRequest>(app, bank, "/rest/payments/cancel", (c, r) => Cancel(c, Get<string>(r, "Id")));
+            Handle<PaymentRequest>(app, bank, "/rest/payments/detail", (c, r) => Detail(c, Server.Get<string>(r, "Id")));
+            Handle<PaymentCancelRequest>(app, bank, "/rest/payments/cancel", (c, r) => Cancel(c, Server.Get<string>(r, "Id")));
         }
 
         // GET or POST; every call first makes the payments that are due (on their date the money leaves the account).
@@ -51,16 +50,16 @@ namespace BankServer
 
         static IResult Profile(Customer c)
         {
-            var profile = Set(new PaymentProfile(), "Id", c.UserName, "IsEnrolled", c.BillPayEnrolledOn != null, "EnrolledOn", c.BillPayEnrolledOn);
-            return Server.Write(Set(new PaymentProfileResponse { Success = true }, "Profile", profile, "FundingAccounts", Funding(c)));
+            var profile = Server.Set(new PaymentProfile(), "Id", c.UserName, "IsEnrolled", c.BillPayEnrolledOn != null, "EnrolledOn", c.BillPayEnrolledOn);
+            return Server.Write(Server.Set(new PaymentProfileResponse { Success = true }, "Profile", profile, "FundingAccounts", Funding(c)));
         }
 
         static BankAccountReferenceCollection Funding(Customer c) => new BankAccountReferenceCollection(c.Accounts.Where(a => Sources.Contains(a.Type)).Select(a =>
-            Set(new BankAccountReference(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4), "SortOrder", a.Id,
-                "Balance", Set(new AccountBalance(), "Current", (decimal?)a.Balance, "Limit", (decimal?)a.Available))));
+            Server.Set(new BankAccountReference(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4), "SortOrder", a.Id,
+                "Balance", Server.Set(new AccountBalance(), "Current", (decimal?)a.Balance, "Limit", (decimal?)a.Available))));
 
         static IResult Payees(Customer c, System.Collections.Generic.IEnumerable<Payee> payees)
-            => Server.Write(Set(new PayeeSearchResponse { Success = true }, "Payees", new PayeeCollection(payees.Select(ToContract))));
+            => Server.Write(Server.Set(new PayeeSearchResponse { Success = true }, "Payees", new PayeeCollection(payees.Select(ToContract))));
 
         static IResult AddPayee(Customer c, Contract.Payee r)
         {
@@ -75,7 +74,7 @@ namespace BankServer
             return Payees(c, new[] { payee });
         }
 
-        static Contract.Payee ToContract(Payee p) => Set(new Contract.Payee(), "Id", p.Id.ToString(), "Name", p.Name, "Nickname", p.Nickname, "AccountNumber", p.AccountNumber,
+        static Contract.Payee ToContract(Payee p) => Server.Set(new Contract.Payee(), "Id", p.Id.ToString(), "Name", p.Name, "Nickname", p.Nickname, "AccountNumber", p.AccountNumber,
             "CutOffTime", (DateTime?)(DateTime.Today + TransferEndpoints.CutOff), "LeadDays", (int?)2);
 
         static IResult Search(Customer c, PaymentSearchRequest r)
@@ -83,8 +82,8 @@ namespace BankServer
             var state = r?.State == null ? (TaskOccurrenceState?)null : (TaskOccurrenceState)r.State;
             var found = c.Payments.Where(p => state == null ? p.Status != "Cancelled" : State(p) == state)
                 .Where(p => (r?.From == null || p.Date >= r.From.Value.Date) && (r?.Thru == null || p.Date <= r.Thru.Value.Date))
-                .OrderByDescending(p => p.Date).Select(p => Set(new PaymentSearchResult(), "Schedule", Schedule(c, p), "Occurrence", Occurrence(c, p)));
-            return Server.Write(Set(new PaymentSearchResponse { Success = true }, "Payments", new PaymentSearchCollection(found)));
+                .OrderByDescending(p => p.Date).Select(p => Server.Set(new PaymentSearchResult(), "Schedule", Schedule(c, p), "Occurrence", Occurrence(c, p)));
+            return Server.Write(Server.Set(new PaymentSearchResponse { Success = true }, "Payments", new PaymentSearchCollection(found)));
         }
 
         static TaskOccurrenceState State(Payment p) => p.Status switch { "Scheduled" => TaskOccurrenceState.Scheduled, "Cancelled" => TaskOccurrenceState.Cancelled, "Error" => TaskOccurrenceState.Error, _ => TaskOccurrenceState.Processed };
@@ -94,7 +93,7 @@ namespace BankServer
         {
             var payee = c.Payees.FirstOrDefault(p => p.Id.ToString() == r?.Payee);
             var from = c.Accounts.FirstOrDefault(a => a.Id.ToString() == r?.FundingAccount && Sources.Contains(a.Type));
-            var date = (Get<DateTime?>(r?.Schedule, "From") ?? TransferEndpoints.FirstOpenDay(bank, DateTime.Now)).Date;
+            var date = (Server.Get<DateTime?>(r?.Schedule, "From") ?? TransferEndpoints.FirstOpenDay(bank, DateTime.Now)).Date;
             var first = TransferEndpoints.FirstOpenDay(bank, DateTime.Now);
             string refusal = c.BillPayEnrolledOn == null ? "Accept the bill pay terms first."
                 : payee == null ? "Select a payee."
@@ -107,7 +106,7 @@ namespace BankServer
             var p = new Payment { Id = c.Payments.Select(x => x.Id).DefaultIfEmpty().Max() + 1, Payee = payee.Id, From = from.Id, Amount = r.Amount.Value, Date = date, Memo = r.Memo, Status = "Scheduled" };
             c.Payments.Add(p);
             if (date <= DateTime.Today) Process(c, p);
-            return Server.Write(Set(new PaymentSetupResponse { Success = true }, "Confirmation", "BP" + p.Id.ToString("D6"), "Schedule", Schedule(c, p), "Occurrence", Occurrence(c, p)));
+            return Server.Write(Server.Set(new PaymentSetupResponse { Success = true }, "Confirmation", "BP" + p.Id.ToString("D6"), "Schedule", Schedule(c, p), "Occurrence", Occurrence(c, p)));
         }
 
         // On its date the payment is made: the money leaves the funding account and it moves to the history.
@@ -126,7 +125,7 @@ namespace BankServer
             var p = c.Payments.FirstOrDefault(x => x.Id.ToString() == id);
             if (p == null) return Refuse("The payment was not found.");
             var history = new PaymentHistoryCollection(c.Payments.Where(h => h.Payee == p.Payee && h != p && State(h) == TaskOccurrenceState.Processed).Select(h => Occurrence(c, h)));
-            return Server.Write(Set(new PaymentResponse { Success = true }, "Schedule", Schedule(c, p), "Occurrence", Occurrence(c, p), "History", history));
+            return Server.Write(Server.Set(new PaymentResponse { Success = true }, "Schedule", Schedule(c, p), "Occurrence", Occurrence(c, p), "History", history));
         }
 
         static IResult Cancel(Customer c, string id)
@@ -134,36 +133,26 @@ namespace BankServer
             var p = c.Payments.FirstOrDefault(x => x.Id.ToString() == id);
             if (p == null || p.Status != "Scheduled") return Refuse("Only a scheduled payment can be cancelled.");
             p.Status = "Cancelled";
-            return Server.Write(Set(new PaymentCancelResponse { Success = true }, "Schedule", Schedule(c, p), "Cancelled", Occurrence(c, p)));
+            return Server.Write(Server.Set(new PaymentCancelResponse { Success = true }, "Schedule", Schedule(c, p), "Cancelled", Occurrence(c, p)));
         }
 
         static PaymentSchedule Schedule(Customer c, Payment p)
         {
             var from = c.Accounts.First(a => a.Id == p.From);
             var state = p.Status switch { "Scheduled" => TaskScheduleState.Active, "Cancelled" => TaskScheduleState.Cancelled, "Error" => TaskScheduleState.Suspended, _ => TaskScheduleState.Completed };
-            return Set(new PaymentSchedule(), "Id", p.Id.ToString(), "Payee", ToContract(c.Payees.First(x => x.Id == p.Payee)), "Amount", p.Amount, "Memo", p.Memo,
-                "FromAccount", Set(new BankAccountReference(), "Reference", from.Id, "Nickname", from.Name, "Mask", from.Number.Substring(from.Number.Length - 4)),
+            return Server.Set(new PaymentSchedule(), "Id", p.Id.ToString(), "Payee", ToContract(c.Payees.First(x => x.Id == p.Payee)), "Amount", p.Amount, "Memo", p.Memo,
+                "FromAccount", Server.Set(new BankAccountReference(), "Reference", from.Id, "Nickname", from.Name, "Mask", from.Number.Substring(from.Number.Length - 4)),
                 "State", new Enum<TaskScheduleState>(state), "From", (DateTime?)p.Date, "Thru", (DateTime?)p.Date, "MaxOccurrences", (int?)1, "Frequency", new Enum<DateFrequency>(DateFrequency.Once));
         }
 
         static Contract.PaymentOccurrence Occurrence(Customer c, Payment p)
         {
             var outcome = p.Status switch { "Paid" => PaymentOutcomeType.Successful, "Error" => PaymentOutcomeType.Failed, _ => PaymentOutcomeType.Pending };
-            return Set(new Contract.PaymentOccurrence(), "Id", p.Id + ".1", "Amount", p.Amount, "Memo", p.Memo, "DeliverBy", (DateTime?)p.Date.AddDays(2), "ScheduledFor", (DateTime?)p.Date,
-                "State", new Enum<TaskOccurrenceState>(State(p)), "Outcome", Set(new PaymentOutcome(), "Name", p.Status, "Type", outcome));
+            return Server.Set(new Contract.PaymentOccurrence(), "Id", p.Id + ".1", "Amount", p.Amount, "Memo", p.Memo, "DeliverBy", (DateTime?)p.Date.AddDays(2), "ScheduledFor", (DateTime?)p.Date,
+                "State", new Enum<TaskOccurrenceState>(State(p)), "Outcome", Server.Set(new PaymentOutcome(), "Name", p.Status, "Type", outcome));
         }
 
         static IResult Refuse(string message) => Server.Write(new Ack { Success = false, Message = message });
 
-        // The contracts' setters and getters are for their own assembly: the stand-in reaches them by name.
-        static T Set<T>(T target, params object[] pairs)
-        {
-            for (int i = 0; i < pairs.Length; i += 2) Prop(target.GetType(), (string)pairs[i]).SetValue(target, pairs[i + 1]);
-            return target;
-        }
-
-        static T Get<T>(object source, string name) => source == null ? default : (T)Prop(source.GetType(), name).GetValue(source);
-
-        static PropertyInfo Prop(Type type, string name) => type.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
     }
 }

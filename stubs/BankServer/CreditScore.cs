@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using Bank.Online;
@@ -92,7 +91,7 @@ namespace BankServer
 
         public static void Map(WebApplication app, Bank bank)
         {
-            app.MapGet("/rest/creditscore/profile/", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(Set(new OnlineSummaryResponse { Success = true }, "CreditScoreProfile", Profile(cu)))));
+            app.MapGet("/rest/creditscore/profile/", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(Server.Set(new OnlineSummaryResponse { Success = true }, "CreditScoreProfile", Profile(cu)))));
             app.MapGet("/rest/creditscore/", (HttpContext c) => Server.WithCustomer(bank, c, cu => Server.Write(Score(cu))));
             app.MapPost("/rest/creditscore/terms/", (HttpContext c) => Server.WithCustomer(bank, c, cu =>
             {
@@ -129,7 +128,6 @@ namespace BankServer
                 return Server.Write(new CreditScoreEnrollmentResponse { Success = true, Message = "You are unenrolled from Score Tracker." });
             }));
         }
-
 
         static CreditScoreEnrollmentResponse Failed(string message) => new CreditScoreEnrollmentResponse { Success = false, Message = message };
 
@@ -176,16 +174,10 @@ namespace BankServer
         static CreditScoreManagementProfile Profile(Customer cu)
         {
             var profile = new CreditScoreManagementProfile();
-            Set(profile, "IsEligible", cu.Credit.Ssn != null);
-            Set(profile, "Nonce", cu.Credit.Nonce);
-            return Set(profile, "Enrollment", Enrollment(cu.Credit));
+            Server.Set(profile, "IsEligible", cu.Credit.Ssn != null);
+            Server.Set(profile, "Nonce", cu.Credit.Nonce);
+            return Server.Set(profile, "Enrollment", Enrollment(cu.Credit));
         }
 
-        // The contracts' setters are internal to 005: the server fills them by name.
-        static T Set<T>(T target, string name, object value)
-        {
-            typeof(T).GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
-            return target;
-        }
     }
 }

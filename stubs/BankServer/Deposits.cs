@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json.Serialization;
 using Bank.Online.Accounts;
 using Bank.Online.Deposits;
@@ -71,7 +70,7 @@ namespace BankServer
 
         static decimal DepositedToday(Customer c) => c.Deposits.Where(d => d.Date.Date == DateTime.Today && d.Status != "Rejected").Sum(d => d.Amount);
 
-        static DepositProfileAnswer Profile(Customer c) => Set(new DepositProfileAnswer
+        static DepositProfileAnswer Profile(Customer c) => Server.Set(new DepositProfileAnswer
         {
             Success = true,
             Result = new DepositProfileResult
@@ -80,7 +79,7 @@ namespace BankServer
                 DepositLimitDesc = string.Create(Us, $"Limits: {PerItemLimit:C2} per check, {DailyLimit:C2} per day ({DailyLimit - DepositedToday(c):C2} left today)."),
                 Accounts = new BankAccountReferenceCollection(EligibleAccounts(c).Select(Reference)),
             },
-        }, "Profile", Set(new DepositProfile(), "TermsAccepted", c.DepositTermsAccepted, "Nonce", Guid.NewGuid().ToString("N")));
+        }, "Profile", Server.Set(new DepositProfile(), "TermsAccepted", c.DepositTermsAccepted, "Nonce", Guid.NewGuid().ToString("N")));
 
         static object Setup(Customer c, DepositCall r)
         {
@@ -88,7 +87,7 @@ namespace BankServer
             var draft = c.DepositDraft ??= new MobileDeposit();
             if (r?.FrontImage?.Data != null) draft.Front = r.FrontImage;
             if (r?.BackImage?.Data != null) draft.Back = r.BackImage;
-            return Set(new DepositSetupResponse { Success = true }, "FrontImage", draft.Front != null, "BackImage", draft.Back != null);
+            return Server.Set(new DepositSetupResponse { Success = true }, "FrontImage", draft.Front != null, "BackImage", draft.Back != null);
         }
 
         // A deposit is recorded as pending on its account: the balance shows it, the available balance waits for the review.
@@ -124,27 +123,20 @@ namespace BankServer
         {
             var found = c.Deposits.Where(d => string.IsNullOrEmpty(status) || string.Equals(d.Status, status, StringComparison.OrdinalIgnoreCase)).OrderByDescending(d => d.Date).ToList();
             var page = found.Skip(offset).Take(max).Select(d => Contract(c, d));
-            return Set(new DepositSearchResponse { Success = true }, "Deposits", new DepositCollection(page), "IsEnd", (bool?)(offset + max >= found.Count));
+            return Server.Set(new DepositSearchResponse { Success = true }, "Deposits", new DepositCollection(page), "IsEnd", (bool?)(offset + max >= found.Count));
         }
 
-        static DepositResponse Answer(Customer c, MobileDeposit d) => Set(new DepositResponse { Success = true }, "Deposit", Contract(c, d), "FrontImage", d.Front, "BackImage", d.Back);
+        static DepositResponse Answer(Customer c, MobileDeposit d) => Server.Set(new DepositResponse { Success = true }, "Deposit", Contract(c, d), "FrontImage", d.Front, "BackImage", d.Back);
 
         static Deposit Contract(Customer c, MobileDeposit d)
         {
             var code = Enum.Parse<DepositStatusCode>(d.Status);
-            return Set(new Deposit { Id = d.Id.ToString() }, "Account", Reference(c.Accounts.First(a => a.Id == d.Account)), "Amount", d.Amount, "Memo", d.Memo,
-                "CreatedOn", d.Date, "SubmittedOn", (DateTime?)d.Date, "Status", Set(new DepositStatus(), "Code", new Enterprise.Enum<DepositStatusCode>(code), "ReferenceCode", "MD" + d.Id.ToString("D6")));
+            return Server.Set(new Deposit { Id = d.Id.ToString() }, "Account", Reference(c.Accounts.First(a => a.Id == d.Account)), "Amount", d.Amount, "Memo", d.Memo,
+                "CreatedOn", d.Date, "SubmittedOn", (DateTime?)d.Date, "Status", Server.Set(new DepositStatus(), "Code", new Enterprise.Enum<DepositStatusCode>(code), "ReferenceCode", "MD" + d.Id.ToString("D6")));
         }
 
-        static BankAccountReference Reference(Account a) => Set(new BankAccountReference(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4));
+        static BankAccountReference Reference(Account a) => Server.Set(new BankAccountReference(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4));
 
-        // The contracts' setters are for their own assembly: the stand-in reaches them by name.
-        static T Set<T>(T target, params object[] pairs)
-        {
-            for (int i = 0; i < pairs.Length; i += 2)
-                typeof(T).GetProperty((string)pairs[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, pairs[i + 1]);
-            return target;
-        }
     }
 
     // The app's deposit request (this version): the 005 request plus the deposit id and the message type.

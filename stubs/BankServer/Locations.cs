@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json;
 using Bank.Online.Org;
 using Contacts = Bank.Online.Contacts;
@@ -29,7 +28,7 @@ namespace BankServer
                 return Server.Write(Search(bank, places, query));
             });
             app.MapGet("/rest/locations/{id:int}", (int id) => bank.Locations.FirstOrDefault(b => b.Id == id) is Branch b
-                ? Server.Write(Set(new LocationResponse { Success = true }, "Location", Contract(b, null)))
+                ? Server.Write(Server.Set(new LocationResponse { Success = true }, "Location", Contract(b, null)))
                 : Server.Write(new Ack { Success = false, Message = "The location was not found." }));
         }
 
@@ -57,7 +56,7 @@ namespace BankServer
                 .Select(b => (Branch: b, Miles: Miles(at.Value.Lat, at.Value.Lon, b.Latitude, b.Longitude)))
                 .Where(x => x.Miles <= RadiusMiles).OrderBy(x => x.Miles)
                 .Select(x => Contract(x.Branch, x.Miles)).ToList();
-            return Set(new LocationSearchResponse { Success = true, Locations = found }, "FormattedAddress", near, "Coordinates", Point(at.Value.Lat, at.Value.Lon));
+            return Server.Set(new LocationSearchResponse { Success = true, Locations = found }, "FormattedAddress", near, "Coordinates", Point(at.Value.Lat, at.Value.Lon));
         }
 
         public static double Miles(double lat1, double lon1, double lat2, double lon2)
@@ -71,20 +70,14 @@ namespace BankServer
 
         static Location Contract(Branch b, double? miles)
         {
-            var address = Set(new Contacts.DomesticAddress(), "Street", b.Address, "City", b.City, "State", b.State, "PostalCode", b.Zip, "Coordinates", Point(b.Latitude, b.Longitude));
+            var address = Server.Set(new Contacts.DomesticAddress(), "Street", b.Address, "City", b.City, "State", b.State, "PostalCode", b.Zip, "Coordinates", Point(b.Latitude, b.Longitude));
             var phones = new Contacts.PhoneNumberCollection();
-            if (!IsAtmOnly(b)) phones.Add(Set(new Contacts.PhoneNumber(), "Number", b.Phone));
-            var hours = new LocationHoursCollection { Set(new LocationHours(), "FormattedHours", b.Hours) };
-            return Set(new Location(), "Number", b.Id, "Name", b.Name, "Type", Set(new LocationType(), "Name", IsAtmOnly(b) ? "atm" : "branch"), "Address", address, "PhoneNumbers", phones,
+            if (!IsAtmOnly(b)) phones.Add(Server.Set(new Contacts.PhoneNumber(), "Number", b.Phone));
+            var hours = new LocationHoursCollection { Server.Set(new LocationHours(), "FormattedHours", b.Hours) };
+            return Server.Set(new Location(), "Number", b.Id, "Name", b.Name, "Type", Server.Set(new LocationType(), "Name", IsAtmOnly(b) ? "atm" : "branch"), "Address", address, "PhoneNumbers", phones,
                 "Lobby", hours, "Distance", miles == null ? null : new GeographicDistance((decimal)Math.Round(miles.Value, 1), GeographicUnit.Miles));
         }
 
-        static T Set<T>(T target, params object[] pairs)
-        {
-            for (int i = 0; i < pairs.Length; i += 2)
-                typeof(T).GetProperty((string)pairs[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, pairs[i + 1]);
-            return target;
-        }
     }
 
     // The app's search: a place and, optionally, a type ("branch" or "atm").

@@ -1,6 +1,7 @@
 // Stand-in for the bank's online-banking server: host, wire format (005 contracts through 001's JSON serializer), sessions.
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
@@ -87,6 +88,17 @@ namespace BankServer
         {
             return request.Cookies.TryGetValue(SessionCookie, out var token) ? bank.Session(token) : null;
         }
+
+        // The contracts' setters (and some getters) are internal to 005: the server reaches them by name, in name, value pairs.
+        public static T Set<T>(T target, params object[] pairs)
+        {
+            for (int i = 0; i < pairs.Length; i += 2) Member(target.GetType(), (string)pairs[i]).SetValue(target, pairs[i + 1]);
+            return target;
+        }
+
+        public static T Get<T>(object source, string name) => source == null ? default : (T)Member(source.GetType(), name).GetValue(source);
+
+        static PropertyInfo Member(Type type, string name) => type.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 
         // Answers for the request's signed-in customer, one request of that customer at a time; without a session, 401.
         public static IResult WithCustomer(Bank bank, HttpContext c, Func<Customer, IResult> then)

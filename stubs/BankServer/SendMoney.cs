@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Security.Cryptography;
 using Bank.Online.Contacts;
 using Core.Consumer.Accounts;
@@ -73,7 +72,7 @@ namespace BankServer
             Post<Recipient>(app, bank, "recipients/update", (c, r) => Save(c, r, false));
             Post<RecipientDeletion>(app, bank, "recipients/delete", (c, r) =>
             {
-                string id = Get<string>(r, "Id");
+                string id = Server.Get<string>(r, "Id");
                 if (c.P2PContacts.RemoveAll(x => x.Id == id) == 0) return Refuse("The contact was not found.");
                 return Server.Write(new Ack(true) { Message = "Contact deleted." });
             });
@@ -197,7 +196,7 @@ namespace BankServer
         static Recipient ToContract(P2PContact x) => new Recipient
         {
             Id = x.Id, GivenName = x.FirstName, Surname = x.LastName, DisplayAs = x.FirstName + " " + x.LastName, EmailAddress = x.Email,
-            SendEmailNotifications = x.Email != null, Phone = x.Phone == null ? null : Set(new PhoneNumber(), "Number", x.Phone), SendSmsNotifications = x.Phone != null,
+            SendEmailNotifications = x.Email != null, Phone = x.Phone == null ? null : Server.Set(new PhoneNumber(), "Number", x.Phone), SendSmsNotifications = x.Phone != null,
         };
 
         static P2PPayment ToContract(Customer c, P2PTransfer p)
@@ -225,8 +224,6 @@ namespace BankServer
             => body is System.Text.Json.JsonElement e && e.TryGetProperty(name, out var value) && value.ValueKind == System.Text.Json.JsonValueKind.Object ? Enterprise.Serialization.JsonTypeDeserializer.Deserialize<T>(value.GetRawText()) : default;
 
         static readonly System.Globalization.CultureInfo Culture = System.Globalization.CultureInfo.GetCultureInfo("en-US");
-        static T Set<T>(T target, string name, object value) { typeof(T).GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value); return target; }
-        static T Get<T>(object target, string name) => target == null ? default : (T)target.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         static IResult Refuse(string message) => Server.Write(new Ack { Success = false, Message = message });
     }
 }

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using Bank.Online.Accounts;
 using Bank.Online.Accounts.Statements;
@@ -39,7 +38,7 @@ namespace BankServer
 
         static IResult Summary(Customer c)
         {
-            var profile = Set(new EStatementEnrollmentProfile(), "Nonce", Guid.NewGuid().ToString("N"), "IsAllowed", true, "IsEnrolled", c.PaperlessSince != null);
+            var profile = Server.Set(new EStatementEnrollmentProfile(), "Nonce", Guid.NewGuid().ToString("N"), "IsAllowed", true, "IsEnrolled", c.PaperlessSince != null);
             return Server.Write(new EStatementSummaryResponse { Success = true, EStatementsProfile = profile, Accounts = new BankAccountCollection(c.Accounts.Where(a => c.Statements.Any(s => s.Account == a.Id)).Select(Reference)) });
         }
 
@@ -56,7 +55,7 @@ namespace BankServer
         static IResult Search(Customer c, Func<Statement, bool> kind)
         {
             var list = new EStatementCollection();
-            list.AddRange(c.Statements.Where(kind).OrderByDescending(s => s.Period).Select(s => Set(new EStatement(), "Id", Id(s), "Date", s.Period)));
+            list.AddRange(c.Statements.Where(kind).OrderByDescending(s => s.Period).Select(s => Server.Set(new EStatement(), "Id", Id(s), "Date", s.Period)));
             return Server.Write(new EStatementSearchResponse { Success = true, Results = list });
         }
 
@@ -69,7 +68,7 @@ namespace BankServer
             if (s == null || a == null) return Refuse("The statement you requested is not available.");
             var pdf = Pdf(Lines(a, s));
             var response = new EStatementResponse(pdf);
-            Set(response, "ContentType", "application/pdf", "AttachmentName", id + ".pdf", "EncodedContent", Convert.ToBase64String(pdf));
+            Server.Set(response, "ContentType", "application/pdf", "AttachmentName", id + ".pdf", "EncodedContent", Convert.ToBase64String(pdf));
             response.Success = true;
             return Server.Write(response);
         }
@@ -123,15 +122,9 @@ namespace BankServer
             return Encoding.ASCII.GetBytes(pdf.ToString());
         }
 
-        static BankAccount Reference(Account a) => Set(new BankAccount(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4), "Account", a.Number);
+        static BankAccount Reference(Account a) => Server.Set(new BankAccount(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4), "Account", a.Number);
 
         static IResult Refuse(string message) => Server.Write(new Ack { Success = false, Message = message });
 
-        static T Set<T>(T target, params object[] pairs)
-        {
-            for (int i = 0; i < pairs.Length; i += 2)
-                target.GetType().GetProperty((string)pairs[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, pairs[i + 1]);
-            return target;
-        }
     }
 }

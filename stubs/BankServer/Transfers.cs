@@ -1,7 +1,6 @@
 // Stand-in for the bank's online-banking server: transfers (rest/transfers/*) and the bank calendar (rest/calendar).
 using System;
 using System.Linq;
-using System.Reflection;
 using Bank.Online.Accounts;
 using Bank.Online.Scheduling;
 using Bank.Online.Transfer;
@@ -43,8 +42,8 @@ namespace BankServer
         static IResult Options(Customer c)
         {
             var o = new TransferSetupOptions { Nonce = Guid.NewGuid().ToString("N") };
-            Set(o, "Sources", new BankAccountReferenceCollection(c.Accounts.Where(a => Sources.Contains(a.Type) && a.Available > 0).Select(Reference)));
-            Set(o, "Destinations", new BankAccountReferenceCollection(c.Accounts.Where(a => Destinations.Contains(a.Type)).Select(Reference)));
+            Server.Set(o, "Sources", new BankAccountReferenceCollection(c.Accounts.Where(a => Sources.Contains(a.Type) && a.Available > 0).Select(Reference)));
+            Server.Set(o, "Destinations", new BankAccountReferenceCollection(c.Accounts.Where(a => Destinations.Contains(a.Type)).Select(Reference)));
             return Server.Write(Ok(o));
         }
 
@@ -74,8 +73,8 @@ namespace BankServer
             var from = c.Accounts.FirstOrDefault(a => a.Id.ToString() == r?.FromAccount);
             var to = c.Accounts.FirstOrDefault(a => a.Id.ToString() == r?.ToAccount);
             var s = r?.Schedule;
-            var frequency = (DateFrequency)(Get<Enterprise.Enum<DateFrequency>>(s, "Frequency") ?? DateFrequency.Once);
-            var start = Get<DateTime?>(s, "From");
+            var frequency = (DateFrequency)(Server.Get<Enterprise.Enum<DateFrequency>>(s, "Frequency") ?? DateFrequency.Once);
+            var start = Server.Get<DateTime?>(s, "From");
             var date = start?.Date ?? DateTime.Today;
             string refusal = from == null || !Sources.Contains(from.Type) ? "Select an account to transfer from."
                 : to == null || !Destinations.Contains(to.Type) ? "Select an account to transfer to."
@@ -88,7 +87,7 @@ namespace BankServer
             var t = new Transfer
             {
                 Id = c.Transfers.Select(x => x.Id).DefaultIfEmpty().Max() + 1, From = from.Id, To = to.Id, Amount = r.Amount.Value, Date = date, Memo = r.Memo,
-                Frequency = frequency.ToString(), Thru = Get<DateTime?>(s, "Thru"), Occurrences = Get<int?>(s, "MaxOccurrences"),
+                Frequency = frequency.ToString(), Thru = Server.Get<DateTime?>(s, "Thru"), Occurrences = Server.Get<int?>(s, "MaxOccurrences"),
             };
             c.Transfers.Add(t);
             var done = date <= DateTime.Today ? Process(c, t) : null;
@@ -123,8 +122,8 @@ namespace BankServer
         {
             bool history = r?.State != null && (TaskOccurrenceState)r.State == TaskOccurrenceState.Processed;
             var found = c.Transfers.Where(t => (t.Status == "Processed") == history && (r?.From == null || t.Date >= r.From) && (r?.Thru == null || t.Date <= r.Thru))
-                .OrderBy(t => history ? -t.Date.Ticks : t.Date.Ticks).Select(t => Set(new TransferSearchResult(), "Schedule", Schedule(c, t), "Occurrence", Occurrence(c, t)));
-            return Server.Write(Ok(Set(new TransferSearchResponse(), "Transfers", new TransferSearchCollection(found))));
+                .OrderBy(t => history ? -t.Date.Ticks : t.Date.Ticks).Select(t => Server.Set(new TransferSearchResult(), "Schedule", Schedule(c, t), "Occurrence", Occurrence(c, t)));
+            return Server.Write(Ok(Server.Set(new TransferSearchResponse(), "Transfers", new TransferSearchCollection(found))));
         }
 
         static IResult Detail(Customer c, string id)
@@ -135,11 +134,11 @@ namespace BankServer
             var day = t.Date;
             for (int i = t.Processed; t.Status == "Scheduled" && future.Count < 5 && !(i >= t.Occurrences) && !(day > t.Thru); i++, day = Next(day, t.Frequency))
             {
-                future.Add(Set(new FutureTransfer(), "Id", t.Id + "." + (i + 1), "Amount", (decimal?)t.Amount, "Memo", t.Memo, "ScheduledFor", (DateTime?)day));
+                future.Add(Server.Set(new FutureTransfer(), "Id", t.Id + "." + (i + 1), "Amount", (decimal?)t.Amount, "Memo", t.Memo, "ScheduledFor", (DateTime?)day));
                 if (t.Frequency == "Once") break;
             }
             var history = new TransferHistoryCollection(c.Transfers.Where(h => h.Status == "Processed" && h.From == t.From && h.To == t.To && h.Frequency == t.Frequency && h != t).Select(h => Occurrence(c, h)));
-            return Server.Write(Ok(Set(new TransferScheduleResponse(), "Schedule", Schedule(c, t), "Occurrence", Occurrence(c, t), "Future", future, "History", history)));
+            return Server.Write(Ok(Server.Set(new TransferScheduleResponse(), "Schedule", Schedule(c, t), "Occurrence", Occurrence(c, t), "Future", future, "History", history)));
         }
 
         static IResult Update(Bank bank, Customer c, TransferUpdateRequest r)
@@ -161,41 +160,30 @@ namespace BankServer
             if (t == null || t.Status != "Scheduled") return Refuse("The transfer was not found.");
             c.Transfers.Remove(t);
             t.Status = "Cancelled";
-            return Server.Write(Ok(Set(new TransferCancelResponse(), "Schedule", Schedule(c, t), "Cancelled", Occurrence(c, t))));
+            return Server.Write(Ok(Server.Set(new TransferCancelResponse(), "Schedule", Schedule(c, t), "Cancelled", Occurrence(c, t))));
         }
 
         static Transfer Find(Customer c, string id) => c.Transfers.FirstOrDefault(t => t.Id.ToString() == id);
 
-        static TransferSchedule Schedule(Customer c, Transfer t) => Set(new TransferSchedule
+        static TransferSchedule Schedule(Customer c, Transfer t) => Server.Set(new TransferSchedule
         {
             FromAccount = Reference(c.Accounts.First(a => a.Id == t.From)), ToAccount = Reference(c.Accounts.First(a => a.Id == t.To)),
         }, "Id", t.Id.ToString(), "Amount", t.Amount, "Memo", t.Memo, "From", (DateTime?)t.Date, "Thru", t.Thru, "MaxOccurrences", t.Occurrences, "ProcessedOccurrences", (int?)t.Processed,
            "Frequency", new Enterprise.Enum<DateFrequency>(Enum.Parse<DateFrequency>(t.Frequency)),
            "State", new Enterprise.Enum<TaskScheduleState>(t.Status == "Cancelled" ? TaskScheduleState.Cancelled : t.Status == "Processed" ? TaskScheduleState.Completed : TaskScheduleState.Active));
 
-        static TransferOccurrence Occurrence(Customer c, Transfer t) => Set(new TransferOccurrence { ScheduledFor = t.Date,
+        static TransferOccurrence Occurrence(Customer c, Transfer t) => Server.Set(new TransferOccurrence { ScheduledFor = t.Date,
             State = t.Status == "Processed" ? TaskOccurrenceState.Processed : t.Status == "Cancelled" ? TaskOccurrenceState.Cancelled : t.Status == "Error" ? TaskOccurrenceState.Error : TaskOccurrenceState.Scheduled },
             "Id", t.Id.ToString(), "Amount", t.Amount, "Memo", t.Memo);
 
-        static BankAccountReference Reference(Account a) => Set(new BankAccountReference(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4),
-            "Balance", Set(new AccountBalance(), "Current", (decimal?)a.Balance, "Posted", (decimal?)a.Balance, "Limit", (decimal?)a.Available, "AsOf", DateTime.Today));
+        static BankAccountReference Reference(Account a) => Server.Set(new BankAccountReference(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4),
+            "Balance", Server.Set(new AccountBalance(), "Current", (decimal?)a.Balance, "Posted", (decimal?)a.Balance, "Limit", (decimal?)a.Available, "AsOf", DateTime.Today));
 
         static T Ok<T>(T ack) where T : Ack { ack.Success = true; return ack; }
 
         // A refusal is an answer that did not succeed, with the reason for the user.
         static IResult Refuse(string message) => Server.Write(new Ack { Success = false, Message = message });
 
-        // The contracts' setters and getters are for their own assembly: the stand-in reaches them by name.
-        static T Set<T>(T target, params object[] pairs)
-        {
-            for (int i = 0; i < pairs.Length; i += 2)
-                Prop(target.GetType(), (string)pairs[i]).SetValue(target, pairs[i + 1]);
-            return target;
-        }
-
-        static T Get<T>(object source, string name) => source == null ? default : (T)Prop(source.GetType(), name).GetValue(source);
-
-        static PropertyInfo Prop(Type type, string name) => type.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
     }
 
     // The bank calendar's answer: the days open for transfers and today's cut-off (the app reads it with the same names).

@@ -4,7 +4,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Text.Json;
 using Bank.Online.WesternUnion;
@@ -90,7 +89,7 @@ namespace BankServer
                 var request = await Server.Read<SendMoneyTransferRequest>(c.Request);
                 return Server.WithCustomer(bank, c, cu =>
                 {
-                    string nonce = Get<string>(request, "Nonce");
+                    string nonce = Server.Get<string>(request, "Nonce");
                     if (nonce == null || !sends.TryGetValue(nonce, out var p) || p.Customer != cu)
                         return Server.Write(new CompleteSendMoneyTransferResponse { Success = false, Message = "This transfer has expired. Please start again." });
                     if (request.Answer?.Trim() != p.Code)
@@ -157,7 +156,7 @@ namespace BankServer
                 var request = await Server.Read<AddMembershipRequest>(c.Request);
                 return Server.WithCustomer(bank, c, cu =>
                 {
-                    string number = Get<string>(request, "Number")?.Replace(" ", "");
+                    string number = Server.Get<string>(request, "Number")?.Replace(" ", "");
                     if (number == null || number.Length != 9 || !number.All(char.IsDigit))
                         return Server.Write(new CardMembershipResponse { Success = false, Message = "A My WU number has 9 digits." });
                     if (!seed.Cards.Contains(number)) return Server.Write(new CardMembershipResponse { Success = false, Message = "Western Union does not know this card." });
@@ -175,7 +174,7 @@ namespace BankServer
                     if (cu.WesternUnionCard == null || request?.Number != cu.WesternUnionCard || !Same(request.GivenName, cu.FirstName) || !Same(request.Surname, cu.LastName))
                         return Server.Write(new VerifyMembershipResponse { Success = false, Message = "The card holder's name does not match this card." });
                     cu.WesternUnionCardVerified = true;
-                    return Server.Write(Init(new VerifyMembershipResponse { Success = true }, "Membership", Card(cu)));
+                    return Server.Write(Server.Set(new VerifyMembershipResponse { Success = true }, "Membership", Card(cu)));
                 });
             });
 
@@ -228,8 +227,8 @@ namespace BankServer
 
         static SendMoneyTransfer ToContract(WuTransfer t)
         {
-            var offering = Init(new ServiceOffering(), "Code", t.Service, "Name", t.Service, "ExchangeRate", t.Rate, "PrincipalAmount", t.Amount, "GrossAmount", (decimal?)(t.Amount + t.Fee),
-                "PayoutAmount", t.Payout, "OriginatorFees", Init(new TransactionFees(), "Charges", (decimal?)t.Fee));
+            var offering = Server.Set(new ServiceOffering(), "Code", t.Service, "Name", t.Service, "ExchangeRate", t.Rate, "PrincipalAmount", t.Amount, "GrossAmount", (decimal?)(t.Amount + t.Fee),
+                "PayoutAmount", t.Payout, "OriginatorFees", Server.Set(new TransactionFees(), "Charges", (decimal?)t.Fee));
             return new SendMoneyTransfer { MTCN = t.Mtcn, Amount = t.Amount, ServiceOffering = offering };
         }
 
@@ -253,7 +252,6 @@ namespace BankServer
         static bool Same(string a, string b) => string.Equals(a?.Trim(), b?.Trim(), StringComparison.OrdinalIgnoreCase) && !string.IsNullOrWhiteSpace(a);
         static string Token() => Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
 
-
         static WuSeed Load()
         {
             using var doc = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "bank.json")));
@@ -261,14 +259,5 @@ namespace BankServer
                 ? JsonSerializer.Deserialize<WuSeed>(wu.GetRawText(), new JsonSerializerOptions { PropertyNameCaseInsensitive = true, Converters = { new System.Text.Json.Serialization.JsonStringEnumConverter() } }) : new WuSeed();
         }
 
-        // Members whose setters or getters are not public are reached by name.
-        static T Get<T>(object target, string name) => (T)target?.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target, null);
-
-        static T Init<T>(T target, params object[] values)
-        {
-            for (int i = 0; i < values.Length; i += 2)
-                typeof(T).GetProperty((string)values[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, values[i + 1]);
-            return target;
-        }
     }
 }
