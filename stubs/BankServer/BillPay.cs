@@ -28,10 +28,10 @@ namespace BankServer
             Handle<object>(app, bank, "/rest/payments/payees", (c, _) => Payees(c, c.Payees));
             Handle<Contract.Payee>(app, bank, "/rest/payments/payees/add", (c, r) => AddPayee(c, r));
             Handle<object>(app, bank, "/rest/payments/options", (c, _) => Server.Write(Server.Set(new PaymentSetupOptionsResponse { Success = true }, "Nonce", Guid.NewGuid().ToString("N"), "FundingAccounts", Funding(c))));
-            Handle<PaymentSearchRequest>(app, bank, "/rest/payments/search", (c, r) => Search(c, r));
+            Handle<PaymentSearchRequest>(app, bank, "/rest/payments/search", (c, r) => Search(bank, c, r));
             Handle<PaymentSetupRequest>(app, bank, "/rest/payments/setup", (c, r) => Setup(bank, c, r));
-            Handle<PaymentRequest>(app, bank, "/rest/payments/detail", (c, r) => Detail(c, Server.Get<string>(r, "Id")));
-            Handle<PaymentCancelRequest>(app, bank, "/rest/payments/cancel", (c, r) => Cancel(c, Server.Get<string>(r, "Id")));
+            Handle<PaymentRequest>(app, bank, "/rest/payments/detail", (c, r) => Detail(bank, c, Server.Get<string>(r, "Id")));
+            Handle<PaymentCancelRequest>(app, bank, "/rest/payments/cancel", (c, r) => Cancel(bank, c, Server.Get<string>(r, "Id")));
         }
 
         // GET or POST; every call first makes the payments that are due (on their date the money leaves the account).
@@ -77,12 +77,12 @@ namespace BankServer
         static Contract.Payee ToContract(Payee p) => Server.Set(new Contract.Payee(), "Id", p.Id.ToString(), "Name", p.Name, "Nickname", p.Nickname, "AccountNumber", p.AccountNumber,
             "CutOffTime", (DateTime?)(DateTime.Today + TransferEndpoints.CutOff), "LeadDays", (int?)2);
 
-        static IResult Search(Customer c, PaymentSearchRequest r)
+        static IResult Search(Bank bank, Customer c, PaymentSearchRequest r)
         {
             var state = r?.State == null ? (TaskOccurrenceState?)null : (TaskOccurrenceState)r.State;
             var found = c.Payments.Where(p => state == null ? p.Status != "Cancelled" : State(p) == state)
                 .Where(p => (r?.From == null || p.Date >= r.From.Value.Date) && (r?.Thru == null || p.Date <= r.Thru.Value.Date))
-                .OrderByDescending(p => p.Date).Select(p => Server.Set(new PaymentSearchResult(), "Schedule", Schedule(c, p), "Occurrence", Occurrence(c, p)));
+                .OrderByDescending(p => p.Date).Select(p => Server.Set(new PaymentSearchResult(), "Schedule", Schedule(c, p), "Occurrence", Occurrence(bank, c, p)));
             return Server.Write(Server.Set(new PaymentSearchResponse { Success = true }, "Payments", new PaymentSearchCollection(found)));
         }
 
@@ -106,7 +106,7 @@ namespace BankServer
             var p = new Payment { Id = c.Payments.Select(x => x.Id).DefaultIfEmpty().Max() + 1, Payee = payee.Id, From = from.Id, Amount = r.Amount.Value, Date = date, Memo = r.Memo, Status = "Scheduled" };
             c.Payments.Add(p);
             if (date <= DateTime.Today) Process(c, p);
-            return Server.Write(Server.Set(new PaymentSetupResponse { Success = true }, "Confirmation", "BP" + p.Id.ToString("D6"), "Schedule", Schedule(c, p), "Occurrence", Occurrence(c, p)));
+            return Server.Write(Server.Set(new PaymentSetupResponse { Success = true }, "Confirmation", "BP" + p.Id.ToString("D6"), "Schedule", Schedule(c, p), "Occurrence", Occurrence(bank, c, p)));
         }
 
         // On its date the payment is made: the money leaves the funding account and it moves to the history.
@@ -120,20 +120,20 @@ namespace BankServer
             p.Status = "Paid";
         }
 
-        static IResult Detail(Customer c, string id)
+        static IResult Detail(Bank bank, Customer c, string id)
         {
             var p = c.Payments.FirstOrDefault(x => x.Id.ToString() == id);
             if (p == null) return Refuse("The payment was not found.");
-            var history = new PaymentHistoryCollection(c.Payments.Where(h => h.Payee == p.Payee && h != p && State(h) == TaskOccurrenceState.Processed).Select(h => Occurrence(c, h)));
-            return Server.Write(Server.Set(new PaymentResponse { Success = true }, "Schedule", Schedule(c, p), "Occurrence", Occurrence(c, p), "History", history));
+            var history = new PaymentHistoryCollection(c.Payments.Where(h => h.Payee == p.Payee && h != p && State(h) == TaskOccurrenceState.Processed).Select(h => Occurrence(bank, c, h)));
+            return Server.Write(Server.Set(new PaymentResponse { Success = true }, "Schedule", Schedule(c, p), "Occurrence", Occurrence(bank, c, p), "History", history));
         }
 
-        static IResult Cancel(Customer c, string id)
+        static IResult Cancel(Bank bank, Customer c, string id)
         {
             var p = c.Payments.FirstOrDefault(x => x.Id.ToString() == id);
             if (p == null || p.Status != "Scheduled") return Refuse("Only a scheduled payment can be cancelled.");
             p.Status = "Cancelled";
-            return Server.Write(Server.Set(new PaymentCancelResponse { Success = true }, "Schedule", Schedule(c, p), "Cancelled", Occurrence(c, p)));
+            return Server.Write(Server.Set(new PaymentCancelResponse { Success = true }, "Schedule", Schedule(c, p), "Cancelled", Occurrence(bank, c, p)));
         }
 
         static PaymentSchedule Schedule(Customer c, Payment p)
@@ -145,10 +145,13 @@ namespace BankServer
                 "State", new Enum<TaskScheduleState>(state), "From", (DateTime?)p.Date, "Thru", (DateTime?)p.Date, "MaxOccurrences", (int?)1, "Frequency", new Enum<DateFrequency>(DateFrequency.Once));
         }
 
-        static Contract.PaymentOccurrence Occurrence(Customer c, Payment p)
+        // Delivered two business days after its date (the payees' LeadDays), on the transfer calendar.
+        static Contract.PaymentOccurrence Occurrence(Bank bank, Customer c, Payment p)
         {
+            var deliverBy = p.Date;
+            for (int days = 0; days < 2; ) if (TransferEndpoints.IsOpen(bank, deliverBy = deliverBy.AddDays(1))) days++;
             var outcome = p.Status switch { "Paid" => PaymentOutcomeType.Successful, "Error" => PaymentOutcomeType.Failed, _ => PaymentOutcomeType.Pending };
-            return Server.Set(new Contract.PaymentOccurrence(), "Id", p.Id + ".1", "Amount", p.Amount, "Memo", p.Memo, "DeliverBy", (DateTime?)p.Date.AddDays(2), "ScheduledFor", (DateTime?)p.Date,
+            return Server.Set(new Contract.PaymentOccurrence(), "Id", p.Id + ".1", "Amount", p.Amount, "Memo", p.Memo, "DeliverBy", (DateTime?)deliverBy, "ScheduledFor", (DateTime?)p.Date,
                 "State", new Enum<TaskOccurrenceState>(State(p)), "Outcome", Server.Set(new PaymentOutcome(), "Name", p.Status, "Type", outcome));
         }
 

@@ -73,15 +73,16 @@ namespace BankServer
             return Server.Write(response);
         }
 
-        // A statement's lines: the period's opening and closing balance and its transactions; a tax form: the year's interest.
+        // A statement's lines: the period's opening and closing balance and its transactions; a tax form: the year's interest earned (1099-INT) or paid on the loan (1098: its interest charges).
         static List<string> Lines(Account a, Statement s)
         {
             var lines = new List<string> { "Sytador Bank", a.Name + " x" + a.Number.Substring(a.Number.Length - 4) };
             if (s.Kind != "Statement")
             {
-                decimal interest = a.Transactions.Where(t => t.Date.Year == s.Period.Year && t.Description == "Interest").Sum(t => t.Amount);
+                bool paid = s.Kind == "Tax1098";
+                decimal interest = a.Transactions.Where(t => t.Date.Year == s.Period.Year && t.Description == (paid ? "Interest charge" : "Interest")).Sum(t => paid ? -t.Amount : t.Amount);
                 lines.Add("Form " + s.Kind.Substring(3) + " for tax year " + s.Period.Year);
-                lines.Add("Interest income: " + interest.ToString("C", Us));
+                lines.Add((paid ? "Interest paid: " : "Interest income: ") + interest.ToString("C", Us));
                 return lines;
             }
             var from = new DateTime(s.Period.Year, s.Period.Month, 1);

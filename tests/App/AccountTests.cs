@@ -76,7 +76,7 @@ namespace Tests.App
 			Assert.Equal("Everyday Checking", vm.Account.Nickname);
 			Assert.Equal("4410021001", vm.UserAccountNumber);
 			Assert.Equal("All transactions", vm.FilterText);
-			Assert.Equal(new[] { "December 2026", "November 2026", "October 2026" }, vm.TransactionsGrouped.Select(g => g.Key));
+			Assert.Equal(new[] { "December 2026", "November 2026" }, vm.TransactionsGrouped.Select(g => g.Key));
 			var rows = vm.TransactionsGrouped.SelectMany(g => g).ToList();
 			Assert.Equal(new[] { "Online Books Store", "Gas Station 24" }, rows.Where(t => t.IsPending).Select(t => t.Description));
 			Assert.Equal(rows.Select(t => t.Occurred).OrderByDescending(d => d), rows.Select(t => t.Occurred));
@@ -93,7 +93,7 @@ namespace Tests.App
 			Assert.Equal(AccountClientHelper.PageSize, Rows(vm).Length);
 			Assert.True(app.VisiblePage.FindByName<Button>("LoadMoreButton").IsVisible);
 			Button(app.VisiblePage, RalreLia.TransactionsResources.ExpandSearch).SendClicked();
-			Assert.True(Pump(() => Rows(vm).Length == 16));
+			Assert.True(Pump(() => Rows(vm).Length == 18));
 			Assert.False(app.VisiblePage.FindByName<Button>("LoadMoreButton").IsVisible);
 			Assert.Equal(new[] { "Grocery Market #112", "Grocery Market #112", "Grocery Market #112" }, Search(app, "grocery"));
 			Assert.Equal(new[] { "Grocery Market #112" }, Search(app, "86.42"));
@@ -138,17 +138,17 @@ namespace Tests.App
 		{
 			var first = AccountEndpoints.Search(Checking(), new TransactionSearchCriteria { Max = 4 });
 			Assert.False(first.IsEnd);
-			Assert.Equal(new[] { "110", "6", "109", "108" }, first.Transactions.Select(t => t.Id));
-			var next = AccountEndpoints.Search(Checking(), new TransactionSearchCriteria { Max = 20, AfterTransaction = "108" });
+			Assert.Equal(new[] { "110", "6", "109", "116" }, first.Transactions.Select(t => t.Id));
+			var next = AccountEndpoints.Search(Checking(), new TransactionSearchCriteria { Max = 20, AfterTransaction = "116" });
 			Assert.True(next.IsEnd);
-			Assert.Equal(12, next.Transactions.Count);
-			Assert.Equal("5", next.Transactions.First().Id);
+			Assert.Equal(14, next.Transactions.Count);
+			Assert.Equal("108", next.Transactions.First().Id);
 		}
 
 		[Theory]
-		[InlineData(null, null, false, true, 14)]
+		[InlineData(null, null, false, true, 16)]
 		[InlineData(null, null, true, false, 2)]
-		[InlineData("-50", null, true, true, 1)]
+		[InlineData("-26.01", null, true, true, 1)]
 		[InlineData("payroll", "2026-11-02", true, true, 2)]
 		public void ServerSearchFiltersByStatusAmountTextAndDate(string query, string from, bool pending, bool posted, int count)
 		{

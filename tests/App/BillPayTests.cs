@@ -154,7 +154,8 @@ namespace Tests.App
 			Assert.True(Pump(() => app.VisiblePage is BillPayDetailPage d && d.FindByName<Button>("FooterButton").IsVisible));
 			var detail = app.VisiblePage;
 			Assert.Equal("Electric (City Power & Light, 55-0192)", detail.FindByName<Label>("PayeeText").Text);
-			Assert.Equal("Send on: 12/12/2026", detail.FindByName<Label>("SendOnText").Text);
+			Assert.Equal("Send on: 12/18/2026", detail.FindByName<Label>("SendOnText").Text);
+			Assert.Equal(RalreLia.PaymentResources.DeliverBy + ": 12/22/2026", detail.FindByName<Label>("DeliverByText").Text);
 			Button(detail, "Cancel Payment").SendClicked();
 			var dialog = Popup<BillPayCancelDialogPage>();
 			Assert.StartsWith("Are you sure you would like to cancel this payment?", dialog.FindByName<Label>("MessageText").Text);

@@ -82,7 +82,8 @@ namespace Tests.App
 			Assert.EndsWith("%%EOF\n", pdf);
 			Assert.Contains("(Statement period 10/01/2026 - 10/31/2026) '", pdf);
 			Assert.Contains("(10/05  Northside Apartments rent  -$1,450.00) '", pdf);
-			Assert.Contains("(Closing balance: -$1,212.22) '", pdf);
+			Assert.Contains("(Opening balance: $1,068.37) '", pdf);
+			Assert.Contains("(Closing balance: $1,663.79) '", pdf);
 		}
 
 		[Fact]
@@ -97,7 +98,10 @@ namespace Tests.App
 			Assert.Equal(new[] { "2025: Form 1099INT / High Yield Savings x1002, Form 1098 / Auto Loan x9003" }, Groups(list));
 			string pdf = OpenRow(list, 0);
 			Assert.Contains("(Form 1099INT for tax year 2025) '", pdf);
-			Assert.Contains("(Interest income: $0.00) '", pdf);
+			Assert.Contains("(Interest income: $287.46) '", pdf);
+			pdf = OpenRow(list, 1);
+			Assert.Contains("(Form 1098 for tax year 2025) '", pdf);
+			Assert.Contains("(Interest paid: $751.85) '", pdf);
 		}
 
 		[Fact]
