@@ -71,6 +71,8 @@ namespace RalreLia.Authentication
     public partial class WildCardChallengePage : IApiFinalize<AuthenticationResponse>
     {
         AuthenticationResponse response;
+        // What follows the last challenge: the menu, or the step that began the sign-in (the forgot-password form's new password).
+        internal Func<AuthenticationResponse, Task> Passed { get; set; } = answer => App.Instance.ShowSignedIn(answer);
         CredentialsChallenge Current => response?.Challenges?.OfType<CredentialsChallenge>().FirstOrDefault();
 
         private void InvokeTableView(List<List<string>> rows)
@@ -118,7 +120,7 @@ namespace RalreLia.Authentication
         {
             if (answer.UserResult == AuthenticationResult.Authenticated)
             {
-                _ = App.Instance.ShowSignedIn(answer);
+                _ = Passed(answer);
                 return;
             }
             if (answer.Challenges?.Count > 0) response = answer;
@@ -130,10 +132,12 @@ namespace RalreLia.Authentication
     public partial class LoginPage
     {
         // A sign-in the server answers with a challenge goes on in the challenge page.
-        internal static bool ShowChallenge(AuthenticationResponse response)
+        internal static bool ShowChallenge(AuthenticationResponse response, Func<AuthenticationResponse, Task> passed = null)
         {
             if (response.UserResult != AuthenticationResult.Challenge) return false;
-            Device.BeginInvokeOnMainThread(() => Application.Current.MainPage.Navigation.PushModalAsync(new WildCardChallengePage(response)));
+            var page = new WildCardChallengePage(response);
+            if (passed != null) page.Passed = passed;
+            Device.BeginInvokeOnMainThread(() => Application.Current.MainPage.Navigation.PushModalAsync(page));
             return true;
         }
     }
@@ -222,14 +226,16 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         public INavigation Navigation { get; set; }
         public View BusyOverlay { get; set; }
 
-        // The recovery answer goes to the page's recovery handler; the temporary password's sign-in opens the new-password page.
+        // The recovery answer goes to the page's recovery handler; the temporary password's sign-in (after its challenges, as at the login page) opens the new-password page.
         internal void OnFinalize(Api<AuthenticationResponse> message, AuthenticationResponse response)
         {
             if (message.RequestSent is PasswordRecoveryRequest) client.OnPasswordRecovery(response);
-            else if (response.UserResult == AuthenticationResult.Authenticated)
-                _ = App.Instance.Navigate(nameof(ForgotPasswordChangePasswordPage), new NavigationParameters { { NavigationConsts.EncryptedKey, client.RecoveryPrincipal } });
-            else { NotValidMessageError = response.Message; IsTempPasswordInValid = true; }
+            else if (response.UserResult == AuthenticationResult.Authenticated) _ = ChangePassword();
+            else if (!LoginPage.ShowChallenge(response, async _ => { await App.Instance.GoBack(); await ChangePassword(); }))
+            { NotValidMessageError = response.Message; IsTempPasswordInValid = true; }
         }
+
+        Task ChangePassword() => App.Instance.Navigate(nameof(ForgotPasswordChangePasswordPage), new NavigationParameters { { NavigationConsts.EncryptedKey, client.RecoveryPrincipal } });
     }
 
     public partial class ForgotPasswordChangePasswordPageViewModel
@@ -253,11 +259,12 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
 
         internal void OnPasswordChanged(MessageResponse response)
         {
-            if (response.Success) _ = App.Instance.Navigate("/" + nameof(LoginPage));
+            if (response.Success) _ = App.Account != null ? App.Instance.LogoutAndRedirectToLogin() : App.Instance.Navigate("/" + nameof(LoginPage));
             else { IsNewPasswordInValid = true; NotValidMessageError = response.Message; }
         }
 
-        Task OnCancelCommand() => App.Instance.Navigate("/" + nameof(LoginPage));
+        // Opened from the menu's Security (a signed-in session): Cancel goes back there, a change ends the session as Logout does.
+        Task OnCancelCommand() => App.Account != null ? App.Instance.GoBack() : App.Instance.Navigate("/" + nameof(LoginPage));
 
         Task TextChangeCommand()
         {

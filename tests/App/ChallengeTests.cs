@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using BankServer;
 using RalreLia;
@@ -79,11 +80,15 @@ namespace Tests.App
 		static RalreLia.App ToTheAgreement(out Page page)
 		{
 			var app = SignInChallenged(out page);
+			ToTheAgreement(app, page);
+			return app;
+		}
+
+		static void ToTheAgreement(RalreLia.App app, Page page)
+		{
 			Answer(app, page, "Biscuit", "Verify your identity");
 			EnterSentCode(page, 1, "asmith@mail.example");
-			var shown = page;
-			Assert.True(Pump(() => shown.FindByName<Label>("Header").Text == "User Agreement"));
-			return app;
+			Assert.True(Pump(() => page.FindByName<Label>("Header").Text == "User Agreement"));
 		}
 
 		[Fact]
@@ -99,45 +104,72 @@ namespace Tests.App
 			Assert.NotNull(RalreLia.App.Account);
 		}
 
+		// Asks for the user's temporary password on the forgot-password page and submits the one e-mailed.
+		static void SubmitTemporaryPassword(RalreLia.App app, string user, string address)
+		{
+			Tap(app.VisiblePage, "Forgot Password?");
+			Assert.True(Pump(() => app.VisiblePage is ForgotPasswordPage));
+			var page = app.VisiblePage;
+			EntryOf(page, "ForgotUserName").Text = user;
+			Outbox.Sent.TryRemove(address, out _);
+			Tap(page, "Send Temporary Password");
+			Assert.True(Pump(() => Outbox.Sent.ContainsKey(address)));
+			EntryOf(page, "TempPassword").Text = Outbox.Sent[address];
+			Tap(page, "Submit");
+		}
+
+		// Sets the new password, which then signs the user in (up to what follows the sign-in).
+		static void ChangePasswordAndSignIn(RalreLia.App app, string user, Func<bool> signedIn)
+		{
+			Assert.True(Pump(() => app.VisiblePage is ForgotPasswordChangePasswordPage));
+			var page = app.VisiblePage;
+			EntryOf(page, "NewPassword").Text = "Fresh#Start9";
+			EntryOf(page, "ConfirmPassword").Text = "Fresh#Start9";
+			Tap(page, "Change Password");
+			Assert.True(Pump(() => app.VisiblePage is LoginPage));
+			SignIn(app.VisiblePage, user, "Fresh#Start9");
+			Assert.True(Pump(signedIn));
+		}
+
 		[Fact]
 		public void ForgotPasswordLeadsToANewPasswordThatSignsIn()
 		{
 			using var bank = StartBank(out Url);
 			var app = StartApp(Url);
-			Tap(app.VisiblePage, "Forgot Password?");
-			Assert.True(Pump(() => app.VisiblePage is ForgotPasswordPage));
-			var page = app.VisiblePage;
-			EntryOf(page, "ForgotUserName").Text = "jdoe";
-			Tap(page, "Send Temporary Password");
-			Assert.True(Pump(() => Outbox.Sent.ContainsKey("jdoe@mail.example")));
-			EntryOf(page, "TempPassword").Text = Outbox.Sent["jdoe@mail.example"];
-			Tap(page, "Submit");
-			Assert.True(Pump(() => app.VisiblePage is ForgotPasswordChangePasswordPage));
-			page = app.VisiblePage;
-			EntryOf(page, "NewPassword").Text = "Fresh#Start9";
-			EntryOf(page, "ConfirmPassword").Text = "Fresh#Start9";
-			Tap(page, "Change Password");
-			Assert.True(Pump(() => app.VisiblePage is LoginPage));
-			SignIn(app.VisiblePage, "jdoe", "Fresh#Start9");
-			Assert.True(Pump(() => app.VisiblePage is MainMenuPage));
+			SubmitTemporaryPassword(app, "jdoe", "jdoe@mail.example");
+			ChangePasswordAndSignIn(app, "jdoe", () => app.VisiblePage is MainMenuPage);
 		}
 
 		[Fact]
-		public void ForgotPasswordRefusesAnUnknownUserAndAWrongTemporaryPassword()
+		public void ForgotPasswordRunsTheSignInChallengesBeforeTheNewPassword()
+		{
+			using var bank = StartBank(out Url);
+			var app = StartApp(Url);
+			SubmitTemporaryPassword(app, "asmith", "asmith@mail.example");
+			Assert.True(Pump(() => app.VisiblePage is WildCardChallengePage));
+			var page = app.VisiblePage;
+			ToTheAgreement(app, page);
+			Tap(page, "Accept");
+			ChangePasswordAndSignIn(app, "asmith", () => app.VisiblePage is WildCardChallengePage);
+		}
+
+		[Fact]
+		public void ForgotPasswordRefusesAnEmptyOrWrongTemporaryPasswordAndAnUnknownUser()
 		{
 			using var bank = StartBank(out Url);
 			var app = StartApp(Url);
 			Tap(app.VisiblePage, "Forgot Password?");
 			Assert.True(Pump(() => app.VisiblePage is ForgotPasswordPage));
 			var page = app.VisiblePage;
-			var vm = (ForgotPasswordPageViewModel)page.BindingContext;
+			string error() => page.VisibleDescendants().OfType<Label>().First(l => l.AutomationId == "ForgotError").Text;
+			Tap(page, "Submit");
+			Assert.Equal("Enter the temporary password we e-mailed to you.", error());
 			EntryOf(page, "ForgotUserName").Text = "nobody";
 			Tap(page, "Send Temporary Password");
 			Assert.False(Pump(() => Outbox.Sent.ContainsKey("nobody"), 1000));
 			EntryOf(page, "TempPassword").Text = "T000000";
 			Tap(page, "Submit");
-			Assert.True(Pump(() => vm.NotValidMessageError != null && vm.NotValidMessageError.Length > 0));
-			Assert.Equal("The user name or password you entered is incorrect.", page.VisibleDescendants().OfType<Label>().First(l => l.AutomationId == "ForgotError").Text);
+			Assert.True(Pump(() => error() == "The user name or password you entered is incorrect."));
 			Assert.IsType<ForgotPasswordPage>(app.VisiblePage);
 		}
 

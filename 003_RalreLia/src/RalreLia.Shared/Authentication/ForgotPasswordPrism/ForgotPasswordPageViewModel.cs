@@ -152,26 +152,26 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
                 ShowLoading();
 
                 //Restting back
-                _IsRequestTempPassordStackVisible = true;
-                _IsUsernameInValid = false;
-                _IsTempPasswordInValid = false;
+                IsRequestTempPasswordStackVisible = true;
+                IsUsernameInValid = false;
+                IsTempPasswordInValid = false;
 
-                _IsTempPassordStackVisible = false;
+                IsTempPasswordStackVisible = false;
                 if (client.ForgotPasswordMode == ForgotPasswordMode.ResetMode)
                 {
-                    _IsTempPassordStackVisible = true;
+                    IsTempPasswordStackVisible = true;
                 }
 
                 if (client.ForgotPasswordMode == ForgotPasswordMode.SignonMode)
                 {
-                    _TopMessageText = "We will e-mail you a temporary password for signing in";
+                    TopMessageText = "We will e-mail you a temporary password for signing in";
                 }
                 else
                 {
-                    _TopMessageText = "If you already have a temporary password,Enter username below and we will e-mail you to reset your password";
+                    TopMessageText = "If you already have a temporary password,Enter username below and we will e-mail you to reset your password";
                 }
                 _IsUsernameNotVisible = false;
-                _IsUsernameVisible = !(_IsUsernameNotVisible);
+                IsUsernameVisible = !(_IsUsernameNotVisible);
             }
             finally {
                 HideLoading();
@@ -209,10 +209,10 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TempPasswordInvalid(string sErrorMessage)
         {
-            _NotValidMessageError = sErrorMessage;
+            NotValidMessageError = sErrorMessage;
             if (_NotValidMessageError != null && String.IsNullOrEmpty(_NotValidMessageError) == false)
             {
-                _IsTempPasswordInValid = true;
+                IsTempPasswordInValid = true;
             }
         }
 

@@ -36,7 +36,7 @@ namespace RalreLia.Authentication
 
         private void OnExitButtonHandle(object sender, EventArgs e)
         {
-
+            _ = App.Instance.LogoutAndRedirectToLogin();
         }
 
         private void Handler(object o1, SytadorDialogEventArgs ex)
