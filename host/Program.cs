@@ -2,8 +2,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
+using Syncfusion.XForms.Buttons;
 using Xamarin.Forms;
 
 namespace Host
@@ -25,6 +27,8 @@ namespace Host
             }));
             // RALRELIA_FINGERPRINT=Succeeded (or Failed, Canceled, ...) gives the device a fingerprint sensor that answers so.
             if (Enum.TryParse(Environment.GetEnvironmentVariable("RALRELIA_FINGERPRINT"), out Plugin.Fingerprint.Abstractions.FingerprintAuthenticationResult sensor)) Plugin.Fingerprint.CrossFingerprint.Sensor = sensor;
+            // A US phone's culture (amounts as $2,430.55), not the console's invariant one.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("en-US");
             Device.SetMainThread();
             SynchronizationContext.SetSynchronizationContext(Device.MainThreadSynchronizationContext);
             var app = new RalreLia.App();
@@ -38,9 +42,11 @@ namespace Host
                 if (line.Length == 0) continue;
                 if (line == "quit") break;
                 Console.WriteLine("> " + line);
+                int requests = Xamarin.Essentials.EssentialsRequests.All.Count;
                 try { string said = Run(app, line); if (said != null) Console.WriteLine(said); }
                 catch (Exception e) { Console.WriteLine("! " + e.Message); }
                 Pump();
+                foreach (var r in Xamarin.Essentials.EssentialsRequests.All.Skip(requests)) Console.WriteLine("[device] " + r);   // what the app handed to the device
                 Print(app);
             }
         }
@@ -81,7 +87,12 @@ namespace Host
                         alert.Answer(arg);
                         return null;
                     }
-                    return Tap(page, arg) ? null : "Nothing to tap called: " + arg;
+                    var nth = System.Text.RegularExpressions.Regex.Match(arg, @"^(.*?)\s+#(\d+)$");   // tap TEXT #N: the Nth visible match
+                    var taps = Taps(page, nth.Success ? nth.Groups[1].Value : arg).Skip(nth.Success ? int.Parse(nth.Groups[2].Value) - 1 : 0);
+                    var act = taps.FirstOrDefault();
+                    if (act == null) return "Nothing to tap called: " + arg;
+                    act();
+                    return null;
                 case "type":
                     var words = arg.Split(' ', 2);
                     var input = page.VisibleDescendants().OfType<InputView>().FirstOrDefault(i => Named(i, words[0]) || i.Placeholder == words[0]);
@@ -114,28 +125,23 @@ namespace Host
             return null;
         }
 
-        static bool Tap(Page page, string text)
+        // What a tap on each visible thing called so would do, in screen order.
+        static IEnumerable<Action> Taps(Page page, string text)
         {
-            var item = page.ToolbarItems.FirstOrDefault(t => t.Text == text || t.AutomationId == text);
-            if (item != null) { item.Activate(); return true; }
+            foreach (var item in page.ToolbarItems.Where(t => t.Text == text || t.AutomationId == text)) yield return item.Activate;
             foreach (var e in page.VisibleDescendants())
             {
-                if (e is Button b && (b.Text == text || Named(b, text))) { b.SendClicked(); return true; }
-                if (e is ImageButton ib && Named(ib, text)) { ib.SendClicked(); return true; }
-                if (e is ListView list)
-                    for (int i = 0; i < list.ItemCells.Count; i++)
-                        if (CellText(list.ItemCells[i]) == text) { list.NotifyRowTapped(i); return true; }
-                if (e is Syncfusion.ListView.XForms.SfListView sf)   // a row of an SfListView, by one of its labels
-                    for (int i = 0; i < sf.ItemViews.Count; i++)
-                        if (sf.ItemViews[i].VisibleDescendants().OfType<Label>().Any(l => l.DisplayText == text)) { sf.NotifyItemTapped(i); return true; }
-                if (e is TableView table && table.Root.SelectMany(s => s).OfType<TextCell>().FirstOrDefault(c => c.Text == text) is TextCell cell) { cell.Command?.Execute(cell.CommandParameter); return true; }
-                if (e is View v && (Text(v) == text || Named(v, text)))
-                {
-                    var tap = v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
-                    if (tap != null) { tap.SendTapped(v); return true; }
-                }
+                if (e is Button b && (b.Text == text || Named(b, text))) yield return b.SendClicked;
+                else if (e is ImageButton ib && Named(ib, text)) yield return ib.SendClicked;
+                else if (e is ListView list)
+                    foreach (int row in Enumerable.Range(0, list.ItemCells.Count).Where(i => CellText(list.ItemCells[i]) == text)) yield return () => list.NotifyRowTapped(row);
+                else if (e is Syncfusion.ListView.XForms.SfListView sf)   // a row of an SfListView, by one of its labels
+                    foreach (int row in Enumerable.Range(0, sf.ItemViews.Count).Where(i => sf.ItemViews[i].VisibleDescendants().OfType<Label>().Any(l => l.DisplayText == text))) yield return () => sf.NotifyItemTapped(row);
+                else if (e is TableView table)
+                    foreach (var cell in table.Root.SelectMany(s => s).OfType<TextCell>().Where(c => c.Text == text)) yield return () => cell.Command?.Execute(cell.CommandParameter);
+                else if (e is View v && (Text(v) == text || Named(v, text)) && v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)
+                    yield return () => tap.SendTapped(v);
             }
-            return false;
         }
 
         static string CellText(Cell c) => c is TextCell t ? t.Text : c.AutomationId;
@@ -148,7 +154,7 @@ namespace Host
             Console.WriteLine("==== " + (page?.Title ?? page?.GetType().Name) + " ====");
             if (page == null) return;
             foreach (var t in page.ToolbarItems) Console.WriteLine("  [" + t.Text + "]");
-            foreach (var e in page.VisibleDescendants())
+            foreach (var e in page.VisibleDescendants().Where(e => Shown(e, page)))
             {
                 string indent = new string(' ', 2 * Depth(e, page));
                 switch (e)
@@ -158,9 +164,12 @@ namespace Host
                     case ImageButton ib when ib.AutomationId != null || ib.Source is FileImageSource { File: not null }: Console.WriteLine(indent + "<" + (ib.AutomationId ?? System.IO.Path.GetFileName(((FileImageSource)ib.Source).File)) + ">"); break;
                     case Entry en: Console.WriteLine(indent + (NameOf(en) ?? en.AutomationId) + ": " + (string.IsNullOrEmpty(en.Text) ? "(" + en.Placeholder + ")" : en.IsPassword ? new string('*', en.Text.Length) : en.Text)); break;
                     case InputView iv: Console.WriteLine(indent + (NameOf(iv) ?? iv.AutomationId) + ": " + (string.IsNullOrEmpty(iv.Text) ? "(" + iv.Placeholder + ")" : iv.Text)); break;
+                    case SfCheckBox box: Console.WriteLine(indent + (box is SfRadioButton ? (box.IsChecked == true ? "(o) " : "( ) ") : box.IsChecked == true ? "[x] " : "[ ] ") + (box.Text ?? NameOf(box))); break;
                     case ListView list:
-                        for (int i = 0; i < list.ItemCells.Count; i++)
-                            Console.WriteLine(indent + (i + 1) + ". " + CellText(list.ItemCells[i]) + (list.ItemCells[i] is TextCell tc && !string.IsNullOrEmpty(tc.Detail) ? "  " + tc.Detail : ""));
+                        int row = 0;
+                        foreach (var c in list.LogicalChildren.OfType<Cell>())   // the rows, each group's header above its rows
+                            if (list.ItemCells.Contains(c)) Console.WriteLine(indent + ++row + ". " + CellText(c) + (c is TextCell tc && !string.IsNullOrEmpty(tc.Detail) ? "  " + tc.Detail : ""));
+                            else if (!string.IsNullOrEmpty(CellText(c))) Console.WriteLine(indent + "-- " + CellText(c) + " --");
                         break;
                     case TableView table:
                         foreach (var cell in table.Root.SelectMany(s => s)) Console.WriteLine(indent + "- " + CellText(cell));
@@ -169,6 +178,13 @@ namespace Host
             }
             foreach (var a in Page.PendingAlerts)
                 Console.WriteLine("  ** " + a.Title + ": " + a.Message + "  " + string.Join(" ", a.Choices.Select(c => "[" + c + "]")));
+        }
+
+        // Not inside something of no height (how the login page hides its fingerprint box).
+        static bool Shown(Element e, Page page)
+        {
+            for (; e != null && e != page; e = e.Parent) if (e is VisualElement { HeightRequest: 0 }) return false;
+            return true;
         }
 
         static int Depth(Element e, Page page)
