@@ -123,6 +123,7 @@ namespace Tests.App
 		{
 			Assert.True(Pump(() => app.VisiblePage is ForgotPasswordChangePasswordPage));
 			var page = app.VisiblePage;
+			Assert.Contains(page.VisibleDescendants().OfType<Label>(), l => l.Text == user);   // the form names whose password it sets
 			EntryOf(page, "NewPassword").Text = "Fresh#Start9";
 			EntryOf(page, "ConfirmPassword").Text = "Fresh#Start9";
 			Tap(page, "Change Password");

@@ -102,7 +102,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
                 string uName = (string)parameters[NavigationConsts.EncryptedKey];
 
                 //Restting back
-                _tempPassword = uName;
+                SavedUserName = uName;
                 _enteredNewPassword = "";
                 _enteredConfirmNewPassword = "";
 
