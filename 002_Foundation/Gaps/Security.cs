@@ -6,11 +6,13 @@ namespace Foundation.Security.Cryptography
 {
     public partial class PBKDF2
     {
+        private byte[] _first;   // S || INT(i), taken from the salt at block 1: Initialize clears the salt after it
+
         // F(P, S, c, i) = U1 ^ U2 ^ ... ^ Uc, with U1 = PRF(P, S || INT(i)).
         private byte[] Derive()
         {
-            var first = new byte[_salt.Length + 4];
-            Buffer.BlockCopy(_salt, 0, first, 0, _salt.Length);
+            if (_block == 1) { _first = new byte[_salt.Length + 4]; Buffer.BlockCopy(_salt, 0, _first, 0, _salt.Length); }
+            var first = _first;
             first[^4] = (byte)(_block >> 24); first[^3] = (byte)(_block >> 16); first[^2] = (byte)(_block >> 8); first[^1] = (byte)_block;
             var u = _hmac.ComputeHash(first);
             var t = (byte[])u.Clone();

@@ -24,11 +24,11 @@ namespace Foundation.Security.Tokens
 {
     public partial class JsonWebToken
     {
-        // Issues the token as header.payload.signature, signed with HMAC-SHA256 over the first two parts.
+        // Issues the token as header.payload.signature (the payload as it is now, claims appended included), signed with HMAC-SHA256 over the first two parts.
         public string Encode(byte[] key)
         {
             AppendHeaders("HS256");
-            var content = JsonSerializer.Serialize(_headers).ToBase64Url() + "." + _encodedPayload;
+            var content = JsonSerializer.Serialize(_headers).ToBase64Url() + "." + JsonSerializer.Serialize(_payload).ToBase64Url();
             Signature = Sign(content, key);
             return content + "." + _signature;
         }

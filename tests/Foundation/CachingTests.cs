@@ -26,6 +26,16 @@ namespace FoundationTests
         }
 
         [Fact]
+        public async Task ConcurrentFetchesOfAKeyLoadItOnce()
+        {
+            var loads = 0;
+            var cache = new Cache<int, string>(async key => { loads++; await Task.Delay(200); return "v" + key; }, TimeSpan.FromMinutes(1));
+
+            Assert.Equal(new[] { "v42", "v42", "v42", "v42" }, await Task.WhenAll(cache.FetchAsync(42), cache.FetchAsync(42), cache.FetchAsync(42), cache.FetchAsync(42)));
+            Assert.Equal(1, loads);
+        }
+
+        [Fact]
         public async Task BatchPopulatedCacheFillsItselfFromItsLoader()
         {
             var loads = 0;

@@ -19,6 +19,13 @@ namespace FoundationTests
         }
 
         [Fact]
+        public void Pbkdf2MatchesRfc6070PastTheFirstBlock()
+        {
+            var key = new PBKDF2("passwordPASSWORDpassword", System.Text.Encoding.ASCII.GetBytes("saltSALTsaltSALTsaltSALTsaltSALTsalt"), 4096, PseudoRandomFunction.HMACSHA1).GetBytes(25);
+            Assert.Equal(System.Convert.FromHexString("3d2eec4fe41c849b80c8d83662c0e44a8b291a964cf2f07038"), key);
+        }
+
+        [Fact]
         public void Pbkdf2RefusesAShortSalt()
         {
             Assert.Throws<ArgumentInvalidException>(() => new PBKDF2("pw", new byte[4]));

@@ -24,6 +24,19 @@ namespace FoundationTests
         }
 
         [Fact]
+        public void AppendedClaimsAreInTheSignedToken()
+        {
+            var token = new JsonWebToken(new Dictionary<string, object> { ["admin"] = true });
+            token.AppendSubject("ana");
+            token.AppendNonce(128);
+            token.AppendTimestamp(true);
+
+            var read = JsonWebToken.Decode(token.Encode(Key), Key).Payload;
+            Assert.Equal(("ana", true, 22), (read["sub"], read["admin"], ((string)read["nonce"]).Length));
+            Assert.Equal(token.Payload["iat"], System.Convert.ToInt64(read["iat"]));
+        }
+
+        [Fact]
         public void TamperedOrForeignTokenFails()
         {
             var text = new JsonWebToken(new Dictionary<string, object> { ["sub"] = "ana" }).Encode(Key);

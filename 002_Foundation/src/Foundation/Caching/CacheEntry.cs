@@ -41,6 +41,7 @@ namespace Foundation.Caching
         public async Task FetchAndCacheAsync(FetchCacheEntryAsync<TKey, TValue> fetch, CacheEntryUpdated<TKey, TValue> updated, ICacheSettings settings)
         {
             while (!await this.TryEnterAsync()) ;
+            if (this.CachedAt + settings.Expiration > DateTime.Now) { this.LeaveBlocking(false); return; }   // cached by the caller this one waited for
 
             var previousValue = fetch(this.Key, this.Value).ConfigureAwait(false) switch
             {
