@@ -22,6 +22,7 @@ namespace Tests.Enterprise
 		[DataList("tags", DataSetType.Content, DataSetType.Inherit)] public List<string> Tags { get; set; }
 		[DataProperty("note")] public string Note { get; set; }
 		[DataProperty("level")] public Enum<Tier> Level { get; set; }
+		[DataProperty("ref")] public OpenIdentifier Ref { get; set; }
 		public string Unmapped { get; set; }
 	}
 
@@ -76,6 +77,16 @@ namespace Tests.Enterprise
 			Assert.Null(back.Note);
 			Assert.Equal(Tier.Gold, back.Level.Value);
 			Assert.Null(back.Unmapped);
+		}
+
+		[Fact]
+		public void ParsableStringTypesAreTheirTextOnTheWire()
+		{
+			var json = Write(new Criteria { Level = new Enum<Tier>(Tier.Gold), Ref = new OpenIdentifier { StringValue = "ACC-7" } });
+			Assert.Contains("\"level\":\"Gold\",\"ref\":\"ACC-7\"", json);
+
+			var back = JsonTypeDeserializer.Deserialize<Criteria>("{\"level\":\"Gold\",\"ref\":\"ACC-7\"}");
+			Assert.Equal((Tier.Gold, "Gold", "ACC-7"), (back.Level.Value, back.Level.ToParsableString(null), back.Ref.ToParsableString(null)));
 		}
 
 		[Fact]

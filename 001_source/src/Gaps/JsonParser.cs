@@ -145,6 +145,12 @@ namespace Enterprise.Serialization
 			if (node is Dictionary<string, object> complex) return ReadComplex(complex, target, options);
 			if (node is JsonContentCollection list) return ReadList(list, target, options);
 			if (target.IsInstanceOfType(node)) return node;
+			if (node is string parsable && Json.IsParsable(target))   // the text goes into the type's [DataText] member, which it parses from
+			{
+				var instance = Activator.CreateInstance(target, true);
+				SerializationMaps.GetMembers(target).OfType<DataTextMap>().Single().Accessor.SetValue(instance, parsable, true);
+				return instance;
+			}
 			try
 			{
 				if (node is string text)
