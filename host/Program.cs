@@ -107,7 +107,9 @@ namespace Host
                 case "photo":
                     Plugin.Media.CrossMedia.ImagePath = arg.Length == 0 ? null : System.IO.Path.GetFullPath(arg);
                     return arg.Length == 0 ? "The camera has no picture." : "The camera's next picture: " + arg;
-                case "back":
+                case "back":   // an open pop-up, then a modal page, gets the back button first and closes unless it handles it
+                    if (page is Rg.Plugins.Popup.Pages.PopupPage popup && Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Contains(popup)) { if (!popup.SendBackButtonPressed()) Rg.Plugins.Popup.Services.PopupNavigation.Instance.RemovePageAsync(popup); return null; }
+                    if (app.ModalStack.LastOrDefault() is Page modal) { if (!modal.SendBackButtonPressed()) app.MainPage.Navigation.PopModalAsync(); return null; }
                     return app.MainPage.SendBackButtonPressed() ? null : "Nothing to go back to.";
                 default:
                     return "Unknown command: " + parts[0];
