@@ -82,14 +82,15 @@ namespace Bank.Online.DebitCard
         public List<DebitCardSummary> Summary { get; set; }
     }
 
-    // A card row of the list: the card and its state, as the summary sends them.
+    // A card row of the list: the card as the summary sends it, and its state as the card pages leave it.
     public class DebitCardSummary
     {
         public DebitCardSummary() { }
         public DebitCardSummary(Bank.Online.DebitCards.DebitCard card) { Card = card; }
         public Bank.Online.DebitCards.DebitCard Card { get; }
         public int PrimaryAccount => Card?.PrimaryAccount?.Reference ?? 0;
-        public bool IsOn => Card?.Restrictions?.All != true;
+        // As the card the pages change (UpdateCardState) has it.
+        public bool IsOn => DebitCardAPIService.Cards.TryGetValue(Card?.Reference ?? 0, out var user) ? !user.Disabled : Card?.Restrictions?.All != true;
         public string Title => (Card?.Nickname ?? DebitCardResources.CardHolderLabelText) + " " + string.Format(DebitCardResources.CardEndingFormat, Card?.Mask);
         public string Detail => Card?.PrimaryAccount?.Nickname + " - " + (IsOn ? DebitCardResources.CardStatusOn : DebitCardResources.CardStatusOff);
     }
@@ -630,8 +631,12 @@ namespace RalreLia.DebitCards.Views
         Page bdController;
         DebitCardMainManageViewModel DebitCardHomeViewModel => BindingContext as DebitCardMainManageViewModel;
 
-        // Loads the cards; a customer not yet enrolled gets the enrollment first.
-        void StartingAPICalls() => _ = RestartPage();
+        // Loads the cards; a customer not yet enrolled gets the enrollment first. A card changed on its page is shown changed.
+        void StartingAPICalls()
+        {
+            MessagingCenter.Subscribe<DebitCardsMessage>(this, nameof(DebitCardsMessage), m => list.ItemsSource = list.ItemsSource?.Cast<DebitCardSummary>().ToList());
+            _ = RestartPage();
+        }
 
         async Task RestartPage()
         {
@@ -647,8 +652,8 @@ namespace RalreLia.DebitCards.Views
             DebitCardServices.IsDebitCardSecondFactorOn = profile?.SystemProtection?.Blocking == true;
             DebitCards.Settings.DCSecondFactorConfigurationEffectiveDateTime = profile?.SystemProtection?.AvailableOn ?? DateTime.MinValue;
             SS.DebitUser = response.DebitCards?.Count > 0;
-            BuildCardList(message, response);
             DebitCardHomeViewModel?.Load(response.Card.SelectMany(x => x.Summary).Select(UserDebitCards.From).ToList());
+            BuildCardList(message, response);
             if (!SS.DebitUser && profile?.IsEligible == true)
             {
                 var page = new DebitCardEnrollNewUserPage().Build();

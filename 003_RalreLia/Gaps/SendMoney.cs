@@ -878,7 +878,8 @@ namespace RalreLia.SendMoney.ViewModels
     public partial class SendMoneySchedulePaymentViewModel : IAccountSelectionTarget
     {
         string AccountId { get; set; }
-        public string Entry_Note { get; set; }
+        string entryNote;
+        public string Entry_Note { get => entryNote; set { entryNote = value; Remember(d => d.NoteToRecipient = value); } }
         bool IsToggled { get; set; }
         public Color CustomMessageBorderColor { get; set; }
         public string AmountText => _amountToSend;
@@ -892,7 +893,16 @@ namespace RalreLia.SendMoney.ViewModels
         {
             AccountId = account.Id;
             AccountNumber = FromAccountSelectionFragment.Text(account);
+            Remember(d => d.AccountDisplayText = AccountNumber);
             RaisePropertyChanged(nameof(AccountNumber));
+        }
+
+        // The note and account the user chooses go into the stored send-money user, which Review reads.
+        void Remember(Action<SendMoneyData> choose)
+        {
+            if (savedSendMoneyData == null) return;
+            choose(savedSendMoneyData);
+            ApplicationService.StorageService.SetValue("SendMoneyUser", savedSendMoneyData.ToString());
         }
 
         // Arriving from a contact: the contact becomes the payment's recipient (and the stored send-money user); the limits come from the server.

@@ -101,6 +101,19 @@ namespace Tests.App
 		}
 
 		[Fact]
+		public void ASearchThatFindsNothingEmptiesTheListAndSaysSo()
+		{
+			using var bank = StartBank(out string url);
+			var app = StartApp(url);
+			OpenOverview(app);
+			var vm = OpenAccount(app, "Everyday Checking");
+			Assert.Empty(Search(app, "zebra"));
+			Assert.Equal("No Transactions Found", app.VisiblePage.FindByName<Label>("NoTransactions").Text);
+			Assert.Equal(3, Search(app, "grocery").Length);
+			Assert.Empty(vm.SearchText);
+		}
+
+		[Fact]
 		public void LoanAndLineOfCreditAccountsShowTheirHeader()
 		{
 			using var bank = StartBank(out string url);

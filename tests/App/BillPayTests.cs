@@ -160,6 +160,8 @@ namespace Tests.App
 			var dialog = Popup<BillPayCancelDialogPage>();
 			Assert.StartsWith("Are you sure you would like to cancel this payment?", dialog.FindByName<Label>("MessageText").Text);
 			Button(dialog, "Cancel Payment").SendClicked();
+			Assert.True(Pump(() => PopupNavigation.Instance.PopupStack.LastOrDefault()?.VisibleDescendants().OfType<Label>().Any(l => l.Text == "All right. We've cancelled your payment.") == true));
+			Button(PopupNavigation.Instance.PopupStack.Last(), "OK").SendClicked();
 			Loaded(app, p => !Texts(p.FindByName<ListView>("BillsPayList")).Contains("Electric  $118.40"));
 			Assert.Equal(new[] { "No Scheduled Payments", "Rent  $1,450.00" }, Texts(page.FindByName<ListView>("BillsPayList")));
 		}

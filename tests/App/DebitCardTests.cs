@@ -53,11 +53,18 @@ namespace Tests.App
 			Assert.True(Pump(() => app.VisiblePage is DebitCardDetailsPage || app.VisiblePage is AccountDebitCardSecondFactorPage));
 		}
 
-		// Back to the list and pulled to refresh: the rows as the server now has them.
-		static System.Collections.Generic.List<string> ReloadedRows(RalreLia.App app)
+		// Back to the list: the rows as the change left them.
+		static System.Collections.Generic.List<string> BackToList(RalreLia.App app)
 		{
 			OnMain(() => app.MainPage.SendBackButtonPressed());
 			Assert.True(Pump(() => app.VisiblePage is DebitCardMainManagePage));
+			return Rows(app);
+		}
+
+		// Back to the list and pulled to refresh: the rows as the server now has them.
+		static System.Collections.Generic.List<string> ReloadedRows(RalreLia.App app)
+		{
+			BackToList(app);
 			var list = app.VisiblePage.FindByName<ListView>("list");
 			var before = list.ItemsSource;
 			OnMain(() => list.RefreshCommand.Execute(null));
@@ -136,9 +143,10 @@ namespace Tests.App
 			Assert.Equal("On", Text(app, "CardStatus"));
 			Tap(app, "TurnCardOnOff");
 			Assert.True(Pump(() => app.VisiblePage is TurnCardOnView));
+			Assert.Equal("Turn Card Off", ((TurnCardOnView)app.VisiblePage).DialogTitle);
 			Tap(app, "TURN OFF");
 			Assert.True(Pump(() => app.VisiblePage is DebitCardDetailsPage && Text(app, "CardStatus") == "Off"));
-			Assert.Equal("Debit Card ending in 2222 | Everyday Checking - Off", ReloadedRows(app)[0]);
+			Assert.Equal("Debit Card ending in 2222 | Everyday Checking - Off", BackToList(app)[0]);
 			OpenCard(app, 0);
 			Tap(app, "TurnCardOnOff");
 			Assert.True(Pump(() => app.VisiblePage is TurnCardOnView));

@@ -44,8 +44,8 @@ namespace Tests.App
 
 		static string[] Labels(Page page) => page.VisibleDescendants().OfType<Label>().Select(l => l.Text).Where(t => !string.IsNullOrEmpty(t)).ToArray();
 
-		// From the overview: Send to the contact, the account, amount and date, then Review.
-		static void FillPayment(RalreLia.App app, string contact, string amount, DateTime sendOn)
+		// From the overview: Send to the contact, the account, amount, date and note, then Review.
+		static void FillPayment(RalreLia.App app, string contact, string amount, DateTime sendOn, string note = null)
 		{
 			Button(app.VisiblePage, "Send to " + contact).SendClicked();
 			Assert.True(Pump(() => app.VisiblePage is SendMoneySchedulePaymentPage && Labels(app.VisiblePage).Contains(contact)));
@@ -54,6 +54,7 @@ namespace Tests.App
 			Assert.True(Pump(() => Labels(app.VisiblePage).Contains("Everyday Checking x1001")));
 			app.VisiblePage.FindByName<Entry>("Amount").Text = amount;
 			app.VisiblePage.FindByName<Entry>("SendOn").Text = sendOn.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+			app.VisiblePage.FindByName<Entry>("Note").Text = note;
 			Button(app.VisiblePage, "Review").SendClicked();
 		}
 
@@ -70,11 +71,13 @@ namespace Tests.App
 		}
 
 		[Fact]
-		public void APaymentSentTodayIsDebitedAfterTheChallengeAndShowsInTheHistory()
+		public void APaymentSentTodayIsReviewedWithItsAccountAndNoteAndDebitedAfterTheChallenge()
 		{
 			using var bank = StartBank(out string url);
 			var app = OpenOverview(url);
-			FillPayment(app, "Maria Garcia", "25.50", DateTime.Today);
+			FillPayment(app, "Maria Garcia", "25.50", DateTime.Today, "Lunch");
+			Assert.True(Pump(() => app.VisiblePage is SendMoneyReviewPage && Labels(app.VisiblePage).Contains("Lunch")));
+			Assert.Contains("From: Everyday Checking x1001", Labels(app.VisiblePage));
 			SendReviewed(app);
 			Assert.True(Pump(() => Labels(app.VisiblePage).Contains("To: Maria Garcia") && Labels(app.VisiblePage).Contains("Amount: $25.50")));
 			Button(app.VisiblePage, "Done").SendClicked();
@@ -83,6 +86,9 @@ namespace Tests.App
 			menu.NotifyRowTapped(menu.ItemCells.OfType<TextCell>().ToList().FindIndex(c => c.Text == "Account Overview"));
 			Assert.True(Pump(() => app.VisiblePage is RalreLia.Pages.AccountOverviewPage && app.VisiblePage.VisibleDescendants().OfType<ListView>().Any(l => l.ItemCells.Any())));
 			Assert.Contains(app.VisiblePage.VisibleDescendants().OfType<ListView>().SelectMany(l => l.ItemCells), c => c.AutomationId == "Everyday Checking  $2,455.05");
+			var payments = new RalreLia.SendMoney.SendMoneyClient().GetPayments(new global::Core.Consumer.P2P.Payments.P2PPaymentSearchCriteria { Offset = 0, Max = 5 });
+			Assert.True(Pump(() => payments.IsCompleted));
+			Assert.Equal("Lunch", ((global::Core.Consumer.P2P.Payments.P2PPaymentsFound)payments.Result).Payments[0].RecipientNote);
 		}
 
 		[Theory]

@@ -59,13 +59,13 @@ namespace RalreLia.Transactions
             filter.From = Date(FromEntry.Text);
             filter.Thru = Date(ThruEntry.Text);
             filter.Pages = 1;
-            ViewModel.OnNavigatedTo(new NavigationParameters());
+            ViewModel.Filter = filter;
         }
 
         void LoadMore_Clicked(object sender, EventArgs e)
         {
             SharedPresentationSettings.accountTransactionFilter.Pages++;
-            ViewModel.OnNavigatedTo(new NavigationParameters());
+            ViewModel.Filter = SharedPresentationSettings.accountTransactionFilter;
         }
 
         static DateTime? Date(string text) => DateTime.TryParse(text, CultureInfo.GetCultureInfo("en-US"), DateTimeStyles.None, out var d) ? d : (DateTime?)null;

@@ -34,13 +34,18 @@ namespace RalreLia.BillPay
         async void FooterButton_Clicked(object sender, EventArgs e)
         {
             string message = "Are you sure you would like to cancel this payment?" + "\r\n" + "\r\n" + AmountText.Text + "\r\n" + DeliverByText.Text;
-            MessagingCenter.Subscribe<string>(this, "OnDialogAccepted", async s =>
+            var dialog = new BillPayCancelDialogPage(message, selected);
+            MessagingCenter.Unsubscribe<string>(this, "OnDialogAccepted");   // an earlier dialog's, closed with Don't Cancel
+            MessagingCenter.Subscribe<string>(this, "OnDialogAccepted", s =>
             {
                 MessagingCenter.Unsubscribe<string>(this, "OnDialogAccepted");
-                PaymentCanceled?.Invoke(this, new CancelBillPayEventArgs("All right. We've cancelled your payment."));
-                await Navigation.PopAsync();
+                dialog.Exited += async (o, ex) =>   // once the dialog has closed
+                {
+                    PaymentCanceled?.Invoke(this, new CancelBillPayEventArgs("All right. We've cancelled your payment."));
+                    await Navigation.PopAsync();
+                };
             });
-            await Navigation.PushPopupAsync(new BillPayCancelDialogPage(message, selected));
+            await Navigation.PushPopupAsync(dialog);
         }
     }
 }

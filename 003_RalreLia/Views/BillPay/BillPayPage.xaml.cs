@@ -83,7 +83,10 @@ namespace RalreLia.BillPay
 
         void Payment_Tapped(object sender, ItemTappedEventArgs e)
         {
-            if (e.Item is BillPaymentsModel payment && payment.GroupingValue == null) Navigation.PushAsync(new BillPayDetailPage(payment));
+            if (!(e.Item is BillPaymentsModel payment) || payment.GroupingValue != null) return;
+            var page = new BillPayDetailPage(payment);
+            page.PaymentCanceled += (o, ex) => Navigation.PushPopupAsync(new RalreLia.Controls.SytadorDialogPage(ex.Message));   // as the first commit's detail page tells it
+            Navigation.PushAsync(page);
         }
     }
 }

@@ -203,9 +203,15 @@ namespace RalreLia.Transactions
         #region Methods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void FilterTransactions(TransactionFilter newFiltervalue, bool search)
+        public async void FilterTransactions(TransactionFilter newFiltervalue, bool search)
         {
-            
+            SharedPresentationSettings.accountTransactionFilter = newFiltervalue;
+            Transactions = await AccountClientHelper.GetAccountTransactionsAsync(Account, search);
+            var found = Transactions?.TransactionDetail ?? new List<Transaction>();
+            SearchText = found.Count == 0 ? Strings.ACCOUNT_SEARCH_NO_TRANSACTION_FOUND : string.Empty;
+            TransactionsGrouped = new ObservableCollection<Grouping<string, Transaction>>(from trans in found.OrderByDescending(a => a.Date).ThenByDescending(t => t.Sequence)
+                                                                                          group trans by trans.MonthName into transGroup
+                                                                                          select new Grouping<string, Transaction>(transGroup.Key, transGroup));
         }     
         #endregion
     }

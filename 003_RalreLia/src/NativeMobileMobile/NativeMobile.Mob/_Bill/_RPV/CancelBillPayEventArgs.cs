@@ -6,6 +6,7 @@ namespace RalreLia.BillPay
         private string message;
         public string Message
         {
+            get { return message; }
             set { message = value; }
         }
 

@@ -611,6 +611,7 @@ namespace RalreLia.DebitCards.ViewModels
             else
             {
                 popup.DebitCardState = BaseDebitCardViewModel.DebitCardState.On;
+                popup.DialogTitle = CardsString.Card_Turn_Off_Title;
                 popup.Message = CardsString.Are_you_about_to_turn_off;
                 popup.ButtonText = CardsString.Turn_off_uppercase;
                 popup.NavigationCommand = new AsyncCommand<bool>(async (value) =>
