@@ -97,6 +97,16 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.Alerts.LowBalance.Views.NoVerifiedEmailPage, RalreLia.Alerts.LowBalance.ViewModels.NoVerifiedEmailPageViewModel>("NoVerifiedEmailPage");
             // issue 23: the send-on date picker the send-money schedule view model presents (ViewNames.DeliveryDatePickerView)
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneySendOnDateSelectionPage, RalreLia.SendMoney.ViewModels.SendMoneySendOnDateSelectionPageViewModel>("SendMoneySendOnDateSelectionPage");
+            // issue 28: other names the code navigates by, joined to the pages the program has for them
+            containerRegistry.RegisterForNavigation<RalreLia.Controls.SytadorDialogPage>(RalreLia.CreditScore.PageNames.SytadorDialogPageNestedNavRoute);
+            foreach (var name in new[] { "ContactInfoSMSLandingPage", "SendMoneyVerifications" })
+                containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.ContactInfoLandingPage, Authentication.ContactInformation.ViewModels.ContactInfoLandingPageViewModel>(name);
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyViewContactsPage, RalreLia.SendMoney.ViewModels.SendMoneyOverviewViewModel>("ContactsPage");
+            containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyOverviewPage, RalreLia.SendMoney.ViewModels.SendMoneyOverviewViewModel>("SendMoneyPaymentHomePageView");
+            containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Services.FAQPage>("ScoreTrackerFAQView");
+            containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Services.FAQPage>("LearnAboutScoreTracker");
+            containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Services.TermsOfServicePage>("ScoreTrackerLegal");
+            containerRegistry.RegisterForNavigation<RalreLia.Views.Info.WebDocumentPage, RalreLia.ViewModels.SytadorPrismWebPageViewModel>("WebPage");
         }
 
         protected override void OnInitialized()

@@ -129,6 +129,6 @@ namespace RalreLia.Authentication
             return Device.InvokeOnMainThreadAsync(() => App.Instance.ShowSignedIn(App.Account));
         }
 
-        public void OpenBankLocator() => ShowError("Locations are not available in this version.");
+        public void OpenBankLocator() => NavigationService.NavigateAsync("LocationsPage");
     }
 }

@@ -76,7 +76,7 @@ namespace RalreLia
                 new MainMenuItem("Account Alerts", Constants.SVGClock, AutomationLabelResources.MainMenu_AccountAlerts, RalreLia.Alerts.LowBalance.ViewModels.LowBalanceOverviewPageViewModel.PageName),
                 new MainMenuItem("Locations", Constants.SVGLocations, AutomationLabelResources.MainMenu_Locations, "LocationsPage"),
                 new MainMenuItem("Contact Us", Constants.SVGContactUs, AutomationLabelResources.MainMenu_ContactUs, "ContactUsPage"),
-                new MainMenuItem("FAQ", Constants.SVGQuestionSquare, AutomationLabelResources.MainMenu_FAQ),
+                new MainMenuItem("FAQ", Constants.SVGQuestionSquare, AutomationLabelResources.MainMenu_FAQ, "SytadorPrismWebPage?URL=" + System.Uri.EscapeDataString(Constants.FAQ) + "&bDoneButton=true"),
                 new MainMenuItem("Contact Information", Constants.SVGContactUs, "MainMenu_ContactInformation", "ContactInfoLandingPage"),
                 new MainMenuItem("Security", Constants.SVGSecurity, AutomationLabelResources.MainMenu_Security, "ForgotPasswordChangePasswordPage"),
                 new MainMenuItem("Fingerprint Sign On", Constants.SVGSecurity, "MainMenu_FingerprintSignOn", "BiometricSecurityPage"),

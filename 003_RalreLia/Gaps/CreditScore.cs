@@ -381,14 +381,24 @@ namespace RalreLia.Controls
         }
     }
 
-    public partial class SytadorDialogPage
+    public partial class SytadorDialogPage : IInitialize
     {
         public SytadorDialogPage(string body, DialogButtonInfo button) : this("", body, button.Text) { Accepted += (o, e) => button.Command?.Execute(null); }
         public bool CanNavigateBack { get; set; } = true;
-        public StackLayout Layout => sBody;
+        public StackLayout Layout { get; } = new StackLayout();
         public Grid layoutContentGrid { get; } = new Grid();
         public void SetChallengeInformation(string title, string subtitle) => TitleBinding(title);
         public void SetDialogIcon(IconTypes icon) { }
+
+        // Opened by name (PageNames.SytadorDialogPageNestedNavRoute), it shows the dialog handed in the Dialog parameter.
+        public void Initialize(INavigationParameters parameters)
+        {
+            if (!parameters.TryGetValue(PageParameters.Dialog, out SytadorDialogPage dialog)) return;
+            (sTitle, sBody) = (dialog.sTitle, dialog.sBody);
+            Accepted = dialog.Accepted;
+            SingleDialogLabelButton(dialog.btnAccept.Text);
+            Init();
+        }
     }
 }
 

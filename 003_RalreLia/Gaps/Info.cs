@@ -11,7 +11,7 @@ namespace RalreLia
     {
         public const string TealiumEvent = "tealium_event", TealiumScreenName = "screen_name", TealiumScreenPath = "screen_path", TealiumScreenType = "screen_type";
         public const string TealiumAction = "action", TealiumErrorFlag = "error_flag", TealiumSuccessFlag = "success_flag", TealiumValue_LearnMore = "LV-Learn More";
-        public const string NavigationLocateABranchPageName = "LocateABranchPage", NavigationReactNativePage = "ReactNativePage", NavigationParameterRNTaskType = "RNTaskType";
+        public const string NavigationLocateABranchPageName = "LocationsPage", NavigationReactNativePage = "ReactNativePage", NavigationParameterRNTaskType = "RNTaskType";
         public const string RNTaskTypeCWlearnMore = "CWlearnMore", RNTaskTypeCWsupportedDevices = "CWsupportedDevices";
         public const string AppCopyrightText = "Copyright (c) Sytador National Bank. All Rights Reserved.";
         public static readonly string LastBuildDate = System.IO.File.GetLastWriteTimeUtc(typeof(Constants).Assembly.Location).ToString("yyyy-MM-dd");
