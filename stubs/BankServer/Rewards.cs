@@ -34,16 +34,12 @@ namespace BankServer
                 Success = true,
                 Accounts = cu.Accounts.Where(a => bank.Rewards.ListedTypes.Contains(a.Type)).Select(a => new AccountRewardsAccount { Id = a.Number, Name = a.Name }).ToList()
             })));
-            app.MapPost("/rest/rewards/summary", async (HttpContext c) =>
-            {
-                var request = await Server.Read<AccountRewardsRequest>(c.Request);
-                return OfAccount(bank, c, request);
-            });
-            app.MapPost("/rest/rewards/account", async (HttpContext c) =>
-            {
-                var request = await Server.Read<AccountRewardsRequest>(c.Request);
-                return OfAccount(bank, c, request);
-            });
+            foreach (var path in new[] { "/rest/rewards/summary", "/rest/rewards/account" })
+                app.MapPost(path, async (HttpContext c) =>
+                {
+                    var request = await Server.Read<AccountRewardsRequest>(c.Request);
+                    return OfAccount(bank, c, request);
+                });
             app.MapPost("/rest/rewards/customer", (HttpContext c) => Server.WithCustomer(bank, c, cu =>
             {
                 var enrolled = cu.Accounts.FirstOrDefault(a => bank.Rewards.Types.Contains(a.Type) && !bank.Rewards.Closed.Contains(a.Id));
