@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Bank.Online.Payments;
+using Bank.Online.Scheduling;
 using RalreLia.BillPay;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
@@ -75,7 +76,12 @@ namespace Tests.App
 			var payees = app.VisiblePage.FindByName<ListView>("PayeeList");
 			Assert.Equal(new[] { "Electric", "Water", "Rent" }, Texts(payees));
 			var payments = app.VisiblePage.FindByName<ListView>("BillsPayList");
-			Assert.Equal(new[] { "Electric  $118.40", "Rent  $1,450.00" }, Texts(payments));
+			// The seeded Electric payment is scheduled until its date, then paid: the server says which.
+			PaymentSearchResponse scheduled = null;
+			new BillPayClient(app.VisiblePage).LoadPayments(new PaymentSearchRequest { State = TaskOccurrenceState.Scheduled }, (m, r) => scheduled = r);
+			Assert.True(Pump(() => scheduled != null));
+			var none = scheduled.Payments.Any() ? new string[0] : new[] { "No Scheduled Payments" };
+			Assert.Equal(none.Concat(new[] { "Electric  $118.40", "Rent  $1,450.00" }), Texts(payments));
 		}
 	
 		[Fact]
@@ -105,20 +111,26 @@ namespace Tests.App
 			using var bank = StartBank(out string url);
 			var app = OpenBillPay(url);
 			var page = Enrolled(app);
-			TapRow(page.FindByName<ListView>("PayeeList"), "Water");
-			var form = PaymentForm(app);
-			Assert.Equal("Water", form.PayeeId == "2" ? "Water" : form.PayeeId);
-			TapRow(form.FindByName<ListView>("AccountList"), "High Yield Savings");
 			// A day after today: a payment dated today is made at once (before the cut-off time the form offers today).
 			string date = BankServer.TransferEndpoints.FirstOpenDay(BankServer.Bank.Load(), DateTime.Today.AddDays(1)).ToString("MM/dd/yyyy");
-			form.FindByName<Entry>("MemoEntry").Text = "December";
-			Assert.Null(Schedule(form, "42.10", date));
-			Assert.True(Pump(() => Page.PendingAlerts.Any()));
-			Assert.Contains("$42.10 " + date, Page.PendingAlerts.Single().Message);
-			Page.PendingAlerts.Single().Answer("OK");
-			Loaded(app, p => Texts(p.FindByName<ListView>("BillsPayList")).Contains("Water  $42.10"));
+			Pay(app, "Water", "High Yield Savings", "42.10", date, form => Assert.Equal("2", form.PayeeId));
 			var rows = page.FindByName<ListView>("BillsPayList").ItemCells.OfType<TextCell>().ToList();
 			Assert.Equal(date + "  from High Yield Savings x1002", rows.Single(c => c.Text == "Water  $42.10").Detail);
+		}
+
+		// Pays the payee from the account on the date through the form, and waits for the payment in the list.
+		static void Pay(RalreLia.App app, string payee, string account, string amount, string date, Action<PaymentModalPage> check = null)
+		{
+			TapRow(((BillPayPage)app.VisiblePage).FindByName<ListView>("PayeeList"), payee);
+			var form = PaymentForm(app);
+			check?.Invoke(form);
+			TapRow(form.FindByName<ListView>("AccountList"), account);
+			form.FindByName<Entry>("MemoEntry").Text = "December";
+			Assert.Null(Schedule(form, amount, date));
+			Assert.True(Pump(() => Page.PendingAlerts.Any()));
+			Assert.Contains("$" + amount + " " + date, Page.PendingAlerts.Single().Message);
+			Page.PendingAlerts.Single().Answer("OK");
+			Loaded(app, p => Texts(p.FindByName<ListView>("BillsPayList")).Contains(payee + "  $" + amount));
 		}
 
 		[Fact]
@@ -150,20 +162,25 @@ namespace Tests.App
 			Assert.False(app.VisiblePage.FindByName<Button>("FooterButton").IsVisible);
 			app.MainPage.SendBackButtonPressed();
 			page = Loaded(app);
-			TapRow(page.FindByName<ListView>("BillsPayList"), "Electric  $118.40");
+			// A payment of its own on a Friday from the server's calendar, the Monday and Tuesday after it open.
+			var seed = BankServer.Bank.Load();
+			var friday = BankServer.TransferEndpoints.FirstOpenDay(seed, DateTime.Today.AddDays(1));
+			while (friday.DayOfWeek != DayOfWeek.Friday || !new[] { 0, 3, 4 }.All(d => BankServer.TransferEndpoints.IsOpen(seed, friday.AddDays(d)))) friday = friday.AddDays(1);
+			Pay(app, "Electric", "Everyday Checking", "57.30", friday.ToString("MM/dd/yyyy"));
+			TapRow(page.FindByName<ListView>("BillsPayList"), "Electric  $57.30");
 			Assert.True(Pump(() => app.VisiblePage is BillPayDetailPage d && d.FindByName<Button>("FooterButton").IsVisible));
 			var detail = app.VisiblePage;
 			Assert.Equal("Electric (City Power & Light, 55-0192)", detail.FindByName<Label>("PayeeText").Text);
-			Assert.Equal("Send on: 12/18/2026", detail.FindByName<Label>("SendOnText").Text);
-			Assert.Equal(RalreLia.PaymentResources.DeliverBy + ": 12/22/2026", detail.FindByName<Label>("DeliverByText").Text);
+			Assert.Equal("Send on: " + friday.ToString("MM/dd/yyyy"), detail.FindByName<Label>("SendOnText").Text);
+			Assert.Equal(RalreLia.PaymentResources.DeliverBy + ": " + friday.AddDays(4).ToString("MM/dd/yyyy"), detail.FindByName<Label>("DeliverByText").Text);
 			Button(detail, "Cancel Payment").SendClicked();
 			var dialog = Popup<BillPayCancelDialogPage>();
 			Assert.StartsWith("Are you sure you would like to cancel this payment?", dialog.FindByName<Label>("MessageText").Text);
 			Button(dialog, "Cancel Payment").SendClicked();
 			Assert.True(Pump(() => PopupNavigation.Instance.PopupStack.LastOrDefault()?.VisibleDescendants().OfType<Label>().Any(l => l.Text == "All right. We've cancelled your payment.") == true));
 			Button(PopupNavigation.Instance.PopupStack.Last(), "OK").SendClicked();
-			Loaded(app, p => !Texts(p.FindByName<ListView>("BillsPayList")).Contains("Electric  $118.40"));
-			Assert.Equal(new[] { "No Scheduled Payments", "Rent  $1,450.00" }, Texts(page.FindByName<ListView>("BillsPayList")));
+			Loaded(app, p => !Texts(p.FindByName<ListView>("BillsPayList")).Contains("Electric  $57.30"));
+			Assert.Contains("Rent  $1,450.00", Texts(page.FindByName<ListView>("BillsPayList")));
 		}
 
 		[Fact]

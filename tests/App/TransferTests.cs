@@ -94,6 +94,10 @@ namespace Tests.App
 		static TransferSearchCollection Search(TransferClient client, TaskOccurrenceState state)
 			=> Call<TransferSearchResponse>(cb => client.SearchTransfer(new TransferSearchRequest { State = state }, null, false, cb)).Transfers;
 
+		// The source accounts' available balances as the server holds them now (its due transfers made).
+		static decimal[] Available(RalreLia.App app)
+			=> Call<TransferSetupOptions>(cb => new TransferClient(app.VisiblePage).GetTransferSetupOptions(true, cb)).Sources.Select(a => a.Balance.Limit.Value).ToArray();
+
 		static DateTime NextOpenDay()
 		{
 			var bank = BankServer.Bank.Load();
@@ -128,6 +132,7 @@ namespace Tests.App
 		{
 			using var bank = StartBank(out string url);
 			var app = OpenTransfers(url);
+			var before = Available(app);
 			NewTransfer(app, "Everyday Checking", "High Yield Savings", "125.50", "Rent share");
 			var verify = VerifyAndSubmit(app);
 			Assert.Equal("Your transfer is complete.", verify.FindByName<Label>("Heading").Text);
@@ -137,7 +142,7 @@ namespace Tests.App
 
 			NewTransfer(app, null, null, null);
 			TapRow(app.VisiblePage, "FromAccount");
-			Assert.Equal(new[] { "$2,305.05 available", "$10,375.50 available" }, Rows(Visible<SelectionListPage>(app)).Select(r => r.Detail));
+			Assert.Equal(new[] { before[0] - 125.50m, before[1] + 125.50m }.Select(b => "$" + b.ToString("N2", System.Globalization.CultureInfo.InvariantCulture) + " available"), Rows(Visible<SelectionListPage>(app)).Select(r => r.Detail));
 		}
 
 		[Fact]
@@ -161,13 +166,14 @@ namespace Tests.App
 		{
 			using var bank = StartBank(out string url);
 			var app = OpenTransfers(url);
+			var before = Available(app);
 			NewTransfer(app, "Everyday Checking", to, amount);
 			var verify = VerifyAndSubmit(app);
 			Answer(message, "OK");
 			Assert.False(verify.FindByName<Button>("DoneButton").IsVisible);
 			Button(verify, "Edit").SendClicked();
 			Visible<TransferFormPage>(app);
-			Assert.Equal(2430.55m, Call<TransferSetupOptions>(cb => new TransferClient(app.VisiblePage).GetTransferSetupOptions(true, cb)).Sources.First().Balance.Limit);
+			Assert.Equal(before, Available(app));
 		}
 
 		[Theory]
@@ -223,7 +229,14 @@ namespace Tests.App
 			using var bank = StartBank(out string url);
 			var app = OpenTransfers(url);
 			var list = app.VisiblePage;
-			list.VisibleDescendants().OfType<ListView>().First().NotifyRowTapped(0);
+			// A monthly transfer of its own, still ahead on any day the test runs.
+			var schedule = new TaskScheduleRequest { From = NextOpenDay(), Frequency = DateFrequency.Monthly };
+			Assert.NotNull(Call<TransferSetupResponse>(cb => new TransferClient(list).SetTransfer(Request("1002", "1001", 75m, schedule), true, cb)));
+			list.SendDisappearing();
+			list.SendAppearing();   // shown again: the list loads anew
+			const string row = "$75.00  High Yield Savings to Everyday Checking";
+			Assert.True(Pump(() => Rows(list).Any(r => r.Text == row)));
+			list.VisibleDescendants().OfType<ListView>().First().NotifyRowTapped(Rows(list).ToList().FindIndex(r => r.Text == row));
 			var details = Visible<TransferDetailsPage>(app);
 			Assert.True(Pump(() => Rows(details).Any()));
 			details.FindByName<Entry>("AmountEntry").Text = "0";
@@ -239,7 +252,7 @@ namespace Tests.App
 			Button(details, "Cancel Transfer").SendClicked();
 			Answer("Do you want to cancel this scheduled transfer?", "Yes");
 			Answer("Your recurring scheduled transfer is cancelled.", "OK");
-			Assert.True(Pump(() => app.VisiblePage == list && Rows(list).FirstOrDefault()?.Text == "No scheduled transfers"));
+			Assert.True(Pump(() => app.VisiblePage == list && Rows(list).Any() && !Rows(list).Any(r => r.Text.EndsWith("High Yield Savings to Everyday Checking"))));
 		}
 
 		sealed class Selector : IAmountSelector, IDateSelector
