@@ -56,6 +56,15 @@ namespace Tests.App
 			finally { SynchronizationContext.SetSynchronizationContext(previous); }
 		}
 
+		// Calls the bank server through one of the app's clients: its answer, or null when the app told the user of a failure.
+		public static T Call<T>(Action<RalreLia.Services.ApiCallback<T>> call) where T : global::Enterprise.ServiceModel.IAck, new()
+		{
+			T answer = default;
+			call((m, r) => answer = r);
+			Pump(() => answer != null || Page.PendingAlerts.Any());
+			return answer;
+		}
+
 		public static void SignIn(Page page, string user, string password)
 		{
 			page.FindByName<Entry>("Username").Text = user;

@@ -77,9 +77,7 @@ namespace Tests.App
 			Assert.Equal(new[] { "Electric", "Water", "Rent" }, Texts(payees));
 			var payments = app.VisiblePage.FindByName<ListView>("BillsPayList");
 			// The seeded Electric payment is scheduled until its date, then paid: the server says which.
-			PaymentSearchResponse scheduled = null;
-			new BillPayClient(app.VisiblePage).LoadPayments(new PaymentSearchRequest { State = TaskOccurrenceState.Scheduled }, (m, r) => scheduled = r);
-			Assert.True(Pump(() => scheduled != null));
+			var scheduled = Call<PaymentSearchResponse>(cb => new BillPayClient(app.VisiblePage).LoadPayments(new PaymentSearchRequest { State = TaskOccurrenceState.Scheduled }, cb));
 			var none = scheduled.Payments.Any() ? new string[0] : new[] { "No Scheduled Payments" };
 			Assert.Equal(none.Concat(new[] { "Electric  $118.40", "Rent  $1,450.00" }), Texts(payments));
 		}

@@ -118,9 +118,8 @@ namespace Tests.App
 			details.FindByName<TappableFrame>("BackImageContainer").GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(details.FindByName<TappableFrame>("BackImageContainer"));
 			Assert.True(details.FindByName<Image>("BackViewCheckImageView").IsVisible);
 
-			Bank.Online.Accounts.TransactionSearchResponse rows = null;
-			RalreLia.Services.API.GetAsync<Bank.Online.Accounts.TransactionSearchResponse>(new Bank.Online.Accounts.TransactionSearchCriteria(), "rest/accounts/1002/transactions/search/", (m, r) => rows = r);
-			Assert.True(Pump(() => rows != null));
+			var rows = Call<Bank.Online.Accounts.TransactionSearchResponse>(cb => RalreLia.Services.API.GetAsync(new Bank.Online.Accounts.TransactionSearchCriteria(), "rest/accounts/1002/transactions/search/", cb));
+			Assert.NotNull(rows);
 			Assert.Contains(rows.Transactions, t => t.Amount == 425.10m && t.Status.Value == Bank.Online.Accounts.TransactionStatus.Pending);
 		}
 
@@ -137,9 +136,8 @@ namespace Tests.App
 			refusal.Dismiss();
 			Assert.True(app.VisiblePage is DepositsVerifyModalPage);
 			Assert.False(app.VisiblePage.FindByName<Button>("AnotherButton").IsVisible);
-			Bank.Online.Deposits.DepositSearchResponse history = null;
-			new DepositsClient(app.VisiblePage).GetAll(new RalreLia.Deposits.DepositSearchCriteria(), (m, r) => history = r, null);
-			Assert.True(Pump(() => history != null));
+			var history = Call<Bank.Online.Deposits.DepositSearchResponse>(cb => new DepositsClient(app.VisiblePage).GetAll(new RalreLia.Deposits.DepositSearchCriteria(), cb, null));
+			Assert.NotNull(history);
 			Assert.Equal(2, history.Deposits.Count);
 		}
 	}

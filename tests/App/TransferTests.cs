@@ -80,14 +80,6 @@ namespace Tests.App
 			Page.PendingAlerts.First(a => a.Message == message).Answer(button);
 		}
 
-		static T Call<T>(Action<RalreLia.Services.ApiCallback<T>> call) where T : global::Enterprise.ServiceModel.IAck, new()
-		{
-			T answer = default;
-			call((m, r) => answer = r);
-			Pump(() => answer != null || Page.PendingAlerts.Any());
-			return answer;
-		}
-
 		static TransferSetupRequest Request(string from, string to, decimal? amount, TaskScheduleRequest schedule = null, string memo = null)
 			=> new TransferSetupRequest { FromAccount = from, ToAccount = to, Amount = amount, Schedule = schedule, Memo = memo };
 
