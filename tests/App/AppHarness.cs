@@ -65,6 +65,15 @@ namespace Tests.App
 			return answer;
 		}
 
+		// The open day after the first one the bank server offers now: an item dated then is still ahead (one dated today is made at once).
+		public static DateTime NextOpenDay()
+		{
+			var bank = BankServer.Bank.Load();
+			var day = BankServer.TransferEndpoints.FirstOpenDay(bank, DateTime.Now).AddDays(1);
+			while (!BankServer.TransferEndpoints.IsOpen(bank, day)) day = day.AddDays(1);
+			return day;
+		}
+
 		public static void SignIn(Page page, string user, string password)
 		{
 			page.FindByName<Entry>("Username").Text = user;

@@ -109,8 +109,7 @@ namespace Tests.App
 			using var bank = StartBank(out string url);
 			var app = OpenBillPay(url);
 			var page = Enrolled(app);
-			// A day after today: a payment dated today is made at once (before the cut-off time the form offers today).
-			string date = BankServer.TransferEndpoints.FirstOpenDay(BankServer.Bank.Load(), DateTime.Today.AddDays(1)).ToString("MM/dd/yyyy");
+			string date = NextOpenDay().ToString("MM/dd/yyyy");   // before the cut-off time the form offers today, and a payment dated today is made at once
 			Pay(app, "Water", "High Yield Savings", "42.10", date, form => Assert.Equal("2", form.PayeeId));
 			var rows = page.FindByName<ListView>("BillsPayList").ItemCells.OfType<TextCell>().ToList();
 			Assert.Equal(date + "  from High Yield Savings x1002", rows.Single(c => c.Text == "Water  $42.10").Detail);
@@ -162,7 +161,7 @@ namespace Tests.App
 			page = Loaded(app);
 			// A payment of its own on a Friday from the server's calendar, the Monday and Tuesday after it open.
 			var seed = BankServer.Bank.Load();
-			var friday = BankServer.TransferEndpoints.FirstOpenDay(seed, DateTime.Today.AddDays(1));
+			var friday = NextOpenDay();
 			while (friday.DayOfWeek != DayOfWeek.Friday || !new[] { 0, 3, 4 }.All(d => BankServer.TransferEndpoints.IsOpen(seed, friday.AddDays(d)))) friday = friday.AddDays(1);
 			Pay(app, "Electric", "Everyday Checking", "57.30", friday.ToString("MM/dd/yyyy"));
 			TapRow(page.FindByName<ListView>("BillsPayList"), "Electric  $57.30");

@@ -90,14 +90,6 @@ namespace Tests.App
 		static decimal[] Available(RalreLia.App app)
 			=> Call<TransferSetupOptions>(cb => new TransferClient(app.VisiblePage).GetTransferSetupOptions(true, cb)).Sources.Select(a => a.Balance.Limit.Value).ToArray();
 
-		static DateTime NextOpenDay()
-		{
-			var bank = BankServer.Bank.Load();
-			var day = BankServer.TransferEndpoints.FirstOpenDay(bank, DateTime.Now).AddDays(1);
-			while (!BankServer.TransferEndpoints.IsOpen(bank, day)) day = day.AddDays(1);
-			return day;
-		}
-
 		[Fact]
 		public void SetupOptionsAndTheCalendarComeFromTheServer()
 		{
