@@ -23,7 +23,7 @@ namespace Enterprise.ContentManagement {
 		/// The message explaining the exception.
 		/// </param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ContentProviderException(string message) {}
+		public ContentProviderException(string message) : base(message) {}
 
 		/// <summary>
 		/// Initializes a new instance of the
@@ -36,6 +36,6 @@ namespace Enterprise.ContentManagement {
 		/// The internal exception.
 		/// </param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ContentProviderException(string message, Exception innerException) {}
+		public ContentProviderException(string message, Exception innerException) : base(message, innerException) {}
 	}
 }
