@@ -74,6 +74,9 @@ namespace Enterprise.Geography {
 		/// The longitude of the geographic location.
 		/// </param>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public GeographicPoint(decimal latitude, decimal longitude) {}
+		public GeographicPoint(decimal latitude, decimal longitude) {
+			_latitude = latitude;
+			_longitude = longitude;
+		}
 	}
 }
