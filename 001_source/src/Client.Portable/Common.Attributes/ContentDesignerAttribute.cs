@@ -43,6 +43,8 @@ namespace Enterprise
         /// </summary>
         public ContentDesignerAttribute(string name, string workspace)
         {
+            _name = name;
+            _workspace = workspace;
         }
 
         #endregion
