@@ -40,6 +40,7 @@ namespace Enterprise
         /// <param name="containsContent">if set to <c>true</c> [contains content].</param>
         public IsContentAssemblyAttribute(bool containsContent)
         {
+            _containsContent = containsContent;
         }
     }
 }
