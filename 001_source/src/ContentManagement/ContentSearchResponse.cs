@@ -14,7 +14,7 @@ namespace Enterprise.ContentManagement
 		public decimal StatusCode { get; set; }
 
 		[DataMember]
-		[DataList("message", DataSetType.Content, DataSetType.Inherit)]
+		[DataProperty("message", DataSetType.Content, DataSetType.Inherit)]
 		public string Message { get; set; }
 
 		[DataMember]
