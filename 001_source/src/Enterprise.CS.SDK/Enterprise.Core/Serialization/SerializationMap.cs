@@ -339,7 +339,7 @@ namespace Enterprise.Serialization
 						break;
 
 					default:
-						baseType.AppendToBaseTypes();
+						AppendDerivedType( baseType );
 						break;
 				}
 			}
@@ -497,7 +497,7 @@ namespace Enterprise.Serialization
 					case MemberTypes.Field:
 					case MemberTypes.Property:
 
-						var access = (PropertyInfo)member;
+						var access = member as PropertyInfo;
 						var dataType = member.MemberType == MemberTypes.Property ? ((PropertyInfo)member).PropertyType : ((FieldInfo)member).FieldType;
 						var ruleType = TypeConditionals.Check( dataType );
 
@@ -576,8 +576,9 @@ namespace Enterprise.Serialization
 						_attributes.Add( new DataAttributeMap( value, name, DataPropertyMap.CreateMutator( value.GetType(), member, name, memberAttr.IgnoreCase, null, null ) ) );
 					}
 				}
-				else
+				else if( member.MemberType == MemberTypes.Field || member.MemberType == MemberTypes.Property )
 				{
+					name = member.Name;
 					// Test to see if this is a nested item or template category where property map then becomes a node level
 					_attributes.Add( new DataAttributeMap( value, name, DataPropertyMap.CreateMutator( value.GetType(), member, name, false, null, null ) ) );
 				}
