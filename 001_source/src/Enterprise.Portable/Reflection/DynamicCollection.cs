@@ -170,7 +170,8 @@ namespace Enterprise.Reflection
                 this.TypeDetail.GetGenericTypeDefinition() == _iListGeneric.AsType() ||
                 this.TypeDetail.GetGenericTypeDefinition() == _iCollectionGeneric.AsType() ||
                 this.TypeDetail.GetGenericTypeDefinition() == _iSetGeneric.AsType()) ||
-                this.TypeDetail.IsGenericType && this.TypeDetail.ImplementsInterface(_iEnumerable.AsType()) && !this.TypeDetail.IsArray)
+                this.TypeDetail.IsGenericType && this.TypeDetail.ImplementsInterface(_iEnumerable.AsType()) && !this.TypeDetail.IsArray &&
+                !this.TypeDetail.ImplementsInterface(_iCollectionGeneric.AsType()))
             {
                 if (this.TypeDetail.GetGenericTypeDefinition() == _iSetGeneric.AsType())
                 {
@@ -197,7 +198,8 @@ namespace Enterprise.Reflection
             }
             else if (this.TypeDetail.IsInterface && this.TypeDetail.IsGenericType &&
                 this.TypeDetail.GetGenericTypeDefinition() == _iCollectionGeneric.AsType() || this.TypeDetail.IsGenericType &&
-                this.TypeDetail.ImplementsInterface(_iCollectionGeneric.AsType()) && !this.TypeDetail.IsArray)
+                this.TypeDetail.ImplementsInterface(_iCollectionGeneric.AsType()) && !this.TypeDetail.IsArray &&
+                !this.TypeDetail.ImplementsInterface(_iSetGeneric.AsType()) && !this.TypeDetail.ImplementsInterface(_iDictionaryGeneric.AsType()))
             {
                 // We are a generic collection collection.
                 this.Style = CollectionStyle.GenericCollection;
@@ -216,22 +218,23 @@ namespace Enterprise.Reflection
                 // We are a generic dictionary collection.
                 this.Style = CollectionStyle.GenericDictionary;
             }
-            else if (this.TypeDetail.IsInterface && this.TypeDetail.IsGenericType &&
-                this.TypeDetail.GetGenericTypeDefinition() == _iDictionary.AsType() || this.TypeDetail.IsGenericType &&
+            else if (this.TypeDetail.IsInterface &&
+                this.TypeBase == _iDictionary.AsType() ||
                 this.TypeDetail.ImplementsInterface(_iDictionary.AsType()) && !this.TypeDetail.IsArray)
             {
                 // We are a nongeneric dictionary collection.
                 this.Style = CollectionStyle.NonGenericDictionary;
             }
-            else if (this.TypeDetail.IsInterface && this.TypeDetail.IsGenericType &&
-                this.TypeDetail.GetGenericTypeDefinition() == _iList.AsType() || this.TypeDetail.IsGenericType &&
-                this.TypeDetail.ImplementsInterface(_iList.AsType()) && !this.TypeDetail.IsArray)
+            else if (this.TypeDetail.IsInterface &&
+                this.TypeBase == _iList.AsType() ||
+                this.TypeDetail.ImplementsInterface(_iList.AsType()) && !this.TypeDetail.IsArray &&
+                !this.TypeDetail.ImplementsInterface(_iListGeneric.AsType()))
             {
                 // We are a nongeneric list collection.
                 this.Style = CollectionStyle.NonGenericList;
             }
             else if (
-                this.TypeDetail.IsInterface && (this.TypeDetail.GetGenericTypeDefinition() == _iEnumerable.AsType() || this.TypeDetail.GetGenericTypeDefinition() == _iCollectionGeneric.AsType()) ||
+                this.TypeDetail.IsInterface && this.TypeDetail.IsGenericType && (this.TypeDetail.GetGenericTypeDefinition() == _iEnumerable.AsType() || this.TypeDetail.GetGenericTypeDefinition() == _iCollectionGeneric.AsType()) ||
                 this.TypeDetail.IsGenericType && this.TypeDetail.ImplementsInterface(_iEnumerable.AsType()) && !this.TypeDetail.IsArray)
             {
                 // We are a nongeneric collection collection.
