@@ -23,6 +23,7 @@ namespace Enterprise.Security
         [DataProperty("type", Set = DataSetType.Content | DataSetType.Inherit)]
         public string Type
         {
+            get { return type; }
             set { type = value; }
         }
 
@@ -30,6 +31,7 @@ namespace Enterprise.Security
         [DataProperty("id", Set = DataSetType.Content | DataSetType.Inherit)]
         public OpenIdentifier Id
         {
+            get { return id; }
             set { id = value; }
         }
     }    
