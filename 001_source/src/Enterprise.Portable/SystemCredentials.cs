@@ -31,43 +31,43 @@ namespace Enterprise.Security
         public SystemCredentials() { }
         [DataMember]
         [DataProperty("uri", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string Uri { set { uri = value; } }
+        public string Uri { get { return uri; } set { uri = value; } }
 
         [DataMember]
         [DataProperty("username", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string Username { set { username = value; } }
+        public string Username { get { return username; } set { username = value; } }
 
         [DataMember]
         [DataProperty("api_key", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string ApiKey { set { apiKey = value; } }
+        public string ApiKey { get { return apiKey; } set { apiKey = value; } }
 
         [DataMember]
         [DataProperty("password", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string Password { set { password = value; } }
+        public string Password { get { return password; } set { password = value; } }
 
         [DataMember]
         [DataProperty("domain", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string Domain { set { domain = value; } }
+        public string Domain { get { return domain; } set { domain = value; } }
 
         [DataMember]
         [DataProperty("signature", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string Signature { set { signature = value; } }
+        public string Signature { get { return signature; } set { signature = value; } }
 
         [DataMember]
         [DataProperty("signature_method", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string SignatureMethod { set { signatureMethod = value; } }
+        public string SignatureMethod { get { return signatureMethod; } set { signatureMethod = value; } }
 
         [DataMember]
         [DataProperty("authentication_mode", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string AuthenticationMode { set { authenticationMode = value; } }
+        public string AuthenticationMode { get { return authenticationMode; } set { authenticationMode = value; } }
 
         [DataMember]
         [DataProperty("authentication_version", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string AuthenticationVersion { set { authenticationVersion = value; } }
+        public string AuthenticationVersion { get { return authenticationVersion; } set { authenticationVersion = value; } }
 
         [DataMember]
         [DataProperty("authentication_callback", Set = DataSetType.Content | DataSetType.Inherit)]
-        public string AuthenticationCallback { set { authenticationCallback = value; } }
+        public string AuthenticationCallback { get { return authenticationCallback; } set { authenticationCallback = value; } }
 
 		/// <summary>
 		/// A set of values that control credential behavior.
@@ -77,6 +77,7 @@ namespace Enterprise.Security
 		[DataEnumeration("add", Set = DataSetType.Content | DataSetType.Inherit)]
 		public SystemParameterCollection Parameters
 		{
+			get { return parameters; }
 			set { parameters = value; }
 		}
 	}
@@ -98,6 +99,7 @@ namespace Enterprise.Security
         [DataAttribute("key")]
         public string Key
         {
+            get { return key; }
             set { key = value; }
         }
 
@@ -105,6 +107,7 @@ namespace Enterprise.Security
         [DataText]
         public string Value
         {
+            get { return this.value; }
             set { this.value = value; }
         }
     }
