@@ -17,9 +17,9 @@ namespace Enterprise.ServiceModel {
 		public ClientResponseException() { }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public ClientResponseException(string message) { }
+		public ClientResponseException(string message) : base(message) { }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public ClientResponseException(string message, Exception innerException) { }
+		public ClientResponseException(string message, Exception innerException) : base(message, innerException) { }
 	}
 }
