@@ -196,7 +196,7 @@ namespace Enterprise.Reflection
 
 		MethodInfo FindOperator(Dictionary<Type, MethodInfo> cache, string name, Type from, Type to)
 		{
-			if (cache.TryGetValue(from, out var found)) return found;
+			if (cache.TryGetValue(from, out var found) && found != null && found.ReturnType == to) return found;
 			var op = to.GetMethods(BindingFlags.Public | BindingFlags.Static).Concat(from.GetMethods(BindingFlags.Public | BindingFlags.Static))
 				.FirstOrDefault(m => m.Name == name && m.ReturnType == to && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsAssignableFrom(from));
 			return cache[from] = op;
