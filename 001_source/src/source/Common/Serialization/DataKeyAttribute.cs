@@ -13,6 +13,6 @@ namespace Enterprise.Serialization
 
 		public string Name { get => this._name; set => this._name = value; }
 
-		public DataKeyAttribute(DataKeyType type) : base() { }
+		public DataKeyAttribute(DataKeyType type) : base() { this._keyType = type; }
 	}
 }
