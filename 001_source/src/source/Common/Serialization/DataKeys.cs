@@ -24,6 +24,6 @@ namespace Enterprise.Serialization
 
 		public string Format { get => this._format; set => this._format = value; }
 		
-		public DataKeyReference(DataValue value) : base() {}
+		public DataKeyReference(DataValue value) : base() { this._value = value; }
 	}
 }
