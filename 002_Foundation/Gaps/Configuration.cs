@@ -465,7 +465,7 @@ namespace Foundation.Configuration
 
         // Replaces {#name#} with the environment's value of name, then the process's %VARIABLES%.
         public string ExpandEnvironmentVariables(string name) =>
-            name == null ? null : System.Environment.ExpandEnvironmentVariables(Regex.Replace(name, @"\{#([^#]+)#\}", m => Convert.ToString(Get(m.Groups[1].Value), System.Globalization.CultureInfo.InvariantCulture) ?? m.Value));
+            name == null ? null : System.Environment.ExpandEnvironmentVariables(Regex.Replace(name, @"\{#([^#]+)#\}", m => TryGetValue(m.Groups[1].Value, out var found) ? Convert.ToString(found, System.Globalization.CultureInfo.InvariantCulture) : m.Value));
 
         public string ExpandFilePath(string path, string basePath = null) => Path.GetFullPath(Path.Combine(basePath ?? _baseFilePath ?? Directory.GetCurrentDirectory(), ExpandEnvironmentVariables(path)));
 
