@@ -109,7 +109,7 @@ namespace Foundation.Discovery
         {
             if (index == null) return TryGet(dependency, out value);
             if (_indexedDependencies != null && _indexedDependencies.TryGetValue(dependency, out var fetch) && fetch(index, out value)) return true;
-            if (_fallback != null && _fallback.TryGet(dependency, index, failover, out value)) return true;
+            if (_fallback != null && _fallback.TryGet(dependency, index, false, out value)) return true;
             value = null;
             return failover && TryGet(dependency, out value);
         }
