@@ -40,7 +40,28 @@ namespace Foundation.Documentation
             var name = TypeName(member.DeclaringType) + "." + (member is ConstructorInfo ? "#ctor" : member.Name);
             if (!(member is MethodBase method)) return (member is PropertyInfo ? "P:" : member is EventInfo ? "E:" : "F:") + name;
             var parameters = method.GetParameters();
-            return "M:" + name + (parameters.Length == 0 ? "" : "(" + string.Join(",", parameters.Select(p => TypeName(p.ParameterType))) + ")");
+            return "M:" + name + (method.IsGenericMethod ? "``" + method.GetGenericArguments().Length : "") + (parameters.Length == 0 ? "" : "(" + string.Join(",", parameters.Select(p => ParameterTypeName(p.ParameterType))) + ")");
+        }
+
+        static string ParameterTypeName(Type type)
+        {
+            if (type.IsByRef) return ParameterTypeName(type.GetElementType()) + "@";
+            if (type.IsArray) return ParameterTypeName(type.GetElementType()) + (type.GetArrayRank() == 1 ? "[]" : "[" + string.Join(",", Enumerable.Repeat("0:", type.GetArrayRank())) + "]");
+            if (type.IsGenericParameter) return (type.DeclaringMethod != null ? "``" : "`") + type.GenericParameterPosition;
+            if (!type.IsGenericType) return TypeName(type);
+            var arguments = type.GetGenericArguments();
+            var definition = type.GetGenericTypeDefinition();
+            var parts = (definition.FullName ?? definition.Name).Split('+');
+            var index = 0;
+            for (var i = 0; i < parts.Length; i++)
+            {
+                var tick = parts[i].IndexOf('`');
+                if (tick < 0) continue;
+                var count = int.Parse(parts[i].Substring(tick + 1));
+                parts[i] = parts[i].Substring(0, tick) + "{" + string.Join(",", arguments.Skip(index).Take(count).Select(ParameterTypeName)) + "}";
+                index += count;
+            }
+            return string.Join(".", parts);
         }
 
         // A section per element: its name as type, its text with collapsed white space, its attributes and child elements.
