@@ -210,6 +210,16 @@ namespace Foundation.Serialization.Json
         static IEnumerator<KeyValuePair<string, object>> pairValues(IJsonInput input, JsonDeserializationOptions options) =>
             ((IDictionary<string, object>)JsonParser.ParseObject(input, 0, options)).GetEnumerator();
 
+        // Converts a JSON object key to the key type of the dictionary it is stored in.
+        static object DictionaryKey(Type dictionaryType, string key)
+        {
+            var contract = dictionaryType.GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IDictionary<,>));
+            var keyType = contract?.GetGenericArguments()[0];
+            if (keyType == null || keyType == typeof(string) || keyType == typeof(object)) return key;
+            if (keyType.IsEnum) return Enum.Parse(keyType, key);
+            return Convert.ChangeType(key, keyType, CultureInfo.InvariantCulture);
+        }
+
         // Turns a parsed value into an instance of the map's type: objects through their property maps, arrays into lists or arrays.
         internal static object FromValue(ITypeMap map, object value, int depth, JsonDeserializationOptions options)
         {
@@ -219,7 +229,7 @@ namespace Foundation.Serialization.Json
                 if (map.IsDictionary)
                 {
                     var dictionary = (IDictionary)(map.DefaultConstructor?.Invoke() ?? new Dictionary<string, object>());
-                    foreach (var pair in pairs) dictionary[pair.Key] = FromValue(map.CollectionValue, pair.Value, depth + 1, options);
+                    foreach (var pair in pairs) dictionary[DictionaryKey(dictionary.GetType(), pair.Key)] = FromValue(map.CollectionValue, pair.Value, depth + 1, options);
                     return dictionary;
                 }
                 var instance = map.DefaultConstructor?.Invoke() ?? throw new SerializationException("The data map of " + map.Type + " has no default constructor.");
