@@ -334,11 +334,34 @@ namespace Foundation.Serialization
                 var result = map.DefaultConstructor();
                 foreach (var prop in map.Properties)
                     if (values.Contains(prop.Name))
-                        prop.PropertyAccess.SetHandler()(result, prop.Map.InvokeIn(values[prop.Name]));
+                        prop.PropertyAccess.SetHandler()(result, DeserializeValue(prop.Map, values[prop.Name], options));
                 return result;
+            }
+            if (input is IList list && map.IsCollection && map.Type.IsInstanceOfType(input) == false)
+            {
+                if (map.Type.IsArray)
+                {
+                    var array = Array.CreateInstance(map.Type.GetElementType(), list.Count);
+                    for (var i = 0; i < list.Count; i++) array.SetValue(DeserializeValue(map.CollectionValue, list[i], options), i);
+                    return array;
+                }
+                if (map.DefaultConstructor?.Invoke() is IList target)
+                {
+                    foreach (var item in list) target.Add(DeserializeValue(map.CollectionValue, item, options));
+                    return target;
+                }
+            }
+            if (input is IDictionary entries && map.IsDictionary && map.Type.IsInstanceOfType(input) == false && map.DefaultConstructor?.Invoke() is IDictionary dictionary)
+            {
+                foreach (DictionaryEntry entry in entries) dictionary[entry.Key] = DeserializeValue(map.CollectionValue, entry.Value, options);
+                return dictionary;
             }
             return map.InvokeIn(input);
         }
+
+        // Converts a nested value, building objects and collections recursively when the value is not already of the map's type.
+        private static object DeserializeValue(ITypeMap map, object value, MapDeserializationOptions options) =>
+            map == null || value == null || map.Type.IsInstanceOfType(value) ? map.InvokeIn(value) : Deserialize(map, value, options);
     }
 
     public static class DefaultSerializationConstructors
