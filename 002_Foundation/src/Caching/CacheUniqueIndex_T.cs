@@ -82,7 +82,10 @@ namespace Foundation.Caching
         public void Remove(TKey key, TValue value)
         {
             if (_getIndexKey(value, out var index))
+            {
+                _active.TryRemove(index, out _);
                 _expiring[index] = key;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -115,7 +118,7 @@ namespace Foundation.Caching
                     return new TryCache<TValue>(true, _setEntry(result.Result.Key, result.Result.Value).Result);
             }
 
-            return entry.Expired || preventFetch ? new TryCache<TValue>(false) : new TryCache<TValue>(true, entry.Result);
+            return entry.Expired ? new TryCache<TValue>(false) : new TryCache<TValue>(true, entry.Result);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -141,7 +144,7 @@ namespace Foundation.Caching
                     return _setEntry(result.Result.Key, result.Result.Value).Result;
             }
 
-            return entry.Expired || preventFetch ? defaultValue : entry.Result;
+            return entry.Expired ? defaultValue : entry.Result;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -173,7 +176,7 @@ namespace Foundation.Caching
                     return _setEntry(result.Result.Key, result.Result.Value);
             }
 
-            return entry.Expired || preventFetch ? null : entry;
+            return entry.Expired ? null : entry;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
