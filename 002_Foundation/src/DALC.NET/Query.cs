@@ -889,9 +889,19 @@ namespace Foundation.Data
 		{
 			await ExecuteReaderAsync(async delegate (IDataReader reader)
 			{
-				if (reader.Read())
+				var resume = false;
+				while (reader.Read())
+				{
 					foreach (var i in processing)
-						await i(reader);
+					{
+						resume = await i(reader) == DataIterationStatement.Continue;
+						if (!resume)
+							break;
+					}
+
+					if (!resume)
+						break;
+				}
 			});
 		}
 
@@ -956,14 +966,14 @@ namespace Foundation.Data
 		/// on a per-record basis.</param>
 		public async Task BreakableFragmentedForEachAsync(BreakableProcessDataItemAsync processing)
 		{
-			await ExecuteReaderAsync(delegate (IDataReader reader)
+			await ExecuteReaderAsync(async delegate (IDataReader reader)
 			{
-				if (reader.Read())
+				while (reader.Read())
 				{
-					return processing(reader);
+					var resume = await processing(reader) == DataIterationStatement.Continue;
+					if (!resume)
+						break;
 				}
-
-				return Task.FromResult(0);
 			});
 		}
 
