@@ -191,7 +191,6 @@ namespace Foundation.Routing
 			ParadigmLoadContext.ApplicationPackages = _originalPackages;
 			ParadigmLoadContext.ApplicationDiscovery = _originalDiscovery;
 			ParadigmLoadContext.ApplicationDependencies = _originalDependency;
-			IsFaulted = false;
 			Finished = DateTime.UtcNow;
 
 			if (_watch.IsRunning)
