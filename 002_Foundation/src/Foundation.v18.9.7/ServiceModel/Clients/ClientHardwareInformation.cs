@@ -40,7 +40,7 @@ namespace Foundation.ServiceModel.Clients
         /// <summary>
         /// Gets the name of the client manufacturer
         /// </summary>
-        [DataProperty("name")]
+        [DataProperty("manufacturer")]
         public string Manufacturer {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _manufacturer = value; }
