@@ -152,7 +152,7 @@ namespace Foundation.Caching
                         .ToArray();
 
                     var minimum = weights.Min(kvp => kvp.Item2);
-                    var difference = this.Settings.MaximumCapacity.Value - this._active.Count;
+                    var difference = this._active.Count - this.Settings.MaximumCapacity.Value;
                     var evict = new ConcurrentDictionary<TKey, CacheEntry<TKey, TValue>>(weights
                         .Where(kvp => kvp.Item2 < minimum + difference)
                         .Select(kvp => (kvp.Item1, this._active[kvp.Item1]))
