@@ -78,9 +78,10 @@ namespace Foundation.Caching
                 this.CachedAt = cachedAt;
             }
 
-            updated(this, previousValue.Source is CacheSource.Hit && this.Value is TValue _value ? _value : default);
+            TValue _old = previousValue.Source is CacheSource.Hit && this.Value is TValue _value ? _value : default;
             this.Value = _previous;
             this.ExpireAfter = previousValue.ExpireAfter;
+            updated(this, _old);
             this.LeaveBlocking(true);
         }
 
