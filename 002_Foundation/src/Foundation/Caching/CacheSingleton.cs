@@ -25,14 +25,14 @@ namespace Foundation.Caching
 
             ThreadPool.QueueUserWorkItem(async (s) =>
             {
-                while (true)
+                while (!this._disposed)
                 {
-                    while (!this._initialized || !await this.FetchOutOfDate())
+                    while (!this._disposed && (!this._initialized || !await this.FetchOutOfDate()))
                     {
                         await TaskUtilities.TimeoutAsync(10);
                     }
 
-                    while (!(this._initialized = await this.TakeValueAsync()))
+                    while (!this._disposed && !(this._initialized = await this.TakeValueAsync()))
                     {
                         await TaskUtilities.TimeoutAsync(10);
                     }
