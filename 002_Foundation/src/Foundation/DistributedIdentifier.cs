@@ -30,9 +30,9 @@ namespace Foundation
       [MethodImpl(MethodImplOptions.NoInlining)]
       public void ToInt96(out int low, out int mid, out int high)
       {
-         high = unchecked((int)((_node << 4) | ((_sequence >> 58) & 0xF)));
-         mid = unchecked((int)((_sequence >> 29) & 0x1FFFFFFF));
-         low = unchecked((int)((_sequence & 0x3fff_fff0) | (_offset & 0xFu)));
+         high = unchecked((int)((_node << 4) | ((_sequence >> 60) & 0xF)));
+         mid = unchecked((int)((_sequence >> 28) & 0xFFFFFFFF));
+         low = unchecked((int)(((_sequence & 0x0FFF_FFFF) << 4) | (_offset & 0xFu)));
       }
    }
 }
