@@ -62,17 +62,17 @@ namespace Foundation.Diagnostics
 		{
 			samples[0].Mark = current.TimeOfDay;
 
-			var diff = modifier * Enumerable.Range(1, 59).First(i =>
+			var diff = Enumerable.Range(1, 59).FirstOrDefault(i =>
 			{
 				var val = last.AddSeconds(modifier * i);
-				return val.Second != last.Second && val.Second == current.Second && val.Minute == current.Minute;
+				return val.Minute == current.Minute && (modifier != 1 || val.Second == current.Second);
 			});
 
 			for (var i = 59; i >= diff; i--)
 				samples[i] = samples[i - diff];
 
-			for (var i = 59; i > 0; i--)
-				samples[i].Reset();
+			for (var i = diff - 1; i >= 0; i--)
+				samples[i] = new HealthProfileSample { Mark = current.TimeOfDay };
 		}
 	}
 
