@@ -256,7 +256,7 @@ namespace Foundation.Configuration
                 var text = kvp.Value as string;
                 if( null != text && ConfigurationExpressions.ConfigurationReferenceMatch.IsMatch( text ) )
                 {
-                    ApplyConfigurationReference( writer, environment, kvp.Key, provider );
+                    ApplyConfigurationReference( writer, environment, kvp.Key, text );
                 }
 
                 else 
@@ -310,7 +310,7 @@ namespace Foundation.Configuration
                 {
                     if( ConfigurationExpressions.ConfigurationReferenceMatch.IsMatch( text ) )
                     {
-                        ApplyConfigurationReference( writer, environment, null, null );
+                        ApplyConfigurationReference( writer, environment, null, text );
                         continue;
                     }
                 }
@@ -347,11 +347,11 @@ namespace Foundation.Configuration
 
         [MethodImpl( MethodImplOptions.NoInlining )]
         private void ApplyConfigurationReference( IConfigurationWriter writer, IConfigurationEnvironment environment, string key,
-            IConfigurationProvider provider )
+            string reference )
         {
             var text = new StringBuilder();
 
-            var pieces = Convert.ToString( provider ).Split( '/' );
+            var pieces = Convert.ToString( reference ).Split( '/' );
             for( var i = 0; i < pieces.Length; i++ )
             {
                 if( 0 == i )
@@ -538,7 +538,8 @@ namespace Foundation.Configuration
         private void ApplyExternalList( IConfigurationWriter writer, IConfigurationEnvironment environment, IEnumerable<object> list )
         {
             ProcessKeyPrefix process;
-            string keyPrefix = ConfigurationProviderCollection.ExtractKeyPrefix( list.ElementAt( 0 ).ToString() );
+            var firstMap = list.OfType<IDictionary<string, object>>().FirstOrDefault( m => m.Count > 0 && !ConfigurationProviderCollection.IsKeyPrefixRestricted( m.Keys.First() ) );
+            string keyPrefix = ConfigurationProviderCollection.ExtractKeyPrefix( null != firstMap ? firstMap.Keys.First() : list.ElementAt( 0 ).ToString() );
 
             if( _prefixes.TryGetValue( keyPrefix, out process ) )
             {
