@@ -13,7 +13,7 @@ namespace Foundation.Collections
         private List<TEntry> _providers;
 
         private LockRemovalManager _lockManager;
-        private object _syncRoot;
+        private object _syncRoot = new object();
 
         #endregion
 
@@ -120,13 +120,24 @@ namespace Foundation.Collections
             set
             {
                 var forced = false;
-                while( IsLocked && !forced )
-                    forced = _lockManager.Wait( 3000 );
+                while( true )
+                {
+                    while( IsLocked && !forced )
+                        forced = _lockManager.Wait( 3000 );
 
-                _providers[ index ] = value;
+                    lock( _syncRoot )
+                    {
+                        if( IsLocked && !forced )
+                            continue;
 
-                if( forced )
-                    IsLocked = false;
+                        _providers[ index ] = value;
+
+                        if( forced )
+                            IsLocked = false;
+
+                        return;
+                    }
+                }
             }
         }
 
@@ -134,14 +145,25 @@ namespace Foundation.Collections
         public void Add( TEntry item )
         {
             var forced = false;
-            while( IsLocked && !forced )
-                forced = _lockManager.Wait( 3000 );
+            while( true )
+            {
+                while( IsLocked && !forced )
+                    forced = _lockManager.Wait( 3000 );
 
-            _providers.Add( item );
-            Setup( item );
+                lock( _syncRoot )
+                {
+                    if( IsLocked && !forced )
+                        continue;
 
-            if( forced )
-                IsLocked = false;
+                    _providers.Add( item );
+                    Setup( item );
+
+                    if( forced )
+                        IsLocked = false;
+
+                    return;
+                }
+            }
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
@@ -163,27 +185,49 @@ namespace Foundation.Collections
         public void Insert( int index, TEntry item )
         {
             var forced = false;
-            while( IsLocked && !forced )
-                forced = _lockManager.Wait( 3000 );
+            while( true )
+            {
+                while( IsLocked && !forced )
+                    forced = _lockManager.Wait( 3000 );
 
-            _providers.Insert( index, item );
-            Setup( item );
+                lock( _syncRoot )
+                {
+                    if( IsLocked && !forced )
+                        continue;
 
-            if( forced )
-                IsLocked = false;
+                    _providers.Insert( index, item );
+                    Setup( item );
+
+                    if( forced )
+                        IsLocked = false;
+
+                    return;
+                }
+            }
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
         public void RemoveAt( int index )
         {
             var forced = false;
-            while( IsLocked && !forced )
-                forced = _lockManager.Wait( 3000 );
+            while( true )
+            {
+                while( IsLocked && !forced )
+                    forced = _lockManager.Wait( 3000 );
 
-            _providers.RemoveAt( index );
+                lock( _syncRoot )
+                {
+                    if( IsLocked && !forced )
+                        continue;
 
-            if( forced )
-                IsLocked = false;
+                    _providers.RemoveAt( index );
+
+                    if( forced )
+                        IsLocked = false;
+
+                    return;
+                }
+            }
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
@@ -202,15 +246,24 @@ namespace Foundation.Collections
         bool ICollection<TEntry>.Remove( TEntry item )
         {
             var forced = false;
-            while( IsLocked && !forced )
-                forced = _lockManager.Wait( 3000 );
+            while( true )
+            {
+                while( IsLocked && !forced )
+                    forced = _lockManager.Wait( 3000 );
 
-            var removed = _providers.Remove( item );
+                lock( _syncRoot )
+                {
+                    if( IsLocked && !forced )
+                        continue;
 
-            if( forced )
-                IsLocked = false;
+                    var removed = _providers.Remove( item );
 
-            return removed;
+                    if( forced )
+                        IsLocked = false;
+
+                    return removed;
+                }
+            }
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
