@@ -16,6 +16,8 @@ namespace Foundation.Configuration
         private string _location;
         private bool _fileLoaded;
         private bool _reloadOnChange;
+        private FileMonitor _monitor;
+        private string _monitorPath;
 
         #endregion
 
@@ -124,7 +126,11 @@ namespace Foundation.Configuration
         {
             var f         = new FileInfo( _location );
             var path      = f.DirectoryName;
+            if( _monitor != null && _monitorPath == path )
+                return;
             var monitor   = new FileMonitor( t => OnFileChanged( t.Location ), path );
+            _monitor      = monitor;
+            _monitorPath  = path;
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
