@@ -9,7 +9,7 @@ namespace Foundation.Reflection
         private NewObjectDelegate _defaultNew;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal DynamicConstructor(Type info) => _info = info;
+        internal DynamicConstructor(Type info) => TypeInfo = _info = info;
 
         public Type TypeInfo { get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
 
