@@ -20,10 +20,10 @@ namespace Foundation.Reflection
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CastObjectAndLoad(Type type)
         {
-            _il.Emit(type.IsValueType ? OpCodes.Unbox_Any : OpCodes.Castclass,type);
+            _il.Emit(type.IsValueType ? OpCodes.Unbox : OpCodes.Castclass,type);
             if(type.IsValueType)
             {
-                _il.Emit(OpCodes.Stind_Ref);
+                _il.Emit(OpCodes.Ldobj, type);
             }
         }
     }
