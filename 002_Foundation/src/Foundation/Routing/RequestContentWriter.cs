@@ -56,7 +56,7 @@ namespace Foundation.Routing
                 }
                 else
                 {
-                    target.Add(pair);
+                    target[pair.Key] = pair.Value;
                 }
             }
         }
@@ -116,7 +116,7 @@ namespace Foundation.Routing
                 {
                     case '/':
                         continueFrom = i + 1;
-                        new RequestContentWriter(_content, new RequestProperties()).Set(path, continueFrom, value);
+                        Set(path, continueFrom, value);
                         break;
                     case var parameter when parameter == '{' && path.Length > i + 1 && path[i + 1] == '{':
                         const RegexOptions regexOptions = RegexOptions.None;
@@ -138,7 +138,7 @@ namespace Foundation.Routing
                             regex = new Regex(path.Substring(i + 2), regexOptions, regexMatchTimeout);
                             _properties._dictionary = new Dictionary<string, object>()
                             {
-                                {regex.ToString(), Activator.CreateInstance(value as Type)}
+                                {regex.ToString(), value is Type typeValue ? Activator.CreateInstance(typeValue) : value}
                             };
                             break;
                         }
@@ -146,7 +146,7 @@ namespace Foundation.Routing
                         regex = new Regex(path.Substring(i + 2, indexOf - i - 2), regexOptions, regexMatchTimeout);
                         _properties._dictionary = new Dictionary<string, object>()
                         {
-                            {regex.ToString(), indexOf + 1 == path.Length || path[indexOf + 1] != '/' ? Activator.CreateInstance(value as Type) : new Dictionary<string, object>()}
+                            {regex.ToString(), indexOf + 1 == path.Length || path[indexOf + 1] != '/' ? (value is Type valueType ? Activator.CreateInstance(valueType) : value) : new Dictionary<string, object>()}
                         };
 
                         if (indexOf > i + 2)
@@ -165,15 +165,19 @@ namespace Foundation.Routing
                         new RequestContentWriter(_content, new RequestProperties(_properties[path, i + 1])).Set(path, path.IndexOf('}', i + 1) + 1, value);
                         break;
                     default:
-                        _properties._dictionary = new Dictionary<string, object>()
+                        var segmentEnd = path.IndexOf('/', i + 1);
+                        var segment = segmentEnd == -1 ? path.Substring(i) : path.Substring(i, segmentEnd - i);
+                        var target = _properties._dictionary ?? (_properties._dictionary = new Dictionary<string, object>());
+
+                        if (segmentEnd == -1 || !target.TryGetValue(segment, out var existing) || existing == null)
                         {
-                            {path[i].ToString(), path.IndexOf('/', i + 1) == -1 ? value : new Dictionary<string, object>()}
-                        };
+                            target[segment] = segmentEnd == -1 ? value : new Dictionary<string, object>();
+                        }
 
                         if (path.IndexOf('/', i + 1) > -1)
                         {
                             continueFrom = path.IndexOf('/', i + 1) + 1;
-                            new RequestContentWriter(_content, new RequestProperties(_properties[path[i].ToString(), 0])).Set(path, continueFrom, value);
+                            new RequestContentWriter(_content, new RequestProperties(_properties[segment, 0])).Set(path, continueFrom, value);
                         }
 
                         break;
@@ -204,7 +208,7 @@ namespace Foundation.Routing
                 {
                     case '/':
                         continueFrom = i + 1;
-                        new RequestContentWriter(_content, new RequestProperties()).Insert(path, continueFrom, value, index);
+                        Insert(path, continueFrom, value, index);
                         break;
                     case var parameter when parameter == '{' && path.Length > i + 1 && path[i + 1] == '{':
                         const RegexOptions regexOptions = RegexOptions.None;
