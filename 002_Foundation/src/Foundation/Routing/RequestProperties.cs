@@ -14,7 +14,12 @@ namespace Foundation.Routing
         {
         }
 
-        public RequestProperties(object value) => _value = value;
+        public RequestProperties(object value)
+        {
+            _value = value;
+            _dictionary = value as IDictionary<string, object>;
+            _list = value as IList<object>;
+        }
 
         public object this[int index] => _list[index];
 
@@ -36,8 +41,8 @@ namespace Foundation.Routing
                     {
                         case '/':
                             return new RequestProperties(_dictionary[path.Substring(pathStart, i - pathStart)])[path, i + 1];
-                        case var _ when next == '/' || next == '\x0':
-                            return pathStart == 0 ? _dictionary[path.Substring(pathStart, i - pathStart + 1)] : new RequestProperties(_dictionary[path.Substring(0, pathStart - 1)])[path, i + 1];
+                        case var _ when next == '\x0':
+                            return _dictionary[path.Substring(pathStart, i - pathStart + 1)];
                         case '{':
                             var indexAfter = path.IndexOf('}', pathStart + 1);
 
@@ -46,7 +51,7 @@ namespace Foundation.Routing
                                 if(AppContext.GetData("REGEX_DEFAULT_MATCH_TIMEOUT") is TimeSpan regexTimeoutValue && regexTimeoutValue.Ticks > 0)
                                 {
                                     indexAfter = path.IndexOf("}}", i + 2, StringComparison.Ordinal);
-                                    return new RequestProperties(_dictionary[path.Substring(i + 2, indexAfter - i - 2)])[path, indexAfter + 3];
+                                    return new RequestProperties(_dictionary[path.Substring(i + 2, indexAfter - i - 2)])[path, Math.Min(indexAfter + 3, path.Length)];
                                 }
 
                                 indexAfter = path.IndexOf("}}", i + 2, StringComparison.Ordinal);
@@ -57,7 +62,7 @@ namespace Foundation.Routing
                                     throw new IndexOutOfRangeException("No control expression boundary for the '}' to terminate the expression.");
                                 }
 
-                                return new RequestProperties(_dictionary[path.Substring(i + 2, indexAfter - i - 2)])[path, indexAfter + 3];
+                                return new RequestProperties(_dictionary[path.Substring(i + 2, indexAfter - i - 2)])[path, Math.Min(indexAfter + 3, path.Length)];
                             }
 
                             switch (indexAfter + 1 < path.Length ? path[indexAfter + 1] : '\x0')
