@@ -56,7 +56,7 @@ namespace Foundation.Routing
             }
 
             var defaultController = _controllerDefaults ?? new RouteControllerScope();
-            Register(defaultController, defaultController);
+            Register(packageScope ?? defaultController, defaultController);
         }
     }
 }
