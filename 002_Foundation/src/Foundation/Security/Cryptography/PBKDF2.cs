@@ -49,7 +49,7 @@ namespace Foundation.Security.Cryptography
         {
             if (salt == null) throw new ArgumentNullException(nameof(salt));
             if (salt.Length < DeriveByteParameters.PasswordSaltMinSize) throw new ArgumentInvalidException(nameof(salt));
-            _salt = salt;
+            _salt = (byte[])salt.Clone();
             _hmac = SecurityBuffer.CreateHmac(prf, password); _iterations = (uint)iterations;
             Initialize();
         }
@@ -73,7 +73,7 @@ namespace Foundation.Security.Cryptography
             {
                 if (value == null) throw new ArgumentNullException(nameof(value));
                 if (value.Length < 8) throw new ArgumentInvalidException(nameof(value));
-                _salt = value;
+                _salt = (byte[])value.Clone();
             }
         }
 
@@ -90,8 +90,6 @@ namespace Foundation.Security.Cryptography
             // Prepares the initial one
             _block = 1;
             _buffer = Derive();
-
-            SecurityBuffer.ClearBuffer(_salt);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,9 +100,6 @@ namespace Foundation.Security.Cryptography
             _endIndex = _startIndex = 0;
             _block = 1;
             _buffer = Derive();
-
-            // Reseeds Random Source
-            RandomNumberGenerator.Create().GetBytes(_salt);
 
             // Seeds HMAC
             _hmac.Initialize();
