@@ -105,7 +105,7 @@ namespace Foundation.Security.Tokens
 
         // Appends JWT Nonce Data (Probably for One-Time use in 128 or 256 bits)
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AppendNonce(int size = 16, string name = "nonce")
+        public void AppendNonce(int size = 128, string name = "nonce")
         {
             if (size < 0 || size > 512) throw new ArgumentInvalidException(nameof(size));
 
