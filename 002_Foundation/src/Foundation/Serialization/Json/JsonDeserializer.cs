@@ -240,9 +240,9 @@ namespace Foundation.Serialization.Json
                 if (map.DictionaryProperty != null && tm.IsAbstract == false)
                 {
                     var vType = map.DictionaryProperty.Map.Interfaces.FirstOrDefault(l => l != null && l.Type.GetTypeInfo().IsGenericType == true && (l.Type.GetTypeInfo().GetGenericTypeDefinition() == typeof(IDictionary<,>) || l.IsDictionary));
-                    var vcType = vType.Type.GetTypeInfo();
-                    var isc = vcType.IsConstructedGenericType;
-                    var gdef = vcType.GetGenericTypeDefinition();
+                    var vcType = vType?.Type.GetTypeInfo();
+                    var isc = vcType != null && vcType.IsConstructedGenericType;
+                    var gdef = isc ? vcType.GetGenericTypeDefinition() : null;
                     if (isc && (gdef == typeof(IDictionary<,>)))
                     {
                         var adder = map.DictionaryProperty.PropertyAccess.PropertyType.GetAddHandler();
