@@ -123,7 +123,7 @@ namespace Foundation.Serialization.Json
         {
             bool isCtrl = char.IsControl(input.Peek.GetValueOrDefault());
 
-            while (isCtrl == false || (char.IsWhiteSpace(input.Peek.GetValueOrDefault()) && char.IsControl(input.Peek.GetValueOrDefault())))
+            while (isCtrl == false || (char.IsWhiteSpace(input.Peek.GetValueOrDefault()) && char.IsControl(input.Peek.GetValueOrDefault()) && input.Peek != '\n' && input.Peek != '\r'))
             {
                 input.Read();
                 isCtrl = char.IsControl(input.Peek.GetValueOrDefault());
