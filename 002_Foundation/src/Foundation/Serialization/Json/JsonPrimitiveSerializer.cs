@@ -46,7 +46,10 @@ namespace Foundation.Serialization.Json
                     output.Write("\\t");
                     break;
                 default:
-                    output.Write(value[i]);
+                    if (value[i] < ' ')
+                        output.Write("\\u" + ((int)value[i]).ToString("x4"));
+                    else
+                        output.Write(value[i]);
                     break;
                 }
             }
@@ -265,7 +268,7 @@ namespace Foundation.Serialization.Json
             {
                 case "R":
                 case "U":
-                    FormatUtc(output, value, buffer);
+                    FormatUtc(output, value.ToUniversalTime(), buffer);
                     break;
                 case "T":
                     if (value.Kind == System.DateTimeKind.Utc)
@@ -277,7 +280,7 @@ namespace Foundation.Serialization.Json
                     FormatLocal(output, value.Date, value.TimeOfDay, System.TimeZone.CurrentTimeZone.GetUtcOffset(value), buffer);
                     break;
                 case "O":
-                    FormatUtc(output, value, buffer);
+                    FormatUtc(output, value.ToUniversalTime(), buffer);
                     break;
                 case "Z":
                 case "Y":
