@@ -137,10 +137,30 @@ namespace Foundation.Serialization
         [MethodImpl(MethodImplOptions.NoInlining)]
         void SetupOptionalMapping(Type original, Type optional)
         {
-            var map = this._mappings[original];
+            ITypeMap map;
+            this._gate.WaitOne();
+            try
+            {
+                map = this._mappings[original];
+            }
+            finally
+            {
+                this._gate.Set();
+            }
             var oMap = new TypeMap(optional);
 
-            oMap.Setup(type => this._mappings.TryGetValue(type, out var m) ? m : null, map.Attribute);
+            oMap.Setup(type =>
+            {
+                this._gate.WaitOne();
+                try
+                {
+                    return this._mappings.TryGetValue(type, out var m) ? m : null;
+                }
+                finally
+                {
+                    this._gate.Set();
+                }
+            }, map.Attribute);
 
             this._gate.WaitOne();
             try
@@ -518,7 +538,7 @@ namespace Foundation.Serialization
                 this.ImplementedBy = iAtt.ImplementedBy;
                 if (this.DefaultType == null)
                     this.DefaultType = mapType(Anomaly.GetAnomaly(rootType));
-                if (this.DefaultCollection != null)
+                if (this.DefaultCollection?.CollectionProperty != null)
                     this.CollectionValue = DefaultCollection.CollectionProperty.Type;
                 else
                     this.CollectionValue = mapType(typeof(object));
@@ -561,6 +581,7 @@ namespace Foundation.Serialization
             this._interfaces.AddRange(
                 from i in this.Type.GetInterfaces()
                 let m = mapType(i)
+                where m != null
                 select m);
 
             this._interfaces.ForEach(l => ImportFromInterface(l));
