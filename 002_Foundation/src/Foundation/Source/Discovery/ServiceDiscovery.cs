@@ -112,9 +112,14 @@ namespace Foundation.Discovery
             string service = parsed.Service;
             if (service != null)
             {
-                if (service.Matches(parsed.Service))
+                List<IServiceDiscovery> entries;
+                lock (this)
                 {
-                    ServiceHostManagerCollection added = await GetHostsAsync(parsed.Nested);
+                    entries = this.Where(x => x.Name.Matches(service) && x.Version.Matches(parsed.Version)).ToList();
+                }
+                foreach (IServiceDiscovery entry in entries)
+                {
+                    ServiceHostManagerCollection added = await entry.GetHostsAsync(parsed.Nested);
 
                     collection.AddRange(added);
                 }
