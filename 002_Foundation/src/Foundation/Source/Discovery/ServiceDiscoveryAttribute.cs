@@ -26,14 +26,17 @@ namespace Foundation.Discovery
 
         public string Name
         {
+            get => _name;
             set => _name = value;
         }
         public string Version
         {
+            get => _version;
             set => _version = value;
         }
         public Type DefaultType
         {
+            get => _defaultType;
             set
             {
                 if (!value.GetInterfaces().Contains(typeof(IServiceEndpoint))) throw new NotSupportedException("Object is not a service endpoint.");
