@@ -30,6 +30,8 @@ namespace Foundation
                message.AppendLine($"Inner Exception {i + 1} of {aggregate.InnerExceptions.Count} ===> {aggregate.InnerExceptions[i].GetType().Name}");
                message.AppendLine(aggregate.InnerExceptions[i].Message);
             }
+            Console.WriteLine(message.ToString());
+            OutputToConsole(e);
          }
          else
          {
@@ -44,6 +46,8 @@ namespace Foundation
                builder.AppendLine($"Inner Exception Level {innerLevel++} ===> {inner.GetType().Name}");
                BuildExceptionDetail(builder, inner);
             }
+            Console.WriteLine(builder.ToString());
+            OutputToConsole(e);
          }
       }
 
