@@ -47,7 +47,7 @@ namespace Foundation.Routing.Tables
                             }
                         }
                         int separatorIndex = uri.Path.LastIndexOf("/");
-                        uri = new RouteUri(uri.Scheme, uri.Host, uri.Port, uri.Path.Substring(0, separatorIndex));
+                        uri = new RouteUri(uri.Scheme, uri.Host, uri.Port, uri.Path.Substring(0, Math.Max(separatorIndex, 0)));
                     }
                     while (uri.Path.Length != 0);
                 }
