@@ -87,7 +87,7 @@ namespace Foundation.Http
         public IServiceConfiguration LocalConfiguration
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { _localConfig = null; OnInit(); }
+            set { _localConfig = value; OnInit(); }
         }
 
         #endregion
