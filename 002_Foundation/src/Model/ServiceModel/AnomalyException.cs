@@ -19,6 +19,6 @@ namespace Foundation.ServiceModel
       {
       }
 
-      public IAnomalyDetailCollection Anomalies { set => _anomalies = value; }
+      public IAnomalyDetailCollection Anomalies { get => _anomalies; set => _anomalies = value; }
    }
 }
