@@ -191,7 +191,7 @@ namespace Foundation.Serialization {
 				var canon = (string)input.Key;
 				
 				// compare to skipped keys - ignoring any value that matches a known key.
-				if (options.SkipKeys.Contains(canon)) {
+				if (options.SkipKeys?.Contains(canon) == true) {
 				
 				} else {
 					// set the key/value on the parent.
@@ -211,7 +211,7 @@ namespace Foundation.Serialization {
 				var canon = (string)input.Key;
 				
 				// compare to skipped keys - ignoring any value that matches a known key.
-				if (options.SkipKeys.Contains(canon)) {
+				if (options.SkipKeys?.Contains(canon) == true) {
 				
 				} else {
 					// set the key/value on the parent.
@@ -253,7 +253,7 @@ namespace Foundation.Serialization {
 				var canon = (string)input.Key;
 				
 				// compare to skipped keys - ignoring any value that matches a known key.
-				if (options.SkipKeys.Contains(canon)) {
+				if (options.SkipKeys?.Contains(canon) == true) {
 				
 				} else {
 					// set the key/value on the parent.
