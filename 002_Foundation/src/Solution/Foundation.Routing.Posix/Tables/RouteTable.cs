@@ -185,7 +185,6 @@ namespace Foundation.Routing.Tables
                             routeSchemeTable.Add(route);
                         }
                     }
-                    else
                     {
                         if (route.Controller.Scheme == RouteScheme.Unspecified)
                         {
