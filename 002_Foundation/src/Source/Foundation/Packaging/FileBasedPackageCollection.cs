@@ -94,7 +94,7 @@ namespace Foundation.Packaging
 
         IEnumerable<object> ICollectionSerialization.Enumerate(MapSerializationOptions options)
         {
-            foreach(var file in _files)
+            foreach(var file in _files ?? Enumerable.Empty<string>())
             {
                 yield return file;
             }
