@@ -12,13 +12,14 @@ namespace Foundation.Packaging
     {
         private ServicePackageSource _packages;
         private FileBasedPackageCollection _loader;
+        private string _basePath;
 
         public bool IsLocked { get; }
         public IConfigurationManager Configuration { get { return null; } set { } }
         [DataProperty("base_path")]
-        public string BasePath { set => _loader.BasePath = value; }
+        public string BasePath { set { _basePath = value; if (_loader != null) _loader.BasePath = value; } }
         [DataProperty("load")]
-        public FileBasedPackageCollection Files  { set => _loader = value; }
+        public FileBasedPackageCollection Files  { set { _loader = value; if (_loader != null && _basePath != null) _loader.BasePath = _basePath; } }
 
         public void ManagedBy(IServicePackageManager parent)
         {
