@@ -32,6 +32,11 @@ namespace Foundation.Packaging
         }
         public void AssignDefaultContext(IAssemblyLoadContext context)
         {
+            if (ReferenceEquals(_loadContext, context))
+            {
+                return;
+            }
+
             _loadContext = context;
 
             if (_parent != null)
