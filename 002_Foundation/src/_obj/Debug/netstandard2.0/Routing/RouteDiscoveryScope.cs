@@ -45,7 +45,7 @@ namespace Foundation.Routing
 
                         var scope = new RouteDiscoveryScope();
                         scope.Hosts = new RouteUriCollection();
-                        scope.Packages = this.Packages;
+                        scope.Packages = null;
                         scope.Assemblies = new RouteAssemblyCollection();
                         scope.Assemblies.Add(assembly);
                         scope.Types = this.Types;
@@ -73,6 +73,10 @@ namespace Foundation.Routing
             else
             {
                 package_scopes = new RouteDiscoveryScopeCollection(package_scopes);
+                foreach (var package_scope in package_scopes)
+                {
+                    package_scope.Hosts = this.Hosts;
+                }
                 package_scopes.Insert(0, new RouteDiscoveryScope
                 {
                     Assemblies = new RouteAssemblyCollection(),
