@@ -25,7 +25,7 @@ namespace Foundation.Routing
         {
             this.ForEach(route_scope =>
             {
-                var action = new Action(async () =>
+                var action = new Action(() =>
                 {
                     var uri = registration.CreateSubRegistration();
                     if (route_scope.Assemblies != null)
