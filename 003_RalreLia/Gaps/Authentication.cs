@@ -93,13 +93,21 @@ namespace RalreLia.Authentication
 
         public Task SetValue(string key, object value, Storage storage)
         {
+            if (storage == Storage.Encrypted)
+            {
+                Preferences.Remove(storage + "." + key);
+                if (value == null) { SecureStorage.Remove(storage + "." + key); return Task.CompletedTask; }
+                return SecureStorage.SetAsync(storage + "." + key, value.ToString());
+            }
             Preferences.Set(storage + "." + key, value?.ToString());
             return Task.CompletedTask;
         }
 
         public Task SetValueWithKey(string key, object value, Storage storage) => SetValue(key, value, storage);
 
-        public static string GetValue(string key, Storage storage) => Preferences.Get(storage + "." + key, (string)null);
+        public static string GetValue(string key, Storage storage) => storage == Storage.Encrypted
+            ? SecureStorage.GetAsync(storage + "." + key).GetAwaiter().GetResult() ?? Preferences.Get(storage + "." + key, (string)null)
+            : Preferences.Get(storage + "." + key, (string)null);
     }
 
     public class ConnectionFailureViewModel : Prism.Mvvm.BindableBase

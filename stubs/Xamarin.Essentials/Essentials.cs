@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Essentials written for this project: in-memory preferences, main thread over Device, and device requests (launcher, browser, e-mail, share...) recorded for the host and tests.
+// Stand-in for Xamarin.Essentials written for this project: in-memory preferences and secure storage, main thread over Device, and device requests (launcher, browser, e-mail, share...) recorded for the host and tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,6 +55,16 @@ namespace Xamarin.Essentials
         public static void Set(string key, long value) => Put(key, value, null);
         public static void Set(string key, double value) => Put(key, value, null);
         public static void Set(string key, DateTime value) => Put(key, value, null);
+    }
+
+    // The device's encrypted store; here kept in memory beside the preferences.
+    public static class SecureStorage
+    {
+        static readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        public static Task<string> GetAsync(string key) { lock (values) return Task.FromResult(values.TryGetValue(key, out var v) ? v : null); }
+        public static Task SetAsync(string key, string value) { lock (values) values[key] = value; return Task.CompletedTask; }
+        public static bool Remove(string key) { lock (values) return values.Remove(key); }
+        public static void RemoveAll() { lock (values) values.Clear(); }
     }
 
     public static class MainThread

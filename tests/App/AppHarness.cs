@@ -29,6 +29,7 @@ namespace Tests.App
 			for (int quiet = 0; quiet < 60; Thread.Sleep(5)) quiet = Device.PumpMainThread() == 0 ? quiet + 1 : 0;   // what the last test left on the queue ends first
 			foreach (var alert in Page.PendingAlerts) alert.Dismiss();
 			Xamarin.Essentials.Preferences.Clear();
+			Xamarin.Essentials.SecureStorage.RemoveAll();
 			Environment.SetEnvironmentVariable("RALRELIA_BASEURL", bankUrl);
 			Device.SetMainThread();
 			SynchronizationContext.SetSynchronizationContext(Device.MainThreadSynchronizationContext);   // as on the host's thread: what a tap starts continues on the main queue

@@ -64,7 +64,7 @@ namespace Tests.App
 			using var bank = StartBank(out string url);
 			var app = EnableAndSignOut(url);
 			CrossFingerprint.Sensor = finger;
-			if (token != null) Xamarin.Essentials.Preferences.Set("Encrypted.BiometricToken", token);
+			if (token != null) Xamarin.Essentials.SecureStorage.SetAsync("Encrypted.BiometricToken", token);
 			SignOut(app);
 			Assert.True(Pump(() => app.VisiblePage is LoginPage && Failure(app.VisiblePage) == message));
 			Assert.Null(RalreLia.App.Account);
