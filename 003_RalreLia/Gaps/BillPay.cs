@@ -125,7 +125,7 @@ namespace RalreLia.Services
 
     public static class JsonUtility
     {
-        public static string Serialize(object value) => value == null ? "null" : System.Text.Json.JsonSerializer.Serialize(value.ToString());
+        public static string Serialize(object value) => value == null ? "null" : System.Text.Json.JsonSerializer.Serialize(value, value.GetType());
     }
 }
 
