@@ -14,7 +14,7 @@ namespace RalreLia
         public const string NavigationLocateABranchPageName = "LocationsPage", NavigationReactNativePage = "ReactNativePage", NavigationParameterRNTaskType = "RNTaskType";
         public const string RNTaskTypeCWlearnMore = "CWlearnMore", RNTaskTypeCWsupportedDevices = "CWsupportedDevices";
         public const string AppCopyrightText = "Copyright (c) Sytador National Bank. All Rights Reserved.";
-        public static readonly string LastBuildDate = System.IO.File.GetLastWriteTimeUtc(typeof(Constants).Assembly.Location).ToString("yyyy-MM-dd");
+        public static readonly string LastBuildDate = string.IsNullOrEmpty(typeof(Constants).Assembly.Location) ? string.Empty : System.IO.File.GetLastWriteTimeUtc(typeof(Constants).Assembly.Location).ToString("yyyy-MM-dd");
         public const int ToastDurationShort = 2000;
     }
 }
