@@ -154,7 +154,7 @@ namespace RalreLia.AccountServices
         public async Task<object> GetAccountRewardsAsync(Account account, string organizationId)
         {
             var answer = (await Post<AccountRewardsAnswer>(ACCOUNT, new AccountRewardsRequest { Id = account.Id }, null)).Response;
-            if (answer?.Success == true && answer.Rewards.IsClosed)
+            if (answer?.Success == true && answer.Rewards?.IsClosed == true)
                 return RewardsReply.Attach(new AccountRewardsResponseAnomaly(), new RewardsReply { Success = true, OrganizationId = organizationId, Account = new RewardAccount { Id = account.Id, Name = account.Name, IsClosed = true } });
             return new AccountRewardsListResponse { Rewards = new AccountRewardsResponseCollection(answer?.Rewards == null ? new IAccountRewardsResponse[0] : new[] { answer.Rewards }) };
         }
