@@ -70,7 +70,7 @@ namespace RalreLia.SelectionRows
             public string MaskedAccountNumber => account.Mask;
             public string BankAccountDescription => account.Nickname;
             public string DepositDescription => account.Nickname;
-            public decimal AvailableBalance => account.Balance?.Limit ?? account.Balance?.Current ?? 0m;
+            public decimal AvailableBalance => account.Balance?.Current ?? 0m;
         }
 
         extension(AccountSummaryResponse response)
