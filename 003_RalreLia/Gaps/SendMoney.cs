@@ -157,7 +157,8 @@ namespace RalreLia.SendMoney
             message.OnGeneralFailure = (m, r) => response = r;
             await message.Send();
             response ??= message.Response;
-            JsonResponse = new ApiJsonResponse { ResponseCode = (int)response.HttpStatusCode >= 500 ? CoreStatusCode.ServerError : CoreStatusCode.Ok };
+            JsonResponse = new ApiJsonResponse { ResponseCode = response == null || (int)response.HttpStatusCode >= 500 ? CoreStatusCode.ServerError : CoreStatusCode.Ok };
+            response ??= new TResponse();
             ProcessResponse?.Invoke(this, response);
         }
     }
@@ -1263,13 +1264,13 @@ namespace RalreLia.SendMoney.ViewModels
     public class P2PPhoneRecipient : Recipient
     {
         public P2PPhoneRecipient(string id, string nickname, string givenName, string surname, string displayAs, string phone)
-        { GivenName = givenName; Surname = surname; DisplayAs = displayAs; Phone = new Bank.Online.Contacts.PhoneNumber(); typeof(Bank.Online.Contacts.PhoneNumber).GetProperty("Number").SetValue(Phone, phone); }
+        { Id = id; GivenName = givenName; Surname = surname; DisplayAs = displayAs; Phone = new Bank.Online.Contacts.PhoneNumber(); typeof(Bank.Online.Contacts.PhoneNumber).GetProperty("Number").SetValue(Phone, phone); }
     }
 
     public class P2PEmailRecipient : Recipient
     {
         public P2PEmailRecipient(string id, string nickname, string givenName, string surname, string displayAs, string email)
-        { GivenName = givenName; Surname = surname; DisplayAs = displayAs; EmailAddress = email; }
+        { Id = id; GivenName = givenName; Surname = surname; DisplayAs = displayAs; EmailAddress = email; }
     }
 
     // The payment history the screens share (dropped when a payment changes).
