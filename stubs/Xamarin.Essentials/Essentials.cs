@@ -82,6 +82,12 @@ namespace Xamarin.Essentials
         public static Task OpenAsync(string uri) => OpenAsync(new Uri(uri));
         public static Task OpenAsync(Uri uri) { EssentialsRequests.Add("Launcher", uri.ToString()); return Task.CompletedTask; }
         public static Task<bool> TryOpenAsync(string uri) { EssentialsRequests.Add("Launcher", uri); return Task.FromResult(true); }
+        public static Task OpenAsync(OpenFileRequest request) => OpenAsync(new Uri(request.File.FullPath));
+    }
+
+    public class OpenFileRequest
+    {
+        public ReadOnlyFile File { get; set; }
     }
 
     public enum BrowserLaunchMode { SystemPreferred, External }
@@ -133,6 +139,10 @@ namespace Xamarin.Essentials
     {
         public ShareFile(string fullPath) : base(fullPath) { }
         public ShareFile(string fullPath, string contentType) : base(fullPath, contentType) { }
+    }
+    public class ReadOnlyFile : FileBase
+    {
+        public ReadOnlyFile(string fullPath, string contentType) : base(fullPath, contentType) { }
     }
     public class FileResult : FileBase
     {

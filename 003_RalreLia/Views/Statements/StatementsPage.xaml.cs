@@ -76,7 +76,7 @@ namespace RalreLia.Statements.Views
                 if (!client.Accepted(m, r)) return;
                 string path = Path.Combine(FileSystem.CacheDirectory, r.AttachmentName ?? id + ".pdf");
                 File.WriteAllBytes(path, r.Content);
-                await Launcher.OpenAsync(new Uri(path));
+                await Launcher.OpenAsync(new OpenFileRequest { File = new ReadOnlyFile(path, "application/pdf") });
             }, true);
         }
     }
