@@ -42,7 +42,10 @@ namespace RalreLia.Views.Transfers
         {
             var request = new TransferUpdateRequest { Id = id, Memo = string.IsNullOrEmpty(MemoEntry.Text) ? null : MemoEntry.Text };
             if (!string.IsNullOrWhiteSpace(AmountEntry.Text))
-                request.Amount = decimal.TryParse(AmountEntry.Text.Replace("$", "").Replace(",", ""), NumberStyles.Number, CultureInfo.InvariantCulture, out var a) ? a : 0m;
+            {
+                if (!decimal.TryParse(AmountEntry.Text.Replace("$", "").Replace(",", ""), NumberStyles.Number, CultureInfo.InvariantCulture, out var a)) { await DisplayAlert("Transfer", "Enter a valid amount.", "OK"); return; }
+                request.Amount = a;
+            }
             if (!string.IsNullOrWhiteSpace(DateEntry.Text))
             {
                 if (!DateTime.TryParseExact(DateEntry.Text.Trim(), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d)) { await DisplayAlert("Transfer", "Enter the date as MM/dd/yyyy.", "OK"); return; }
