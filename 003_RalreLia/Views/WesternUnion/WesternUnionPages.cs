@@ -71,7 +71,7 @@ namespace RalreLia.Views.WesternUnion
             AddButton("Receive Money", () => navigation.NavigateAsync("WUReceiveMoneyPage"));
             AddButton("My WU Card", () => navigation.NavigateAsync("WUMembershipPage"));
             AddLabel("History");
-            history = AddList<MoneyTransferSummary>(null, null, t => DisplayAlert("MTCN " + t.MTCN, t.Direction + " " + Money(t.Amount) + (t.Direction == "Sent" ? " (" + Money(t.Payout, t.Currency) + " paid out)" : "") + ", " + t.Status, "OK"));
+            history = AddList<MoneyTransferSummary>(null, null, t => { if (t == null) return; DisplayAlert("MTCN " + t.MTCN, t.Direction + " " + Money(t.Amount) + (t.Direction == "Sent" ? " (" + Money(t.Payout, t.Currency) + " paid out)" : "") + ", " + t.Status, "OK"); });
             MessagingCenter.Subscribe<WesternUnionService>(this, WesternUnionService.FraudNoticeAcceptedMessage, s => navigation.NavigateAsync("WUSendMoneyPage"));
         }
 
