@@ -44,7 +44,7 @@ namespace RalreLia.Advertisements
             {
                 var zzz = parent.Children.FirstOrDefault(x => x is RalreLia.Advertisements.TileAdsView v && (v.BackingImage.CommandParameter as string) != ((ImageButton)sender).CommandParameter.ToString() && x.BindingContext is AccountsAllViewModel avm && avm.ShowAdvertisements);
                 parent.Children.Remove(this);
-                parent.BindingContext = this;
+                this.BindingContext = null;
                 if (parent.HasOneOrMoreChildren())
                     PublicMethods.SyncCarouselIndex(parent, zzz);
                 else
@@ -54,7 +54,7 @@ namespace RalreLia.Advertisements
             {
                 var zzz = gparent.Children.FirstOrDefault(x => x is RalreLia.Advertisements.TileAdsView v && (v.BackingImage.CommandParameter as string) != ((ImageButton)sender).CommandParameter.ToString() && x.BindingContext is AccountsAllViewModel avm && avm.ShowAdvertisements);
                 gparent.Children.Remove(this);
-                gparent.BindingContext = this;
+                this.BindingContext = null;
                 if (gparent.HasOneOrMoreChildren())
                     PublicMethods.SyncCarouselIndex(gparent, zzz);
                 else
