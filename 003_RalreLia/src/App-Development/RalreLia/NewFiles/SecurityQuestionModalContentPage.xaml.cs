@@ -8,6 +8,7 @@ namespace RalreLia.Authentication
 
         public SecurityQuestionModalContentPage()
         {
+            InitializeComponent();
 
 
         }
