@@ -106,7 +106,10 @@ namespace RalreLia.Authentication
             Password.Text = _viewModel.Password;
             SetError("Connection Failed");
             _viewModel.ConnectionFailureViewModel.IsVisible = true;
-            _viewModel.ConnectionFailureViewModel.ApiRequest = message;
+            if (message != null)
+            {
+                _viewModel.ConnectionFailureViewModel.ApiRequest = message;
+            }
         }
 
         public void SetFingerprintVisibility(bool visible)
