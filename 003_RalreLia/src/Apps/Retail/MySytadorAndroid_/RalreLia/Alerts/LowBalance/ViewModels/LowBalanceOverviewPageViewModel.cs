@@ -60,6 +60,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         LowBalanceAccount selectedItem;
         public LowBalanceAccount SelectedItem
         {
+            get { return this.selectedItem; }
 
             set
             {
@@ -78,6 +79,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         bool isPrimaryEmailDefined;
         public bool IsPrimaryEmailDefined
         {
+            get { return this.isPrimaryEmailDefined; }
 
             set
             {
@@ -89,6 +91,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         bool isPrimaryEmailUndefined;
         public bool IsPrimaryEmailUndefined
         {
+            get { return this.isPrimaryEmailUndefined; }
 
             set
             {
@@ -100,6 +103,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         bool isInformationLinkVisible;
         public bool IsInformationLinkVisible
         {
+            get { return this.isInformationLinkVisible; }
 
             set
             {
@@ -111,6 +115,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         bool hasNoEligibleAccount;
         public bool HasNoEligibleAccount
         {
+            get { return this.hasNoEligibleAccount; }
             set
             {
                 this.hasNoEligibleAccount = value;
@@ -121,6 +126,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         FormattedString noEmailsOnFile;
         public FormattedString NoEmailsOnFile
         {
+            get { return this.noEmailsOnFile; }
             set
             {
                 this.noEmailsOnFile = value;
@@ -131,6 +137,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         bool _isDevicePushNotificationOff;
         public bool IsDevicePushNotificationOff
         {
+            get { return this._isDevicePushNotificationOff; }
             set
             {
                 this._isDevicePushNotificationOff = value;
