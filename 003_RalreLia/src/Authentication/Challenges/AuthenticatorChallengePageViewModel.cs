@@ -86,6 +86,7 @@ namespace RalreLia.Authentication.Challenges
         public override void Initialize(INavigationParameters parameters)
         {
             _ = SharedClient.SubscribeAsync(this, OnAuthenticationChanged);
+            bSendMoneyClient = parameters.GetValue<bool>("bSendMoneyClient");
             if (bSendMoneyClient && SharedClient.IsAuthenticated)
             {
                 ReturnToRoot(SharedClient, new AuthenticationResponse(SharedClient.Application));
