@@ -197,7 +197,7 @@ namespace RalreLia.Authentication.Challenges
 
                             if (credentialsResponse.ResponseToIssued)
                             {
-                                _issued = credentialsResponse.Challenges[0];
+                                if (credentialsResponse.Challenges.Length != 0) _issued = credentialsResponse.Challenges[0];
                                 if (credentialsResponse.Challenges.Length != 0 && credentialsResponse.Challenges[0].QueryMobile != null && credentialsResponse.Status != AuthenticationStatus.Authenticated)
                                 {
                                     queryMobile = credentialsResponse.Challenges[0].QueryMobile;
@@ -250,6 +250,7 @@ namespace RalreLia.Authentication.Challenges
             _ = client.SubscribeAsync(this, BiometricChallengeResponse);
             _ = client.SubscribeAsync<UserCredentialResponse>(this, EnrollResponse);
             _ = client.SubscribeAsync(this, OnCredentialRequest);
+            bSendMoneyClient = parameters.GetValue<bool>("bSendMoneyClient");
             if (bSendMoneyClient && client.IsAuthenticated)
             {
                 ReturnToRoot(client, new AuthenticationResponse(client.Application));
