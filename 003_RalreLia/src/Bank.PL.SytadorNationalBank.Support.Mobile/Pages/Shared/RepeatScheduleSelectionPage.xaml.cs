@@ -84,7 +84,7 @@ namespace RalreLia.Pages.Shared
 								}
 
 								StaticData.AddTransferSchedule.RepeatFreq = item.GetRepeatCount().Value;
-								StaticData.AddTransferSchedule.StartDate = task.StartDate;
+								StaticData.AddTransferSchedule.StartDate = selectedStartDate;
 								StaticData.AddTransferSchedule.RecurringStartDate = task.RecurringStartDate;
 								StaticData.AddTransferSchedule.OpenEndDate = DateTime.Now;
 								StaticData.AddTransferSchedule.EndDate = null;
