@@ -36,6 +36,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
 
         public AsyncCommand DeleteEmailCommand
         {
+            get => deleteEmailCommand;
             set
             {
                 SetProperty(ref deleteEmailCommand, value);
@@ -88,6 +89,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         private Style deleteEmailButtonStyle;
         public Style DeleteEmailButtonStyle
         {
+            get => deleteEmailButtonStyle;
             set
             {
                 SetProperty(ref deleteEmailButtonStyle, value);
@@ -99,6 +101,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
 
         public bool IsEmailEditable
         {
+            get => isEmailEditable;
             set
             {
                 SetProperty(ref isEmailEditable, value);
@@ -131,6 +134,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         private bool isCheckboxEmpty;
         public bool IsCheckboxEmpty
         {
+            get => isCheckboxEmpty;
             set
             {
                 SetProperty(ref isCheckboxEmpty, value);
@@ -140,6 +144,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         private bool isCheckboxGreen;
         public bool IsCheckboxGreen
         {
+            get => isCheckboxGreen;
             set
             {
                 SetProperty(ref isCheckboxGreen, value);
@@ -149,6 +154,7 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         private bool isCheckboxGrey;
         public bool IsCheckboxGrey
         {
+            get => isCheckboxGrey;
             set
             {
                 SetProperty(ref isCheckboxGrey, value);
