@@ -18,6 +18,7 @@ namespace RalreLia.Controls.Toast
             TitleLabel.SetBinding(Label.TextProperty, nameof(SYMEREXToastViewModel.MessageTitle));
             MessageLabel.SetBinding(Label.TextProperty, nameof(SYMEREXToastViewModel.MessageBody));
             MessageIcon.SetBinding(Image.SourceProperty, nameof(SYMEREXToastViewModel.SrcIcon));
+            BindingContext = new SYMEREXToastViewModel(title, message, iconFile);
            
             Action tapAction = action;
             TapGestureRecognizer tapFeedback = new TapGestureRecognizer();
