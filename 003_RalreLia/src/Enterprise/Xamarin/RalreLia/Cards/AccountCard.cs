@@ -82,6 +82,10 @@ namespace RalreLia.Cards
             MessagingCenter.Subscribe<Api<InvestorMessages>, InvestorMessages>(this, InvestorMessageProcessor.Key, (m, r) =>
             {
                 var account=r.Investments.Where(x => x.LoanNumber == accounts.First().AccountNumber.ToString());
+                if (loanAccount == null)
+                {
+                    return;
+                }
                 loanAccount.FullPayOff = true;
                 if (account ==null)
                 {
@@ -108,6 +112,10 @@ namespace RalreLia.Cards
             loanAccount = accounts.First() as LoanAccount;
 
             MessagingCenter.Subscribe<TaxStatementsLinkLayout>(this, "TaxFormTapped", (a) => {
+                if (loanAccount == null)
+                {
+                    return;
+                }
                 page.Navigation.PushPopupAsync(new TaxfromPopup(loanAccount.HasCctStatements(), loanAccount.CanFetch1098, loanAccount.Escrow.ShowPastDueEscrow(Settings.ClientSettings.EscrowLoanChargesDays), loanAccount.HasOwedAsOfToday(), loanAccount.DueNowTotal, loanAccount.PastDueTotal, loanAccount.SuspenseAmount));
             });
 
