@@ -97,6 +97,10 @@ namespace RalreLia.Cards
             MessagingCenter.Subscribe<Api<InvestorMessages>, InvestorMessages>(this, InvestorMessageProcessor.Key, async (m, r) =>
             {
                 var account = r.Investments.Where(x => x.LoanNumber == accounts.First().AccountNumber.ToString());
+                if (loanAccount == null)
+                {
+                    return;
+                }
                 loanAccount.FullPayOff = true;
                 if (account == null)
                 {
@@ -129,7 +133,7 @@ namespace RalreLia.Cards
             loanAccount = accounts.First() as LoanAccount;
             bool transactionSearchMessageRegistered = false;
             var checkingAccount = accounts.First();
-            if(checkingAccount.Vxp.Settings.IsPSD2)
+            if(checkingAccount.Vxp != null && checkingAccount.Vxp.Settings.IsPSD2)
             {
 
               seeItemizedListLink.OnLinkTapped = async () => {
