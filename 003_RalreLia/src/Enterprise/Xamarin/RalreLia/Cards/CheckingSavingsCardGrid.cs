@@ -16,6 +16,7 @@ namespace RalreLia.Cards
 
             //Second Column(2)
             var balanceColumn = new BalanceColumnLayoutV2(accounts.AnyAsChecking().CurrentBalance.Amount.FormatToCurrency(),accounts.AnyAsChecking().Description, width*0.5, accounts.AnyAsChecking());
+            Children.Add(balanceColumn);
 
         }
 
