@@ -131,6 +131,8 @@ namespace RalreLia.SecurityPage
                 {
                     if (response.PasswordValidationError != null || response.BluemixCheckPointCodeError != null)
                     {
+                        IsNewPasswordInValid = true;
+                        NotValidMessageError = response.PasswordValidationError;
                     }
                     else
                         if (response.IsConfirmationPasswordError)
@@ -152,7 +154,9 @@ namespace RalreLia.SecurityPage
                             case RalreLia.Enums.Error.NotConnectivitySignal:
                                 if (ShowNoConnectivityDialog())
                                 {
-                                    ChangePasswordResponse(Services.Get<IAuthenticationService>()?.ChangePasswordResponse(), null);
+                                    var changePasswordApi = Services.Get<IAuthenticationService>()?.ChangePasswordResponse();
+                                    if (changePasswordApi?.Message != null)
+                                        ChangePasswordResponse(changePasswordApi, changePasswordApi.Message);
                                 }
                                 break;
                         }
