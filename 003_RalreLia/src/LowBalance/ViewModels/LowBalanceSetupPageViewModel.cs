@@ -673,7 +673,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
 
                 if (temp is null)
                 {
-                    lbaResponse.Account = new Core.Common.Public.Alerts.AlertAccount();
+                    lbaResponse.Account = lbaResponse.Account ?? new Core.Common.Public.Alerts.AlertAccount();
                     lbaResponse.Device = new Core.Common.Public.Alerts.AlertDevice
                     {
                         DeviceId = Global.DeviceId,
@@ -772,7 +772,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
                     default:
                         IsAmountCustom = true;
                         ButtonOther = CommandStyles.GhostActive;
-                        if (long.Parse(alertAmount, CultureInfo.CurrentCulture) > Global.maxAlertValue)
+                        if (double.Parse(alertAmount, CultureInfo.CurrentCulture) > Global.maxAlertValue)
                         {
                             IsCustomAmountInValid = true;
                             AlertAmount = null;
