@@ -201,7 +201,7 @@ namespace RalreLia.SendMoney.ViewModels
 
             HeaderText = " Complete the Information";
 
-            if (parameters != null && parameters.ContainsKey("contact"))
+            if (parameters != null && parameters.ContainsKey("contact") && parameters["contact"] != null)
             {
                 LoadContactData(JsonHelper.ContactDeserialize(Convert.ToString(parameters["contact"])));
             }
@@ -217,7 +217,7 @@ namespace RalreLia.SendMoney.ViewModels
                     case "SingleElementTap_FirstName":
                         p = new NavigationParameters() {
                             { "condition", "FirstName" },
-                            { "contact", contact.ToString() },
+                            { "contact", contact == null ? null : JsonHelper.ContactSerialize(contact) },
                             { "FirstName", FirstNameText }
                         };
                         GoToLogin(p);
@@ -226,7 +226,7 @@ namespace RalreLia.SendMoney.ViewModels
                     case "SingleElementTap_LastName":
                         p = new NavigationParameters() {
                             { "condition", "LastName" },
-                            { "contact", contact.ToString() },
+                            { "contact", contact == null ? null : JsonHelper.ContactSerialize(contact) },
                             { "LastName", LastNameText }
                         };
                         GoToLogin(p);
@@ -235,7 +235,7 @@ namespace RalreLia.SendMoney.ViewModels
                     case "SingleElementTap_SecurityQuestion":
                         p = new NavigationParameters() {
                             { "condition", "SecurityQuestion" },
-                            { "contact", contact.ToString() },
+                            { "contact", contact == null ? null : JsonHelper.ContactSerialize(contact) },
                             { "SecurityQuestion", SecurityQuestionText }
                         };
                         GoToSecurityQuestionsAsync(p);
@@ -244,7 +244,7 @@ namespace RalreLia.SendMoney.ViewModels
                     case "SingleElementTap_SecurityAnswer":
                         p = new NavigationParameters() {
                             { "condition", "SecurityAnswer" },
-                            { "contact", contact.ToString() },
+                            { "contact", contact == null ? null : JsonHelper.ContactSerialize(contact) },
                             { "SecurityAnswer", SecurityAnswerText }
                         };
                         GoToLogin(p);
@@ -354,20 +354,24 @@ namespace RalreLia.SendMoney.ViewModels
         {
             this.contact = contact;
 
-            FirstNameText = contact.ContactName;
-            LastNameText = string.Empty;
+            FirstNameText = contact.FirstName;
+            LastNameText = contact.LastName;
             SecurityQuestionText = contact.SecurityQuestion;
             SecurityAnswerText = contact.SecurityAnswer;
 
-            if (MobileIsChecked)
+            if (!EmailIsChecked)
             {
                 PhoneNumberText = contact.PhoneNumber;
+                ConfirmPhoneNumberText = contact.PhoneNumber;
                 EMailText = contact.EMail;
+                ConfirmEMailText = contact.EMail;
             }
             else if (EmailIsChecked)
             {
                 EMailText = contact.EMail;
+                ConfirmEMailText = contact.EMail;
                 PhoneNumberText = contact.PhoneNumber;
+                ConfirmPhoneNumberText = contact.PhoneNumber;
             }
         }
 
@@ -386,7 +390,7 @@ namespace RalreLia.SendMoney.ViewModels
 
                 RecipientAnomaly anomaly;
 
-                if (FirstNameText == null)
+                if (string.IsNullOrWhiteSpace(FirstNameText))
                 {
                     anomaly = new RecipientAnomaly("First Name Error");
 
@@ -394,7 +398,7 @@ namespace RalreLia.SendMoney.ViewModels
                     FirstNameBorderColor = Color.Red;
                 }
 
-                if (LastNameText == null)
+                if (string.IsNullOrWhiteSpace(LastNameText))
                 {
                     anomaly = new RecipientAnomaly("Last Name Error");
 
@@ -402,10 +406,10 @@ namespace RalreLia.SendMoney.ViewModels
                     LastNameBorderColor = Color.Red;
                 }
 
-                if (FieldsInErrorList != null)
+                if (MobileIsChecked || EmailIsChecked)
                 {
 
-                    if (MobileIsChecked && PhoneNumberText == null || EmailIsChecked && EMailText == null)
+                    if (MobileIsChecked && string.IsNullOrWhiteSpace(PhoneNumberText) || EmailIsChecked && string.IsNullOrWhiteSpace(EMailText))
                     {
                         anomaly = new RecipientAnomaly("Field Empty Error");
 
@@ -422,7 +426,7 @@ namespace RalreLia.SendMoney.ViewModels
                     }
                 }
 
-                if (SecurityQuestionText == null)
+                if (string.IsNullOrWhiteSpace(SecurityQuestionText))
                 {
                     anomaly = new RecipientAnomaly("Security Question Error");
 
@@ -430,7 +434,7 @@ namespace RalreLia.SendMoney.ViewModels
                     SecurityQuestionBorderColor = Color.Red;
                 }
 
-                if (SecurityAnswerText == null)
+                if (string.IsNullOrWhiteSpace(SecurityAnswerText))
                 {
                     anomaly = new RecipientAnomaly("Security Answer Error");
 
@@ -457,7 +461,7 @@ namespace RalreLia.SendMoney.ViewModels
 
                 // Number entered valid?     // Number registred already?
                 bool phoneisvalid = true; _phoneValidationHelper.IsValidOnline(PhoneNumberText);
-                bool phoneregistered = client.RecipientExists(RecipientType.Mobile, PhoneNumberText).Result;
+                bool phoneregistered = (contact == null || contact.PhoneNumber != PhoneNumberText) && await client.RecipientExists(RecipientType.Mobile, PhoneNumberText);
 
                 if (!phoneisvalid || phoneregistered)
                 {
@@ -484,6 +488,11 @@ namespace RalreLia.SendMoney.ViewModels
                 {
                     ConfirmPhoneNumberBorderColor = Color.DodgerBlue;
                 }
+                else
+                {
+                    ConfirmPhoneNumberBorderColor = Color.Red;
+                    return;
+                }
             }
             else
             {
@@ -501,7 +510,7 @@ namespace RalreLia.SendMoney.ViewModels
 
                 // Number entered valid?     // Number registred already?
                 bool emailisvalid = true; _eMailValidationHelper.IsValidOnline(EMailText);
-                bool emailregistered = client.RecipientExists(RecipientType.Mobile, EMailText).Result;
+                bool emailregistered = (contact == null || contact.EMail != EMailText) && await client.DoesRecipientExistsAsync(EMailText);
 
                 if (!emailisvalid || emailregistered)
                 {
@@ -528,6 +537,11 @@ namespace RalreLia.SendMoney.ViewModels
                 {
                     ConfirmEmailBorderColor = Color.DodgerBlue;
                 }
+                else
+                {
+                    ConfirmEmailBorderColor = Color.Red;
+                    return;
+                }
             }
 
             // Update contact on DB
@@ -542,7 +556,7 @@ namespace RalreLia.SendMoney.ViewModels
                 if (!string.IsNullOrEmpty(PhoneNumberText))
                 {
                     // Verify if recipient exists
-                    if (await client.DoesRecipientExistsAsync(PhoneNumberText))
+                    if (PhoneNumberText != contact.PhoneNumber && await client.DoesRecipientExistsAsync(PhoneNumberText))
                     {
                         response = new RecipientAnomaly(ErrorConstants.PhoneNumberRegisteredKey);
 
@@ -558,7 +572,7 @@ namespace RalreLia.SendMoney.ViewModels
                 if (!string.IsNullOrEmpty(EMailText))
                 {
                     // Verify if recipient exists
-                    if (await client.DoesRecipientExistsAsync(EMailText))
+                    if (EMailText != contact.EMail && await client.DoesRecipientExistsAsync(EMailText))
                     {
                         response = new RecipientAnomaly(ErrorConstants.EmailRegisteredKey);
 
