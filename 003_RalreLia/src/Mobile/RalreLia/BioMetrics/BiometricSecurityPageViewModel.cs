@@ -85,7 +85,7 @@ namespace RalreLia.BioMetrics
 			base.OnNavigatedTo(parameters);
 			var offerRes = parameters?.GetValue<UserOffersResponse>(Constant.OFFERRESPONSE);
 			var isOffersAvail = offerRes != null ? offerRes.Offers.Count != 0 : false;
-			await Shell.Current.GoToAsync("//MenuPopPage/SecurityCommunicationPage?offersAvailable =" + isOffersAvail);
+			await Shell.Current.GoToAsync("//MenuPopPage/SecurityCommunicationPage?offersAvailable=" + isOffersAvail);
 		}
 
 		internal async void FindEnrollment(Api<UserCredentialSearchResponse> message, UserCredentialSearchResponse response)
