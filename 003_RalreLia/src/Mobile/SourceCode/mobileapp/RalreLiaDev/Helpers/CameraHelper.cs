@@ -69,7 +69,7 @@ namespace RalreLia.Helpers
             // save the file into local storage
             var newFile = Path.Combine(FileSystem.AppDataDirectory, photo.FileName);
             using (var stream = await photo.OpenReadAsync())
-            using (var newStream = File.OpenWrite(newFile))
+            using (var newStream = File.Create(newFile))
                 await stream.CopyToAsync(newStream);
 
             PhotoPath = newFile;
