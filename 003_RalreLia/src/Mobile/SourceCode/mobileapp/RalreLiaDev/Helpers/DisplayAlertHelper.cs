@@ -45,7 +45,8 @@ namespace RalreLia.Helpers
             {
                 wfd.ValueResponse += (o, ex) =>
                 {
-                    AppInfo.ShowSettingsUI();
+                    if ((bool)ex.Data)
+                        AppInfo.ShowSettingsUI();
                     source.SetResult((bool)ex.Data);
                 };
                 await wfd.ShowWithCustomButtons(Strings.PermissionSetting, Strings.PermissionSettingMessage, Strings.Settings, Strings.Cancel);
