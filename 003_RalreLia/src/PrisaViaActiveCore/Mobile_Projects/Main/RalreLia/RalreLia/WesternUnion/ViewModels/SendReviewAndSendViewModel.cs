@@ -372,6 +372,10 @@ namespace RalreLia.WesternUnion.ViewModels
                 this.IsIHaveReadAndAgreeTextVisible = true;
                 this.IHaveReadAndAgreeErrorText = this._IHaveReadAndAgreeErrorText ?? Constants.ValidationErrorHelper.Disclosures.HaveReadAndAgreeErrorText;
             }
+            else if (!_IsHaveReadFraudSelectedCheckmarkVisible && _IsHaveReadFraudCheckmarkVisible)
+            {
+                this.IsIHaveReadFraudErrorTextVisible = true;
+            }
             else
             {
                 this.ProgressBarStatus(true);
