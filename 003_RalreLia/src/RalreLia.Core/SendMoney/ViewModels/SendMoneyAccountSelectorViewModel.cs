@@ -74,7 +74,7 @@ namespace RalreLia.SendMoney.ViewModels
             {
                 if (parameters.ContainsKey("P2PAccounts"))
                 {
-                    _p2PAccounts = (List<RalreLia.SendMoney.Models.P2PBankAccount>)parameters["P2PAccounts"];
+                    P2PAccounts = (List<RalreLia.SendMoney.Models.P2PBankAccount>)parameters["P2PAccounts"];
                 }
 
                 if (parameters.ContainsKey("SelectedAccount"))
@@ -91,12 +91,12 @@ namespace RalreLia.SendMoney.ViewModels
 
                 if (parameters.ContainsKey("SelectedCheckmarkIsVisible"))
                 {
-                    _selectedCheckmarkIsVisible = (bool)parameters["SelectedCheckmarkIsVisible"];
+                    SelectedCheckmarkIsVisible = (bool)parameters["SelectedCheckmarkIsVisible"];
                 }
 
                 if (parameters.ContainsKey("CheckmarkIsVisible"))
                 {
-                    _checkmarkIsVisible = (bool)parameters["CheckmarkIsVisible"];
+                    CheckmarkIsVisible = (bool)parameters["CheckmarkIsVisible"];
                 }
 
                 if (parameters.ContainsKey("AccountSelected"))
