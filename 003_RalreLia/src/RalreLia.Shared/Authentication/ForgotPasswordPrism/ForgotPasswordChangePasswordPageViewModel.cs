@@ -103,15 +103,15 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
 
                 //Restting back
                 SavedUserName = uName;
-                _enteredNewPassword = "";
-                _enteredConfirmNewPassword = "";
+                NewPasswordText = "";
+                ConfirmPasswordText = "";
 
-                _NotValidMessageError = "";
-                _ConfirmPasswordNotValidMessageError = "";
+                NotValidMessageError = "";
+                ConfirmPasswordNotValidMessageError = "";
 
-                _IsUsernameInValid = false;
-                _IsNewPasswordInValid = false;
-                _IsConfirmPasswordInValid = false;
+                IsUsernameInValid = false;
+                IsNewPasswordInValid = false;
+                IsConfirmPasswordInValid = false;
 
             }
             catch (Exception ex)
