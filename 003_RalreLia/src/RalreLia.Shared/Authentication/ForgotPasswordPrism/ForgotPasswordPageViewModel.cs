@@ -61,10 +61,12 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         }
         public bool IsUsernameInValid
         {
+            get { return _IsUsernameInValid; }
             set { SetProperty(ref _IsUsernameInValid, value); }
         }
         public bool IsRequestTempPasswordStackVisible
         {
+            get { return _IsRequestTempPassordStackVisible; }
             set { SetProperty(ref _IsRequestTempPassordStackVisible, value); }
         }
 
@@ -75,6 +77,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
 
         public bool IsTempPasswordStackVisible
         {
+            get { return _IsTempPassordStackVisible; }
             set { SetProperty(ref _IsTempPassordStackVisible, value); }
         }
         public string NotValidMessageError
@@ -84,6 +87,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         }
         public bool IsTempPasswordInValid
         {
+            get { return _IsTempPasswordInValid; }
             set { SetProperty(ref _IsTempPasswordInValid, value); }
         }
         public string TempPasswordText
@@ -98,6 +102,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         }
         public bool IsUsernameVisible
         {
+            get { return _IsUsernameVisible; }
             set { SetProperty(ref _IsUsernameVisible, value); }
         }
         public bool IsUsernameNotVisible
@@ -189,8 +194,8 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
                 if (_IsTempPassordStackVisible == true)
                 {
                     this.client.PasswordTempKeyResendMsgDialog();
-                    _IsRequestTempPassordStackVisible = false;
-                    _IsUsernameVisible = false;
+                    IsRequestTempPasswordStackVisible = false;
+                    IsUsernameVisible = false;
                 }
                 else
                 {
