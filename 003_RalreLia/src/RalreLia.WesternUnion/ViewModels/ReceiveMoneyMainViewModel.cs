@@ -659,9 +659,9 @@ namespace RalreLia.WesternUnion.ViewModels
         #region Private Method Helper
         private void SetReceiveErrorText()
         {
-            StateReceiveMaxDefault = decimal.Parse(_WireTransferRegistrationRequest.LOBInformation.ReceiveMax.Replace("$", "").Replace(",", "").Replace(" ", ""));
-            AccountReceiveMaxDefault = decimal.Parse(_WireTransferRegistrationRequest.LOBInformation.ReceiveMax.Replace("$", "").Replace(",", "").Replace(" ", ""));
-            AccountReceiveMinDefault = decimal.Parse(_WireTransferRegistrationRequest.LOBInformation.ReceiveMin.Replace("$", "").Replace(",", "").Replace(" ", ""));
+            StateReceiveMaxDefault = StateReceiveMaxDefault > 0 ? StateReceiveMaxDefault : decimal.Parse(_WireTransferRegistrationRequest.LOBInformation.ReceiveMax.Replace("$", "").Replace(",", "").Replace(" ", ""));
+            AccountReceiveMaxDefault = AccountReceiveMaxDefault ?? decimal.Parse(_WireTransferRegistrationRequest.LOBInformation.ReceiveMax.Replace("$", "").Replace(",", "").Replace(" ", ""));
+            AccountReceiveMinDefault = AccountReceiveMinDefault != 0 ? AccountReceiveMinDefault : decimal.Parse(_WireTransferRegistrationRequest.LOBInformation.ReceiveMin.Replace("$", "").Replace(",", "").Replace(" ", ""));
             if (AccountReceiveMaxDefault > StateReceiveMaxDefault)
             {
                 ReceiveLimitText = $"Can Not exceed maximum amount {StateReceiveMaxDefault.Value.MoneyFormat()}";
