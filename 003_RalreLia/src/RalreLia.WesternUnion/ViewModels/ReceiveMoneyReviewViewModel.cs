@@ -25,6 +25,7 @@ namespace RalreLia.WesternUnion.ViewModels
 		#endregion
 
 		public string TrackingNumber {
+            get { return _ReviewTrackingNumber; }
             set
             {
                 _ReviewTrackingNumber = value;
@@ -33,6 +34,7 @@ namespace RalreLia.WesternUnion.ViewModels
 		}
 
 		public string ReceiverName {
+            get { return _ReceiverName; }
             set
             {
                 _ReceiverName = value;
@@ -41,6 +43,7 @@ namespace RalreLia.WesternUnion.ViewModels
 		}
 		public string ReceiverAddress
 		{
+			get { return _ReceiverAddress; }
 			set
 			{
 				_ReceiverAddress = value;
@@ -49,6 +52,7 @@ namespace RalreLia.WesternUnion.ViewModels
 		}
 		public string Account
 		{
+			get { return _Account; }
 			set
 			{
 				_Account = value;
@@ -57,6 +61,7 @@ namespace RalreLia.WesternUnion.ViewModels
 		}
 		public string SenderName
 		{
+            get { return _SenderName; }
             set
 			{
 				_SenderName = value;
@@ -65,6 +70,7 @@ namespace RalreLia.WesternUnion.ViewModels
 		}
 		public string SenderCityStateZip
 		{
+            get { return _SenderCityStateZip; }
             set
             {
                 _SenderCityStateZip = value;
@@ -73,6 +79,7 @@ namespace RalreLia.WesternUnion.ViewModels
 		}
 		public string SendingAmountText
 		{
+            get { return _SendingAmountText; }
             set
             {
                 _SendingAmountText = value;
@@ -81,6 +88,7 @@ namespace RalreLia.WesternUnion.ViewModels
 		}
 		public string ReceivingAmountText
 		{
+            get { return _ReceivingAmountText; }
             set
             {
                 _ReceivingAmountText = value;
