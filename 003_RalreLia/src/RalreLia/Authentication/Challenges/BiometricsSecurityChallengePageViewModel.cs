@@ -57,6 +57,8 @@ namespace RalreLia.Authentication.Challenges
 
         private bool bSendMoneyClient = false;
 
+        private bool _challengeHandled;
+
         public BiometricsSecurityChallengePageViewModel(INavigationService navigationService) : base(navigationService)
         {
         }
@@ -147,13 +149,17 @@ namespace RalreLia.Authentication.Challenges
                  }, TaskContinuationOptions.OnlyOnFaulted);
             });
             await OnCompletedBioChallenge;
-            await cleanupGoToCantUseChallenge();
+            if (!_challengeHandled)
+            {
+                await cleanupGoToCantUseChallenge();
+            }
 
         }
 
         private async Task AttemptChallenge()
         {
             var result = await BiometricsHelper.ScanAsync();
+            _challengeHandled = result == BiometricsResult.Success || result == BiometricsResult.Failure;
 
             if (result == BiometricsResult.Success)
             {
