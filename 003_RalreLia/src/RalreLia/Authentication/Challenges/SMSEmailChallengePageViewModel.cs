@@ -23,6 +23,10 @@ namespace RalreLia.Authentication.Challenges
 
         public string TextData
         {
+            get
+            {
+                return mTextData;
+            }
             set
             {
                 mTextData = value;
@@ -43,6 +47,10 @@ namespace RalreLia.Authentication.Challenges
 
         public AsyncCommand<string> ContinueCommand
         {
+            get
+            {
+                return this.mContinueCommand;
+            }
             set
             {
                 this.mContinueCommand = value;
@@ -90,6 +98,10 @@ namespace RalreLia.Authentication.Challenges
 
         public ObservableCollection<ContactData> Emails
         {
+            get
+            {
+                return this._mEmail;
+            }
             set
             {
                 this._mEmail = value;
