@@ -49,10 +49,11 @@ namespace RalreLia.Authentication.Challenges
         private string _verbageText;
 
         /// <summary>
-        /// Sets the verbage text string.
+        /// Gets or sets the verbage text string.
         /// </summary>
         public string VerbageText
         {
+            get => _verbageText;
             set => SetProperty( ref _verbageText, value );
         }
 
