@@ -190,7 +190,8 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
         {
             get 
             {
-                SetCheckBoxImage();
+                if (_CheckBoxImage == null)
+                    SetCheckBoxImage();
                return _CheckBoxImage; 
             }
             set 
