@@ -12,6 +12,9 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
 
         public AsyncCommand CancelCommand { get { return this._CancelCommand; } }
 
-        public ContactInfoLandingMFAViewModel(INavigationService navigationService) : base(navigationService) { }
+        public ContactInfoLandingMFAViewModel(INavigationService navigationService) : base(navigationService)
+        {
+            this._CancelCommand = new AsyncCommand(() => navigationService.GoBackAsync());
+        }
     }
 }
