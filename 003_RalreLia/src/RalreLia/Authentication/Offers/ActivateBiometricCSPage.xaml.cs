@@ -27,6 +27,8 @@ namespace RalreLia.Authentication.Offers
 
         public bool IsWesternUnion { set; private get; }
 
+        private bool _biometricsInitialized;
+
         public virtual void OnActivated(ActivateBioMetricsEventArgs e)
         {
             Activated?.Invoke(this, e);
@@ -35,12 +37,16 @@ namespace RalreLia.Authentication.Offers
         public ActivateBioMetricsCSPage ()
 		{
             InitUI();
-            InitBiometrics();
         }
 
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            if (!_biometricsInitialized)
+            {
+                _biometricsInitialized = true;
+                InitBiometrics();
+            }
         }
 
         async private void BioGoneUI()
