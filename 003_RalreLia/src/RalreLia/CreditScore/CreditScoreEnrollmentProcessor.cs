@@ -14,7 +14,7 @@ namespace RalreLia.CreditScore
     public class CreditScoreEnrollmentEventArgs : EventArgs
     {
         private CreditScoreEnrollmentSignal Enrollment;
-        public CreditScoreEnrollmentSignal Signal { set { Enrollment = value; } }
+        public CreditScoreEnrollmentSignal Signal { get { return Enrollment; } set { Enrollment = value; } }
         public CreditScoreEnrollmentEventArgs(CreditScoreEnrollmentSignal signal)
         {
             Enrollment = signal;
@@ -54,7 +54,11 @@ namespace RalreLia.CreditScore
                 BaseApp.Current.MainActivity.CSISEnrollResponse = response;
                 CreditScoreEnrollmentSignal signal = CreditScoreEnrollmentSignal.IdentityNotVerified;
 
-                if (response.EnrollmentStatus != null)
+                if (response.EnrollmentStatus == null)
+                {
+                    OnSignaled(new CreditScoreEnrollmentEventArgs(signal));
+                }
+                else
                 {
                     BaseApp.Current.MainActivity.CSIDControlQuestionsFailed = true;
 
