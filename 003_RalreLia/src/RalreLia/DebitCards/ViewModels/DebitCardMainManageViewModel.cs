@@ -141,7 +141,7 @@ namespace RalreLia.DebitCards.ViewModels
             bool isStandardHeaderVisible = ((parameters.ContainsKey(KnownNavigationParameters.DebitCardStandardHeaderVisible)) && ((bool)(parameters[KnownNavigationParameters.DebitCardStandardHeaderVisible])));
 
             IsStandardHeaderVisible = isStandardHeaderVisible;
-            bool value = !isStandardHeaderVisible;
+            bool value = true;
 
             if (cardlist.Count == 0)
             {
