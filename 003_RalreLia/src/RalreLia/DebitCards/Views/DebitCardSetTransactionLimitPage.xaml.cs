@@ -24,7 +24,7 @@ namespace RalreLia.DebitCards.Views
             Label FullBalanceLabel = new Label { Text = "Full amount of Available Balance", TextColor = Color.FromRgb(76, 76, 76), FontFamily = "OpenSans", WidthRequest = 200, FontSize = ScaleHelper.ScaleFont(16) };
             AppButton FullBalanceButton = new AppButton { Text = String.Format("{0:c}", CommonAccountsFlow.DebitCardLimit.AvailableBalance), BackgroundColor = Color.White, TextColor = Color.FromRgb(76, 76, 76), BorderRadius = 25, FontFamily = "OpenSans", FontSize = ScaleHelper.ScaleFont(16), HeightRequest = ScaleHelper.ScaleHeight(40.0d), WidthRequest = ScaleHelper.ScaleWidth(80.0d) };
             grid.Children.Add(FullBalanceLabel);
-            grid.Children.Add(FullBalanceButton);
+            grid.Children.Add(FullBalanceButton, 1, 0);
             scrollViewer.ContentPanel.Children.Add(grid);
 
             long numbe = CommonAccountsFlow.DebitCardLimit.DebitCardLimitBalance; //This grabs the paypoint max
@@ -39,21 +39,21 @@ namespace RalreLia.DebitCards.Views
             Label SeventyPercentLabel = new Label { Text = "70% of Available Balance", TextColor = Color.FromRgb(76, 76, 76), FontFamily = "OpenSans", WidthRequest = 200, FontSize = ScaleHelper.ScaleFont(16) };
             AppButton SeventyPercentButton = new AppButton { Text = String.Format("{0:c}", seventyPercentOfTheBalance), BackgroundColor = Color.White, TextColor = Color.FromRgb(76, 76, 76), BorderRadius = 25, FontFamily = "OpenSans", FontSize = ScaleHelper.ScaleFont(16), HeightRequest = ScaleHelper.ScaleHeight(40.0d), WidthRequest = ScaleHelper.ScaleWidth(80.0d) };
             grid2.Children.Add(SeventyPercentLabel);
-            grid2.Children.Add(SeventyPercentButton);
+            grid2.Children.Add(SeventyPercentButton, 1, 0);
             scrollViewer2.ContentPanel.Children.Add(grid2);
 
             Grid grid3 = new Grid();
             Label TwentyPercentLabel = new Label { Text = "20% of Available Balance", TextColor = Color.FromRgb(76, 76, 76), FontFamily = "OpenSans", WidthRequest = 200, FontSize = ScaleHelper.ScaleFont(16) };
             AppButton TwentyPercentButton = new AppButton { Text = String.Format("{0:c}", twentyPercentOfTheBalance), BackgroundColor = Color.White, TextColor = Color.FromRgb(76, 76, 76), BorderRadius = 25, FontFamily = "OpenSans", FontSize = ScaleHelper.ScaleFont(16), HeightRequest = ScaleHelper.ScaleHeight(40.0d), WidthRequest = ScaleHelper.ScaleWidth(80.0d) };
             grid3.Children.Add(TwentyPercentLabel);
-            grid3.Children.Add(TwentyPercentButton);
+            grid3.Children.Add(TwentyPercentButton, 1, 0);
             scrollViewer3.ContentPanel.Children.Add(grid3);
 
             Grid grid4 = new Grid();
             Label TenPercentLabel = new Label { Text = "10% of Available Balance", TextColor = Color.FromRgb(76, 76, 76), FontFamily = "OpenSans", WidthRequest = 200, FontSize = ScaleHelper.ScaleFont(16) };
             AppButton TenPercentButton = new AppButton { Text = String.Format("{0:c}", tenPercentOfTheBalance), BackgroundColor = Color.White, TextColor = Color.FromRgb(76, 76, 76), BorderRadius = 25, FontFamily = "OpenSans", FontSize = ScaleHelper.ScaleFont(16), HeightRequest = ScaleHelper.ScaleHeight(40.0d), WidthRequest = ScaleHelper.ScaleWidth(80.0d) };
             grid4.Children.Add(TenPercentLabel);
-            grid4.Children.Add(TenPercentButton);
+            grid4.Children.Add(TenPercentButton, 1, 0);
             scrollViewer4.ContentPanel.Children.Add(grid4);
 
             paypointMax = CommonAccountsFlow.DebitCardLimit.DebitCardLimitBalance;
