@@ -82,6 +82,7 @@ namespace RalreLia.Deposits
             {
 
                 string fileName = "CheckImage_back.png";
+                if (backFileBytes == null) return;
                 Byte[] imageData = ImageWatermarking.Watermark(backFileBytes, 50);
                 string filePath = Path.Combine(FileSystem.CacheDirectory, fileName);
                 File.WriteAllBytes(filePath, imageData);
@@ -98,6 +99,7 @@ namespace RalreLia.Deposits
                 if(emailService)
                 {
                     string fileName = "CheckImage_front.png";
+                    if (frontFileBytes == null) return;
                     Byte[] imageData = ImageWatermarking.Watermark(frontFileBytes, 50);
                     string filePath = Path.Combine(FileSystem.CacheDirectory, fileName);
                     File.WriteAllBytes(filePath, imageData);
