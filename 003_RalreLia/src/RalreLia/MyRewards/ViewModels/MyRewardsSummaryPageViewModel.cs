@@ -247,6 +247,8 @@ namespace RalreLia.MyRewards.ViewModels
                             finally
                             {
                                 await ResourceService.SaveValueAsync("SelectedDefaultAccount", arg.Value.ToString());
+                                HideFooterMenu = false;
+                                IsBusy = false;
                             }
 
                         }
@@ -283,7 +285,10 @@ namespace RalreLia.MyRewards.ViewModels
             CloseCommand = new AsyncCommand(async () =>
             {
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(async () => {
-                    await DisplayAlertAsync("", "Are you sure you want to close this popup?", "CLOSE POPUP", "NO, CONTINUE");
+                    if (await DisplayAlertAsync("", "Are you sure you want to close this popup?", "CLOSE POPUP", "NO, CONTINUE"))
+                    {
+                        await NavigationService.GoBackAsync();
+                    }
                 });
             });
         }
