@@ -162,6 +162,8 @@ namespace RalreLia.MyRewards.ViewModels
 
             OnlineBankingCommand = new AsyncCommand(async () => {
                 IsBusy = true;
+                try
+                {
                 var accounts = await OnlineBank.Instance.GetAccountsAsync();
                 IsBusy = false;
 
@@ -179,6 +181,11 @@ namespace RalreLia.MyRewards.ViewModels
                                
                         await NavigationService.NavigateAsync(nameof(AccountTabPageTest));
                     }
+                }
+                }
+                finally
+                {
+                    IsBusy = false;
                 }
             });
         }
