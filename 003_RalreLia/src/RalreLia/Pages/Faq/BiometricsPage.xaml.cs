@@ -70,7 +70,7 @@ namespace RalreLia.Pages.Faq
 				if (lstFaqBulletListItems.FindIndex(x => x == (FaqBulletListItem)e.SelectedItem) == 0)
 				{
 					FaqDisplayPage simplePage = new FaqDisplayPage(R.String(() => FAQ.ACCOUNT_HEADER),
-						StaticData.ShowBiometricFaq ? R.String(() => FAQ.FACE_ID_REQUIREMENTS) : R.String(() => FAQ.TOUCH_ID_REQUIREMENTS), StaticData.ShowBiometricFaq ? R.String(() => FAQ.FACE_ID_REQUIREMENTS_ANSWER) : R.String(() => FAQ.TOUCH_ID_REQUIREMENTS_ANSWER),
+						((FaqBulletListItem)e.SelectedItem).questionMarkText == R.String(() => FAQ.FACE_ID_REQUIREMENTS) ? R.String(() => FAQ.FACE_ID_REQUIREMENTS) : R.String(() => FAQ.TOUCH_ID_REQUIREMENTS), ((FaqBulletListItem)e.SelectedItem).questionMarkText == R.String(() => FAQ.FACE_ID_REQUIREMENTS) ? R.String(() => FAQ.FACE_ID_REQUIREMENTS_ANSWER) : R.String(() => FAQ.TOUCH_ID_REQUIREMENTS_ANSWER),
 						bSinglePageExit: StaticData.bFaqDisplayPageWireframeSelectedItemPopPageTrue);
 					await Navigation.PushAsync(simplePage);
 					return;
