@@ -21,9 +21,11 @@ namespace RalreLia.Pages.Shared
 			InitializeComponent();
 		}
 
+		private bool shouldShowTransactionNote;
+
 		protected override void OnAppearing()
 		{
-			transactionNotesInputView.container.IsVisible = false;
+			transactionNotesInputView.container.IsVisible = shouldShowTransactionNote;
 			base.OnAppearing();
 		}
 
@@ -58,6 +60,7 @@ namespace RalreLia.Pages.Shared
 					if(selector.ShouldDisplayTransactionNote)
 					{
 						transactionNotesInputView.container.IsVisible = true;
+						shouldShowTransactionNote = true;
 					}
 
 					childWithdrawalFlag.IsVisible = selector.ShouldDisplayChildWithdrawal;
