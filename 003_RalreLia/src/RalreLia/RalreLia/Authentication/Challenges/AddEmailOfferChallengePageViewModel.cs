@@ -126,7 +126,7 @@ namespace RalreLia.Authentication.Challenges
             }
             else
             {
-                for (int i = 0; i < response.Challenges.Count(); i++)
+                for (int i = 0; !bResponseHandled && i < response.Challenges.Count(); i++)
                 {
                     if (response.Challenges.ElementAt(i).GetType().Name == ChallengeTypeNames.QuestionsAndAnswers)
                     {
