@@ -58,9 +58,13 @@ namespace RalreLia.Authentication.ContactInformation.ViewModels
                 //set phone order
                 var pOrder = SetPhoneOrder(eligblePhone);
 
+                IPhoneNumberCollection landingPhones = new PhoneNumberCollection();
+                foreach (var phone in smsEnabled.Concat(eligblePhone))
+                    landingPhones.Add(phone);
+
                 await PageController.NavigationService.NavigateAsync("ContactInfoSMSLandingPage", new NavigationParameters
                 {
-                    {"Phones", eligblePhone},
+                    {"Phones", landingPhones},
                     {"PhoneTypes", pOrder }
                 });
 
