@@ -88,11 +88,16 @@ namespace RalreLia.BillPay
             var serviceWorker = ConsumerService.Instance;
             serviceWorker.GetInfo(new Per.GetConsumerInformationRequest() { PartyID = Helpers.GlobalCache.Instance.LoginResult.ID });
             serviceWorker.OnApiGeneralError += OnApiGeneralError;
-            serviceWorker.Message += (message, response) =>
-            {
-                GetConsumer(message, response);
-            };
+            serviceWorker.Message += GetConsumer;
             LoadData();
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            var serviceWorker = ConsumerService.Instance;
+            serviceWorker.OnApiGeneralError -= OnApiGeneralError;
+            serviceWorker.Message -= GetConsumer;
         }
 
         internal void GetConsumer(Api<PaymentProfileResponse> message, PaymentProfileResponse response)
@@ -115,6 +120,10 @@ namespace RalreLia.BillPay
                             status.SytadorTitleBarView.Title = response.BusinessName + "'s Bill Pay";
                             return;
                         }
+                    }
+                    if (status == null)
+                    {
+                        return;
                     }
                     if (Helpers.GlobalCache.Instance.LoginResult.IsBusiness == true)
                     {
@@ -161,10 +170,8 @@ namespace RalreLia.BillPay
                 latestSearchEndDate = TimelineHeader.StartDate;
                 latestSearchStartDate = TimelineHeader.EndDate.AddDays(-100);
                 paymenth.LoadBillTransactions(((AccountTransactionModel)items[items.Count - 1]).StartDate.AddDays(-1), latestSearchStartDate);
-                paymenth.Message += (message, response) =>
-                {
-                    GetBillPaymentAllData(message, response);
-                };
+                paymenth.Message -= GetBillPaymentAllData;
+                paymenth.Message += GetBillPaymentAllData;
 
             }
         }
@@ -177,10 +184,8 @@ namespace RalreLia.BillPay
             latestSearchStartDate = TimelineHeader.EndDate.AddDays(-90);
 
             paymenth.LoadBillTransactions(TimelineHeader.EndDate.AddDays(32), latestSearchStartDate);
-            paymenth.Message += (message, response) =>
-            {
-                GetBillPaymentAllData(message, response);
-            };
+            paymenth.Message -= GetBillPaymentAllData;
+            paymenth.Message += GetBillPaymentAllData;
         }
 
         public void OnApiGeneralError(Api<PaymentProfileResponse> message, PaymentProfileResponse response)
