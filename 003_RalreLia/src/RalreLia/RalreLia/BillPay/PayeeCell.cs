@@ -48,7 +48,7 @@ namespace RalreLia.BillPay
 }
 			};
 			
-			View = (View)cell.Content;
+			View = cell;
 		}
 
 		protected override void OnTapped()
