@@ -40,7 +40,7 @@ namespace RalreLia.BillPay
                 HeightRequest = ScaleHelper.GetScaleSize(30)
             };
             convertRow.ItemSelectedCommand = null;
-            convertRow.ItemsSource = null;
+            convertRow.ItemsSource = address;
 
             convertRow.ItemTemplate = null;
             convertRow.SelectionMode = ListViewSelectionMode.None;
