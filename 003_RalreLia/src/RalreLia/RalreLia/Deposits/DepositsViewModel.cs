@@ -28,7 +28,7 @@ namespace RalreLia.Deposits
         private GroupedDepositModel deposits;
 
         public int NumberOfTransactions {
-            get { return deposits.Count; }
+            get { return deposits?.Count ?? 0; }
         }
 
         public DepositsViewModel(DepositSearchResponse response)
