@@ -228,7 +228,7 @@ namespace RalreLia.Locations
                                 RequestQueryStringParams = System.Linq.Enumerable.Repeat(new KeyValuePair<string, string>("limit", "10"), 1),
                                 RequestBody = grouping
                             };
-                            api.RequestQueryStringParams = api.RequestQueryStringParams.Append(new KeyValuePair<string, string>("latitude", grouping.LocationLatitude.ToString())).Append(new KeyValuePair<string, string>("longitude", grouping.LocationLongitude.ToString()));
+                            api.RequestQueryStringParams = api.RequestQueryStringParams.Append(new KeyValuePair<string, string>("latitude", grouping.LocationLatitude.ToString(System.Globalization.CultureInfo.InvariantCulture))).Append(new KeyValuePair<string, string>("longitude", grouping.LocationLongitude.ToString(System.Globalization.CultureInfo.InvariantCulture)));
 
                             var (_, response) = await api.TryRunAsync<RalreLia.Loans.Services.AttachmentHistoryResponse>();
 
