@@ -91,7 +91,8 @@ namespace RalreLia.SecurityPage
                     Settings.IsWaitingPeriodVisible = strongMFAStatus.IsWaitingPeriodVisible;
                     Settings.IsVerifiedEmail = strongMFAStatus.IsVerifiedBanner;
 
-                    UpdateStatus(sModule);
+                    if (sModule != null && strongMFAStatus != null)
+                        UpdateStatus(sModule);
                 }
             }
         }
