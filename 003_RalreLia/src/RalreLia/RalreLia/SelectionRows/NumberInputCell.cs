@@ -77,7 +77,7 @@ namespace RalreLia.SelectionRows
 			if (_amount.Text != null)
 			{
 				decimal value;
-				if (decimal.TryParse(_amount.Text.Replace("$", string.Empty).Replace(",", string.Empty), out value)) _amount.Text = value.ToString("C2", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+				if (decimal.TryParse(_amount.Text.Replace("$", string.Empty).Replace(",", string.Empty), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out value)) _amount.Text = value.ToString("C2", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
 				else _amount.Text = string.Empty;
 			}
 
@@ -92,7 +92,7 @@ namespace RalreLia.SelectionRows
 			if (_amount.Text != null)
 			{
 				decimal value;
-				if (decimal.TryParse(_amount.Text.Replace("$", string.Empty).Replace(",", string.Empty), out value)) _amount.Text = value.ToString("0.00");
+				if (decimal.TryParse(_amount.Text.Replace("$", string.Empty).Replace(",", string.Empty), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out value)) _amount.Text = value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 				else _amount.Text = string.Empty;
 			}
         }
