@@ -72,7 +72,7 @@ namespace RalreLia.Statements.Views
                 }
             };
 
-            labelHeader.SetBinding(LinkedLabel.TextProperty, descriptionP1Binding);
+            labelDes1.SetBinding(LinkedLabel.TextProperty, descriptionP1Binding);
 
             Grid.SetColumnSpan(labelHeader, 3);
             Grid.SetRow(labelHeader, 0);
@@ -97,6 +97,7 @@ namespace RalreLia.Statements.Views
             grid.Children.Add(des1Markdow);
 
             items.Children.Add(grid);
+            items.Children.Add(labelDes1);
 
             var descriptionParagrap1Binding = new Binding()
             {
