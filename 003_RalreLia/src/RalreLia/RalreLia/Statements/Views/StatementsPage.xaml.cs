@@ -110,7 +110,7 @@ namespace RalreLia.Statements.Views
                 switch (e.Url)
                 {
                     case "statements_terms":
-                        new StatementsTermsPage("https://statements.example/mobile/content/estatement_terms.html");
+                        this.Navigation.PushAsync(new StatementsTermsPage("https://statements.example/mobile/content/estatement_terms.html"));
                         break;
                 }
             };
@@ -158,6 +158,11 @@ namespace RalreLia.Statements.Views
             tap1.Command = this.ConfirmSelectionCommand;
 
             tap1.Text = AppResources.Accounts_Page_Get_Button;
+
+            this.Content = new StackLayout
+            {
+                Children = { labelHeader, labelDes1, des1Markdow, descriptionParagraph1, tap1 }
+            };
         }
 
         void OnAddAccountTapped(object a, EventArgs c)
