@@ -182,15 +182,18 @@ namespace RalreLia.SendMoney.ViewModels
             {
                 var searchText = args.NewTextValue;
 
+                if (contactsList == null)
+                    return;
+
                 contactsList.Remove(contactsList.ElementAtOrDefault(0));
-                ContactsList = new ObservableCollection<SendMoneyContacts>(contactsList);
+                var displayList = new ObservableCollection<SendMoneyContacts>(contactsList);
                 if (string.IsNullOrEmpty(searchText) == false)
                 {
                     var filteredSearch = contactsList.Where((contactsFilter) => (contactsFilter.DisplayName != null && contactsFilter.DisplayName.ToLower().ToString().Contains(searchText.ToLower()))).Select((contactFound) => contactFound);
-                    contactsList = new ObservableCollection<SendMoneyContacts>(filteredSearch);
+                    displayList = new ObservableCollection<SendMoneyContacts>(filteredSearch);
 
                 }
-                ContactsList = contactsList;
+                ContactsList = displayList;
 
                 SendMoneyContacts addContactItem = new SendMoneyContacts
                 {
@@ -198,6 +201,7 @@ namespace RalreLia.SendMoney.ViewModels
                     Index = -1
                 };
 
+                displayList.Insert(0, addContactItem);
                 contactsList.Insert(0, addContactItem);
             }
         }
