@@ -522,7 +522,7 @@ using System.Linq;
                     if (Method == HttpMethod.Get || Method == HttpMethod.Head)
                     {
                         UriBuilder urib = new UriBuilder(message.RequestUri);
-                        urib.Fragment = WebUtility.UrlEncode(Convert.ToBase64String(Encoding.UTF8.GetBytes(contents)));
+                        urib.Query = WebUtility.UrlEncode(Convert.ToBase64String(Encoding.UTF8.GetBytes(contents)));
                         message.RequestUri = urib.Uri;
                     }
                     else
