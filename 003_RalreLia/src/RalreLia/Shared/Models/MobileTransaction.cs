@@ -148,8 +148,6 @@ namespace RalreLia
         {
             get
             {
-                if (_Balance.HasValue)
-                {
                     if (_Status.Value == TransactionStatus.Pending)
                     {
                         // amount is not currency for pending transactions
@@ -166,8 +164,6 @@ namespace RalreLia
                             return _Amount.ToString(Strings.Number);
                         }
                     }
-                }
-                return "";
             }
         }
 
