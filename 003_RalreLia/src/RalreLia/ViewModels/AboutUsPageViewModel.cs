@@ -146,10 +146,10 @@ namespace RalreLia.ViewModels
 
         Task LearnMorePressed()
         {
-            return Task.Run(async () =>
+            return Device.InvokeOnMainThreadAsync(async () =>
             {
 
-                NavigationService.NavigateAsync(Constants.NavigationReactNativePage, new NavigationParameters()
+                await NavigationService.NavigateAsync(Constants.NavigationReactNativePage, new NavigationParameters()
                 {
                     { Constants.NavigationParameterRNTaskType, Constants.RNTaskTypeCWlearnMore }
                 });
@@ -170,10 +170,10 @@ namespace RalreLia.ViewModels
 
         Task SupportedDevicesPressed()
         {
-            return Task.Run(async () =>
+            return Device.InvokeOnMainThreadAsync(async () =>
             {
 
-                NavigationService.NavigateAsync(Constants.NavigationReactNativePage, new NavigationParameters()
+                await NavigationService.NavigateAsync(Constants.NavigationReactNativePage, new NavigationParameters()
                 {
                     { Constants.NavigationParameterRNTaskType, Constants.RNTaskTypeCWsupportedDevices }
                 });
