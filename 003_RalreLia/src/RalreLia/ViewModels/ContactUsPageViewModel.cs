@@ -116,7 +116,7 @@ namespace RalreLia.ViewModels
         {
             return Task.Run(async () =>
             {
-                await NavigationService.NavigateAsync(Constants.NavigationLocateABranchPageName);
+                await Device.InvokeOnMainThreadAsync(() => NavigationService.NavigateAsync(Constants.NavigationLocateABranchPageName));
                 TealiumHelper.TrackEvent("Locate A Branch", new System.Collections.Generic.Dictionary<string, string>() {
                     { Constants.TealiumEvent, "Contact Us - Locate A Branch" },
                     { Constants.TealiumScreenName, "LV - Banking - Contact Us"},
