@@ -16,6 +16,8 @@ namespace RalreLia.ViewModels
         
         List<TermsItem> termsList;
 
+        private ListView termsListView;
+
         public AsyncCommand<SelectedItemChangedEventArgs> TermsSelectCommand { get => termsSelectCommand; }
 
         public List<TermsItem> TermsList
@@ -43,7 +45,10 @@ namespace RalreLia.ViewModels
                 });
 
                     // Clear selection
-                    (obj.SelectedItem as TermsItem).Name = null;
+                    if (termsListView != null)
+                    {
+                        termsListView.SelectedItem = null;
+                    }
 
                     TealiumHelper.TrackEvent("Terms and Condition", new Dictionary<string, string>
                     {
@@ -62,6 +67,7 @@ namespace RalreLia.ViewModels
         public void InitVm(ListView _listView)
         {
             bool parameter = _listView != null;
+            termsListView = _listView;
             if (Device.RuntimePlatform == Device.Android && parameter)
             {
                 _listView.ItemSelected += ((_s, _e) =>
