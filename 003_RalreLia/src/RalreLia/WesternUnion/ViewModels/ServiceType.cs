@@ -60,9 +60,9 @@ namespace RalreLia.WesternUnion.ViewModels
 
         public void SetCheckMark(string serviceType)
         {
-            IsSelectedCheckmarkVisible = serviceType.ToLower() == ServiceTypeName.ToLower();
+            IsSelectedCheckmarkVisible = serviceType.ToLower() == ServiceTypeName?.ToLower();
             
-            IsCheckmarkVisible = serviceType.ToLower() != ServiceTypeName.ToLower();
+            IsCheckmarkVisible = serviceType.ToLower() != ServiceTypeName?.ToLower();
             
         }
     }
