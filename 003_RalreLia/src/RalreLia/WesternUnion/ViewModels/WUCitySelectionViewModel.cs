@@ -75,7 +75,7 @@ namespace RalreLia.WesternUnion.ViewModels
                     OrderBy(c => c.City_Name).GroupBy(c => c.City_Name.Substring(0, 1).ToUpper()).Select(
                     g => new Grouping<string, City>(g.Key, g)));
                 }
-                else
+                else if (cities != null)
                 {
                     groupedCities = new ObservableCollection<Grouping<string, City>>(
                     cities.OrderBy(c => c.City_Name).GroupBy(c => c.City_Name.Substring(0, 1).ToUpper()).Select(
@@ -104,7 +104,7 @@ namespace RalreLia.WesternUnion.ViewModels
                     OrderBy(c => c.City_Name).GroupBy(c => c.City_Name.Substring(0, 1).ToUpper()).Select(
                     g => new Grouping<string, City>(g.Key, g)));
                 }
-                else
+                else if (cities != null)
                 {
                     groupedCities = new ObservableCollection<Grouping<string, City>>(
                     cities.OrderBy(c => c.City_Name).GroupBy(c => c.City_Name.Substring(0, 1).ToUpper()).Select(
