@@ -64,7 +64,7 @@ namespace RalreLia.WesternUnion.ViewModels
                     OrderBy(c => c.Country_Name).GroupBy(c => c.Country_Name.Substring(0, 1).ToUpper()).Select(
                     g => new Grouping<string, Country>(g.Key, g)));
                 }
-                else
+                else if (countries != null)
                 {
                     groupedCountries = new ObservableCollection<Grouping<string, Country>>(
                     countries.OrderBy(c => c.Country_Name).GroupBy(c => c.Country_Name.Substring(0, 1).ToUpper()).Select(
@@ -93,7 +93,7 @@ namespace RalreLia.WesternUnion.ViewModels
                     OrderBy(c => c.Country_Name).GroupBy(c => c.Country_Name.Substring(0, 1).ToUpper()).Select(
                     g => new Grouping<string, Country>(g.Key, g)));
                 }
-                else
+                else if (countries != null)
                 {
                     groupedCountries = new ObservableCollection<Grouping<string, Country>>(
                     countries.OrderBy(c => c.Country_Name).GroupBy(c => c.Country_Name.Substring(0, 1).ToUpper()).Select(
