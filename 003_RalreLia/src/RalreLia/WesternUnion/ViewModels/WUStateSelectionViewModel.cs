@@ -77,7 +77,7 @@ namespace RalreLia.WesternUnion.ViewModels
                     OrderBy(c => c.State_Name).GroupBy(c => c.State_Name.Substring(0, 1).ToUpper()).Select(
                     g => new Grouping<string, States>(g.Key, g)));
                 }
-                else
+                else if (states != null)
                 {
                     groupedStates = new ObservableCollection<Grouping<string, States>>(
                     states.OrderBy(c => c.State_Name).GroupBy(c => c.State_Name.Substring(0, 1).ToUpper()).Select(
@@ -106,7 +106,7 @@ namespace RalreLia.WesternUnion.ViewModels
                     OrderBy(c => c.State_Name).GroupBy(c => c.State_Name.Substring(0, 1).ToUpper()).Select(
                     g => new Grouping<string, States>(g.Key, g)));
                 }
-                else
+                else if (states != null)
                 {
                     groupedStates = new ObservableCollection<Grouping<string, States>>(
                     states.OrderBy(c => c.State_Name).GroupBy(c => c.State_Name.Substring(0, 1).ToUpper()).Select(
