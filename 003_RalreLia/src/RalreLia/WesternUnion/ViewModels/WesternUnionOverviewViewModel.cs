@@ -167,7 +167,7 @@ namespace RalreLia.WesternUnion.ViewModels
 			var senderTransfers = CUSession.CurrentBankingSession?.WesternUnion?.SenderTransfers;
 			var receiverTransfers = CUSession.CurrentBankingSession?.WesternUnion?.ReceiverTransfers;
 
-			foreach (var transfer in senderTransfers)
+			foreach (var transfer in senderTransfers ?? Enumerable.Empty<SendMoneyTransfer>())
 			{
 				WUDataModel Item = new WUDataModel();
 				Item.MTCNNumberText = transfer.MTCN;
@@ -215,7 +215,7 @@ namespace RalreLia.WesternUnion.ViewModels
 				Item.SenderDestination = "Out of the country";
 				Item.ReceiverDestination = "United States";
 
-				Item.Fees = 20m;
+				Item.Fees = transfer.SendingFees;
 				Item.Taxes = transfer.SendingTaxes;
 				Item.Discounts = transfer.SendingDiscounts;
 				Item.SendingTotal = transfer.SendingAmount;
@@ -228,7 +228,7 @@ namespace RalreLia.WesternUnion.ViewModels
 				_wUHistory.Add(Item);
 			}
 
-			foreach (var transfer in receiverTransfers)
+			foreach (var transfer in receiverTransfers ?? Enumerable.Empty<ReceiveMoneyTransfer>())
 			{
 				WUDataModel Item = new WUDataModel();
 				Item.MTCNNumberText = transfer.MTCN;
