@@ -172,6 +172,11 @@ namespace RalreLia.WesternUnion.Views
 
         private async void TryAgain_Clicked(object sender, EventArgs e)
         {
+            if (WU.WesternUnionService.Shared.ConsumerProfile == null)
+            {
+                await WU.WesternUnionService.Shared.GetConsumer(this);
+                return;
+            }
             WU.WesternUnionSearchRequest searchReq = new WU.WesternUnionSearchRequest();
             searchReq.MTCN = "";
             searchReq.SearchType = "ALL";
