@@ -519,11 +519,11 @@ namespace RalreLia.DebitCards.ViewModels
                 return;
             var dialog = new SytadorDialog();
             dialog.Canceled += SetLimit_Canceled;
-            var debitCardInternationalUnBlockIView = new DebitCardInternationalUnBlockView(isShowInternationalUnBlocked.GetValueOrDefault(), string.IsNullOrEmpty(SelectedDebitCard.Protection.Trip.TripUpdateDt)
+            var debitCardInternationalUnBlockIView = new DebitCardInternationalUnBlockView(isShowInternationalUnBlocked.GetValueOrDefault(), string.IsNullOrEmpty(SelectedDebitCard.Protection?.Trip.TripUpdateDt)
                                                     ? (string)Application.Current.Resources[Constants.StylesKeys.GREY_LITERAL_COLOR]
                                                     : (string)Application.Current.Resources[Constants.StylesKeys.PRIMARY_DARK_STANDARD_COLOR], DebitCardSettings.GetChargesStatus(DebitCardOptions.InternationalStatus[DebitCardService.GetCardState(SelectedDebitCard.Protection == null ? VendorId.Hub : SelectedDebitCard.Protection.Trip.TripStatus)], DebitCardService.GetTripStatusModel(SelectedDebitCard.Protection))?.Image);
             debitCardInternationalUnBlockIView.OnUnblockChargesButtonPressed += UnblockAllCharges;
-            var result = await NavigationService.NavigateModalAsync(nameof(DebitCardInternationalUnBlockView), new NavigationParameters { { Constants.Navigation.DIALOG, dialog }, { Constants.CardsHelpers.CardNAVIGATION_PARAM, DebitCardOptions.International[DebitCardService.GetCardState(SelectedDebitCard.Protection.Trip.TripStatus)] }, { "DebitCardInternationalUnBlockView", debitCardInternationalUnBlockIView } });
+            var result = await NavigationService.NavigateModalAsync(nameof(DebitCardInternationalUnBlockView), new NavigationParameters { { Constants.Navigation.DIALOG, dialog }, { Constants.CardsHelpers.CardNAVIGATION_PARAM, DebitCardOptions.International[DebitCardService.GetCardState(SelectedDebitCard.Protection == null ? VendorId.Hub : SelectedDebitCard.Protection.Trip.TripStatus)] }, { "DebitCardInternationalUnBlockView", debitCardInternationalUnBlockIView } });
             await NavigationService.ClearPopupStackAsync();
 
         }
@@ -560,16 +560,17 @@ namespace RalreLia.DebitCards.ViewModels
             string POPUP_INSTORE_RESTRICTIONS_MESSAGE = Labels.POPUP_INSTORE_RESTRICTIONS_MESSAGE;
 
             string STRING_TEST = "";
-            if (SelectedDebitCard.Protection.IntResPermanent)
+            if (SelectedDebitCard.Protection?.IntResPermanent == true)
             {
                 STRING_TEST = POPUP_INTERNIET_ATM_RESTRICTIONS_MESSAGE;
             }
-            if (SelectedDebitCard.Protection.InStoreResPermanent)
+            if (SelectedDebitCard.Protection?.InStoreResPermanent == true)
             {
                 if (!string.IsNullOrEmpty(STRING_TEST))
                     {
-                        STRING_TEST = POPUP_INSTORE_RESTRICTIONS_MESSAGE;
+                        STRING_TEST += " ";
                     }
+                STRING_TEST += POPUP_INSTORE_RESTRICTIONS_MESSAGE;
             }
 
             if (STRING_TEST.Trim().Length > 0)
