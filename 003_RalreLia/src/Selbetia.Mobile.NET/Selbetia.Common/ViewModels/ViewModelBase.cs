@@ -109,6 +109,7 @@ namespace RalreLia.ViewModels
         {
             _navigationService = navigationService;
             _eventAggregator = eventAggregator;
+            BaseClose = new AsyncCommand(() => { GoBack(); return Task.CompletedTask; });
         }
         #endregion
 
@@ -191,7 +192,17 @@ namespace RalreLia.ViewModels
         protected void ShowMessage(string messageKey, object messageInfo)
         {
 
-            Task.Run(() => { ShowMessageAsync(messageKey, messageInfo); });
+            MainThread.BeginInvokeOnMainThread(async () =>
+            {
+                try
+                {
+                    await ShowMessageAsync(messageKey, messageInfo);
+                }
+                catch (Exception e1)
+                {
+                    SYMEREXLogging.WriteSYMEREXLog(nameof(ShowMessage) + ": " + e1.Message, SelbetiaLoggingConfiguration.LogLevelValue.LogLevelError);
+                }
+            });
 
         }
 
