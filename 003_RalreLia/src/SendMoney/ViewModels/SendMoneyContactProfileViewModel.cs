@@ -16,17 +16,24 @@ namespace RalreLia.SendMoney.ViewModels
     {
         P2PPaymentSearchCriteria search;
         readonly SendMoneyClient client;
-        public string ContactNameText { set; private get; }
-        public string CircleButtonText { set; private get; }
-        public string DeliveryMethodText { set; private get; }
-        public string SecurityQuestionText { set; private get; }
-        public string SecurityAnswerText { set; private get; }
+        string _contactNameText;
+        public string ContactNameText { set => SetProperty(ref _contactNameText, value); get => _contactNameText; }
+        string _circleButtonText;
+        public string CircleButtonText { set => SetProperty(ref _circleButtonText, value); get => _circleButtonText; }
+        string _deliveryMethodText;
+        public string DeliveryMethodText { set => SetProperty(ref _deliveryMethodText, value); get => _deliveryMethodText; }
+        string _securityQuestionText;
+        public string SecurityQuestionText { set => SetProperty(ref _securityQuestionText, value); get => _securityQuestionText; }
+        string _securityAnswerText;
+        public string SecurityAnswerText { set => SetProperty(ref _securityAnswerText, value); get => _securityAnswerText; }
         Core.Consumer.P2P.Recipients.IRecipient _Contact;
 
         bool bPassRefeshToCallerOnClose;
 
-        public List<PaymentHistory> PaymentHistories { set; private get; }
-        public object SelectedItem { set; private get; }
+        List<PaymentHistory> _paymentHistories;
+        public List<PaymentHistory> PaymentHistories { set => SetProperty(ref _paymentHistories, value); get => _paymentHistories; }
+        object _selectedItem;
+        public object SelectedItem { set => SetProperty(ref _selectedItem, value); get => _selectedItem; }
 
         private bool _noPaymentsStackIsVisible;
         public bool NoPaymentsStackIsVisible 
