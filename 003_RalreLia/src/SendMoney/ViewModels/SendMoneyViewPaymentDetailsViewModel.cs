@@ -189,8 +189,17 @@ namespace RalreLia.SendMoney.ViewModels
 		}
 
 		Style EnabledButtonStyle => (Style)Application.Current.Resources["Button"];
-		public Style EditButtonStyle => Application.Current.Resources["ButtonOutline"] as Style;
-		public Style CancelButtonStyle => Application.Current.Resources["ButtonOutline"] as Style;
+		public Style EditButtonStyle { get; } = CopyStyle("ButtonOutline");
+		public Style CancelButtonStyle { get; } = CopyStyle("ButtonOutline");
+
+		private static Style CopyStyle(string key)
+		{
+			var source = (Style)Application.Current.Resources[key];
+			var copy = new Style(source.TargetType) { BasedOn = source.BasedOn, ApplyToDerivedTypes = source.ApplyToDerivedTypes };
+			foreach (var setter in source.Setters)
+				copy.Setters.Add(new Setter { Property = setter.Property, Value = setter.Value });
+			return copy;
+		}
 
 		string _p2pOverviewFooterText;
 		public string P2POverviewFooterText
@@ -323,10 +332,6 @@ namespace RalreLia.SendMoney.ViewModels
 				DataCache.Current.p2pPaymentHistoriesDataStore.TryToRemoveItem(paymentId, "Get Payment History");
 				DataCache.Current.p2pPaymentHistories = null;
 			}
-			if(bPassRefeshToCallerOnClose)
-				_ = NavigationService.GoBackAsync((new NavigationParameters { { "Refresh", "true" }, { ViewModelBase.NavigationParameters.ModalPopupIndex, "0" } }));
-			else  
-				_ = NavigationService.GoBackAsync((new NavigationParameters { { ViewModelBase.NavigationParameters.ModalPopupIndex, "0" }}));
 		}
 		#endregion
 
@@ -435,9 +440,8 @@ namespace RalreLia.SendMoney.ViewModels
 		#region SendMoney validation
 		private bool SendMoneyValid()
 		{
-			if (String.IsNullOrWhiteSpace(ErrorMessage))
-				ErrorMessage = "Oops! Try again later.";
-			return (!(String.IsNullOrWhiteSpace(ErrorMessage)) && ((SendMoneyPageValid())));
+			ErrorMessage = null;
+			return SendMoneyPageValid();
 		}
 
 		private bool SendMoneyPageValid()
@@ -473,6 +477,10 @@ namespace RalreLia.SendMoney.ViewModels
 		{
 			ResetScreen();
 			Destroy();
+			if(bPassRefeshToCallerOnClose)
+				_ = NavigationService.GoBackAsync((new NavigationParameters { { "Refresh", "true" }, { ViewModelBase.NavigationParameters.ModalPopupIndex, "0" } }));
+			else  
+				_ = NavigationService.GoBackAsync((new NavigationParameters { { ViewModelBase.NavigationParameters.ModalPopupIndex, "0" }}));
 		}
 		async Task CancelCommandSelected()
 		{
