@@ -246,13 +246,13 @@ namespace RalreLia.WesternUnion.ViewModels
                         StateRegulatoryName = usRegulatorStateFirst.Name;
                         if (usRegulatorStateFirst.PhoneNumber != null)
                         {
-                            isFederalRegulatoryPhoneNumberVisible1 = true;
+                            isStateRegulatoryPhoneNumberVisible1 = true;
                             sPhone1 = "Phone: " + usRegulatorStateFirst.PhoneNumber;
                             bHasPhone1 = true;
                         }
                         if (usRegulatorStateFirst.Website != null)
                         {
-                            isFederalRegulatoryWebSiteVisible = true;
+                            isStateRegulatoryWebSiteVisible = true;
                             sWebsite = "website: " + usRegulatorStateFirst.Website;
                             bHasWebsite = true;
                         }
@@ -262,13 +262,13 @@ namespace RalreLia.WesternUnion.ViewModels
                     {
                         if (usRegulatorStateSecond.PhoneNumber != null)
                         {
-                            isFederalRegulatoryPhoneNumberVisible2 = true;
+                            isStateRegulatoryPhoneNumberVisible2 = true;
                             sPhone2 = "Phone: " + usRegulatorStateSecond.PhoneNumber;
                             bHasPhone2 = true;
                         }
                         if (usRegulatorStateSecond.Website != null)
                         {
-                            isFederalRegulatoryWebSiteVisible = true;
+                            isStateRegulatoryWebSiteVisible = true;
                             sWebsite = "website: " + usRegulatorStateSecond.Website;
                             bHasWebsite = true;
                         }
@@ -503,7 +503,7 @@ namespace RalreLia.WesternUnion.ViewModels
                         if (this.isFederalRegulatoryPhoneNumberVisible2 == true) iFederal2 = 1;
                         if (this.isFederalRegulatoryWebSiteVisible == true) iFederal3 = 1;
 
-                        this.pickupDisclosures = new string[(iTop + iBottom + (iState1 + iState2 + iState3) + (iFederal1 + iFederal2 + iFederal3)) + 1];
+                        this.pickupDisclosures = new string[Math.Max(iTop + iState1 + iState2 + iState3 + 5, (iTop + 1) + bottom.Count + (iState1 + iState2 + iState3) + (iFederal1 + iFederal2 + iFederal3))];
 
                         for (int i = 0; i <= iTop; i++)
                         {
@@ -545,7 +545,7 @@ namespace RalreLia.WesternUnion.ViewModels
                             this.pickupDisclosures[iTop + iState1 + iState2 + iState3 + 1] = this.federalRegulatoryName;
                             if (this.isFederalRegulatoryPhoneNumberVisible2 == true)
                             {
-                                if (this.IsStateRegulatoryPhoneNumber2Visible == true)
+                                if (this.IsFederalRegulatoryPhoneNumber2Visible == true)
                                 {
                                     this.pickupDisclosures[iTop + iState1 + iState2 + iState3 + 2] = this.federalRegulatoryPhoneNumber1;
                                 }
@@ -579,7 +579,7 @@ namespace RalreLia.WesternUnion.ViewModels
                         }
 
                         //Add remaining until Dodd-Frank
-                        int iPos = iTop + iState1 + iState2 + iState3 + iFederal1 + iFederal2 + iFederal3;
+                        int iPos = iTop + 1 + iState1 + iState2 + iState3 + iFederal1 + iFederal2 + iFederal3;
                         foreach (string b in bottom)
                         {
                             this.pickupDisclosures[iPos] = b;
