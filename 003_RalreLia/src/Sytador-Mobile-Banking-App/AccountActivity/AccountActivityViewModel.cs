@@ -155,7 +155,8 @@ namespace RalreLia.Transactions
 
                 FilterText = (filterList.Count == 0 || filterList.Count == 4) ? cancelText = Strings.ID_FILTER_ALL : AmountHelper.BuildSentences(filterList);
                 Transactions = await AccountClientHelper.GetAccountTransactionsAsync(Account, false);
-                Transactions.TransactionDetail = Transactions.TransactionDetail.OrderByDescending(a => a.Date).ThenByDescending(t => t.Sequence).ToList();
+                if (Transactions?.TransactionDetail != null)
+                    Transactions.TransactionDetail = Transactions.TransactionDetail.OrderByDescending(a => a.Date).ThenByDescending(t => t.Sequence).ToList();
 
                 if (_transactions != null && _transactions.TransactionDetail != null)
                 {
@@ -205,6 +206,8 @@ namespace RalreLia.Transactions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async void FilterTransactions(TransactionFilter newFiltervalue, bool search)
         {
+            try
+            {
             SharedPresentationSettings.accountTransactionFilter = newFiltervalue;
             Transactions = await AccountClientHelper.GetAccountTransactionsAsync(Account, search);
             var found = Transactions?.TransactionDetail ?? new List<Transaction>();
@@ -212,6 +215,8 @@ namespace RalreLia.Transactions
             TransactionsGrouped = new ObservableCollection<Grouping<string, Transaction>>(from trans in found.OrderByDescending(a => a.Date).ThenByDescending(t => t.Sequence)
                                                                                           group trans by trans.MonthName into transGroup
                                                                                           select new Grouping<string, Transaction>(transGroup.Key, transGroup));
+            }
+            catch { }
         }     
         #endregion
     }
