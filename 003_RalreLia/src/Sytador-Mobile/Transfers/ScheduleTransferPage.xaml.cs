@@ -125,7 +125,8 @@ namespace RalreLia.Transfers
         {
             StopLoading();
             pcGenericResult.AddResult("[No Scheduled Transfers]");
-            pcGenericResult.AddResult($"Last transfer date: {response.Tasks.First().ProcessDate:MM/dd/yyyy}");
+            if (response.Tasks.Any())
+                pcGenericResult.AddResult($"Last transfer date: {response.Tasks.First().ProcessDate:MM/dd/yyyy}");
 
             pcGenericResult.IsVisible = true;
             svMainFrame.IsVisible = true;
