@@ -76,6 +76,8 @@ namespace RalreLia.Transfers
                 : $"Ends: {recurring.LastDate:MMMM dd, yyyy}";
 
             if(!isPopped)
+            {
+            isPopped = true;
             PopupNavigation.Instance.PushAsync(new TransferScheduleUpdateDialog()
             {
                 CloseWhenBackgroundIsClicked=false,
@@ -95,6 +97,7 @@ namespace RalreLia.Transfers
                     }
                 }
             });
+            }
             else
                 isPopped=false;
         }
