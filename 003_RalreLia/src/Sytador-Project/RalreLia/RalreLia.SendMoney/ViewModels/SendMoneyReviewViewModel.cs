@@ -139,7 +139,7 @@ namespace RalreLia.SendMoney.ViewModels
 
             IsBusy = true;
 
-            var response = await sendMoneyClient.SendMoneyToClient(_payment);
+            var response = await CallOrDefaultAsync(() => sendMoneyClient.SendMoneyToClient(_payment));
 
 
             if (
@@ -171,6 +171,19 @@ namespace RalreLia.SendMoney.ViewModels
 
             }
 
+        }
+
+        async Task<T> CallOrDefaultAsync<T>(Func<Task<T>> call)
+        {
+            try
+            {
+                return await call();
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex);
+                return default(T);
+            }
         }
 
         void UpdateSendButtonText(int step)
