@@ -330,7 +330,6 @@ namespace RalreLia.WesternUnion.ViewModels
             QuestionErrorText = null;
             AnswerErrorText = null;
             ServiceTypeErrorText = null;
-            PickupNotifications = null;
         }
         public async void NavigatePickupNotificationsTap_Tapped(object sender, EventArgs e)
         {
