@@ -261,11 +261,11 @@ namespace RalreLia.WesternUnion
             _transactionStatus = "created";
             _membership = "MEMBER000000001";
 
-            _street = _selectedAddress.Line1;
-            _city = _selectedAddress.City;
-            _state = _selectedAddress.State;
-            _postalCode = _selectedAddress.PostalCode;
-            _Country = _selectedAddress.Country;
+            _street = _selectedAddress?.Line1;
+            _city = _selectedAddress?.City;
+            _state = _selectedAddress?.State;
+            _postalCode = _selectedAddress?.PostalCode;
+            _Country = _selectedAddress?.Country;
 
             _selectedSendAccount = _listOfSendAccounts.FirstOrDefault();
         }
