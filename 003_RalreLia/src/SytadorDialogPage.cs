@@ -264,6 +264,8 @@ namespace RalreLia.Controls
             btnCancel.Style = (Style)Application.Current.Resources["BlueTextStyle"];
             btnCancel.Margin = new Thickness(0, 15, 0, 0);
             sButtonContainer = new StackLayout { Orientation = StackOrientation.Vertical, HorizontalOptions = LayoutOptions.Fill };
+            btnAccept.Command = null;
+            btnCancel.Command = null;
             
             btnAccept.Clicked += (a,e) =>
             {
