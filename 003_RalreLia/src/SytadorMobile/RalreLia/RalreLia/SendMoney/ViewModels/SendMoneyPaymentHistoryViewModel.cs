@@ -98,7 +98,7 @@ namespace RalreLia.SendMoney.ViewModels
                                 ph.Status = payments.Status.ToString();
                                 ph.Method = payments.Method.ServiceName;
 
-                                paymentHistories.Add(ph);
+                                Device.BeginInvokeOnMainThread(() => paymentHistories.Add(ph));
 
                             }
 
@@ -171,7 +171,7 @@ namespace RalreLia.SendMoney.ViewModels
                         ph.Method = payment1.Method.ServiceName;
                         
 
-                        paymentHistories.Add(ph);
+                        Device.BeginInvokeOnMainThread(() => paymentHistories.Add(ph));
 
                     }
 
