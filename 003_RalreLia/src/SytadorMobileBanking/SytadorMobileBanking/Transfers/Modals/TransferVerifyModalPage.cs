@@ -140,8 +140,8 @@ public class TransferVerifyModalPage : ContentPage, IApiGeneralError<TransferSet
 				Margin = new Thickness(0, 5),
 				Children = 
 				{
-					paySenderLabel,
-					paySenderText,
+					{ paySenderLabel, 0, 0 },
+					{ paySenderText, 0, 1 },
 				}
 			};
 		}
@@ -151,9 +151,9 @@ public class TransferVerifyModalPage : ContentPage, IApiGeneralError<TransferSet
 				Margin = new Thickness(0, 5),
 				Children =
 				{
-					senderLabel,
-					senderText,
-					typeSuffix
+					{ senderLabel, 0, 0 },
+					{ senderText, 0, 1 },
+					{ typeSuffix, 1, 1 }
 				}
 			};
 
@@ -186,9 +186,9 @@ public class TransferVerifyModalPage : ContentPage, IApiGeneralError<TransferSet
 				Margin = new Thickness(0, 5),
 				Children =
 				{
-					payReceiverLabel,
-					payReceiverText,
-					payTypeSuffix2
+					{ payReceiverLabel, 0, 0 },
+					{ payReceiverText, 0, 1 },
+					{ payTypeSuffix2, 1, 1 }
 				}
 			};
 		}
@@ -198,9 +198,9 @@ public class TransferVerifyModalPage : ContentPage, IApiGeneralError<TransferSet
 				Margin = new Thickness(0, 5),
 				Children =
 				{
-					reciverLabel,
-					targetText,
-					typeSuffix2
+					{ reciverLabel, 0, 0 },
+					{ targetText, 0, 1 },
+					{ typeSuffix2, 1, 1 }
 				}
 			};
 
@@ -223,7 +223,7 @@ public class TransferVerifyModalPage : ContentPage, IApiGeneralError<TransferSet
 		{
 			Margin = new Thickness(0, 5),
 			Children =
-			{	amountLabel,	amount	}
+			{	{ amountLabel, 0, 0 },	{ amount, 0, 1 }	}
 		};
 
 		Label intervalLabel = new Label
@@ -255,7 +255,7 @@ public class TransferVerifyModalPage : ContentPage, IApiGeneralError<TransferSet
 		{
 			Margin = new Thickness(0, 5),
 			Children =
-			{	intervalLabel,	date	}
+			{	{ intervalLabel, 0, 0 },	{ date, 0, 1 }	}
 		};
 
 		Label transferLabel = new Label
@@ -277,7 +277,7 @@ public class TransferVerifyModalPage : ContentPage, IApiGeneralError<TransferSet
 		{
 			Margin = new Thickness(0, 5),
 			Children =
-			{	transferLabel,	transferRate	}
+			{	{ transferLabel, 0, 0 },	{ transferRate, 0, 1 }	}
 		};
 
 		ButtonView = new StackLayout
