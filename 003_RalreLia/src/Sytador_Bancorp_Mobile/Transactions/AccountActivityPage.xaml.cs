@@ -43,6 +43,8 @@ namespace RalreLia.Transactions
 
         private LocDetailsView locDetailsView = new LocDetailsView();
 
+        private EventHandler openCDClickedHandler;
+
         public event EventHandler LocDetailsToggled;
 
         #endregion Properties
@@ -267,7 +269,7 @@ namespace RalreLia.Transactions
                     var adjustedList = this.transactions.Cast<Object>().ToList();
                     if (pair.Key is Transaction)
                         adjustedList.Insert(0, pair.Key);
-                    else
+                    else if (pair.Key != null)
                         adjustedList.Insert(0, pair.Key.ToString());
                     this.listView.ItemsSource = new ObservableCollection<object>(adjustedList);
 
@@ -340,25 +342,25 @@ namespace RalreLia.Transactions
                 return;
             }
 
+            this.btnOpenCD.Clicked -= this.openCDClickedHandler;
             if (response.DepositsTermsAccepted)
             {
-                this.btnOpenCD.Clicked += OpenDepositAccount;
+                this.openCDClickedHandler = OpenDepositAccount;
             }
             else
             {
-                this.btnOpenCD.Clicked += async (a, c) =>
+                this.openCDClickedHandler = async (a, c) =>
                 {
                     if (Device.RuntimePlatform == Device.iOS)
                     {
-                        var terms = new SytadorPage();
-                        terms.Content = new DepositTermsAndConditionsPage(async (x, y) =>
+                        var termsPage = new DepositTermsAndConditionsPage(async (x, y) =>
                         {
                             await PopupNavigation.Instance.PopAsync();
                             OpenDepositAccount(this, EventArgs.Empty);
                         }
                         );
 
-                        await PopupNavigation.Instance.PushAsync(terms);
+                        await PopupNavigation.Instance.PushAsync(termsPage);
                     }
                     else
                     {
@@ -369,6 +371,7 @@ namespace RalreLia.Transactions
                     }
                 };
             }
+            this.btnOpenCD.Clicked += this.openCDClickedHandler;
             if (!response.DepositAllowPmo)
             {
                 this.btnOpenCD.IsEnabled = false;
@@ -521,7 +524,7 @@ namespace RalreLia.Transactions
                         var adjustedList = this.transactions.Cast<Object>().ToList();
                         if (pair.Key is Transaction)
                             adjustedList.Insert(0, pair.Key);
-                        else
+                        else if (pair.Key != null)
                             adjustedList.Insert(0, pair.Key.ToString());
                         this.listView.ItemsSource = new ObservableCollection<object>(adjustedList);
 
