@@ -47,7 +47,6 @@ namespace RalreLia.Transactions.Headers
       itemRate.ButtonsVisible = true;
       accountDetailsLayout.Children.Add(itemRate);
       var detailsLayout       = new StackLayout();
-      detailsLayout.Children.Add(itemRate);
       HeaderFactory.AddInformationRow(
         "InitialInterestRate",
         account.InterestRate,
