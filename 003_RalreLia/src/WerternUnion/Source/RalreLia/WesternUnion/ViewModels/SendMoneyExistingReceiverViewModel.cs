@@ -515,7 +515,7 @@ namespace RalreLia.WesternUnion.ViewModels
         {
             try
             {
-                if (oldAmount == transferResponse.ContractAmounts.Send.Value)
+                if (decimal.TryParse(_amount, out decimal typedAmount) && typedAmount == oldAmount)
                     return;
 
                 if (ByPass_TextChanged == true)
@@ -536,7 +536,7 @@ namespace RalreLia.WesternUnion.ViewModels
                             {
                                 ByPass_TextChanged = true;
 
-                                Amount = _transferHelper.response.ContractAmounts.Receive.Value.FormatCurrencyString(_transferHelper.response.ContractAmounts.Receive.CurrencyType);
+                                AmountMXN = _transferHelper.response.ContractAmounts.Receive.Value.FormatCurrencyString(_transferHelper.response.ContractAmounts.Receive.CurrencyType);
                             }
                         }
                     }
@@ -627,7 +627,7 @@ namespace RalreLia.WesternUnion.ViewModels
         {
             try
             {
-                if (oldAmountMXN == transferResponse.ContractAmounts.Receive.Value)
+                if (decimal.TryParse(_amountMXN, out decimal typedAmountMXN) && typedAmountMXN == oldAmountMXN)
                     return;
 
                 if (ByPass_TextChanged == true)
