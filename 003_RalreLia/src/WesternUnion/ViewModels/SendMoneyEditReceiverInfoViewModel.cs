@@ -180,7 +180,7 @@ namespace RalreLia.WesternUnion.ViewModels
 
                 IsCityVisible = false;
 
-                if (!bRequestInit && _receiver.CityPlace != null)
+                if (bRequestInit && _receiver.CityPlace != null)
                 {
                     CityPlace = _receiver.CityPlace;
                     if (_CityPlace != null)
