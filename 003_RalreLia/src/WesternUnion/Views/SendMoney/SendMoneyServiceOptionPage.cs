@@ -128,6 +128,8 @@ namespace RalreLia.WesternUnion.Views
 				}
 			};
 
+			nextButton.Clicked += NextButton_BlockingClicked;
+
 			ach = new RoundedRadioOptionView()
 			{
 				Title = "Account Deposit",
@@ -254,7 +256,7 @@ namespace RalreLia.WesternUnion.Views
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void NextButton_BlockingClicked(object sender, EventArgs e)
 		{
-			LoadingSpinner.GetInstance().StartLoading(SendMoneyServicesService.GetInstance().CompleteSendMoneyTransaction((BindingContext as WUDataModel).SelectedSendMoney, promoCode.Text, InitResults, this));
+			LoadingSpinner.GetInstance().StartLoading(SendMoneyServicesService.GetInstance().CompleteSendMoneyTransaction((BindingContext as WUDataModel).SelectedSendMoney, promoCode.Text, VerifyResults, this));
 
 		}
 
