@@ -50,6 +50,12 @@ namespace FoundationTests
             using (var query = Command(connection, "SELECT id FROM account ORDER BY id"))
                 query.BreakableForEach(row => ++read == 2 ? DataIterationStatement.Break : DataIterationStatement.Continue);
             Assert.Equal(2, read);
+            var readAsync = 0;
+            using (var query = Command(connection, "SELECT id FROM account ORDER BY id"))
+                await query.BreakableForEachAsync(row => Task.FromResult(++readAsync == 2 ? DataIterationStatement.Break : DataIterationStatement.Continue));
+            using (var query = Command(connection, "SELECT id FROM account ORDER BY id"))
+                await query.BreakableFragmentedForEachAsync(row => Task.FromResult(++readAsync == 4 ? DataIterationStatement.Break : DataIterationStatement.Continue));
+            Assert.Equal(4, readAsync);
 
             using (var query = Command(connection, "SELECT name FROM account WHERE id = @id", ("id", 3)))
                 Assert.Equal("Loan", await query.LoadAsync<string>(row => row.GetString(0), new CreateChildDataItem<string>[0]));
