@@ -26,6 +26,19 @@ namespace FoundationTests
         }
 
         [Fact]
+        public void Pbkdf2KeepsTheCallersSaltAndRestartsTheSameKeyOnReset()
+        {
+            var salt = Salt();
+            using (var derive = new PBKDF2("correct horse", salt, 2000))
+            {
+                var key = derive.GetBytes(64);
+                derive.Reset();
+                Assert.Equal(key, derive.GetBytes(64));
+            }
+            Assert.Equal(Salt(), salt);
+        }
+
+        [Fact]
         public void Pbkdf2RefusesAShortSalt()
         {
             Assert.Throws<ArgumentInvalidException>(() => new PBKDF2("pw", new byte[4]));
