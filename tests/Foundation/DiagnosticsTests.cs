@@ -19,5 +19,17 @@ namespace FoundationTests
             Assert.Equal((4, 2, 1, 25m), (sample.Requests, sample.Successful, sample.Failed, sample.FailureRate));
             Assert.Equal((100, 300, 200), ((int)sample.ShortestDuration.TotalMilliseconds, (int)sample.LongestDuration.TotalMilliseconds, (int)sample.AverageDuration.TotalMilliseconds));
         }
+
+        [Fact]
+        public void HealthMonitorLogsRequestsAndOutcomes()
+        {
+            var monitor = new HealthMonitor { Id = "get" };
+            Assert.Null(Record.Exception(() =>
+            {
+                monitor.LogRequest();
+                monitor.LogOutcome(true, TimeSpan.FromMilliseconds(5));
+                monitor.LogRequest();
+            }));
+        }
     }
 }
