@@ -41,6 +41,24 @@ namespace FoundationTests
             Assert.Equal(new[] { "vip", "new" }, back.Tags);
         }
 
+        [Fact]
+        public void ControlCharacterIsEscapedAndReadBack()
+        {
+            var json = JsonSerializer.Serialize(new Customer { Name = "a\u0001b" });
+            Assert.Contains("\"name\":\"a\\u0001b\"", json);
+
+            Assert.Equal("a\u0001b", JsonDeserializer.Deserialize<Customer>(json).Name);
+        }
+
+        [Fact]
+        public void LineCommentEndsAtTheNewline()
+        {
+            var input = new JsonString("// note\n{\"name\":\"x\"}");
+            JsonParser.ParseComment(input);
+
+            Assert.Equal('{', input.Peek);
+        }
+
         [Theory]
         [InlineData("{\"name\":\"x\"")]
         [InlineData("{\"name\" \"x\"}")]

@@ -37,6 +37,15 @@ namespace FoundationTests
         }
 
         [Fact]
+        public void DefaultNonceIs128Bits()
+        {
+            var token = new JsonWebToken();
+            token.AppendNonce();
+
+            Assert.Equal(22, ((string)token.Payload["nonce"]).Length);
+        }
+
+        [Fact]
         public void TamperedOrForeignTokenFails()
         {
             var text = new JsonWebToken(new Dictionary<string, object> { ["sub"] = "ana" }).Encode(Key);
