@@ -12,11 +12,11 @@ namespace Tests.App
 	[Collection(AppHarness.Collection)]
 	public class WesternUnionTests
 	{
-		// Signs in as jdoe and opens Western Union from the main menu, its profile loaded.
-		static (RalreLia.App App, WesternUnionPage Page) Open(string url)
+		// Signs in (jdoe unless named) and opens Western Union from the main menu, its profile loaded.
+		static (RalreLia.App App, WesternUnionPage Page) Open(string url, string user = "jdoe", string password = "Sytador#2024")
 		{
 			var app = StartApp(url);
-			SignIn(app.VisiblePage, "jdoe", "Sytador#2024");
+			SignIn(app.VisiblePage, user, password);
 			Assert.True(Pump(() => app.VisiblePage is RalreLia.MainMenuPage));
 			var menu = app.VisiblePage.VisibleDescendants().OfType<ListView>().Single();
 			menu.NotifyRowTapped(menu.ItemCells.OfType<TextCell>().ToList().FindIndex(c => c.Text == "Western Union"));
@@ -47,6 +47,17 @@ namespace Tests.App
 			Assert.Equal("No My WU card", Label(page, "WUCard").Text);
 			Assert.True(Pump(() => Rows(page, 0).Length > 0));
 			Assert.Equal(new[] { "Sent 200.00 USD to Lucia Garcia" }, Rows(page, 0));
+		}
+
+		[Fact]
+		public void TheEmptyHistoryRowOpensNothing()
+		{
+			using var bank = StartBank(out string url);
+			var (app, page) = Open(url, "bkim", "Cards#2024");
+			Assert.True(Pump(() => Rows(page, 0).Length > 0));
+			Assert.Equal(new[] { "No transfers yet" }, Rows(page, 0));
+			TapRow(page, 0, "No transfers yet");
+			Assert.Null(Alert());
 		}
 
 		[Fact]
