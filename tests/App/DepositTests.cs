@@ -123,6 +123,18 @@ namespace Tests.App
 			Assert.Contains(rows.Transactions, t => t.Amount == 425.10m && t.Status.Value == Bank.Online.Accounts.TransactionStatus.Pending);
 		}
 
+		[Fact]
+		public void SharingADepositWhoseImagesAreUnavailableLeavesTheDetailsOpen()
+		{
+			using var bank = StartBank(out string url);
+			var app = Open(url);
+			app.VisiblePage.FindByName<ListView>("HistoryList").NotifyRowTapped(1);
+			Assert.True(Pump(() => app.VisiblePage is DepositsViewCheckDetailsPage d && d.FindByName<Label>("UnavailableLabel").IsVisible));
+			Button(app.VisiblePage, "Share").SendClicked();
+			Pump(() => false, 200);
+			Assert.IsType<DepositsViewCheckDetailsPage>(app.VisiblePage);
+		}
+
 		[Theory]
 		[InlineData(true, false, "100", "Capture the front and back of the check.")]
 		[InlineData(true, true, "", "Enter the amount of the check.")]
