@@ -60,6 +60,21 @@ namespace Tests.App
 		}
 
 		[Fact]
+		public void ATermsDocumentOpensAgainWithItsTitleAfterGoingBack()
+		{
+			using var bank = StartBank(out string url);
+			var app = Open(url, "Terms");
+			Assert.True(Pump(() => app.VisiblePage is TermsPage));
+			var list = app.VisiblePage.FindByName<ListView>("TermsListView");
+			Pump(() => { list.NotifyRowTapped(1); return true; });
+			Assert.True(Pump(() => app.VisiblePage is PdfViewerPage p && p.Title == "Mobile Deposit"));
+			app.MainPage.SendBackButtonPressed();
+			Assert.True(Pump(() => app.VisiblePage is TermsPage));
+			Pump(() => { list.NotifyRowTapped(1); return true; });
+			Assert.True(Pump(() => app.VisiblePage is PdfViewerPage p && p.Title == "Mobile Deposit"));
+		}
+
+		[Fact]
 		public void PrivacyPolicyOpensItsWebPage()
 		{
 			using var bank = StartBank(out string url);
