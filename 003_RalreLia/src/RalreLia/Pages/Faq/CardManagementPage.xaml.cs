@@ -45,6 +45,8 @@ namespace RalreLia.Pages.Faq
 					return;
 				}
 
+				bulletList.SelectedItem = null;
+
 				if (lstFaqBulletListItems.FindIndex(x => x == (FaqBulletListItem)e.SelectedItem) == 0)
 				{
 					if (StaticData.IsTablet)
