@@ -34,6 +34,8 @@ namespace RalreLia.Pages.Faq
 					return;
 				}
 
+				bulletList.SelectedItem = null;
+
 				if (lstFaqBulletListItems.FindIndex(x => x == (FaqBulletListItem)e.SelectedItem) == 0)
 				{
 					FaqDisplayPage simplePage = new FaqDisplayPage(R.String(() => FAQ.VM_HEADER),
