@@ -67,7 +67,7 @@ namespace RalreLia.Statements.Views
                 switch (e.Url)
                 {
                     case "statements_terms":
-                        new StatementsTermsPage("https://statements.example/mobile/content/estatement_terms.html");
+                        Application.Current.MainPage.Navigation.PushAsync(new StatementsTermsPage("https://statements.example/mobile/content/estatement_terms.html"));
                         break;
                 }
             };
