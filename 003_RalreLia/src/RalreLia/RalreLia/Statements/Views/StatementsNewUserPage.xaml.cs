@@ -67,12 +67,12 @@ namespace RalreLia.Statements.Views
                 switch (e.Url)
                 {
                     case "statements_terms":
-                        new StatementsTermsPage("https://statements.example/mobile/content/estatement_terms.html");
+                        Application.Current.MainPage.Navigation.PushAsync(new StatementsTermsPage("https://statements.example/mobile/content/estatement_terms.html"));
                         break;
                 }
             };
 
-            labelHeader.SetBinding(LinkedLabel.TextProperty, descriptionP1Binding);
+            labelDes1.SetBinding(LinkedLabel.TextProperty, descriptionP1Binding);
 
             Grid.SetColumnSpan(labelHeader, 3);
             Grid.SetRow(labelHeader, 0);
@@ -97,6 +97,7 @@ namespace RalreLia.Statements.Views
             grid.Children.Add(des1Markdow);
 
             items.Children.Add(grid);
+            items.Children.Add(labelDes1);
 
             var descriptionParagrap1Binding = new Binding()
             {
