@@ -178,7 +178,8 @@ namespace RalreLia.WesternUnion.Views
 									new Image(){Source = FormsFactory.TestImage}.Column(2)
 								}
 							}
-						}
+						},
+						nextButton
 					}
 				}
 				,
