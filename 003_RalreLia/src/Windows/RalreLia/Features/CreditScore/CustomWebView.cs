@@ -12,7 +12,8 @@ namespace RalreLia
             BindableProperty.Create(propertyName: "Uri",
                                     returnType: typeof(string),
                                     declaringType: typeof(CustomWebView),
-                                    defaultValue: default(string));
+                                    defaultValue: default(string),
+                                    propertyChanged: (bindable, oldValue, newValue) => ((CustomWebView)bindable).Uri = (string)newValue);
 
         public string Uri
         {
