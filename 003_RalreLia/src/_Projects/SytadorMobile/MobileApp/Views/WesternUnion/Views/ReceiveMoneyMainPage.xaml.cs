@@ -56,11 +56,11 @@ namespace RalreLia.WesternUnion.Views
 
             entryDOB.Date = new DateTime(1970, 1, 1);
 
-            contCountry.ValidationInPicker("Country", true, new Picker());
+            contCountry.ValidationInPicker("Country", true, pickerCountry);
             valFindPickupCountry.IsVisible = false;
             valFindPickupCountry.Text = StringResources.ValidationPickupLocationCountry;
 
-            contState.ValidationInPicker("State", true, new Picker());
+            contState.ValidationInPicker("State", true, PickerState);
             valFindPickupState.IsVisible = false;
             valFindPickupState.Text = StringResources.ValidationPickupLocationState;
 
