@@ -153,7 +153,9 @@ namespace RalreLia.WesternUnion.Views
             {
                 BindingCatalog.SetupBinding(WUDataManager.Instance.ReceiverCRUD.SelectedReceiver);
                 BindingCatalog.SetupBinding(WUDataManager.Instance.EditReceiverRequest);
-                RegionResponse res = WUDataManager.Instance.Regions.Find(matchRegion => WUDataManager.Instance.EditReceiverRequest.OriginCountry.Contains(matchRegion.CountryCode));
+                RegionResponse res = WUDataManager.Instance.Regions.Exists(matchRegion => WUDataManager.Instance.EditReceiverRequest.OriginCountry.Contains(matchRegion.CountryCode))
+                    ? new RegionResponse() { ResponseCode = "0001", Success = true, Message = null, ErrorMessages = null, Regions = WUDataManager.Instance.Regions }
+                    : null;
                 if (res == null)
                 {
                     res = new RegionResponse() { ResponseCode = "0001", Success = true, Message = null, ErrorMessages = null };
