@@ -760,7 +760,7 @@ namespace Syncfusion.XForms.Expander
         protected override void ChangeVisualState()
         {
             base.ChangeVisualState();
-            VisualStateManager.GoToState(this, AVisualState.Selected);
+            VisualStateManager.GoToState(this, this.IsExpanded ? "Expanded" : "Collapsed");
         }
 
         /// <summary>
