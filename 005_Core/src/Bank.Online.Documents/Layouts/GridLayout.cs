@@ -35,7 +35,7 @@ namespace Bank.Online.Documents.Layouts
             set { rows = value; }
         }
 
-        [DataProperty("column")]
+        [DataProperty("columns")]
         public GridLaneCollection Columns
         {
             get { return columns; }
