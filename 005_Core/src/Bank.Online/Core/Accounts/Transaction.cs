@@ -216,7 +216,7 @@ namespace Bank.Online.Accounts
 		public bool IsRejectImageVisible
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			get => HasImage != null || !(HasImage ?? false);
+			get => HasImage != null && !(HasImage ?? false);
 		}
 
 		public bool IsNegativeBalance         
