@@ -32,13 +32,13 @@ namespace Core.Consumer.Accounts
 		/// <summary>
 		/// The full representation of the account, filled with cached data.
 		/// </summary>
-		public IFinancialAccount Cached { get { return _overflow; } set { _overflow = value; } }
+		public IFinancialAccount Cached { get { return _cachedAccount; } set { _cachedAccount = value; } }
 
 		/// <summary>
 		/// Sets the account identifier. <seealso cref="IFinancialAccount.Id"/>
 		/// </summary>
 		[DataProperty("id", DataSetType.Outgoing, DataSetType.Xml)]
-		public string Id { get { return _overflow; } set { _overflow = value; } }
+		public string Id { get; set; }
 
 		/// <summary>
 		/// Sets the account balance. <seealso cref="IFinancialAccount.Balance"/>
