@@ -42,11 +42,11 @@ namespace Core.Anomalies
 
         #region Properties
 
-        public bool Success { private get; set; } = false;
+        public bool Success { get; set; } = false;
 
-        public TResult Result { private get; set; } = default;
+        public TResult Result { get; set; } = default;
 
-        public IAnomalyDetailCollection Messages { private get; set; } = new AnomalyDetailCollection();
+        public IAnomalyDetailCollection Messages { get; set; } = new AnomalyDetailCollection();
 
         #endregion
 
