@@ -48,6 +48,7 @@ namespace Bank.Online.Accounts.Statements
 		public void FromArray(byte[] content)
 		{
 			this._model = content;
+			this._encodedContent = Convert.ToBase64String(this._model);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -55,6 +56,7 @@ namespace Bank.Online.Accounts.Statements
 		{
 			this._model = new byte[content.Length];
 			content.Read(this._model, 0, (int)content.Length);
+			this._encodedContent = Convert.ToBase64String(this._model);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
