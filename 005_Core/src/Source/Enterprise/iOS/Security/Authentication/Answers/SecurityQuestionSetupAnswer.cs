@@ -28,7 +28,7 @@ namespace Enterprise.Security.Authentication.Answers
         /// <summary>Gets the questions the user must answer.</summary>
         [ DataMember,
           DataList( "question", DataSetType.Answer, DataSetType.Challenge ) ]
-        public List<AvailableQuestionSetup> Questions { private set; get; }
+        public List<AvailableQuestionSetup> Questions { private set { __questions = value; } get { return __questions ?? ( __questions = new List<AvailableQuestionSetup>() ); } }
         #endregion
     }
 }
