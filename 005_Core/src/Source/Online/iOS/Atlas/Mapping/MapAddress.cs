@@ -39,7 +39,7 @@ namespace Atlas.Mapping
         /// <summary>Gets or sets the address lines.</summary>
         [ DataMember,
           DataProperty( "line", DataSetType.Request, DataSetType.Response ) ]
-        public List<String> Lines { private set; get; }
+        public List<String> Lines { private set { __lines = value; } get { return __lines; } }
         /// <summary>Sets the address city.</summary>
         [ DataMember,
           DataProperty( "city", DataSetType.Request, DataSetType.Response ) ]
