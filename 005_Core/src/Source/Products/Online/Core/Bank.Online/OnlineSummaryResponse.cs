@@ -38,6 +38,6 @@ namespace Bank.Online
 		public AdvertisementCollection Ads { protected internal set; get; }
 		
 		[DataMember, DataProperty("user_ads", DataSetType.All, DataSetType.Response)]
-		public TargetedAdvertisementCollection UserAds { set; private get; }
+		public TargetedAdvertisementCollection UserAds { set; get; }
 	}
 }
