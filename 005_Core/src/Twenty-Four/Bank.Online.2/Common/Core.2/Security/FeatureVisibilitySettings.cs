@@ -12,7 +12,7 @@ namespace Bank.Online.Security
         private Enum<FeatureVisibility> _flags;
 
         [DataMember, DataAttribute("flags", Format = "d")]
-        public Enum<FeatureVisibility> Flags { get; protected internal set; }
+        public Enum<FeatureVisibility> Flags { get { return this._flags; } protected internal set { this._flags = value; } }
 
         public bool AccountSummary { set { this.Set(FeatureVisibility.AccountSummary, value); } }
 
