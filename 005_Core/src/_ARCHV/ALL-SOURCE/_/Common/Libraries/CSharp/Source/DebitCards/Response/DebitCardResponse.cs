@@ -31,6 +31,7 @@ namespace Bank.Online.DebitCards
 
 		#region Properties
 
+		[DataMember]
 		[DataProperty( "debit_card", DataSetType.Short, DataSetType.None )]
 		public DebitCard DebitCard
 		{ get { return debitCard; } [MethodImpl( MethodImplOptions.NoInlining )]
