@@ -88,10 +88,10 @@ namespace Bank.Online.Payments
   public class PaymentBlackoutResponse : Ack
   {
     [DataProperty("weekdays", DataSetType.NonNil, default(DataSetType))]
-    public PaymentBlackoutWeekdays Weekdays { set; private get; }
+    public PaymentBlackoutWeekdays Weekdays { set; get; }
 
     [DataProperty("dates", DataSetType.NonNil, default(DataSetType))]
-    public PaymentBlackoutDates Dates { set; private get; }
+    public PaymentBlackoutDates Dates { set; get; }
   }
 
   [DataRoot("weekdays")]
@@ -191,10 +191,10 @@ namespace Bank.Online.Payments
   public class PaymentOutcome
   {
     [DataAttribute("name", DataSetType.NonNil)]
-    public string Name { set; private get; }
+    public string Name { set; get; }
 
     [DataAttribute("type", DataSetType.NonNil)]
-    public PaymentOutcomeType Type { set; private get; }
+    public PaymentOutcomeType Type { set; get; }
   }
 
   [DataRoot("paging")]
