@@ -188,7 +188,7 @@ namespace Syncfusion.XForms.Accordion
         protected override void ChangeVisualState()
         {
             base.ChangeVisualState();
-            VisualStateManager.GoToState(this, AVisualState.Selected);
+            VisualStateManager.GoToState(this, this.IsExpanded ? "Expanded" : "Collapsed");
         }
 
         void IThemeElement.OnCommonThemeChanged(string oldTheme, string newTheme)
