@@ -66,7 +66,7 @@ namespace Online.Consumer.TaxDocs.EStatement
       [DataAttribute("content", DataSetType.Read)]
       public string EncodedContent
       {
-         get { return this.encodedContent; }
+         get { return this.encodedContent ?? (this._model == null ? null : Convert.ToBase64String(this._model)); }
          protected internal set { this.encodedContent = value; }
       }
 
