@@ -68,7 +68,7 @@ namespace BankServer
             if (s == null || a == null) return Refuse("The statement you requested is not available.");
             var pdf = Pdf(Lines(a, s));
             var response = new EStatementResponse(pdf);
-            Server.Set(response, "ContentType", "application/pdf", "AttachmentName", id + ".pdf", "EncodedContent", Convert.ToBase64String(pdf));
+            Server.Set(response, "ContentType", "application/pdf", "AttachmentName", id + ".pdf");
             response.Success = true;
             return Server.Write(response);
         }
