@@ -49,6 +49,24 @@ namespace Tests.Expander
             Assert.False(expanded);
         }
 
+        [Fact]
+        public void ExpandingAndCollapsingEnterTheirVisualStates()
+        {
+            var expander = new SfExpander { Header = new Label(), Content = new Label() };
+            var item = Item("A");
+            new SfAccordion { ExpandMode = ExpandMode.MultipleOrNone, Items = new ObservableCollection<AccordionItem> { item } };
+            foreach (var (element, header) in new (VisualElement, View)[] { (expander, expander.Header), (item, item.Header) })
+            {
+                VisualStateManager.SetVisualStateGroups(element, new VisualStateGroupList { new VisualStateGroup { States = {
+                    new VisualState { Name = "Expanded", Setters = { new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.Green } } },
+                    new VisualState { Name = "Collapsed", Setters = { new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.Gray } } } } } });
+                Tap(header);
+                Assert.Equal(Color.Green, element.BackgroundColor);
+                Tap(header);
+                Assert.Equal(Color.Gray, element.BackgroundColor);
+            }
+        }
+
         static AccordionItem Item(string title) => new AccordionItem { Header = new Label { Text = title }, Content = new Label { Text = title + " body" } };
 
         [Fact]
