@@ -119,51 +119,14 @@ namespace Foundation.Collections
             [MethodImpl( MethodImplOptions.NoInlining )]
             set
             {
-                var forced = false;
-                while( true )
-                {
-                    while( IsLocked && !forced )
-                        forced = _lockManager.Wait( 3000 );
-
-                    lock( _syncRoot )
-                    {
-                        if( IsLocked && !forced )
-                            continue;
-
-                        _providers[ index ] = value;
-
-                        if( forced )
-                            IsLocked = false;
-
-                        return;
-                    }
-                }
+                Write( () => { _providers[ index ] = value; } );
             }
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
         public void Add( TEntry item )
         {
-            var forced = false;
-            while( true )
-            {
-                while( IsLocked && !forced )
-                    forced = _lockManager.Wait( 3000 );
-
-                lock( _syncRoot )
-                {
-                    if( IsLocked && !forced )
-                        continue;
-
-                    _providers.Add( item );
-                    Setup( item );
-
-                    if( forced )
-                        IsLocked = false;
-
-                    return;
-                }
-            }
+            Write( () => { _providers.Add( item ); Setup( item ); } );
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
@@ -184,50 +147,13 @@ namespace Foundation.Collections
         [MethodImpl( MethodImplOptions.NoInlining )]
         public void Insert( int index, TEntry item )
         {
-            var forced = false;
-            while( true )
-            {
-                while( IsLocked && !forced )
-                    forced = _lockManager.Wait( 3000 );
-
-                lock( _syncRoot )
-                {
-                    if( IsLocked && !forced )
-                        continue;
-
-                    _providers.Insert( index, item );
-                    Setup( item );
-
-                    if( forced )
-                        IsLocked = false;
-
-                    return;
-                }
-            }
+            Write( () => { _providers.Insert( index, item ); Setup( item ); } );
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
         public void RemoveAt( int index )
         {
-            var forced = false;
-            while( true )
-            {
-                while( IsLocked && !forced )
-                    forced = _lockManager.Wait( 3000 );
-
-                lock( _syncRoot )
-                {
-                    if( IsLocked && !forced )
-                        continue;
-
-                    _providers.RemoveAt( index );
-
-                    if( forced )
-                        IsLocked = false;
-
-                    return;
-                }
-            }
+            Write( () => { _providers.RemoveAt( index ); } );
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
@@ -245,25 +171,7 @@ namespace Foundation.Collections
         [MethodImpl( MethodImplOptions.NoInlining )]
         bool ICollection<TEntry>.Remove( TEntry item )
         {
-            var forced = false;
-            while( true )
-            {
-                while( IsLocked && !forced )
-                    forced = _lockManager.Wait( 3000 );
-
-                lock( _syncRoot )
-                {
-                    if( IsLocked && !forced )
-                        continue;
-
-                    var removed = _providers.Remove( item );
-
-                    if( forced )
-                        IsLocked = false;
-
-                    return removed;
-                }
-            }
+            return Write( () => _providers.Remove( item ) );
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
@@ -277,6 +185,38 @@ namespace Foundation.Collections
         {
             return _providers.GetEnumerator();
         }
+
+        #endregion
+
+        #region Private Methods
+
+        // Waits out a lock (forcing it once a wait runs out), then writes under the sync root.
+        [MethodImpl( MethodImplOptions.NoInlining )]
+        private TResult Write<TResult>( Func<TResult> write )
+        {
+            var forced = false;
+            while( true )
+            {
+                while( IsLocked && !forced )
+                    forced = _lockManager.Wait( 3000 );
+
+                lock( _syncRoot )
+                {
+                    if( IsLocked && !forced )
+                        continue;
+
+                    var result = write();
+
+                    if( forced )
+                        IsLocked = false;
+
+                    return result;
+                }
+            }
+        }
+
+        [MethodImpl( MethodImplOptions.NoInlining )]
+        private void Write( Action write ) => Write( () => { write(); return true; } );
 
         #endregion
     }
