@@ -137,19 +137,7 @@ namespace Foundation.Serialization
         [MethodImpl(MethodImplOptions.NoInlining)]
         void SetupOptionalMapping(Type original, Type optional)
         {
-            ITypeMap map;
-            this._gate.WaitOne();
-            try
-            {
-                map = this._mappings[original];
-            }
-            finally
-            {
-                this._gate.Set();
-            }
-            var oMap = new TypeMap(optional);
-
-            oMap.Setup(type =>
+            ITypeMap Mapped(Type type)
             {
                 this._gate.WaitOne();
                 try
@@ -160,7 +148,12 @@ namespace Foundation.Serialization
                 {
                     this._gate.Set();
                 }
-            }, map.Attribute);
+            }
+
+            var map = Mapped(original);
+            var oMap = new TypeMap(optional);
+
+            oMap.Setup(Mapped, map.Attribute);
 
             this._gate.WaitOne();
             try
