@@ -174,9 +174,9 @@ namespace Foundation.Routing
                             target[segment] = segmentEnd == -1 ? value : new Dictionary<string, object>();
                         }
 
-                        if (path.IndexOf('/', i + 1) > -1)
+                        if (segmentEnd > -1)
                         {
-                            continueFrom = path.IndexOf('/', i + 1) + 1;
+                            continueFrom = segmentEnd + 1;
                             new RequestContentWriter(_content, new RequestProperties(_properties[segment, 0])).Set(path, continueFrom, value);
                         }
 
