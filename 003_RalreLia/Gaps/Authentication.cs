@@ -93,21 +93,24 @@ namespace RalreLia.Authentication
 
         public Task SetValue(string key, object value, Storage storage)
         {
+            var name = storage + "." + key;
             if (storage == Storage.Encrypted)
             {
-                Preferences.Remove(storage + "." + key);
-                if (value == null) { SecureStorage.Remove(storage + "." + key); return Task.CompletedTask; }
-                return SecureStorage.SetAsync(storage + "." + key, value.ToString());
+                Preferences.Remove(name);
+                if (value == null) { SecureStorage.Remove(name); return Task.CompletedTask; }
+                return SecureStorage.SetAsync(name, value.ToString());
             }
-            Preferences.Set(storage + "." + key, value?.ToString());
+            Preferences.Set(name, value?.ToString());
             return Task.CompletedTask;
         }
 
         public Task SetValueWithKey(string key, object value, Storage storage) => SetValue(key, value, storage);
 
-        public static string GetValue(string key, Storage storage) => storage == Storage.Encrypted
-            ? SecureStorage.GetAsync(storage + "." + key).GetAwaiter().GetResult() ?? Preferences.Get(storage + "." + key, (string)null)
-            : Preferences.Get(storage + "." + key, (string)null);
+        public static string GetValue(string key, Storage storage)
+        {
+            var name = storage + "." + key;
+            return (storage == Storage.Encrypted ? SecureStorage.GetAsync(name).GetAwaiter().GetResult() : null) ?? Preferences.Get(name, (string)null);
+        }
     }
 
     public class ConnectionFailureViewModel : Prism.Mvvm.BindableBase
