@@ -57,21 +57,15 @@ namespace Tests.App
 			Pump(() => { list.NotifyRowTapped(0); return true; });
 			Assert.True(Pump(() => app.VisiblePage is PdfViewerPage p && p.Title == "Online Banking"));
 			Assert.Equal(Constants.OnlineBankingTerms, ((UrlWebViewSource)app.VisiblePage.FindByName<WebView>("Web").Source).Url);
-		}
 
-		[Fact]
-		public void ATermsDocumentOpensAgainWithItsTitleAfterGoingBack()
-		{
-			using var bank = StartBank(out string url);
-			var app = Open(url, "Terms");
-			Assert.True(Pump(() => app.VisiblePage is TermsPage));
-			var list = app.VisiblePage.FindByName<ListView>("TermsListView");
-			Pump(() => { list.NotifyRowTapped(1); return true; });
-			Assert.True(Pump(() => app.VisiblePage is PdfViewerPage p && p.Title == "Mobile Deposit"));
-			app.MainPage.SendBackButtonPressed();
-			Assert.True(Pump(() => app.VisiblePage is TermsPage));
-			Pump(() => { list.NotifyRowTapped(1); return true; });
-			Assert.True(Pump(() => app.VisiblePage is PdfViewerPage p && p.Title == "Mobile Deposit"));
+			// A document opens again with its title after going back.
+			for (var time = 0; time < 2; time++)
+			{
+				app.MainPage.SendBackButtonPressed();
+				Assert.True(Pump(() => app.VisiblePage is TermsPage));
+				Pump(() => { list.NotifyRowTapped(1); return true; });
+				Assert.True(Pump(() => app.VisiblePage is PdfViewerPage p && p.Title == "Mobile Deposit"));
+			}
 		}
 
 		[Fact]
