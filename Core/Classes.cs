@@ -1,4 +1,4 @@
-// Stand-in: small classes and partial pieces the 005 contracts use that nobody declares.
+// Stand-in: small classes and partial pieces the Core contracts use that nobody declares.
 using System;
 using System.Collections.Generic;
 using System.IO;

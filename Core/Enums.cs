@@ -1,4 +1,4 @@
-// Stand-in: enums the 005 contracts (and 003) use that nobody declares; members from their callers.
+// Stand-in: enums the Core contracts (and the app) use that nobody declares; members from their callers.
 namespace Core.Common.Public.Alerts
 {
     public enum AlertContactType { Email, Sms, Push }

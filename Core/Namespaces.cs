@@ -1,4 +1,4 @@
-// Stand-in: namespaces the 005 files import that nothing declares (an empty namespace satisfies the using).
+// Stand-in: namespaces the Core files import that nothing declares (an empty namespace satisfies the using).
 namespace Enterprise.Composition { }
 namespace Enterprise.Portable.Collections { }
 namespace Enterprise.Portable.PCL { }

@@ -1,4 +1,4 @@
-// Stand-in: the Enterprise helpers and small types the 001 files call and nobody declares.
+// Stand-in: the Enterprise helpers and small types the Enterprise files call and nobody declares.
 using System;
 using System.Collections.Generic;
 

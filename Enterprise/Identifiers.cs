@@ -1,4 +1,4 @@
-// Stand-in: interface members the 001 identifier and property-bag types declare but do not implement.
+// Stand-in: interface members the Enterprise identifier and property-bag types declare but do not implement.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

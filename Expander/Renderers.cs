@@ -1,4 +1,4 @@
-// 004 gap: the platform renderers' part over the Forms stand-in: a tap on a header expands or collapses, with the cancellable events.
+// The platform renderers' part over the Forms stand-in: a tap on a header expands or collapses, with the cancellable events.
 using System;
 using System.Collections.Specialized;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Gap: what the account overview and account activity files use that nobody declares.
+// What the account overview and account activity files use that nobody declares.
 [assembly: Xamarin.Forms.Dependency(typeof(RalreLia.Pages.SytadorRootPageviewModel))]
 
 namespace RalreLia

@@ -34,7 +34,7 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<MainMenuPage, MainMenuPageViewModel>(nameof(MainMenuPage));
             containerRegistry.RegisterForNavigation<RalreLia.Pages.AccountOverviewPage, RalreLia.Pages.AccountOverviewPageViewModel>(RalreLia.Pages.AccountsOverviewTabbedPage.PageName);
             containerRegistry.RegisterForNavigation<RalreLia.Transactions.AccountActivityPage, RalreLia.Transactions.AccountActivityViewModel>(RalreLia.Pages.AccountsOverviewTabbedPage.ActivityPageName);
-            // issue 11: contact information
+            // contact information
             containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.ContactInfoLandingPage, Authentication.ContactInformation.ViewModels.ContactInfoLandingPageViewModel>("ContactInfoLandingPage");
             containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.AddEditEmailPage, Authentication.ContactInformation.ViewModels.AddEditEmailPageViewModel>("AddEmail");
             containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.AddEditPhonePage, Authentication.ContactInformation.ViewModels.AddEditPhonePageViewModel>("AddPhone");
@@ -44,39 +44,39 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordPage>("ForgotPasswordPage");
             containerRegistry.RegisterForNavigation<RalreLia.Authentication.ForgotPasswordPrism.ForgotPasswordChangePasswordPage>("ForgotPasswordChangePasswordPage");
             containerRegistry.RegisterForNavigation<RalreLia.SecurityPage.MFARequiredPage, RalreLia.SecurityPage.MFARequiredPageViewModel>("MFARequiredPage");
-            // issue 17: credit score
+            // credit score
             containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.MainScoreTrackerPage>(RalreLia.CreditScore.PageNames.CreditScorePage);
             containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.ScoreFactorsPage>("ScoreFactorsView");
             containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.ScoreTrackerErrorCodeFourPage>("ScoreTrackerErrorFourView");
             containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.ScoreTrackerExceptionPage>("ScoreTrackerExceptionView");
             containerRegistry.RegisterForNavigation<RalreLia.CreditScore.Views.UnEnrollPage>("ScoreTrackerUnEnrolledView");
-            // issue 22: FAQ, contact us, about
+            // FAQ, contact us, about
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.ContactUsPage, RalreLia.ViewModels.ContactUsPageViewModel>("ContactUsPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.AboutUsPage, RalreLia.ViewModels.AboutUsPageViewModel>("AboutUsPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.TermsPage, RalreLia.ViewModels.TermsPageViewModel>("TermsPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.PdfViewerPage, RalreLia.ViewModels.PdfViewerPageViewModel>(Constants.NavigationPdfViewerPage);
             containerRegistry.RegisterForNavigation<RalreLia.Views.Info.WebDocumentPage, RalreLia.ViewModels.SytadorPrismWebPageViewModel>(RalreLia.ViewModels.SytadorPrismWebPageViewModel.CONTACT_INFO_UPDATE_PAGE);
-            // issue 22: my rewards
+            // my rewards
             containerRegistry.RegisterForNavigation<RalreLia.MyRewards.Views.MyRewardsSummaryPage, RalreLia.MyRewards.ViewModels.MyRewardsSummaryPageViewModel>("MyRewardsSummaryPage");
-            // issue 22: loan application
+            // loan application
             containerRegistry.RegisterForNavigation<RalreLia.Loans.Views.LoanMenuPage, RalreLia.Loans.Services.LoansPageViewModel>(nameof(RalreLia.Loans.Views.LoanMenuPage));
             containerRegistry.RegisterForNavigation<RalreLia.Loans.Views.HomeImprovementLoanSelectionPage>(nameof(RalreLia.Loans.Views.HomeImprovementLoanSelectionPage));
             containerRegistry.RegisterForNavigation<RalreLia.Loans.Views.LoanApplicationPage>(nameof(RalreLia.Loans.Views.LoanApplicationPage));
-            // issue 16: debit card management
+            // debit card management
             containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardMainManagePage, RalreLia.DebitCards.ViewModels.DebitCardMainManageViewModel>(RouteNames.DebitCards.DEBIT_CARD_HOME_PAGE);
             containerRegistry.RegisterForNavigation<RalreLia.DebitCards.Views.DebitCardDetailsPage, RalreLia.DebitCards.ViewModels.DebitCardDetailsPageViewModel>(RouteNames.DebitCards.DEBIT_CARD_PROFILE_PAGE);
-            // issue 18: Western Union
+            // Western Union
             containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WesternUnionPage>("WesternUnionPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WUSendMoneyPage>("WUSendMoneyPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WUReceiveMoneyPage>("WUReceiveMoneyPage");
             containerRegistry.RegisterForNavigation<RalreLia.Views.WesternUnion.WUMembershipPage>("WUMembershipPage");
             containerRegistry.RegisterForNavigation<RalreLia.WesternUnion.Views.WesternUnionFraudProtectionPage, RalreLia.WesternUnion.ViewModels.WesternUnionFraudProtectionPageViewModel>("WesternUnionFraudProtectionPage");
-            // issue 14: bill pay
+            // bill pay
             containerRegistry.RegisterForNavigation<RalreLia.BillPay.BillPayPage, RalreLia.BillPay.BillPayPageViewModel>("BillPayPage");
-            // issue 20: eStatements and tax documents
+            // eStatements and tax documents
             containerRegistry.RegisterForNavigation<RalreLia.Statements.Views.StatementsPage, RalreLia.Statements.ViewModel.StatementsPageViewModel>("StatementsPage");
             containerRegistry.RegisterForNavigation<RalreLia.TaxDocuments.Views.TaxDocumentsListPage, RalreLia.Statements.ViewModel.StatementsPageViewModel>("TaxDocumentsPage");
-            // issue 19: send money (person to person)
+            // send money (person to person)
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyAcceptTermsPopupPage, RalreLia.SendMoney.ViewModels.SendMoneyAcceptTermsPopupPageViewModel>("SendMoneyAcceptTermsPopupPage");
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyOverviewPage, RalreLia.SendMoney.ViewModels.SendMoneyOverviewViewModel>("SendMoneyOverviewPage");
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyOverviewPage, RalreLia.SendMoney.ViewModels.SendMoneyOverviewViewModel>("SendMoneyOverview");
@@ -87,17 +87,17 @@ namespace RalreLia
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyPaymentHistoryPage, RalreLia.SendMoney.ViewModels.SendMoneyPaymentHistoryViewModel>("SendMoneyHistory");
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyViewPaymentDetailsPage, RalreLia.SendMoney.ViewModels.SendMoneyViewPaymentDetailsViewModel>("SendMoneyDetail");
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneyContactProfilePage, RalreLia.SendMoney.ViewModels.SendMoneyContactViewModel>("AddContact");
-            // issue 15: mobile check deposit
+            // mobile check deposit
             containerRegistry.RegisterForNavigation<RalreLia.Views.Deposits.DepositsPage, RalreLia.Deposits.DepositsPageViewModel>("DepositsPage");
-            // issue 21: branch and ATM locations
+            // branch and ATM locations
             containerRegistry.RegisterForNavigation<RalreLia.Views.Locations.LocationsPage, RalreLia.Locations.LocationsViewModel>("LocationsPage");
-            // issue 21: low-balance alerts
+            // low-balance alerts
             containerRegistry.RegisterForNavigation<RalreLia.Views.Alerts.LowBalanceOverviewPage, RalreLia.Alerts.LowBalance.ViewModels.LowBalanceOverviewPageViewModel>(RalreLia.Alerts.LowBalance.ViewModels.LowBalanceOverviewPageViewModel.PageName);
             containerRegistry.RegisterForNavigation<RalreLia.Alerts.LowBalance.Views.LowBalanceSetupPage, RalreLia.Alerts.LowBalance.ViewModels.LowBalanceSetupPageViewModel>(RalreLia.Alerts.LowBalance.ViewModels.LowBalanceSetupPageViewModel.PageName);
             containerRegistry.RegisterForNavigation<RalreLia.Alerts.LowBalance.Views.NoVerifiedEmailPage, RalreLia.Alerts.LowBalance.ViewModels.NoVerifiedEmailPageViewModel>("NoVerifiedEmailPage");
-            // issue 23: the send-on date picker the send-money schedule view model presents (ViewNames.DeliveryDatePickerView)
+            // the send-on date picker the send-money schedule view model presents (ViewNames.DeliveryDatePickerView)
             containerRegistry.RegisterForNavigation<RalreLia.SendMoney.Views.SendMoneySendOnDateSelectionPage, RalreLia.SendMoney.ViewModels.SendMoneySendOnDateSelectionPageViewModel>("SendMoneySendOnDateSelectionPage");
-            // issue 28: other names the code navigates by, joined to the pages the program has for them
+            // other names the code navigates by, joined to the pages the program has for them
             containerRegistry.RegisterForNavigation<RalreLia.Controls.SytadorDialogPage>(RalreLia.CreditScore.PageNames.SytadorDialogPageNestedNavRoute);
             foreach (var name in new[] { "ContactInfoSMSLandingPage", "SendMoneyVerifications" })
                 containerRegistry.RegisterForNavigation<Authentication.ContactInformation.Views.ContactInfoLandingPage, Authentication.ContactInformation.ViewModels.ContactInfoLandingPageViewModel>(name);
@@ -149,16 +149,16 @@ namespace RalreLia
             Resources["BlueTextStyle"] = Styled<Button>((Button.TextColorProperty, Color.FromHex("#0B3D5C")), (VisualElement.BackgroundColorProperty, Color.Transparent));
             Resources["blackButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.Black), (Button.TextColorProperty, Color.White));
             Resources["whiteButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.White), (Button.TextColorProperty, Color.Black));
-            // issue 22: my rewards
+            // my rewards
             Resources["TELRETORBlue"] = Color.FromHex("#0B3D5C");
-            // issue 16: debit card management
+            // debit card management
             Resources["DebitCardAlertPopupPositiveButtonStyle"] = Styled<Button>((Button.BackgroundColorProperty, Color.FromHex("#EDEEF9")), (Button.TextColorProperty, primary));
             Resources[Constants.StylesKeys.GREY_LITERAL_COLOR] = "#9B9B9B";
             Resources[Constants.StylesKeys.PRIMARY_DARK_STANDARD_COLOR] = "#0B3D5C";
             Resources["TileTitleLabelStyle"] = Styled<Label>((Label.FontSizeProperty, 18.0), (Label.FontAttributesProperty, FontAttributes.Bold), (Label.TextColorProperty, Color.FromHex("#333333")));
-            Resources["BrandingContentLabelColor"] = Color.FromHex("#6D6E71");   // issue 13: the memo row's placeholder
-            LoadSendMoneyResources();   // issue 19
-            foreach (var (key, hex) in new[] { ("Success3Color", "#2E7D32"), ("Gray5Color", "#9B9B9B"), ("Gray7Color", "#D8D8D8"), ("White", "#FFFFFF"), ("Black", "#000000") }) Resources[key] = Color.FromHex(hex);   // issue 21: the alert rows' on/off colours
+            Resources["BrandingContentLabelColor"] = Color.FromHex("#6D6E71");   // the memo row's placeholder
+            LoadSendMoneyResources();
+            foreach (var (key, hex) in new[] { ("Success3Color", "#2E7D32"), ("Gray5Color", "#9B9B9B"), ("Gray7Color", "#D8D8D8"), ("White", "#FFFFFF"), ("Black", "#000000") }) Resources[key] = Color.FromHex(hex);   // the alert rows' on/off colours
         }
 
         static Style Styled<T>(params (BindableProperty Property, object Value)[] setters)

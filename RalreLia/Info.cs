@@ -1,4 +1,4 @@
-// Gap: what the contact-us and about view models call and nobody declares (dialer, e-mail, version, tracking) over the Essentials stand-in.
+// What the contact-us and about view models call and nobody declares (dialer, e-mail, version, tracking) over the Essentials stand-in.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,4 +1,4 @@
-// Gap: namespaces the 003 files import that nothing declares (an empty namespace satisfies the using).
+// Namespaces the app's files import that nothing declares (an empty namespace satisfies the using).
 namespace App.Localization { }
 namespace Bank.Accounts { }
 namespace Bank.Core { }

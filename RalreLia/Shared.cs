@@ -1,4 +1,4 @@
-// Gap: small shared types the core files use (popup placement, portal state, client constructor).
+// Small shared types the core files use (popup placement, portal state, client constructor).
 using System;
 using Xamarin.Forms;
 

@@ -1,4 +1,4 @@
-// Stand-in: the helper extensions the 005 contracts call and nobody declares (Core.Enforcement and friends).
+// Stand-in: the helper extensions the Core contracts call and nobody declares (Core.Enforcement and friends).
 using System;
 
 namespace Core.Enforcement

@@ -1,4 +1,4 @@
-// Stand-in: reflection helpers (type caches, primitive conversions, extensions) the 001 files call and nobody declares.
+// Stand-in: reflection helpers (type caches, primitive conversions, extensions) the Enterprise files call and nobody declares.
 using System;
 using System.Collections;
 using System.Collections.Generic;

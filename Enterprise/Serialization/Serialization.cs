@@ -1,4 +1,4 @@
-// Stand-in: the serialization types, map members and helpers the 001 files call and nobody declares.
+// Stand-in: the serialization types, map members and helpers the Enterprise files call and nobody declares.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Gap: the IAck members the app's Api layer reads (transport status kept beside each response).
+// The IAck members the app's Api layer reads (transport status kept beside each response).
 using System.Net;
 using System.Runtime.CompilerServices;
 

@@ -1,4 +1,4 @@
-// Stand-in: PaddedInteger's comparison (by length, then digits, as 001's copy) and conversions through its decimal value; the string-to-UTF-8 helper.
+// Stand-in: PaddedInteger's comparison (by length, then digits, as Enterprise's copy) and conversions through its decimal value; the string-to-UTF-8 helper.
 using System;
 using System.Globalization;
 

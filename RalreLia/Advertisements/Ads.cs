@@ -1,4 +1,4 @@
-// Gap: the tile ads and announcements of the account overview: their wire shape, client calls and layout (issue 22).
+// The tile ads and announcements of the account overview: their wire shape, client calls and layout.
 using System;
 using System.Collections.Generic;
 using System.IO;

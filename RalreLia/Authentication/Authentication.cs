@@ -1,4 +1,4 @@
-// Gap: what the login page and the authentication client call that nobody declares.
+// What the login page and the authentication client call that nobody declares.
 using System;
 using System.Linq;
 using System.Net;

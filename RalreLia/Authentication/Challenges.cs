@@ -1,4 +1,4 @@
-// Gap: what the sign-in challenge pages and the forgot-password pages call that nobody declares.
+// What the sign-in challenge pages and the forgot-password pages call that nobody declares.
 using System;
 using System.Collections.Generic;
 using System.Linq;

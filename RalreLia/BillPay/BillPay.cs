@@ -1,4 +1,4 @@
-// Gap: what the bill pay files call that nobody declares: the client's calls (rest/payments/*, shared with the bank server), the rows' missing halves, the payment service.
+// What the bill pay files call that nobody declares: the client's calls (rest/payments/*, shared with the bank server), the rows' missing halves, the payment service.
 using System;
 using System.Collections.Generic;
 using System.Linq;

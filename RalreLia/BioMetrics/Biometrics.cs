@@ -1,4 +1,4 @@
-// Gap: what fingerprint sign-in calls that nobody declares (issue 11): the fingerprint prompt, the enrolment calls, the security page's settings.
+// What fingerprint sign-in calls that nobody declares: the fingerprint prompt, the enrolment calls, the security page's settings.
 using System;
 using System.Threading.Tasks;
 using Enterprise.Security.Authentication.Credentials;

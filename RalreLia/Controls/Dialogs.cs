@@ -1,4 +1,4 @@
-// Gap: the missing half of the app's dialog page (its parts and text builders) and of its event arguments.
+// The missing half of the app's dialog page (its parts and text builders) and of its event arguments.
 using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;
 

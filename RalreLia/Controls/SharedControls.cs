@@ -1,4 +1,4 @@
-// Gap: what the shared controls, converters, cells and helpers (issue 23) use and nobody declares.
+// What the shared controls, converters, cells and helpers use and nobody declares.
 using System;
 using System.Globalization;
 using System.Threading.Tasks;

@@ -1,4 +1,4 @@
-// Gap: the credit-score feature's missing half: its client (rest/creditscore/*), the CSID service walking terms, SSN, second factor and tracker, the score store, and the helpers its views call.
+// The credit-score feature's missing half: its client (rest/creditscore/*), the CSID service walking terms, SSN, second factor and tracker, the score store, and the helpers its views call.
 using System;
 using System.Collections.Generic;
 using System.Linq;

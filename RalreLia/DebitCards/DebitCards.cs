@@ -1,4 +1,4 @@
-// Gap: what the debit card pages, view models and client use that nobody declares.
+// What the debit card pages, view models and client use that nobody declares.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

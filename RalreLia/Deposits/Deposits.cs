@@ -1,4 +1,4 @@
-// Gap: what the mobile deposit pages, client and camera helper use that nobody declares (this version's contract members, the API helpers, dialogs and controls).
+// What the mobile deposit pages, client and camera helper use that nobody declares (this version's contract members, the API helpers, dialogs and controls).
 using System;
 using System.Collections;
 using System.IO;
@@ -201,7 +201,7 @@ namespace RalreLia.Deposits
 {
     public delegate void DepositsTermsAcceptedEventHandler(object sender, DepositsTermsAcceptedEventArg e);
 
-    // This version's deposit request: the 005 request plus the deposit id and message type; amount, account and check number are the contract's amount, account and memo.
+    // This version's deposit request: the Core request plus the deposit id and message type; amount, account and check number are the contract's amount, account and memo.
     [DataRoot("request")]
     public class DepositRequest : Bank.Online.Deposits.DepositRequest
     {

@@ -1,4 +1,4 @@
-// Gap: the loans view model and applicants the loan pages use, and the selection popup's missing close and OK wiring.
+// The loans view model and applicants the loan pages use, and the selection popup's missing close and OK wiring.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Gap: the missing LocationsViewModel and the locations client (search near a place, filter by type, details, call and directions through the device).
+// The missing LocationsViewModel and the locations client (search near a place, filter by type, details, call and directions through the device).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

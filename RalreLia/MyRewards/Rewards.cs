@@ -1,4 +1,4 @@
-// Gap: what the My Rewards files (issue 22) call and nobody declares: the rewards client's calls, the app settings and helpers they read, the rewards model.
+// What the My Rewards files call and nobody declares: the rewards client's calls, the app settings and helpers they read, the rewards model.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -98,7 +98,7 @@ namespace Online.Consumer.Rewards
         public static RewardsReply Of(object response) => response != null && replies.TryGetValue(response, out var r) ? r : null;
     }
 
-    // The members the rewards code reads on the 005 rewards contracts; the 005 wire carries no features.
+    // The members the rewards code reads on the Core rewards contracts; the Core wire carries no features.
     public static class RewardsContractMembers
     {
         extension(IAccountRewardsResponse r)

@@ -1,4 +1,4 @@
-// Gap: the other half of the selection rows (their parts, error line and bottom bar) and the small types they use.
+// The other half of the selection rows (their parts, error line and bottom bar) and the small types they use.
 using System;
 using System.Linq;
 using Bank.Online.Accounts;

@@ -1,4 +1,4 @@
-// Gap: what the send-money (P2P) files call and nobody declares.
+// What the send-money (P2P) files call and nobody declares.
 namespace Core.Banking.Accounts
 {
     public class Account

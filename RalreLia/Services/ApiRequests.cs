@@ -1,4 +1,4 @@
-// Gap: the client calls by ApiMethod (Api<T>.Request(...).CallApi(method)) that several clients use (DepositsClient's through Api<T>.Prepare).
+// The client calls by ApiMethod (Api<T>.Request(...).CallApi(method)) that several clients use (DepositsClient's through Api<T>.Prepare).
 using System.Net.Http;
 using System.Threading.Tasks;
 using Enterprise.ServiceModel;

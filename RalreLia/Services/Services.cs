@@ -1,4 +1,4 @@
-// Gap: the missing half of the app's service layer (Api messages, clients, wire format, UI lock).
+// The missing half of the app's service layer (Api messages, clients, wire format, UI lock).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -212,7 +212,7 @@ namespace RalreLia.Services
         }
     }
 
-    // The wire format: the 005 contracts through 001's JSON serializer.
+    // The wire format: the Core contracts through Enterprise's JSON serializer.
     public static class ApiJson
     {
         // A JSON object of named arguments, each written by the Enterprise serializer.

@@ -1,4 +1,4 @@
-// Gap: what the eStatements and tax document files call that nobody declares: the statement request, the client's no-URI routes and argument orders, the PDF model.
+// What the eStatements and tax document files call that nobody declares: the statement request, the client's no-URI routes and argument orders, the PDF model.
 using System;
 using System.Threading.Tasks;
 using Bank.Online.Accounts.Statements;

@@ -1,4 +1,4 @@
-// Gap: what the transfer client, its cells and models call that nobody declares (service names, markers, cache, call helper).
+// What the transfer client, its cells and models call that nobody declares (service names, markers, cache, call helper).
 using System;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;

@@ -1,4 +1,4 @@
-// Gap: the missing half of ViewModelBase and the small helpers it calls.
+// The missing half of ViewModelBase and the small helpers it calls.
 using System;
 using System.Threading.Tasks;
 using Prism.Navigation;

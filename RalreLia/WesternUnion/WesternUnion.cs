@@ -1,4 +1,4 @@
-// Stand-in gaps of the Western Union feature (issue 18): types its files name that nobody declares.
+// Types the Western Union feature's files name that nobody declares.
 using System.Net.Http;
 using Xamarin.Forms;
 

@@ -1,4 +1,4 @@
-// Stand-in gaps of the Western Union files of other versions (issue 23): members and types they use that nobody declares.
+// Members and types the Western Union files of other versions use that nobody declares.
 namespace RalreLia.WesternUnion
 {
     // The first line of the street and the primary flag that WUUserProfile.Init reads.

@@ -139,7 +139,7 @@ namespace BankServer
 
     }
 
-    // The app's deposit request (this version): the 005 request plus the deposit id and the message type.
+    // The app's deposit request (this version): the Core request plus the deposit id and the message type.
     [DataRoot("request")]
     public class DepositCall : DepositRequest
     {

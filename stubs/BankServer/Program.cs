@@ -1,4 +1,4 @@
-// Stand-in for the bank's online-banking server: host, wire format (005 contracts through 001's JSON serializer), sessions.
+// Stand-in for the bank's online-banking server: host, wire format (Core contracts through Enterprise's JSON serializer), sessions.
 using System;
 using System.IO;
 using System.Reflection;
@@ -89,7 +89,7 @@ namespace BankServer
             return request.Cookies.TryGetValue(SessionCookie, out var token) ? bank.Session(token) : null;
         }
 
-        // The contracts' setters (and some getters) are internal to 005: the server reaches them by name, in name, value pairs.
+        // The contracts' setters (and some getters) are internal to Core: the server reaches them by name, in name, value pairs.
         public static T Set<T>(T target, params object[] pairs)
         {
             for (int i = 0; i < pairs.Length; i += 2) Member(target.GetType(), (string)pairs[i]).SetValue(target, pairs[i + 1]);

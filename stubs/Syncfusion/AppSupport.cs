@@ -1,4 +1,4 @@
-// Stand-in for Syncfusion: members the app calls that the stand-in lacks (issue 6), kept in attached properties.
+// Stand-in for Syncfusion: members the app calls that the stand-in lacks, kept in attached properties.
 using Xamarin.Forms;
 
 namespace Syncfusion.XForms.Buttons

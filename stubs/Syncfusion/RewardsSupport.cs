@@ -1,4 +1,4 @@
-// Stand-in for Syncfusion's TabItemCollection (issue 22, My Rewards): the tab items a view model builds.
+// Stand-in for Syncfusion's TabItemCollection (My Rewards): the tab items a view model builds.
 using System.Collections.ObjectModel;
 
 namespace Syncfusion.XForms.TabView

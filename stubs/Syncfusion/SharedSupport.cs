@@ -1,4 +1,4 @@
-// Stand-in: Syncfusion SfSwitch's state-changed event arguments (issue 23: the switch converters).
+// Stand-in: Syncfusion SfSwitch's state-changed event arguments (for the switch converters).
 using System;
 
 namespace Syncfusion.XForms.Buttons

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms written for this project: the VisualElement members 005's documents set (anchor, 3-D rotation).
+// Stand-in for Xamarin.Forms written for this project: the VisualElement members Core's documents set (anchor, 3-D rotation).
 namespace Xamarin.Forms
 {
     public partial class VisualElement

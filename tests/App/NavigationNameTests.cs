@@ -12,7 +12,7 @@ using static Tests.App.AppHarness;
 
 namespace Tests.App
 {
-	// Issue 28: the names the code navigates by reach the pages the program has for them.
+	// The names the code navigates by reach the pages the program has for them.
 	[Collection(AppHarness.Collection)]
 	public class NavigationNameTests
 	{

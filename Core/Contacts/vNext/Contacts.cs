@@ -1,4 +1,4 @@
-// Gap: what the app's country lists call on a dialing code: the copy constructor (DialingCountry's base(ICountryDialingCode)) and LongName.
+// What the app's country lists call on a dialing code: the copy constructor (DialingCountry's base(ICountryDialingCode)) and LongName.
 namespace Core.Contacts.vNext
 {
     public partial class CountryDialingCode

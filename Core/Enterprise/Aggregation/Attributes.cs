@@ -1,4 +1,4 @@
-// Stand-in: the attributes and the name aggregate the 005 enums use (Enterprise.Aggregation, Enterprise.Runtime.Serialization).
+// Stand-in: the attributes and the name aggregate the Core enums use (Enterprise.Aggregation, Enterprise.Runtime.Serialization).
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Gap: the low-balance alerts feature's missing types and the overview view model's other half (issue 21).
+// The low-balance alerts feature's missing types and the overview view model's other half.
 namespace RalreLia.Alerts
 {
     using System.Threading.Tasks;

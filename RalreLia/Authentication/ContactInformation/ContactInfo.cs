@@ -1,4 +1,4 @@
-// Gap: what the contact-information pages and view models call that nobody declares (issue 11).
+// What the contact-information pages and view models call that nobody declares.
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

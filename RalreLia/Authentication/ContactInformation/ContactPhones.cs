@@ -1,4 +1,4 @@
-// Gap: what the phone and SMS pages of contact information call that nobody declares (issue 11).
+// What the phone and SMS pages of contact information call that nobody declares.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -130,7 +130,7 @@ namespace RalreLia.Authentication.ContactInformation
 {
     public static class PhoneExtensions
     {
-        // The other contract version's names for the 005 phone's members.
+        // The other contract version's names for the Core phone's members.
         extension(IPhoneNumber phone)
         {
             public string Name => phone.Tag;

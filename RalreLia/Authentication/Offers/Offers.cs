@@ -1,4 +1,4 @@
-// Gap: the add-e-mail offer sign-in makes while no e-mail address is on file (issue 11): its view model and how the challenge page shows it.
+// The add-e-mail offer sign-in makes while no e-mail address is on file: its view model and how the challenge page shows it.
 using System.Linq;
 using Enterprise.Security.Authentication;
 using Enterprise.Security.Authentication.Challenges;

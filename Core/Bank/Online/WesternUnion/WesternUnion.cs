@@ -1,4 +1,4 @@
-// Stand-in: Western Union wire pieces (issue 18) the 005 contracts lack: the history rows and the receive lookup.
+// Stand-in: Western Union wire pieces the Core contracts lack: the history rows and the receive lookup.
 using System;
 using System.Collections.Generic;
 using Enterprise.Serialization;

@@ -1,4 +1,4 @@
-// Stand-in (issue 23): the region/place key of the Western Union contract version that 003's WUHelper.cs was written against; not on the wire.
+// Stand-in: the region/place key of the Western Union contract version that the app's WUHelper.cs was written against; not on the wire.
 namespace Bank.Online.WesternUnion
 {
     public enum KeyType { Country, StateProvinceCode }
@@ -17,7 +17,7 @@ namespace Bank.Online.WesternUnion
 
 namespace Bank.Online.WesternUnion
 {
-    // The older names of the region's places and subregions (003's WU city and state selections).
+    // The older names of the region's places and subregions (the app's WU city and state selections).
     public partial class DestinationRegionResponse
     {
         public DestinationPlaceCollection Cities => Places;

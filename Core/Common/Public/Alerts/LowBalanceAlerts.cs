@@ -1,4 +1,4 @@
-// Gap: the low-balance alert contract the app's AlertClient and the bank server share (issue 21).
+// The low-balance alert contract the app's AlertClient and the bank server share.
 using System.Collections.Generic;
 using Core.Contacts.vNext;
 using Enterprise.Serialization;

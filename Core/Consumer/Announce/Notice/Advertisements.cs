@@ -1,4 +1,4 @@
-// Stand-in: the wire of the tile ads and announcements (issue 22) the 005 notice contracts lack: the ads with their inline images.
+// Stand-in: the wire of the tile ads and announcements the Core notice contracts lack: the ads with their inline images.
 using System.Collections.Generic;
 using Enterprise.Serialization;
 using Enterprise.ServiceModel;

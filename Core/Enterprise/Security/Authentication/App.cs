@@ -1,4 +1,4 @@
-// Gap: the members and small contracts the app's sign-in code calls, as thin members over the existing contract fields.
+// The members and small contracts the app's sign-in code calls, as thin members over the existing contract fields.
 using System;
 using System.Collections.Generic;
 using System.Net;

@@ -1,4 +1,4 @@
-// Gap: what the app's forgot-password code reads on an authentication answer.
+// What the app's forgot-password code reads on an authentication answer.
 namespace Enterprise.Security.Authentication
 {
     public partial class AuthenticationResponse

@@ -1,4 +1,4 @@
-// Stand-in: the rewards wire pieces (issue 22) the 005 contracts lack: the account's standing and the rewards service's answers.
+// Stand-in: the rewards wire pieces the Core contracts lack: the account's standing and the rewards service's answers.
 using System.Collections.Generic;
 using Enterprise.Serialization;
 using Enterprise.ServiceModel;
