@@ -15,34 +15,34 @@ namespace Bank.Online.Accounts
 
 		public static HostingInstitution Unknown { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-		private string blr;
+		private string _name;
 		[DataMember]
 		[DataAttribute("name", DataSetType.Read)]
 		public string Name
 		{
-			get { return blr; }
+			get { return _name; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { blr = value; }
+			set { _name = value; }
 		}
 
-		private string bls;
+		private string _shortName;
 		[DataMember]
 		[DataAttribute("short_name", DataSetType.Read)]
 		public string ShortName
 		{
-			get { return bls; }
+			get { return _shortName; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bls = value; }
+			set { _shortName = value; }
 		}
 
-		private string blt;
+		private string _routingNumber;
 		[DataMember]
 		[DataAttribute("routing", DataSetType.Read)]
 		public string RoutingNumber
 		{
-			get { return blt; }
+			get { return _routingNumber; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { blt = value; }
+			set { _routingNumber = value; }
 		}
 	}
 }

@@ -13,54 +13,54 @@ namespace Bank.Online.Accounts
 		{
 		}
 
-		private string blu;
+		private string _resource;
 		[DataMember]
 		[DataAttribute("resource", DataSetType.Read)]
 		public string Resource
 		{
-			get { return blu; }
+			get { return _resource; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { blu = value; }
+			protected internal set { _resource = value; }
 		}
 
-		private string blv;
+		private string _name;
 		[DataMember]
 		[DataAttribute("name", DataSetType.Read)]
 		public string Name
 		{
-			get { return blv; }
+			get { return _name; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { blv = value; }
+			protected internal set { _name = value; }
 		}
 
-		private string blw;
+		private string _displayStyle;
 		[DataMember]
 		[DataAttribute("style", DataSetType.Read)]
 		public string DisplayStyle
 		{
-			get { return blw; }
+			get { return _displayStyle; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { blw = value; }
+			protected internal set { _displayStyle = value; }
 		}
 
-		private int blx;
+		private int _ordinal;
 		[DataMember]
 		[DataAttribute("ordinal", DataSetType.Read)]
 		public int Ordinal 
 		{
-			get { return blx; }
+			get { return _ordinal; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { blx = value; }
+			protected internal set { _ordinal = value; }
 		}
 
-		private BankAccountCollection bly;
+		private BankAccountCollection _accounts;
 		[DataMember]
 		[DataProperty("accounts", DataSetType.Read, DataSetType.ReadStream)]
 		public BankAccountCollection Accounts
 		{
-			get { return bly; }
+			get { return _accounts; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bly = value; }
+			protected internal set { _accounts = value; }
 		}
 	}
 }

@@ -13,44 +13,44 @@ namespace Bank.Online.Accounts
 		{
 		}
 
-		private string blz;
+		private string _resource;
 		[DataMember]
 		[DataAttribute("resource", DataSetType.Read)]
 		public string Resource
 		{
-			get { return blz; }
+			get { return _resource; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			internal set { blz = value; }
+			internal set { _resource = value; }
 		}
 
-		private Enterprise.Enum<ProductFamily> bma;
+		private Enterprise.Enum<ProductFamily> _family;
 		[DataMember]
 		[DataAttribute("family", DataSetType.Read)]
 		public Enterprise.Enum<ProductFamily> Family
 		{
-			get { return bma; }
+			get { return _family; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			internal set { bma = value; }
+			internal set { _family = value; }
 		}
 
-		private string bmb;
+		private string _name;
 		[DataMember]
 		[DataAttribute("name", DataSetType.Read)]
 		public string Name
 		{
-			get { return bmb; }
+			get { return _name; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmb = value; }
+			set { _name = value; }
 		}
 
-		private string bmc;
+		private string _classCode;
 		[DataMember]
 		[DataAttribute("class_code", DataSetType.Read)]
 		public string ClassCode 
 		{
-			get { return bmc; }
+			get { return _classCode; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			internal set { bmc = value; }
+			internal set { _classCode = value; }
 		}
 	}
 }

@@ -17,114 +17,114 @@ namespace Bank.Online.Accounts
 		{
 		}
 
-		private string bmd;
+		private string _id;
 		[DataMember]
 		[DataAttribute("id", DataSetType.Read)]
 		public string Id
 		{
-			get { return bmd; }
+			get { return _id; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bmd = value; }
+			protected internal set { _id = value; }
 		}
 		
-		private DateTime bme;
+		private DateTime _occurred;
 		[DataMember]
 		[DataAttribute("date", DataSetType.Read, Format = "date")]
 		public DateTime Occurred 
 		{
-			get { return bme; }
+			get { return _occurred; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bme = value; }
+			protected internal set { _occurred = value; }
 		}
 
-		private DateTime? bmf;
+		private DateTime? _effective;
 		[DataMember]
 		[DataAttribute("effective", DataSetType.Read, Format = "date")]
 		public DateTime? Effective
 		{
-			get { return bmf; }
+			get { return _effective; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bmf = value; }
+			protected internal set { _effective = value; }
 		}
 
-		private TransactionLedgerType bmg;
+		private TransactionLedgerType _ledgerType;
 		[DataMember]
 		[DataAttribute("ledger_type", DataSetType.Read)]
 		public TransactionLedgerType LedgerType
 		{
-			get { return bmg; }
+			get { return _ledgerType; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bmg = value; }
+			protected internal set { _ledgerType = value; }
 		}
 
-		private decimal bmh;
+		private decimal _amount;
 		[DataMember]
 		[DataAttribute("amount", DataSetType.Read, Format = "0.00")]
 		public decimal Amount
 		{
-			get { return bmh; }
+			get { return _amount; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bmh = value; }
+			protected internal set { _amount = value; }
 		}
 
-		private decimal? bmi;
+		private decimal? _balance;
 		[DataMember]
 		[DataAttribute("balance", DataSetType.Read, Format = "0.00")]
 		public decimal? Balance
 		{
-			get { return bmi; }
+			get { return _balance; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bmi = value; }
+			protected internal set { _balance = value; }
 		}
 
-		private Enum<TransactionStatus> bmj;
+		private Enum<TransactionStatus> _status;
 		[DataMember]
 		[DataAttribute("status", DataSetType.Read)]
 		public Enum<TransactionStatus> Status
 		{
-			get { return bmj; }
+			get { return _status; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bmj = value; }
+			protected internal set { _status = value; }
 		}
 
-		private TransactionType bmk;
+		private TransactionType _type;
 		[DataMember]
 		[DataProperty("type", DataSetType.Read, DataSetType.ReadStream)]
 		public TransactionType Type
 		{
-			get { return bmk; }
+			get { return _type; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bmk = value; }
+			protected internal set { _type = value; }
 		}
 
-		private string bml;
+		private string _description;
 		[DataMember]
 		[DataAttribute("desc", DataSetType.Read)]
 		public string Description 
 		{
-			get { return bml; }
+			get { return _description; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bml = value; }
+			protected internal set { _description = value; }
 		}
 
-		private int? bmm;
+		private int? _serial;
 		[DataMember]
 		[DataAttribute("serial", DataSetType.Read)]
 		public int? Serial
 		{
-			get { return bmm; }
+			get { return _serial; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bmm = value; }
+			protected internal set { _serial = value; }
 		}
 
-		private bool? bmn;
+		private bool? _hasImage;
 		[DataMember]
 		[DataAttribute("image", DataSetType.Read)]
 		public bool? HasImage
 		{
-			get { return bmn; }
+			get { return _hasImage; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bmn = value; }
+			protected internal set { _hasImage = value; }
 		}
 
 		private bool bmo;

@@ -15,104 +15,104 @@ namespace Bank.Online.Accounts
 		{
 		}
 
-		private int? bmp;
+		private int? _max;
 		[DataMember]
 		[DataAttribute("max", DataSetType.Read)]
 		public int? Max 
 		{
-			get { return bmp; }
+			get { return _max; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmp = value; }
+			set { _max = value; }
 		}
 
-		private DateTime? bmq;
+		private DateTime? _from;
 		[DataMember]
 		[DataAttribute("from", DataSetType.Read, Format = "date")]
 		public DateTime? From
 		{
-			get { return bmq; }
+			get { return _from; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmq = value; }
+			set { _from = value; }
 		}
 
-		private DateTime? bmr;
+		private DateTime? _thru;
 		[DataMember]
 		[DataAttribute("thru", DataSetType.Read, Format = "date")]
 		public DateTime? Thru
 		{
-			get { return bmr; }
+			get { return _thru; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmr = value; }
+			set { _thru = value; }
 		}
 
-		private string bms;
+		private string _afterTransaction;
 		[DataMember]
 		[DataAttribute("after", DataSetType.Read)]
 		public string AfterTransaction
 		{
-			get { return bms; }
+			get { return _afterTransaction; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bms = value; }
+			set { _afterTransaction = value; }
 		}
 
-		private string bmt;
+		private string _beforeTransaction;
 		[DataMember]
 		[DataAttribute("before", DataSetType.Read)]
 		public string BeforeTransaction
 		{
-			get { return bmt; }
+			get { return _beforeTransaction; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmt = value; }
+			set { _beforeTransaction = value; }
 		}
 
-		private bool? bmu;
+		private bool? _includePending;
 		[DataMember]
 		[DataAttribute("pending", DataSetType.Read)]
 		public bool? IncludePending
 		{
-			get { return bmu; }
+			get { return _includePending; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmu = value; }
+			set { _includePending = value; }
 		}
 
-		private bool? bmv;
+		private bool? _includePosted;
 		[DataMember]
 		[DataAttribute("posted", DataSetType.Read)]
 		public bool? IncludePosted
 		{
-			get { return bmv; }
+			get { return _includePosted; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmv = value; }
+			set { _includePosted = value; }
 		}
 
-		private string bmw;
+		private string _query;
 		[DataMember]
 		[DataAttribute("query", DataSetType.Read)]
 		public string Query
 		{
-			get { return bmw; }
+			get { return _query; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmw = value; }
+			set { _query = value; }
 		}
 
-		private string bmx;
+		private string _sort;
 		[DataMember]
 		[DataAttribute("sort", DataSetType.Read)]
 		public string Sort
 		{
-			get { return bmx; }
+			get { return _sort; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmx = value; }
+			set { _sort = value; }
 		}
 
-		private Enterprise.Enum<Enterprise.SortDirection> bmy;
+		private Enterprise.Enum<Enterprise.SortDirection> _direction;
 		[DataMember]
 		[DataAttribute("direction", DataSetType.Read)]
 		public Enterprise.Enum<Enterprise.SortDirection> Direction
 		{
-			get { return bmy; }
+			get { return _direction; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmy = value; }
+			set { _direction = value; }
 		}
 
 

@@ -14,44 +14,44 @@ namespace Bank.Online.Accounts
 		{
 		}
 
-		private TransactionSearchCriteria bmz;
+		private TransactionSearchCriteria _criteria;
 		[DataMember]
 		[DataProperty("criteria", DataSetType.Read, DataSetType.ReadStream)]
 		public TransactionSearchCriteria Criteria
 		{
-			get { return bmz; }
+			get { return _criteria; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bmz = value; }
+			set { _criteria = value; }
 		}
 
-		private BankAccountReference bna;
+		private BankAccountReference _account;
 		[DataMember]
 		[DataProperty("account", DataSetType.Read, DataSetType.ReadStream)]
 		public BankAccountReference Account
 		{
-			get { return bna; }
+			get { return _account; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bna = value; }
+			set { _account = value; }
 		}
 
-		private bool? bnb;
+		private bool? _isEnd;
 		[DataMember]
 		[DataProperty("is_end", DataSetType.Read, DataSetType.ReadStream)]
 		public bool? IsEnd
 		{
-			get { return bnb; }
+			get { return _isEnd; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bnb = value; }
+			set { _isEnd = value; }
 		}
 
-		private TransactionCollection bnc;
+		private TransactionCollection _transactions;
 		[DataMember]
 		[DataProperty("transactions", DataSetType.Read, DataSetType.ReadStream)]
 		public TransactionCollection Transactions
 		{
-			get { return bnc; }
+			get { return _transactions; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bnc = value; }
+			set { _transactions = value; }
 		}
 	}
 }

@@ -15,34 +15,34 @@ namespace Bank.Online.Accounts
 		{
 		}
 
-		private string bnd;
+		private string _uri;
 		[DataMember]
 		[DataAttribute("uri", DataSetType.Read)]
 		public string Uri
 		{
-			get { return bnd; }
+			get { return _uri; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bnd = value; }
+			set { _uri = value; }
 		}
 
-		private string bne;
+		private string _ofxCategory;
 		[DataMember]
 		[DataAttribute("ofx", DataSetType.Read)]
 		public string OfxCategory
 		{
-			get { return bne; }
+			get { return _ofxCategory; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bne = value; }
+			set { _ofxCategory = value; }
 		}
 
-		private string bnf;
+		private string _description;
 		[DataMember]
 		[DataAttribute("description", DataSetType.Read)]
 		public string Description
 		{
-			get { return bnf; }
+			get { return _description; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			set { bnf = value; }
+			set { _description = value; }
 		}
 	}
 }

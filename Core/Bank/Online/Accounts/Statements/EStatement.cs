@@ -15,24 +15,24 @@ namespace Bank.Online.Accounts.Statements
 		{
 		}
 
-		private string bng;
+		private string _id;
 		[DataMember]
 		[DataAttribute("id", DataSetType.Read)]
 		public string Id
 		{
-			get { return bng; }
+			get { return _id; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bng = value; }
+			protected internal set { _id = value; }
 		}
 
-		private DateTime bnh;
+		private DateTime _date;
 		[DataMember]
 		[DataAttribute("date", DataSetType.Read, Format = "date")]
 		public DateTime Date
 		{
-			get { return bnh; }
+			get { return _date; }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-			protected internal set { bnh = value; }
+			protected internal set { _date = value; }
 		}
 	}
 }

@@ -9,64 +9,64 @@ namespace Online.Consumer.TaxDocs.Form
 	[Enterprise.Serialization.DataRoot]
 	public partial class Form : IForm
 	{
-		string aab;
+		string _firstName;
 		[Enterprise.Serialization.DataProperty("first_name", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string FirstName { get { return this.aab; }set{this.aab=value;}}
+		public string FirstName { get { return this._firstName; }set{this._firstName=value;}}
 
-		string aac;
+		string _middleName;
 		[Enterprise.Serialization.DataProperty("middle_name", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string MiddleName { get { return this.aac; }set{this.aac=value;}}
+		public string MiddleName { get { return this._middleName; }set{this._middleName=value;}}
 
-		string aad;
+		string _lastName;
 		[Enterprise.Serialization.DataProperty("name1_or_lastname", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string LastName { get { return this.aad; }set{this.aad=value;}}
+		public string LastName { get { return this._lastName; }set{this._lastName=value;}}
 
-		string aae;
+		string _address1;
 		[Enterprise.Serialization.DataProperty("recip_addr", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string Address1 { get { return this.aae; }set{this.aae=value;}}
+		public string Address1 { get { return this._address1; }set{this._address1=value;}}
 
-		string aaf;
+		string _address2;
 		[Enterprise.Serialization.DataProperty("recip_add2", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string Address2 { get { return this.aaf; }set{this.aaf=value;}}
+		public string Address2 { get { return this._address2; }set{this._address2=value;}}
 
-		string aag;
+		string _city;
 		[Enterprise.Serialization.DataProperty("recip_city", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string City { get { return this.aag; }set{this.aag=value;}}
+		public string City { get { return this._city; }set{this._city=value;}}
 
-		string aah;
+		string _state;
 		[Enterprise.Serialization.DataProperty("recip_state", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string State { get { return this.aah; }set{this.aah=value;}}
+		public string State { get { return this._state; }set{this._state=value;}}
 
-		string aai;
+		string _zip;
 		[Enterprise.Serialization.DataProperty("recip_zip", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string Zip { get { return this.aai; }set{this.aai=value;}}
+		public string Zip { get { return this._zip; }set{this._zip=value;}}
 
-		string aaj;
+		string _country;
 		[Enterprise.Serialization.DataProperty("country", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string Country { get { return this.aaj; }set{this.aaj=value;}}
+		public string Country { get { return this._country; }set{this._country=value;}}
 
-		string aak;
+		string _formId;
 		[Enterprise.Serialization.DataProperty("form_id", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string FormId { get { return this.aak; }set{this.aak=value;}}
+		public string FormId { get { return this._formId; }set{this._formId=value;}}
 
-		string aal;
+		string _formType;
 		[Enterprise.Serialization.DataProperty("form_type", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string FormType { get { return this.aal; }set{this.aal=value;}}
+		public string FormType { get { return this._formType; }set{this._formType=value;}}
 
-		string aam;
+		string _taxYear;
 		[Enterprise.Serialization.DataProperty("tax_year", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string TaxYear { get { return this.aam; }set{this.aam=value;}}
+		public string TaxYear { get { return this._taxYear; }set{this._taxYear=value;}}
 
-		string aan;
+		string _oneSourceCustomerID;
 		[Enterprise.Serialization.DataProperty("onesource_customer_id", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string OneSourceCustomerID { get { return this.aan; }set{this.aan=value;}}
+		public string OneSourceCustomerID { get { return this._oneSourceCustomerID; }set{this._oneSourceCustomerID=value;}}
 
-		string aao;
+		string _subSystem;
 		[Enterprise.Serialization.DataProperty("sub_system", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string SubSystem { get { return this.aao; }set{this.aao=value;}}
+		public string SubSystem { get { return this._subSystem; }set{this._subSystem=value;}}
 
-		string aap;
+		string _accountNumber;
 		[Enterprise.Serialization.DataProperty("account_number", Enterprise.Serialization.DataSetType.Full, Enterprise.Serialization.DataSetType.List)]
-		public string AccountNumber { get { return this.aap; }set{this.aap=value;}}
+		public string AccountNumber { get { return this._accountNumber; }set{this._accountNumber=value;}}
 	}
 }
