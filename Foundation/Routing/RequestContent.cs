@@ -5,15 +5,15 @@ namespace Foundation.Routing
 
     public partial class RequestContent : RequestProperties, IRequestContent
     {
-        private bool _continue;
+        private bool _hasLoaded;
         private IRequestContentSourceCollection _sources;
 
         public RequestContent(IRequestContentSourceCollection sources) => Sources = sources;
 
         public bool HasLoaded
         {
-            get => _continue;
-            private set => _continue = value;
+            get => _hasLoaded;
+            private set => _hasLoaded = value;
         }
 
         public IRequestContentSourceCollection Sources

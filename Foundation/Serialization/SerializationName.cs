@@ -623,14 +623,14 @@ namespace Foundation.Serialization
 
             ImportBaseTypeMembers(rType, indexed, mapType);
 
-            var mPropers = (from p in Foundation.Reflection.ReflectionExtensions.GetPropertiesCallPath(rType.GetTypeInfo())
+            var declaredProperties = (from p in Foundation.Reflection.ReflectionExtensions.GetPropertiesCallPath(rType.GetTypeInfo())
                             where rType == p.DeclaringType
                             select p);
             var mMethods = (from m in Foundation.Reflection.ReflectionExtensions.GetMethodsCallPath(rType.GetTypeInfo())
                             where m.IsSpecialName && rType == m.DeclaringType
                             select m);
 
-            foreach (var prop in mPropers)
+            foreach (var prop in declaredProperties)
             {
                 ReviewTypeMember(prop, indexed, mapType);
             }
@@ -654,7 +654,7 @@ namespace Foundation.Serialization
         void ReviewTypeMember(System.Reflection.MemberInfo member, HashSet<string> indexed, Func<Type, ITypeMap> mapType)
         {
             var rType = member.DeclaringType;
-            var cAtts = who();
+            var cAtts = dataAttributes();
 
             foreach (var att in cAtts)
             {
@@ -668,12 +668,12 @@ namespace Foundation.Serialization
                         this._properties.Add(pMap);
                     }
                 }
-                else if (att is IDataDependencyAttribute dept)
+                else if (att is IDataDependencyAttribute dependencyAttribute)
                 {
-                    AppendDependencyMap(this._dependencies, member, dept);
+                    AppendDependencyMap(this._dependencies, member, dependencyAttribute);
                 }
             }
-            IEnumerable<Attribute> who()
+            IEnumerable<Attribute> dataAttributes()
             {
 
                 if (member.DeclaringType == typeof(object))

@@ -9,7 +9,7 @@ namespace Foundation.Serialization.Documentation
     {
         private String _name;
         private IMessageDefinitionReference _definition;
-        private Boolean _docs;
+        private Boolean _patchable;
         private String _title;
         private String _description;
         private Object _value;
@@ -22,7 +22,7 @@ namespace Foundation.Serialization.Documentation
         public IMessageDefinitionReference Definition { get => _definition; [MethodImpl(MethodImplOptions.NoInlining)] set { _definition = value; } }
         
         [DataProperty("patchable")]
-        public Boolean Patchable { get => _docs; [MethodImpl(MethodImplOptions.NoInlining)] set { _docs = value; } }
+        public Boolean Patchable { get => _patchable; [MethodImpl(MethodImplOptions.NoInlining)] set { _patchable = value; } }
         
         [DataProperty("title")]
         public String Title { get => _title; [MethodImpl(MethodImplOptions.NoInlining)] set { _title = value; } }

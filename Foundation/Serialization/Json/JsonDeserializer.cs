@@ -76,7 +76,7 @@ namespace Foundation.Serialization.Json
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void PopulateCollection(Action<object> addWith, ITypeMap entryMap, IJsonInput input, int depth, JsonDeserializationOptions options)
         {
-            var dater = entryMap?.DefaultConstructor;
+            var createEntry = entryMap?.DefaultConstructor;
 
             if (input.EOF)
                 return;
@@ -124,20 +124,20 @@ namespace Foundation.Serialization.Json
             {
                 if (entryMap.DefaultConstructor == null && entryMap.Attribute.IsISerialized)
                 {
-                    dater = entryMap.TypeManagement.CreateObjectHandler();
+                    createEntry = entryMap.TypeManagement.CreateObjectHandler();
                 }
                 while (input.EOF == false)
                 {
                     if (options.ParseOptions.MaximumSize > 0 && input.Size > options.ParseOptions.MaximumSize)
                         throw new SerializationException("The maximum size of data object has been reached: " + options.ParseOptions.MaximumSize);
 
-                    if (dater == null)
+                    if (createEntry == null)
                         throw new SerializationException("The data map has not been setup correctly. No default constructor available.");
 
                     if (options.ParseOptions.MaximumDepth < depth + 1)
                         throw new SerializationException("The maximum depth of data object has been reached: " + options.ParseOptions.MaximumDepth);
 
-                    var obj = dater();
+                    var obj = createEntry();
 
                     JsonParser.ParseObject(input, obj, depth + 1, options);
 
@@ -193,12 +193,12 @@ namespace Foundation.Serialization.Json
                 }
             }
 
-            var dep = overflow;
+            var overflowHandler = overflow;
 
-            if (dep == null)
+            if (overflowHandler == null)
                 if (destination is Anomaly a)
                 {
-                    dep = a.Add;
+                    overflowHandler = a.Add;
                 }
 
             var indexed = pairValues(input, options);
@@ -206,18 +206,18 @@ namespace Foundation.Serialization.Json
             {
                 var v = indexed.Current;
 
-                PopulateMapEntry(map, v, destination, depth, options, dep, valueType);
+                PopulateMapEntry(map, v, destination, depth, options, overflowHandler, valueType);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ParseKeyValue(ITypeMap map, object destination, Action<string, object> overflow, ITypeMap valueType, IJsonInput input, int depth, JsonDeserializationOptions options, JsonParseOptions parseOptions)
         {
-            var de = overflow;
-            if (de == null && destination is Anomaly a)
-                de = a.Add;
+            var overflowHandler = overflow;
+            if (overflowHandler == null && destination is Anomaly a)
+                overflowHandler = a.Add;
             var v = JsonParser.ParseKeyValue(input, parseOptions);
 
-            PopulateMapEntry(map, v, destination, depth, options, de, valueType);
+            PopulateMapEntry(map, v, destination, depth, options, overflowHandler, valueType);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void PopulateMapEntry(ITypeMap map, KeyValuePair<string, object> entry, object destination, int depth, JsonDeserializationOptions options, Action<string, object> overflow, ITypeMap valueType)
