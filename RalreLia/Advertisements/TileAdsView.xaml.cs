@@ -42,21 +42,21 @@ namespace RalreLia.Advertisements
         {
             if (this.Parent is StackLayout parent)
             {
-                var zzz = parent.Children.FirstOrDefault(x => x is RalreLia.Advertisements.TileAdsView v && (v.BackingImage.CommandParameter as string) != ((ImageButton)sender).CommandParameter.ToString() && x.BindingContext is AccountsAllViewModel avm && avm.ShowAdvertisements);
+                var nextTile = parent.Children.FirstOrDefault(x => x is RalreLia.Advertisements.TileAdsView v && (v.BackingImage.CommandParameter as string) != ((ImageButton)sender).CommandParameter.ToString() && x.BindingContext is AccountsAllViewModel avm && avm.ShowAdvertisements);
                 parent.Children.Remove(this);
                 this.BindingContext = null;
                 if (parent.HasOneOrMoreChildren())
-                    PublicMethods.SyncCarouselIndex(parent, zzz);
+                    PublicMethods.SyncCarouselIndex(parent, nextTile);
                 else
                     AppUpdater.SetAdCarouselVisibility(false);
             }
             else if (this.Parent.Parent is StackLayout gparent)
             {
-                var zzz = gparent.Children.FirstOrDefault(x => x is RalreLia.Advertisements.TileAdsView v && (v.BackingImage.CommandParameter as string) != ((ImageButton)sender).CommandParameter.ToString() && x.BindingContext is AccountsAllViewModel avm && avm.ShowAdvertisements);
+                var nextTile = gparent.Children.FirstOrDefault(x => x is RalreLia.Advertisements.TileAdsView v && (v.BackingImage.CommandParameter as string) != ((ImageButton)sender).CommandParameter.ToString() && x.BindingContext is AccountsAllViewModel avm && avm.ShowAdvertisements);
                 gparent.Children.Remove(this);
                 this.BindingContext = null;
                 if (gparent.HasOneOrMoreChildren())
-                    PublicMethods.SyncCarouselIndex(gparent, zzz);
+                    PublicMethods.SyncCarouselIndex(gparent, nextTile);
                 else
                     AppUpdater.SetAdCarouselVisibility(false);
             }

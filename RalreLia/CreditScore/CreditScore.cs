@@ -131,9 +131,9 @@ namespace RalreLia.CreditScore.Services
             CreditScoreUpdateDate = last?.Date ?? DateTime.Today;
             PositiveFactors = last?.PositiveFactors ?? new List<ScoreFactor>();
             NegativeFactors = last?.NegativeFactors ?? new List<ScoreFactor>();
-            string F(List<ScoreFactor> l, int i) => i < l.Count ? l[i].ShortDescription : null;
-            (PosFactor1, PosFactor2, PosFactor3, PosFactor4) = (F(PositiveFactors, 0), F(PositiveFactors, 1), F(PositiveFactors, 2), F(PositiveFactors, 3));
-            (NegFactor1, NegFactor2, NegFactor3, NegFactor4) = (F(NegativeFactors, 0), F(NegativeFactors, 1), F(NegativeFactors, 2), F(NegativeFactors, 3));
+            string ShortDescriptionAt(List<ScoreFactor> factors, int index) => index < factors.Count ? factors[index].ShortDescription : null;
+            (PosFactor1, PosFactor2, PosFactor3, PosFactor4) = (ShortDescriptionAt(PositiveFactors, 0), ShortDescriptionAt(PositiveFactors, 1), ShortDescriptionAt(PositiveFactors, 2), ShortDescriptionAt(PositiveFactors, 3));
+            (NegFactor1, NegFactor2, NegFactor3, NegFactor4) = (ShortDescriptionAt(NegativeFactors, 0), ShortDescriptionAt(NegativeFactors, 1), ShortDescriptionAt(NegativeFactors, 2), ShortDescriptionAt(NegativeFactors, 3));
         }
 
         internal void Clear() => Load(new CreditScoreResponse());

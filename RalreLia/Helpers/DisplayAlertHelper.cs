@@ -13,14 +13,14 @@ namespace RalreLia.Helpers
         {
             var source = new TaskCompletionSource<bool>();
 
-            SytadorDialog wfd = new SytadorDialog();
+            SytadorDialog dialog = new SytadorDialog();
 
-            wfd.ValueResponse += (o, ex) =>
+            dialog.ValueResponse += (o, ex) =>
             {
                 source.SetResult((bool)ex.Data);
             };
 
-            await wfd.Show(title, message, MessageBoxButtons.OkCancel);
+            await dialog.Show(title, message, MessageBoxButtons.OkCancel);
 
             return await source.Task;
         }
@@ -30,26 +30,26 @@ namespace RalreLia.Helpers
             Main currentMain = Application.Current.MainPage as Main;
             var source = new TaskCompletionSource<bool>();
 
-            SytadorDialog wfd = new SytadorDialog();
+            SytadorDialog dialog = new SytadorDialog();
 
             if (bRequestPermission == true)
             {
-                wfd.ValueResponse += (o, ex) =>
+                dialog.ValueResponse += (o, ex) =>
                 {
                     source.SetResult((bool)ex.Data);
                 };
 
-                await wfd.ShowWithCustomButtons(title, message, accept, cancel);
+                await dialog.ShowWithCustomButtons(title, message, accept, cancel);
             }
             else
             {
-                wfd.ValueResponse += (o, ex) =>
+                dialog.ValueResponse += (o, ex) =>
                 {
                     if ((bool)ex.Data)
                         AppInfo.ShowSettingsUI();
                     source.SetResult((bool)ex.Data);
                 };
-                await wfd.ShowWithCustomButtons(Strings.PermissionSetting, Strings.PermissionSettingMessage, Strings.Settings, Strings.Cancel);
+                await dialog.ShowWithCustomButtons(Strings.PermissionSetting, Strings.PermissionSettingMessage, Strings.Settings, Strings.Cancel);
             }
             return await source.Task;
         }

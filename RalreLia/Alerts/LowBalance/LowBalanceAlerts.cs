@@ -188,8 +188,8 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         public ObservableCollection<LBAEmailAddress> SelectedEmailAddresses { get; } = new ObservableCollection<LBAEmailAddress>();
         public string AccountName { get => accountName; set => SetProperty(ref accountName, value); }
         public string ErrorText { get => errorText; set => SetProperty(ref errorText, value); }
-        public decimal MinimumBalance { get => minimumBalance; set { SetProperty(ref minimumBalance, value); Check(); } }
-        public bool HasAcceptedTerms { get => hasAcceptedTerms; set { SetProperty(ref hasAcceptedTerms, value); RaisePropertyChanged(nameof(TermsText)); Check(); } }
+        public decimal MinimumBalance { get => minimumBalance; set { SetProperty(ref minimumBalance, value); UpdateCanProceed(); } }
+        public bool HasAcceptedTerms { get => hasAcceptedTerms; set { SetProperty(ref hasAcceptedTerms, value); RaisePropertyChanged(nameof(TermsText)); UpdateCanProceed(); } }
         public bool PushNotification { get => push; set { SetProperty(ref push, value); RaisePropertyChanged(nameof(PushText)); } }
         public bool CanProceed { get => canProceed; set => SetProperty(ref canProceed, value); }
         public string PushText => push ? "Push notification: on" : "Push notification: off";
@@ -209,11 +209,11 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
         public LBAEmailAddress TappedEmail
         {
             get => null;
-            set { if (value == null) return; value.AddressIsSelected = !value.AddressIsSelected; Check(); RaisePropertyChanged(); }
+            set { if (value == null) return; value.AddressIsSelected = !value.AddressIsSelected; UpdateCanProceed(); RaisePropertyChanged(); }
         }
 
         // The page's rule: a verified e-mail chosen, an amount above zero and the terms accepted.
-        void Check() => CanProceed = SelectedEmailAddresses.Any(x => x.AddressIsSelected) && MinimumBalance > 0 && HasAcceptedTerms;
+        void UpdateCanProceed() => CanProceed = SelectedEmailAddresses.Any(x => x.AddressIsSelected) && MinimumBalance > 0 && HasAcceptedTerms;
 
         public override void OnNavigatedTo(INavigationParameters parameters)
         {
@@ -233,7 +233,7 @@ namespace RalreLia.Alerts.LowBalance.ViewModels
 
         async Task Save()
         {
-            Check();
+            UpdateCanProceed();
             if (!canProceed)
             {
                 ErrorText = MinimumBalance <= 0 ? "Enter an amount above $0." : !HasAcceptedTerms ? "Accept the terms to set the alert." : "Choose a verified e-mail address.";

@@ -18,7 +18,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         readonly AsyncCommand _SubmitPasswordCommand;
         readonly AsyncCommand _CancelCommand;
         readonly AsyncCommand _TextChangedEventCommand;
-        string _tempPassword;
+        string _savedUserName;
         string _NotValidMessageError;
         string _ConfirmPasswordNotValidMessageError;
         string _enteredNewPassword;
@@ -34,8 +34,8 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         public AsyncCommand TextChangedEventCommand => _TextChangedEventCommand;
         public string SavedUserName
         {
-            get { return _tempPassword; }
-            set { SetProperty(ref _tempPassword, value); }
+            get { return _savedUserName; }
+            set { SetProperty(ref _savedUserName, value); }
         }
         public string NotValidMessageError
         {

@@ -22,7 +22,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         readonly AsyncCommand _RequestTempPasswordCommand;
         readonly AsyncCommand _AlreadyHaveTempPasswordCommand;
 
-        string _tempPassword;
+        string _savedUserName;
 
         bool _IsRequestTempPassordStackVisible;
         bool _IsTempPassordStackVisible;
@@ -56,8 +56,8 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         public AsyncCommand AlreadyHaveTempPasswordCommand => _AlreadyHaveTempPasswordCommand;
         public string SavedUserName
         {
-            get { return _tempPassword; }
-            set { SetProperty(ref _tempPassword, value); }
+            get { return _savedUserName; }
+            set { SetProperty(ref _savedUserName, value); }
         }
         public bool IsUsernameInValid
         {
@@ -237,7 +237,7 @@ namespace RalreLia.Authentication.ForgotPasswordPrism
         [MethodImpl(MethodImplOptions.NoInlining)]
         async Task<bool> OnRequestTempPasswordCommand()
         {
-            this.client.RequestTemporaryPassword(_tempPassword);
+            this.client.RequestTemporaryPassword(_savedUserName);
             return true;
         }
 

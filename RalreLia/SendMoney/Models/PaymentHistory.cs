@@ -11,11 +11,11 @@ namespace RalreLia.SendMoney.Models
 			set { _contactName = value; }
 		}
 
-		private string _detail;
+		private string _deliverOn;
 		public string DeliverOn
 		{
-			get { return _detail; }
-			set { _detail = value; }
+			get { return _deliverOn; }
+			set { _deliverOn = value; }
 		}
 
 		private string _status;
