@@ -74,11 +74,6 @@ namespace Syncfusion.XForms.TabView
     }
 }
 
-namespace Syncfusion.SfTabView.XForms
-{
-    public enum TabViewStandIn { }
-}
-
 namespace Syncfusion.XForms.ComboBox
 {
     public class SelectionChangedEventArgs : EventArgs

@@ -29,11 +29,6 @@ namespace Syncfusion.DataSource.Extensions
     }
 }
 
-namespace Syncfusion.SfListView.XForms
-{
-    public enum ListViewStandIn { }
-}
-
 namespace Syncfusion.ListView.XForms
 {
     using Syncfusion.DataSource.Extensions;

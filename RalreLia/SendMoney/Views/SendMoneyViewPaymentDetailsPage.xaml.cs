@@ -3,7 +3,7 @@ using RalreLia.SendMoney.ViewModels;
 using RalreLia.SendMoney.Views;
 using RalreLia.SharedUIComponents.Controls;
 using RalreLia.SelectionRows;
-using Syncfusion.SfTabView.XForms;
+using Syncfusion.XForms.TabView;
 namespace RalreLia.SendMoney.Views
 {
     public partial class SendMoneyViewPaymentDetailsPage : ContentPage

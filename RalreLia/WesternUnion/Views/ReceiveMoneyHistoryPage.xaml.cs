@@ -4,7 +4,7 @@ using Xamarin.Forms;
 using RalreLia.Services;
 using RalreLia.Managers;
 using Newtonsoft.Json;
-using Syncfusion.SfListView.XForms;
+using Syncfusion.ListView.XForms;
 
 namespace RalreLia.WesternUnion.Views
 {

@@ -2,7 +2,7 @@
 using Core.Contacts.vNext;
 using Core.Notification;
 using Prism.Navigation;
-using Syncfusion.SfListView.XForms;
+using Syncfusion.ListView.XForms;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
