@@ -105,8 +105,7 @@ namespace Syncfusion.XForms.Accordion
                 {
                     if (!accordion.Children.Contains(item)) accordion.Children.Add(item);
                     if (item.Content != null) item.Content.IsVisible = item.IsExpanded;
-                    var it = item;
-                    RendererHelpers.HookHeader(item.Header, () => Toggle(it));
+                    RendererHelpers.HookHeader(item.Header, () => Toggle(item));
                 }
             }
             finally { syncing = false; }

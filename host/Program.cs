@@ -74,7 +74,7 @@ namespace Host
 
         static string Run(Application app, string line)
         {
-            var page = (Page)Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() ?? app.VisiblePage;   // an open pop-up is what the user sees
+            var page = Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() ?? app.VisiblePage;   // an open pop-up is what the user sees
             var parts = line.Split(' ', 2);
             string arg = parts.Length > 1 ? parts[1].Trim() : "";
             switch (parts[0])
@@ -152,7 +152,7 @@ namespace Host
 
         static void Print(Application app)
         {
-            var page = (Page)Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() ?? app.VisiblePage;   // an open pop-up is what the user sees
+            var page = Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() ?? app.VisiblePage;   // an open pop-up is what the user sees
             Console.WriteLine("==== " + (page?.Title ?? page?.GetType().Name) + " ====");
             if (page == null) return;
             foreach (var t in page.ToolbarItems) Console.WriteLine("  [" + t.Text + "]");

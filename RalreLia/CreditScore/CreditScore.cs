@@ -557,8 +557,7 @@ namespace RalreLia.CreditScore.Views
         public void OnNavigatedFrom(INavigationParameters parameters) { }
         public void OnNavigatedTo(INavigationParameters parameters)
         {
-            string error = parameters.GetValue<string>("error");
-            ExceptionView.ErrorCode = error;
+            ExceptionView.ErrorCode = parameters.GetValue<string>("error");
             if (BindingContext is ScoreTrackerExceptionViewModel vm) vm.ErrorMessage = CreditScoreResources.CreditScoreExceptionInlineErrorMessageText;
         }
     }

@@ -63,21 +63,21 @@ namespace BankServer
             var family = a.Type switch { "Checking" => ProductFamily.ddaChecking, "Savings" => ProductFamily.ddaSavings, "Loan" => ProductFamily.PersonalLoan, "LineOfCredit" => ProductFamily.PersonalLineofCredit, _ => ProductFamily.Basic };
             var features = new AccountFeatureCollection();
             if (a.Type == "Loan" || a.Type == "LineOfCredit")
-                features.Add(Init(new LineOfCredit(), ("Rate", (decimal?)a.Rate), ("CreditLimit", a.Limit),
+                features.Add(Init(new LineOfCredit(), ("Rate", a.Rate), ("CreditLimit", a.Limit),
                     ("NextPayment", Init(new PaymentOccurrence(), ("Date", a.DueDate), ("Amount", a.PaymentDue)))));
             return Init(new BankAccount(), ("Reference", a.Id), ("Account", a.Number), ("Nickname", a.Name), ("Mask", a.Number.Substring(a.Number.Length - 4)),
                 ("FullNumber", a.Number), ("RoutingNumber", "071000013"), ("SortOrder", a.Id),
                 ("Product", Init(new ProductType(), ("Name", a.Type), ("Family", new Enum<ProductFamily>(family)))),
                 ("Category", Init(new ProductCategory(), ("Resource", category), ("Name", category), ("Ordinal", Array.IndexOf(Categories, category)))),
-                ("Balance", Init(new AccountBalance(), ("AsOf", DateTime.Today), ("Current", (decimal?)a.Balance), ("Posted", (decimal?)(a.Balance - a.Transactions.Where(t => t.Pending).Sum(t => t.Amount))),
-                    ("Pending", (decimal?)a.Transactions.Where(t => t.Pending).Sum(t => t.Amount)), ("Limit", a.Limit == 0 ? null : (decimal?)a.Limit))),
+                ("Balance", Init(new AccountBalance(), ("AsOf", DateTime.Today), ("Current", a.Balance), ("Posted", (a.Balance - a.Transactions.Where(t => t.Pending).Sum(t => t.Amount))),
+                    ("Pending", a.Transactions.Where(t => t.Pending).Sum(t => t.Amount)), ("Limit", a.Limit == 0 ? null : (decimal?)a.Limit))),
                 ("Features", features));
         }
 
         static Contract.Transaction ToContract(Transaction t)
             => Init(new Contract.Transaction(), ("Id", t.Id.ToString()), ("Occurred", t.Date), ("Amount", t.Amount), ("Description", t.Description),
                 ("LedgerType", t.Amount < 0 ? TransactionLedgerType.DR : TransactionLedgerType.CR),
-                ("Status", new Enum<TransactionStatus>(t.Pending ? TransactionStatus.Pending : TransactionStatus.Posted)), ("HasImage", (bool?)t.Pending));
+                ("Status", new Enum<TransactionStatus>(t.Pending ? TransactionStatus.Pending : TransactionStatus.Posted)), ("HasImage", t.Pending));
 
         // The contracts' members in (name, value) pairs (see Server.Set).
         internal static T Init<T>(T target, params (string Name, object Value)[] values)

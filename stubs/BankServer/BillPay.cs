@@ -56,7 +56,7 @@ namespace BankServer
 
         static BankAccountReferenceCollection Funding(Customer c) => new BankAccountReferenceCollection(c.Accounts.Where(a => Sources.Contains(a.Type)).Select(a =>
             Server.Set(new BankAccountReference(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4), "SortOrder", a.Id,
-                "Balance", Server.Set(new AccountBalance(), "Current", (decimal?)a.Balance, "Limit", (decimal?)a.Available))));
+                "Balance", Server.Set(new AccountBalance(), "Current", a.Balance, "Limit", a.Available))));
 
         static IResult Payees(Customer c, System.Collections.Generic.IEnumerable<Payee> payees)
             => Server.Write(Server.Set(new PayeeSearchResponse { Success = true }, "Payees", new PayeeCollection(payees.Select(ToContract))));
@@ -75,7 +75,7 @@ namespace BankServer
         }
 
         static Contract.Payee ToContract(Payee p) => Server.Set(new Contract.Payee(), "Id", p.Id.ToString(), "Name", p.Name, "Nickname", p.Nickname, "AccountNumber", p.AccountNumber,
-            "CutOffTime", (DateTime?)(DateTime.Today + TransferEndpoints.CutOff), "LeadDays", (int?)2);
+            "CutOffTime", (DateTime.Today + TransferEndpoints.CutOff), "LeadDays", 2);
 
         static IResult Search(Bank bank, Customer c, PaymentSearchRequest r)
         {
@@ -142,7 +142,7 @@ namespace BankServer
             var state = p.Status switch { "Scheduled" => TaskScheduleState.Active, "Cancelled" => TaskScheduleState.Cancelled, "Error" => TaskScheduleState.Suspended, _ => TaskScheduleState.Completed };
             return Server.Set(new PaymentSchedule(), "Id", p.Id.ToString(), "Payee", ToContract(c.Payees.First(x => x.Id == p.Payee)), "Amount", p.Amount, "Memo", p.Memo,
                 "FromAccount", Server.Set(new BankAccountReference(), "Reference", from.Id, "Nickname", from.Name, "Mask", from.Number.Substring(from.Number.Length - 4)),
-                "State", new Enum<TaskScheduleState>(state), "From", (DateTime?)p.Date, "Thru", (DateTime?)p.Date, "MaxOccurrences", (int?)1, "Frequency", new Enum<DateFrequency>(DateFrequency.Once));
+                "State", new Enum<TaskScheduleState>(state), "From", p.Date, "Thru", p.Date, "MaxOccurrences", 1, "Frequency", new Enum<DateFrequency>(DateFrequency.Once));
         }
 
         // Delivered two business days after its date (the payees' LeadDays), on the transfer calendar.
@@ -151,7 +151,7 @@ namespace BankServer
             var deliverBy = p.Date;
             for (int days = 0; days < 2; ) if (TransferEndpoints.IsOpen(bank, deliverBy = deliverBy.AddDays(1))) days++;
             var outcome = p.Status switch { "Paid" => PaymentOutcomeType.Successful, "Error" => PaymentOutcomeType.Failed, _ => PaymentOutcomeType.Pending };
-            return Server.Set(new Contract.PaymentOccurrence(), "Id", p.Id + ".1", "Amount", p.Amount, "Memo", p.Memo, "DeliverBy", (DateTime?)deliverBy, "ScheduledFor", (DateTime?)p.Date,
+            return Server.Set(new Contract.PaymentOccurrence(), "Id", p.Id + ".1", "Amount", p.Amount, "Memo", p.Memo, "DeliverBy", deliverBy, "ScheduledFor", p.Date,
                 "State", new Enum<TaskOccurrenceState>(State(p)), "Outcome", Server.Set(new PaymentOutcome(), "Name", p.Status, "Type", outcome));
         }
 

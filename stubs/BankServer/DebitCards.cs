@@ -115,7 +115,7 @@ namespace BankServer
             var restrictions = new DebitCardRestrictions { All = !card.Enabled, ATM = card.AtmBlocked, InStore = card.InStoreBlocked, Online = card.OnlineBlocked, International = card.InternationalBlocked, Limit = card.Limit };
             return Init(new CardContract { Restrictions = restrictions }, ("Reference", card.Id), ("Nickname", "Debit Card"), ("Mask", card.Number.Substring(card.Number.Length - 4)),
                 ("NameOnCard", card.NameOnCard ?? c.FirstName + " " + c.LastName), ("SortOrder", card.Id), ("PrimaryAccount", primary),
-                ("Balance", Init(new AccountBalance(), ("AsOf", DateTime.Today), ("Current", (decimal?)(account?.Available ?? 0)))));
+                ("Balance", Init(new AccountBalance(), ("AsOf", DateTime.Today), ("Current", (account?.Available ?? 0)))));
         }
     }
 }

@@ -123,7 +123,7 @@ namespace BankServer
         {
             var found = c.Deposits.Where(d => string.IsNullOrEmpty(status) || string.Equals(d.Status, status, StringComparison.OrdinalIgnoreCase)).OrderByDescending(d => d.Date).ToList();
             var page = found.Skip(offset).Take(max).Select(d => Contract(c, d));
-            return Server.Set(new DepositSearchResponse { Success = true }, "Deposits", new DepositCollection(page), "IsEnd", (bool?)(offset + max >= found.Count));
+            return Server.Set(new DepositSearchResponse { Success = true }, "Deposits", new DepositCollection(page), "IsEnd", (offset + max >= found.Count));
         }
 
         static DepositResponse Answer(Customer c, MobileDeposit d) => Server.Set(new DepositResponse { Success = true }, "Deposit", Contract(c, d), "FrontImage", d.Front, "BackImage", d.Back);
@@ -132,7 +132,7 @@ namespace BankServer
         {
             var code = Enum.Parse<DepositStatusCode>(d.Status);
             return Server.Set(new Deposit { Id = d.Id.ToString() }, "Account", Reference(c.Accounts.First(a => a.Id == d.Account)), "Amount", d.Amount, "Memo", d.Memo,
-                "CreatedOn", d.Date, "SubmittedOn", (DateTime?)d.Date, "Status", Server.Set(new DepositStatus(), "Code", new Enterprise.Enum<DepositStatusCode>(code), "ReferenceCode", "MD" + d.Id.ToString("D6")));
+                "CreatedOn", d.Date, "SubmittedOn", d.Date, "Status", Server.Set(new DepositStatus(), "Code", new Enterprise.Enum<DepositStatusCode>(code), "ReferenceCode", "MD" + d.Id.ToString("D6")));
         }
 
         static BankAccountReference Reference(Account a) => Server.Set(new BankAccountReference(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4));

@@ -134,7 +134,7 @@ namespace BankServer
             var day = t.Date;
             for (int i = t.Processed; t.Status == "Scheduled" && future.Count < 5 && !(i >= t.Occurrences) && !(day > t.Thru); i++, day = Next(day, t.Frequency))
             {
-                future.Add(Server.Set(new FutureTransfer(), "Id", t.Id + "." + (i + 1), "Amount", (decimal?)t.Amount, "Memo", t.Memo, "ScheduledFor", (DateTime?)day));
+                future.Add(Server.Set(new FutureTransfer(), "Id", t.Id + "." + (i + 1), "Amount", t.Amount, "Memo", t.Memo, "ScheduledFor", day));
                 if (t.Frequency == "Once") break;
             }
             var history = new TransferHistoryCollection(c.Transfers.Where(h => h.Status == "Processed" && h.From == t.From && h.To == t.To && h.Frequency == t.Frequency && h != t).Select(h => Occurrence(c, h)));
@@ -168,7 +168,7 @@ namespace BankServer
         static TransferSchedule Schedule(Customer c, Transfer t) => Server.Set(new TransferSchedule
         {
             FromAccount = Reference(c.Accounts.First(a => a.Id == t.From)), ToAccount = Reference(c.Accounts.First(a => a.Id == t.To)),
-        }, "Id", t.Id.ToString(), "Amount", t.Amount, "Memo", t.Memo, "From", (DateTime?)t.Date, "Thru", t.Thru, "MaxOccurrences", t.Occurrences, "ProcessedOccurrences", (int?)t.Processed,
+        }, "Id", t.Id.ToString(), "Amount", t.Amount, "Memo", t.Memo, "From", t.Date, "Thru", t.Thru, "MaxOccurrences", t.Occurrences, "ProcessedOccurrences", t.Processed,
            "Frequency", new Enterprise.Enum<DateFrequency>(Enum.Parse<DateFrequency>(t.Frequency)),
            "State", new Enterprise.Enum<TaskScheduleState>(t.Status == "Cancelled" ? TaskScheduleState.Cancelled : t.Status == "Processed" ? TaskScheduleState.Completed : TaskScheduleState.Active));
 
@@ -177,7 +177,7 @@ namespace BankServer
             "Id", t.Id.ToString(), "Amount", t.Amount, "Memo", t.Memo);
 
         static BankAccountReference Reference(Account a) => Server.Set(new BankAccountReference(), "Reference", a.Id, "Nickname", a.Name, "Mask", a.Number.Substring(a.Number.Length - 4),
-            "Balance", Server.Set(new AccountBalance(), "Current", (decimal?)a.Balance, "Posted", (decimal?)a.Balance, "Limit", (decimal?)a.Available, "AsOf", DateTime.Today));
+            "Balance", Server.Set(new AccountBalance(), "Current", a.Balance, "Posted", a.Balance, "Limit", a.Available, "AsOf", DateTime.Today));
 
         static T Ok<T>(T ack) where T : Ack { ack.Success = true; return ack; }
 

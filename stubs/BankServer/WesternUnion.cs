@@ -227,8 +227,8 @@ namespace BankServer
 
         static SendMoneyTransfer ToContract(WuTransfer t)
         {
-            var offering = Server.Set(new ServiceOffering(), "Code", t.Service, "Name", t.Service, "ExchangeRate", t.Rate, "PrincipalAmount", t.Amount, "GrossAmount", (decimal?)(t.Amount + t.Fee),
-                "PayoutAmount", t.Payout, "OriginatorFees", Server.Set(new TransactionFees(), "Charges", (decimal?)t.Fee));
+            var offering = Server.Set(new ServiceOffering(), "Code", t.Service, "Name", t.Service, "ExchangeRate", t.Rate, "PrincipalAmount", t.Amount, "GrossAmount", (t.Amount + t.Fee),
+                "PayoutAmount", t.Payout, "OriginatorFees", Server.Set(new TransactionFees(), "Charges", t.Fee));
             return new SendMoneyTransfer { MTCN = t.Mtcn, Amount = t.Amount, ServiceOffering = offering };
         }
 

@@ -57,7 +57,7 @@ namespace Xamarin.Forms
         NavigationPage Require() => NavPage ?? throw new InvalidOperationException("PushAsync is not supported globally, please use a NavigationPage.");
 
         public IReadOnlyList<Page> ModalStack => App?.ModalStack ?? new Page[0];
-        public IReadOnlyList<Page> NavigationStack => NavPage?.Stack ?? (IReadOnlyList<Page>)new Page[0];
+        public IReadOnlyList<Page> NavigationStack => NavPage?.Stack ?? new Page[0];
         public void InsertPageBefore(Page p, Page before) => Require().InsertPageBefore(p, before);
         public Task<Page> PopAsync() => PopAsync(true);
         public Task<Page> PopAsync(bool animated) => Require().PopAsync(animated);
@@ -146,8 +146,7 @@ namespace Xamarin.Forms
 
         public Page()
         {
-            var items = new ElementCollection<ToolbarItem>(this);
-            ToolbarItems = items;
+            ToolbarItems = new ElementCollection<ToolbarItem>(this);
         }
 
         public event EventHandler Appearing;

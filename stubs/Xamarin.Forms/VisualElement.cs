@@ -151,8 +151,7 @@ namespace Xamarin.Forms
 
         public virtual SizeRequest Measure(double widthConstraint, double heightConstraint, MeasureFlags flags = MeasureFlags.None)
         {
-            var r = OnMeasure(widthConstraint, heightConstraint);
-            return r;
+            return OnMeasure(widthConstraint, heightConstraint);
         }
 
         protected virtual SizeRequest OnMeasure(double widthConstraint, double heightConstraint)

@@ -42,7 +42,7 @@ namespace Tests.App
 			return app.VisiblePage.FindByName<ListView>("StatementList");
 		}
 
-		static string[] Groups(ListView list) => ((System.Collections.IEnumerable)list.ItemsSource).Cast<RalreLia.Grouping<string, StatementRow>>()
+		static string[] Groups(ListView list) => list.ItemsSource.Cast<RalreLia.Grouping<string, StatementRow>>()
 			.Select(g => g.Key + ": " + string.Join(", ", g.Select(r => r.Text + " / " + r.Detail))).ToArray();
 
 		// Taps the row and returns the text of the PDF handed to the viewer.
