@@ -57,19 +57,19 @@ namespace Xamarin.CommunityToolkit.Markup
 
     public static class ViewInLayoutExtensions
     {
-        static TView H<TView>(TView v, LayoutOptions o) where TView : View { v.HorizontalOptions = o; return v; }
-        static TView V<TView>(TView v, LayoutOptions o) where TView : View { v.VerticalOptions = o; return v; }
-        public static TView Start<TView>(this TView view) where TView : View => H(view, LayoutOptions.Start);
-        public static TView CenterHorizontal<TView>(this TView view) where TView : View => H(view, LayoutOptions.Center);
-        public static TView End<TView>(this TView view) where TView : View => H(view, LayoutOptions.End);
-        public static TView FillHorizontal<TView>(this TView view) where TView : View => H(view, LayoutOptions.Fill);
-        public static TView Top<TView>(this TView view) where TView : View => V(view, LayoutOptions.Start);
-        public static TView CenterVertical<TView>(this TView view) where TView : View => V(view, LayoutOptions.Center);
-        public static TView Bottom<TView>(this TView view) where TView : View => V(view, LayoutOptions.End);
-        public static TView FillVertical<TView>(this TView view) where TView : View => V(view, LayoutOptions.Fill);
-        public static TView Center<TView>(this TView view) where TView : View => V(H(view, LayoutOptions.Center), LayoutOptions.Center);
-        public static TView Fill<TView>(this TView view) where TView : View => V(H(view, LayoutOptions.Fill), LayoutOptions.Fill);
-        public static TView FillExpand<TView>(this TView view) where TView : View => V(H(view, LayoutOptions.FillAndExpand), LayoutOptions.FillAndExpand);
+        static TView WithHorizontalOptions<TView>(TView v, LayoutOptions o) where TView : View { v.HorizontalOptions = o; return v; }
+        static TView WithVerticalOptions<TView>(TView v, LayoutOptions o) where TView : View { v.VerticalOptions = o; return v; }
+        public static TView Start<TView>(this TView view) where TView : View => WithHorizontalOptions(view, LayoutOptions.Start);
+        public static TView CenterHorizontal<TView>(this TView view) where TView : View => WithHorizontalOptions(view, LayoutOptions.Center);
+        public static TView End<TView>(this TView view) where TView : View => WithHorizontalOptions(view, LayoutOptions.End);
+        public static TView FillHorizontal<TView>(this TView view) where TView : View => WithHorizontalOptions(view, LayoutOptions.Fill);
+        public static TView Top<TView>(this TView view) where TView : View => WithVerticalOptions(view, LayoutOptions.Start);
+        public static TView CenterVertical<TView>(this TView view) where TView : View => WithVerticalOptions(view, LayoutOptions.Center);
+        public static TView Bottom<TView>(this TView view) where TView : View => WithVerticalOptions(view, LayoutOptions.End);
+        public static TView FillVertical<TView>(this TView view) where TView : View => WithVerticalOptions(view, LayoutOptions.Fill);
+        public static TView Center<TView>(this TView view) where TView : View => WithVerticalOptions(WithHorizontalOptions(view, LayoutOptions.Center), LayoutOptions.Center);
+        public static TView Fill<TView>(this TView view) where TView : View => WithVerticalOptions(WithHorizontalOptions(view, LayoutOptions.Fill), LayoutOptions.Fill);
+        public static TView FillExpand<TView>(this TView view) where TView : View => WithVerticalOptions(WithHorizontalOptions(view, LayoutOptions.FillAndExpand), LayoutOptions.FillAndExpand);
     }
 }
 

@@ -27,10 +27,10 @@ namespace Xamarin.Forms
     public interface IVisual { }
     public static class VisualMarker
     {
-        sealed class V : IVisual { }
-        public static IVisual Default { get; } = new V();
-        public static IVisual Material { get; } = new V();
-        public static IVisual MatchParent { get; } = new V();
+        sealed class StandInVisual : IVisual { }
+        public static IVisual Default { get; } = new StandInVisual();
+        public static IVisual Material { get; } = new StandInVisual();
+        public static IVisual MatchParent { get; } = new StandInVisual();
     }
 
     public partial class VisualElement : NavigableElement

@@ -94,7 +94,7 @@ namespace Xamarin.Forms.Xaml
         public XamlReader(object root, Assembly asm) { this.root = root; this.asm = asm; }
 
         public static string XAttr(XElement e, string name) => (string)e.Attribute(X2009 + name) ?? (string)e.Attribute(X2006 + name);
-        static bool IsX(string ns) => ns == X2009.NamespaceName || ns == X2006.NamespaceName;
+        static bool IsXamlNamespace(string ns) => ns == X2009.NamespaceName || ns == X2006.NamespaceName;
         static bool IsExt(string s) => s.StartsWith("{") && !s.StartsWith("{}");
 
         public void Load(string xaml)
@@ -135,9 +135,9 @@ namespace Xamarin.Forms.Xaml
             {
                 var ns = el.Name.NamespaceName; var local = el.Name.LocalName;
                 var c = new Ctx(el, up, names);
-                if (IsX(ns) && (local == "Null" || local == "Static" || local == "Reference" || local == "Type"))
+                if (IsXamlNamespace(ns) && (local == "Null" || local == "Static" || local == "Reference" || local == "Type"))
                     return Done(Extension(el.Name, new List<object>(), el.Attributes().Where(a => !a.IsNamespaceDeclaration).ToDictionary(a => a.Name.LocalName, a => (object)a.Value), c, null, null), attach);
-                if (IsX(ns) && local == "Array")
+                if (IsXamlNamespace(ns) && local == "Array")
                 {
                     var type = (Type)Convert(AttrValue(el.Attribute("Type").Value, c, null, null), typeof(Type), null, null, null, c);
                     var items = new List<object>();
@@ -158,7 +158,7 @@ namespace Xamarin.Forms.Xaml
                     return Done(Convert(text, t, null, null, null, c), attach);
                 var used = new List<string>();
                 object obj;
-                var args = el.Elements().FirstOrDefault(k => IsX(k.Name.NamespaceName) && k.Name.LocalName == "Arguments");
+                var args = el.Elements().FirstOrDefault(k => IsXamlNamespace(k.Name.NamespaceName) && k.Name.LocalName == "Arguments");
                 if (args != null)
                 {
                     var values = new List<object>();
@@ -217,7 +217,7 @@ namespace Xamarin.Forms.Xaml
                 c.Names.Scope.RegisterName(name, obj);
                 if (obj is Element e && e.StyleId == null) e.StyleId = name;
             }
-            var attrs = el.Attributes().Where(a => !a.IsNamespaceDeclaration && !IsX(a.Name.NamespaceName) && used?.Contains(a.Name.LocalName) != true
+            var attrs = el.Attributes().Where(a => !a.IsNamespaceDeclaration && !IsXamlNamespace(a.Name.NamespaceName) && used?.Contains(a.Name.LocalName) != true
                 && (a.Name.Namespace == XNamespace.None || a.Name.LocalName.Contains("."))).ToList();
             // Elements join their parent before their properties are set, so implicit styles and resources are found up the tree.
             bool early = attach != null && obj is Element && !(obj is IMarkupExtension);
@@ -230,7 +230,7 @@ namespace Xamarin.Forms.Xaml
             foreach (var child in el.Elements())
             {
                 var cn = child.Name.LocalName; int dot = cn.IndexOf('.');
-                if (IsX(child.Name.NamespaceName) && cn == "Arguments") continue;
+                if (IsXamlNamespace(child.Name.NamespaceName) && cn == "Arguments") continue;
                 if (dot > 0)
                 {
                     var owner = ResolveType(child.Name.NamespaceName, cn.Substring(0, dot));
@@ -453,10 +453,10 @@ namespace Xamarin.Forms.Xaml
                 ?? t.GetProperty(s, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase)?.GetValue(null);
             if (st != null && t.IsInstanceOfType(st)) return st;
             var parts = s.Split(',').Select(p => p.Trim()).ToArray();
-            double D(int i) => parts[i] == "AutoSize" ? AbsoluteLayout.AutoSize : double.Parse(parts[i], Inv);
-            if (t == typeof(Rectangle) && parts.Length == 4) return new Rectangle(D(0), D(1), D(2), D(3));
-            if (t == typeof(Point) && parts.Length == 2) return new Point(D(0), D(1));
-            if (t == typeof(Size) && parts.Length == 2) return new Size(D(0), D(1));
+            double Length(int i) => parts[i] == "AutoSize" ? AbsoluteLayout.AutoSize : double.Parse(parts[i], Inv);
+            if (t == typeof(Rectangle) && parts.Length == 4) return new Rectangle(Length(0), Length(1), Length(2), Length(3));
+            if (t == typeof(Point) && parts.Length == 2) return new Point(Length(0), Length(1));
+            if (t == typeof(Size) && parts.Length == 2) return new Size(Length(0), Length(1));
             var lengths = parts.Select(p => (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString(p));
             if (t == typeof(RowDefinitionCollection)) { var r = new RowDefinitionCollection(); foreach (var l in lengths) r.Add(new RowDefinition(l)); return r; }
             if (t == typeof(ColumnDefinitionCollection)) { var r = new ColumnDefinitionCollection(); foreach (var l in lengths) r.Add(new ColumnDefinition(l)); return r; }
@@ -513,7 +513,7 @@ namespace Xamarin.Forms.Xaml
 
         Type ResolveType(string ns, string local, Type[] typeArgs = null)
         {
-            if (IsX(ns) && XTypes.TryGetValue(local, out var xt)) return xt;
+            if (IsXamlNamespace(ns) && XTypes.TryGetValue(local, out var xt)) return xt;
             var name = typeArgs == null ? local : local + "`" + typeArgs.Length;
             var key = asm.FullName + "|" + ns + "|" + name;
             if (!typeCache.TryGetValue(key, out var t) && (t = FindType(ns, name)) != null) typeCache[key] = t;
@@ -525,7 +525,7 @@ namespace Xamarin.Forms.Xaml
         {
             var asms = new[] { asm }.Concat(AppDomain.CurrentDomain.GetAssemblies().Where(a => a != asm && !a.IsDynamic)).ToList();
             bool clr = ns.StartsWith("clr-namespace:") || ns.StartsWith("using:");
-            var prefixes = clr ? new[] { ns.Substring(ns.IndexOf(':') + 1).Split(';')[0] } : IsX(ns) ? new[] { "Xamarin.Forms.Xaml" } : new[] { "Xamarin.Forms", "Xamarin.Forms.Xaml" };
+            var prefixes = clr ? new[] { ns.Substring(ns.IndexOf(':') + 1).Split(';')[0] } : IsXamlNamespace(ns) ? new[] { "Xamarin.Forms.Xaml" } : new[] { "Xamarin.Forms", "Xamarin.Forms.Xaml" };
             foreach (var p in prefixes)
                 foreach (var a in asms)
                     if (a.GetType(p + "." + name) is Type t) return t;
@@ -585,7 +585,7 @@ namespace Xamarin.Forms.Xaml
         {
             var local = xn.LocalName.EndsWith("Extension") ? xn.LocalName.Substring(0, xn.LocalName.Length - 9) : xn.LocalName;
             string Arg(string key) => (named.TryGetValue(key, out var v) ? v : positional.FirstOrDefault()) as string;
-            if (IsX(xn.NamespaceName))
+            if (IsXamlNamespace(xn.NamespaceName))
                 switch (local)
                 {
                     case "Null": return null;
