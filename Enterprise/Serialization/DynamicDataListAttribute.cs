@@ -7,9 +7,9 @@ namespace Enterprise.Serialization {
     public class DynamicDataListAttribute : DataOutputAttribute {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DynamicDataListAttribute(DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) { }
+        public DynamicDataListAttribute(DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) : base((string)null, partOf, output) { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DynamicDataListAttribute(string name, DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) { }
+        public DynamicDataListAttribute(string name, DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) : base(name, partOf, output) { }
     }
 }

@@ -6,9 +6,9 @@ namespace Enterprise.Serialization {
     public class DynamicDataPropertyAttribute : DataOutputAttribute {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DynamicDataPropertyAttribute(DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) { }
+        public DynamicDataPropertyAttribute(DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) : base((string)null, partOf, output) { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DynamicDataPropertyAttribute(string name, DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) { }
+        public DynamicDataPropertyAttribute(string name, DataSetType partOf = DataSetType.Content, DataSetType output = DataSetType.Inherit) : base(name, partOf, output) { }
     }
 }

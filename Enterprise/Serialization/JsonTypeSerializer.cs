@@ -77,16 +77,16 @@ namespace Enterprise.Serialization
 		{
 			if( graph != null )
 			{
-				SerializePackage( graph, output );
+				SerializePackage( graph, output, options );
 			}
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		protected virtual void SerializePackage( object graph, StringBuilder output )
+		protected virtual void SerializePackage( object graph, StringBuilder output, JsonSerializationOptions options = null )
 		{
 			// Identify type of incoming asset to produce a serialized collection of values
 			Type responsible;
-			Dictionary<string,object> result = BuildDictionary( graph, 0, null, null, null, null, null, out responsible );
+			Dictionary<string,object> result = BuildDictionary( graph, 0, options, null, null, null, null, out responsible );
 
 			// Test to see if this is type was requested as a collection, if so, unroll the collcection
 			SerializeComplex( result, output );

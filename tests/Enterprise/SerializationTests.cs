@@ -26,6 +26,12 @@ namespace Tests.Enterprise
 		public string Unmapped { get; set; }
 	}
 
+	public class Tagged
+	{
+		[DynamicDataList("labels", DataSetType.Header)] public List<string> Tags { get; set; }
+		[DynamicDataEnumeration(DataSetType.Header)] public Tier Tier { get; set; }
+	}
+
 	public class SerializationTests
 	{
 		static string Write(object graph)
@@ -77,6 +83,13 @@ namespace Tests.Enterprise
 			Assert.Null(back.Note);
 			Assert.Equal(Tier.Gold, back.Level.Value);
 			Assert.Null(back.Unmapped);
+		}
+
+		[Fact]
+		public void DynamicAttributesKeepTheirNameAndSets()
+		{
+			Assert.Contains("\"labels\":[\"a\"]", Write(new Tagged { Tags = new List<string> { "a" } }));
+			Assert.All(SerializationMaps.GetMembers(typeof(Tagged)).GetRange(0, 2), map => Assert.Equal(DataSetType.Header, map.DataSet));
 		}
 
 		[Fact]
