@@ -45,6 +45,7 @@ namespace Foundation.Encoding
 			chars[28] = 'x';
 			chars[29] = 'y';
 			chars[30] = 'z';
+			chars[31] = 'i';
 			_characters = chars;
 		}
 	}

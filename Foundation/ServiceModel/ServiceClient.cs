@@ -24,7 +24,7 @@ namespace Foundation.ServiceModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ServiceClient(string service = null, string version = null)
         {
-            _behavior = () => AppScope.Resolve<ServiceDiscovery<TService>>().Load().ChooseOne();
+            _behavior = () => (service == null && version == null ? AppScope.Resolve<ServiceDiscovery<TService>>() : new ServiceDiscovery<TService>(service, version)).Load().ChooseOne();
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Foundation.ServiceModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ServiceClient(IDiscoveryLoadContext context, string service = null, string version = null)
         {
-            var discovery = new ServiceDiscovery<TService>(context);
+            var discovery = new ServiceDiscovery<TService>(context, service, version);
             _behavior = () =>
             {
                 return discovery.Load().ChooseOne();

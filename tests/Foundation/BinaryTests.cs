@@ -17,6 +17,7 @@ namespace FoundationTests
             writer.AddInt32(-42);
             writer.AddInt64(long.MinValue);
             writer.AddVariableInteger(300);
+            writer.AddVariableInteger(ulong.MaxValue);
             writer.AddBytes(new byte[0]);
             writer.AddString("after");
 
@@ -26,6 +27,7 @@ namespace FoundationTests
             Assert.Equal(-42, reader.ReadInt32());
             Assert.Equal(long.MinValue, reader.ReadInt64());
             Assert.Equal(300ul, reader.ReadVariableInteger());
+            Assert.Equal(ulong.MaxValue, reader.ReadVariableInteger());
             Assert.Empty(reader.ReadBytes());
             Assert.Equal("after", reader.ReadString());
             Assert.Equal(reader.Content.Length, reader.Position);

@@ -25,6 +25,7 @@ namespace FoundationTests
             {
                 var bytes = new byte[length];
                 random.NextBytes(bytes);
+                Assert.DoesNotContain('\0', encoding.Encode(bytes));
                 Assert.Equal(bytes, encoding.GetBytes(encoding.Encode(bytes)));
             }
             if (foobar != "") Assert.Equal(foobar, encoding.Encode(System.Text.Encoding.ASCII.GetBytes("foobar")));

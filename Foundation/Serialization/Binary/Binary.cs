@@ -25,14 +25,13 @@ namespace Foundation.Serialization.Binary
             return result;
         }
 
-        // A 0xFF lead byte starts the nine-byte form (AddBytes writes an empty array that way).
+        // A 0xFF lead byte starts the long form of values past 0x1FFFFFFFFFFFFF (AddBytes writes an empty array that way).
         public ulong ReadVariableInteger()
         {
             CheckPosition(1);
-            var count = _content[_position] == 0xFF ? 8 : 10;
-            if (count == 8) _position++;
+            if (_content[_position] == 0xFF) _position++;
             ulong value = 0;
-            for (var i = 0; i < count; i++)
+            for (var i = 0; i < 10; i++)
             {
                 var b = ReadByte();
                 value = (value << 7) | (ulong)(b & _variantContent);

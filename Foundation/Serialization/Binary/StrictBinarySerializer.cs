@@ -152,6 +152,8 @@ namespace Foundation.Serialization.Binary
                 AddFixedBytes(new[]
                 {
                     (byte)0xFFu,
+                    (byte)(0x80u | (byte)(content >> 9 * 7)),
+                    (byte)(0x80u | (byte)(content >> 8 * 7)),
                     (byte)(0x80u | (byte)(content >> 7 * 7)),
                     (byte)(0x80u | (byte)(content >> 6 * 7)),
                     (byte)(0x80u | (byte)(content >> 5 * 7)),

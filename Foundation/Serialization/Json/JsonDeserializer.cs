@@ -251,7 +251,7 @@ namespace Foundation.Serialization.Json
                         return;
                     }
                 }
-                od[valueType.InvokeOut(entry.Key)] = valueType.InvokeOut(entry.Value);
+                od[entry.Key] = valueType.InvokeOut(entry.Value);
                 return;
             }
             else if (map.DictionaryProperty != null)
@@ -270,7 +270,7 @@ namespace Foundation.Serialization.Json
                         }
 
                         if (cV is IDictionary cVod)
-                            cVod[valueType.InvokeOut(entry.Key)] = valueType.InvokeOut(entry.Value);
+                            cVod[entry.Key] = valueType.InvokeOut(entry.Value);
                         else
                         {
                             var addKV = cV.GetType().GetAddKeyValueHandler();
