@@ -42,15 +42,16 @@ namespace Tests.App
 		}
 
 		[Fact]
-		public void AnAccountOutsideTheProgramReturnsNoRewardsAndTheCodeShowsItsErrorAlert()
+		public void AnAccountOutsideTheProgramShowsItEarnsNoRewards()
 		{
 			using var bank = StartBank(out string url);
 			var app = OpenRewards(url, "jdoe", "Sytador#2024");
 			Assert.True(Pump(() => Labels(app).Any(l => l.StartsWith("Earned this year: $"))));
 			var accounts = app.VisiblePage.VisibleDescendants().OfType<ListView>().Single();
 			accounts.NotifyRowTapped(1);
-			Assert.True(Pump(() => Page.PendingAlerts.Any(a => a.Title == "Error" && a.Message == "Something went wrong. Please try again later.")));
-			Assert.Equal("4410021002 Summary", app.VisiblePage.Title);
+			Assert.True(Pump(() => app.VisiblePage.Title == "4410021002 Summary" && Labels(app).Contains("This account earns no rewards.")));
+			Assert.DoesNotContain(Labels(app), l => l.StartsWith("Earned this year: $"));
+			Assert.DoesNotContain(Page.PendingAlerts, a => a.Title == "Error");
 		}
 
 		[Fact]

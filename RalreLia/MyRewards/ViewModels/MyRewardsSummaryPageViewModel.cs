@@ -196,7 +196,7 @@ namespace RalreLia.MyRewards.ViewModels
                                 }
                                 else
                                 {
-                                    if (IsNoRewardsReturned || IsClosedAccount)
+                                    if ((IsNoRewardsReturned || IsClosedAccount) && AccountRewards != null)
                                     {
                                         if (IsNoRewardsReturned)
                                         {
