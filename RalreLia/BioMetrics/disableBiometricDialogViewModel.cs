@@ -53,7 +53,7 @@ namespace RalreLia.BioMetrics
 
         public void SetNavigation(DisableBiometricDialogPage page)
         {
-            OnValidationCommand = new Command(OnValidation);
+            AcceptTapCommand = new Command(OnValidation);
             CancelTapCommand = new Command(OnCancelTapped);
         }
 
@@ -68,7 +68,9 @@ namespace RalreLia.BioMetrics
             OnValidationCommand.Execute(false);
         }
 
-        public ICommand OnValidationCommand { get; private set; }
+        public ICommand AcceptTapCommand { get; private set; }
+
+        public ICommand OnValidationCommand { get; set; }
 
         async void OnValidation()
         {

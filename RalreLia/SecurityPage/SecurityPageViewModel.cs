@@ -68,12 +68,14 @@ namespace RalreLia.SecurityPage
             BiometricsAvailability biometricsAvailability = await ServiceContainer.Resolve<IBiometrics>().GetAvailability();
             if (biometricsAvailability == BiometricsAvailability.Available)
             {
-                BiometricStackVisible = false;
+                BiometricStackVisible = true;
             }
             else
             {
-                BiometricStackVisible = true;
+                BiometricStackVisible = false;
             }
+
+            ServiceContainer.Resolve<IProgressDialog>().Hide();
 
         }
     }

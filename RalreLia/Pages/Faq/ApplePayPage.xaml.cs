@@ -53,7 +53,7 @@ namespace RalreLia.Pages.Faq
 					return;
 				}
 
-				if (lstFaqBulletListItems.FindIndex(x => x == (FaqBulletListItem)e.SelectedItem) == 2)
+				if (lstFaqBulletListItems.FindIndex(x => x == (FaqBulletListItem)e.SelectedItem) == 3)
 				{
 					if (StaticData.IsTablet)
 					{
@@ -65,7 +65,7 @@ namespace RalreLia.Pages.Faq
 					return;
 				}
 
-				if (lstFaqBulletListItems.FindIndex(x => x == (FaqBulletListItem)e.SelectedItem) == 3)
+				if (lstFaqBulletListItems.FindIndex(x => x == (FaqBulletListItem)e.SelectedItem) == 2)
 				{
 					if (StaticData.IsTablet)
 					{

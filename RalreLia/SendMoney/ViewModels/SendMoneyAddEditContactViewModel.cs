@@ -460,7 +460,7 @@ namespace RalreLia.SendMoney.ViewModels
                 }
 
                 // Number entered valid?     // Number registred already?
-                bool phoneisvalid = true; _phoneValidationHelper.IsValidOnline(PhoneNumberText);
+                bool phoneisvalid = _phoneValidationHelper.IsValidOnline(PhoneNumberText);
                 bool phoneregistered = (contact == null || contact.PhoneNumber != PhoneNumberText) && await client.RecipientExists(RecipientType.Mobile, PhoneNumberText);
 
                 if (!phoneisvalid || phoneregistered)
@@ -509,7 +509,7 @@ namespace RalreLia.SendMoney.ViewModels
                 }
 
                 // Number entered valid?     // Number registred already?
-                bool emailisvalid = true; _eMailValidationHelper.IsValidOnline(EMailText);
+                bool emailisvalid = _eMailValidationHelper.IsValidOnline(EMailText);
                 bool emailregistered = (contact == null || contact.EMail != EMailText) && await client.DoesRecipientExistsAsync(EMailText);
 
                 if (!emailisvalid || emailregistered)

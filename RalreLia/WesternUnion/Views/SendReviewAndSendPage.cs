@@ -74,6 +74,7 @@ namespace RalreLia.WesternUnion.Views
             {
                 FeePopUp popup = new();
                 popup.Icon.Source = FormsFactory.IconInformation;
+                Rg.Plugins.Popup.Services.PopupNavigation.Instance.PushAsync(popup);
             };
 
 			CustomCheckBox customCheckBox = new CustomCheckBox()
