@@ -65,6 +65,10 @@ namespace Foundation.Discovery
         }
         protected override void Unlock()
         {
+            foreach (ILockRemovalToken locked in _locks)
+            {
+                locked.Release();
+            }
             _locks.Clear();
         }
         protected override void Setup(IServiceDiscovery entry)

@@ -241,10 +241,17 @@ namespace Foundation.Routing
                         }
 
                         regex = new Regex(path.Substring(i + 2, indexOf - i - 2), regexOptions, funcRegexTimeout());
-                        _properties._dictionary = new Dictionary<string, object>()
+                        var collection = _properties._dictionary ?? (_properties._dictionary = new Dictionary<string, object>());
+
+                        if (indexOf + 1 == path.Length || path[indexOf + 1] != '/')
                         {
-                            {regex.ToString(), indexOf + 1 == path.Length || path[indexOf + 1] != '/' ? (value is Type valueType ? Activator.CreateInstance(valueType) : value) : new Dictionary<string, object>()}
-                        };
+                            var items = collection.TryGetValue(regex.ToString(), out var existing) && existing is IList<object> list ? list : (IList<object>)(collection[regex.ToString()] = new List<object>());
+                            items.Insert(index ?? items.Count, value is Type valueType ? Activator.CreateInstance(valueType) : value);
+                        }
+                        else if (!collection.TryGetValue(regex.ToString(), out var nested) || nested == null)
+                        {
+                            collection[regex.ToString()] = new Dictionary<string, object>();
+                        }
 
                         if (indexOf > i + 2)
                         {

@@ -93,6 +93,12 @@ namespace Tests.Enterprise
 		}
 
 		[Fact]
+		public void PlainDictionaryIsWrittenAsAnObject()
+		{
+			Assert.Equal("{\"a\":1}", Write(new Dictionary<string, object> { ["a"] = 1 }));
+		}
+
+		[Fact]
 		public void ParsableStringTypesAreTheirTextOnTheWire()
 		{
 			var json = Write(new Criteria { Level = new Enum<Tier>(Tier.Gold), Ref = new OpenIdentifier { StringValue = "ACC-7" } });

@@ -145,6 +145,14 @@ namespace FoundationTests
         }
 
         [Fact]
+        public void InsertedValuesAreKeptInTheirCollection()
+        {
+            var content = new RequestContent(new RequestContentSourceCollection());
+            content.GetContentWriter().InsertRange(new object[] { "a", "b" });
+            Assert.Equal(new object[] { "a", "b" }, (IEnumerable<object>)content["{{.}}"]);
+        }
+
+        [Fact]
         public void TwoBehaviorsWithOneIdentifierAreRefused()
         {
             var table = new SchemeRouteTable(new RouteEnvironment());

@@ -100,7 +100,10 @@ namespace Foundation.Serialization.Json
                         output.Write("\\t");
                         break;
                     default:
-                        output.Write(value[index + i]);
+                        if (value[index + i] < ' ')
+                            output.Write("\\u" + ((int)value[index + i]).ToString("x4"));
+                        else
+                            output.Write(value[index + i]);
                         break;
                 }
             }
