@@ -675,6 +675,9 @@ namespace RalreLia.WesternUnion.ViewModels
                 _navigationService.GoBackAsync(null, false, false);
 
                 // Refresh the view
+                _receiver.PayoutCountryRegion = _CountryRegion;
+                _receiver.PayoutStateRegion = _StateRegion;
+                _receiver.CityPlace = _CityPlace;
                 this.Receiver = _receiver;
             }
         }
@@ -701,6 +704,8 @@ namespace RalreLia.WesternUnion.ViewModels
                 _navigationService.GoBackAsync(null, false, false);
 
                 // Refresh the view
+                _receiver.PayoutStateRegion = _StateRegion;
+                _receiver.CityPlace = _CityPlace;
                 this.Receiver = _receiver;
             }
         }
@@ -715,6 +720,7 @@ namespace RalreLia.WesternUnion.ViewModels
             _navigationService.GoBackAsync(null, false, false);
 
             // Refresh the view
+            _receiver.CityPlace = _CityPlace;
             this.Receiver = _receiver;
 
         }

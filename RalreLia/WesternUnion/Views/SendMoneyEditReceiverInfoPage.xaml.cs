@@ -174,7 +174,7 @@ namespace RalreLia.WesternUnion.Views
                 var selectedRegion = res.Regions.Find(matchRegion => WUDataManager.Instance.EditReceiverRequest.OriginCountry.Contains(matchRegion.CountryCode));
                 if (selectedRegion != null)
                 {
-                    BindingCatalog.SetupPickerSource(selectedRegion.SessionalStates, pckrAddressState, $"{selectedRegion.CountryCode}Name");
+                    BindingCatalog.SetupPickerSource(selectedRegion.SessionalStates, pckrAddressState, "Name");
                 }
                 OnReceiversUpdated(new ReceiversUpdatedEventArg(response.ReceiverList));
             }
