@@ -106,10 +106,11 @@ namespace Enterprise.Serialization
 		protected virtual Dictionary<string, object> BuildDictionary(object graph, int depth, JsonSerializationOptions options, DataBaseMap map, IDataOutputMap output, string name, Type asType, out Type responsible)
 		{
 			responsible = graph?.GetType() ?? asType;
-			if (graph is IDictionary && !SerializationMaps.GetMembers(graph.GetType()).Any())
-				return (Dictionary<string, object>)BuildValue(graph, depth, options, map);
 			if (graph is IEnumerable list && !Json.IsValue(graph) && !SerializationMaps.GetMembers(graph.GetType()).Any())
-				return new Dictionary<string, object> { { "_values", ((IEnumerable<object>)BuildValue(graph, depth, options, map)).Select(Json.Render).Cast<object>().ToList() } };
+			{
+				var built = BuildValue(graph, depth, options, map);
+				return built as Dictionary<string, object> ?? new Dictionary<string, object> { { "_values", ((IEnumerable<object>)built).Select(Json.Render).Cast<object>().ToList() } };
+			}
 			return BuildDictionary(graph, depth, options, map);
 		}
 	}
